@@ -1,0 +1,33 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace CALVENIA.Utilities
+{
+    public class PasswordProtection
+    {
+        private static int GenerateRandomNumber(int minValue, int maxValue)
+        {
+            using (var rng = new RNGCryptoServiceProvider())
+            {
+                var bytes = new byte[4];
+                rng.GetBytes(bytes);
+                var range = (uint)((long)maxValue - minValue + 1);
+                return (int)(minValue + BitConverter.ToUInt32(bytes, 0) % range);
+            }
+        }
+        public static string GetSalt()
+        {
+            return GenerateRandomNumber(1, 1000000).ToString();
+        }
+
+        public static string HashString(string textToHash)
+        {
+            SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
+            byte[] bytesToHash = System.Text.Encoding.UTF8.GetBytes(textToHash);
+            byte[] hashOutput = sha1.ComputeHash(bytesToHash);
+            sha1.Clear();
+            return Convert.ToBase64String(hashOutput);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace Start_Installation
+{
+    public partial class App : Application
+    {
+
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using CALVENIA.HomeBase.cs;
+using CALVENIA.Math;
+
+namespace CALVENIA.LaserAM
+{
+    class Enums
+    {
+        public Enums()
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// A small holder for an event; OnButtonClicked raises buttonClicked only when there are
+    /// subscribers.
+    /// </summary>
+    public class EventBinder
+    {
+        public event EventHandler buttonClicked;
+
+        public void OnButtonClicked()
+        {
+            if (buttonClicked != null)
+            {
+                buttonClicked(this, new EventArgs());
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace CALVENIA.CamAligner.HtmlContainerUtils.AdasBraritia
+{
+    /// <summary>
+    /// DistanceUnit is zero. Reordering members changes their numeric values.
+    /// </summary>
+    public enum AdasBraritiaViewMode
+    {
+        DistanceUnit,
+        LevelUnit,
+        MeasureTarget,
+        AdjustAngle,
+        AdjustHorizontal,
+        StartAcc,
+        Height,
+
+    }
+}

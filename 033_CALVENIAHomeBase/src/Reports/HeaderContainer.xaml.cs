@@ -1,0 +1,23 @@
+using CALVENIA.Homebase.Reports.Models;
+using CALVENIA.HomeBase.cs;
+using CALVENIA.HomeBase.Interfaces;
+using CALVENIA.HomeBase.Services;
+using CALVENIA.Utilities;
+using CALVENIA.WPFUtilities;
+using System.Windows.Controls;
+using CALVENIA.HomeBase.cs.Util;
+
+namespace CALVENIA.HomeBase.Reports
+{
+    /// <summary>
+    /// Interaction logic for HeaderContainer.xaml
+    /// </summary>
+    public partial class HeaderContainer : UserControl
+    {
+        public HeaderContainer()
+        {
+            // Loads the header layout from XAML, which is an empty grid.
+            InitializeComponent();
+        }
+    }
+}

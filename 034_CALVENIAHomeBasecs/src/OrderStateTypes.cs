@@ -1,0 +1,14 @@
+namespace CALVENIA.HomeBase.cs
+{
+    /// <summary>
+    /// Deleted is a state value, so a deleted order may still exist as a record.
+    /// </summary>
+    public enum OrderStateTypes
+    {
+        Open = 0,
+        InProgress = 1,
+        Closed = 2,
+        Offline = 3,
+        Deleted = 4
+    }
+}

@@ -1,0 +1,13 @@
+namespace CALVENIA.HomeBase.cs
+{
+    /// <summary>
+    /// Unknown is -1, outside the 0-based range, so it cannot collide with a real reference.
+    /// </summary>
+    public enum ReferenceType
+    {
+        Frame = 0,
+        Axle = 1,
+        Geometric = 2,
+        Unknown = -1
+    }
+}

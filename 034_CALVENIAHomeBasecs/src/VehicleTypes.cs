@@ -1,0 +1,17 @@
+namespace CALVENIA.HomeBase.cs
+{
+    /// <summary>
+    /// Implicit numbering: Bus is 0, Van is 7; append new types only.
+    /// </summary>
+    public enum VehicleTypes
+    {
+        Bus,
+        Truck,
+        Trailer,
+        SemiTrailer,
+        Articulated,
+        CombinedVehicle,
+        SingleAxle,
+        Van
+    }
+}

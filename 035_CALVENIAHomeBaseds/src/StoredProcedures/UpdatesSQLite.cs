@@ -1,0 +1,27 @@
+using CALVENIA.HomeBase.ds.Mappers;
+using CALVENIA.HomeBase.Model;
+using System.Data.SQLite;
+
+namespace CALVENIA.HomeBase.ds.StoredProcedures
+{
+    /// <summary>
+    /// Reads version rows from the Updates table for a named module.
+    /// </summary>
+    internal class UpdatesSQLite
+    {
+        /// <summary>
+        /// Returns a reader over the rows for moduleName whose DateOfUpdate equals the newest
+        /// DateOfUpdate in the table. Several rows come back if they share that date.
+        /// </summary>
+        public static SQLiteDataReader SelectCurrentVersion(string moduleName,
+                                                                        SQLiteConnection connection,
+                                                                        SQLiteTransaction transaction)
+        {
+            // The subquery takes MAX over the whole Updates table. A module whose latest date is
+            // older than the table's newest date yields no rows.
+            return DatabaseUtility.ExecuteReader(connection, transaction, @"SELECT UpdateId, ModuleName, Major, Minor, Release, Build, DateOfUpdate FROM Updates 
+                    WHERE  ModuleName = @ModuleName AND DateOfUpdate =(SELECT MAX(DateOfUpdate) from Updates)",
+                new SQLiteParameter("@ModuleName", moduleName));
+        }
+    }
+}

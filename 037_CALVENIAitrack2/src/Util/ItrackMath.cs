@@ -1,0 +1,10 @@
+namespace CALVENIA.itrack2.Util;
+
+internal class ItrackMath
+{
+	public static double GetCompensatedToe(double toe, double runout, double centreLine, bool rightSide)
+	{
+		double value = rightSide ? toe - runout + centreLine : toe - runout - centreLine;
+		return value;
+	}
+}

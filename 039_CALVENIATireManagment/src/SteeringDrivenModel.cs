@@ -1,0 +1,12 @@
+using CALVENIA.HomeBase.cs;
+
+namespace CALVENIA.TireManagment
+{
+    public class SteeringDrivenModel:AxleViewModelBase
+    {
+        /// <summary>
+        /// Only the two outer tires are taken, and they go to the base as left, then right.
+        /// </summary>
+        public SteeringDrivenModel(Tire leftOuterTire, Tire rightOuterTire) : base(leftOuterTire, rightOuterTire) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TreadReader.Render
+{
+    public class AndroidGLES20Wrapper
+    {
+       
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using VectorAxle;
+
+#nullable disable
+namespace VectorAxleList
+{
+  public class itrackAxleList : UserControl, IComponentConnector
+    {
+        private readonly List<int> axles = new List<int>();
+        internal StackPanel listPanel;
+        private bool _contentLoaded;
+
+        public itrackAxleList()
+        {
+            this.InitializeComponent();
+            if (DesignerProperties.GetIsInDesignMode((DependencyObject) this))
+                this.UpdateList();
+            this.UpdateList();
+        }
+
+        public List<int> Axles
+        {
+            get => this.axles;
+            set
+            {
+                this.axles.Clear();
+                foreach (int num in value)
+                    this.axles.Add(num);
+                this.UpdateList();
+            }
+        }
+
+        public void UpdateList()
+        {
+            this.listPanel.Children.Clear();
+            foreach (int type in this.axles)
+                this.Add(type, true);
+        }
+
+        public void Clear()
+        {
+            this.axles.Clear();
+            this.listPanel.Children.Clear();
+        }
+
+        public void Add(int type, bool driven, int frameNumber = 1)
+        {
+            if (frameNumber > 1 && this.listPanel.Children.Count >= 1 && this.listPanel.Children[this.listPanel.Children.Count - 1] is AxlewithHeads child1 && child1.FrameNumber == 1)
+            {
+                Axle child2 = new Axle() { FrameNumber = 2 };
+                this.listPanel.Children.Add((UIElement)child2);
+            }
+            AxlewithHeads child3 = new AxlewithHeads()
+            {
+                Driven = driven,
+                FrameNumber = frameNumber,
+                AxleType = type,
+                VerticalAlignment = VerticalAlignment.Top
+            };
+            this.listPanel.Children.Add((UIElement)child3);
+            child3.VerticalAlignment = VerticalAlignment.Top;
+        }
+
+        public void ShowHeads(bool left, bool right, int axleNr)
+        {
+            if (!(this.listPanel.Children[axleNr - 1] is AxlewithHeads child))
+                return;
+            child.ShowHeads(left, right);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (this._contentLoaded)
+                return;
+            this._contentLoaded = true;
+            Application.LoadComponent((object)this, new Uri("/VectorAxleList;component/itrackaxlelist.xaml", UriKind.Relative));
+        }
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        void IComponentConnector.Connect(int connectionId, object target)
+        {
+            if (connectionId == 1)
+                this.listPanel = (StackPanel)target;
+            else
+                this._contentLoaded = true;
+        }
+    }
+}

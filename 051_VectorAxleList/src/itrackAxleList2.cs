@@ -1,0 +1,454 @@
+using CALVENIA.WPFUtilities;
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using VectorAxle;
+
+#nullable disable
+namespace VectorAxleList
+{
+  public class itrackAxleList2 : UserControl, IComponentConnector
+    {
+        public static readonly DependencyProperty SteeringLockVisibleProperty = DependencyProperty.Register(nameof (SteeringLockVisible), typeof (bool), typeof (itrackAxleList2), new PropertyMetadata((object) false, new PropertyChangedCallback(itrackAxleList2.SteeringLockVisiblePropertyChanged)));
+        private readonly DispatcherTimer _dispatcherTimer = new DispatcherTimer();
+        public static readonly DependencyProperty LeftHeadProperty = DependencyProperty.Register(nameof (LeftHead), typeof (int), typeof (itrackAxleList2), new PropertyMetadata((object) -1, new PropertyChangedCallback(itrackAxleList2.LeftHeadPropertyPropertyChanged)));
+        public static readonly DependencyProperty RightHeadProperty = DependencyProperty.Register(nameof (RightHead), typeof (int), typeof (itrackAxleList2), new PropertyMetadata((object) -1, new PropertyChangedCallback(itrackAxleList2.RightHeadPropertyPropertyChanged)));
+        public static readonly DependencyProperty AxlesProperty = DependencyProperty.Register(nameof (Axles), typeof (List<AxleItem>), typeof (itrackAxleList2), new PropertyMetadata((object) null, new PropertyChangedCallback(itrackAxleList2.AxlesPropertyPropertyChanged)));
+        private int _currentAxleForLeftHead;
+        private int _currentAxleForRightHead;
+        private readonly Storyboard _storyBoardRight;
+        private readonly Storyboard _storyBoardLeft;
+        private bool _ShowHide = true;
+        private readonly bool _toggleLeft = true;
+        private readonly bool _toggleRight = true;
+        private readonly Image _LeftImage = new Image();
+        private readonly Image _RightImage = new Image();
+        private double _headHeight;
+        private bool _showFrameDividers = true;
+        private int _towbarToolFrameNumber = -1;
+        internal Viewbox Axleview;
+        internal StackPanel listPanel;
+        internal Canvas listPanelLeft;
+        internal Canvas listPanelRight;
+        private bool _contentLoaded;
+
+        public bool SteeringLockVisible
+        {
+            get => (bool) this.GetValue(itrackAxleList2.SteeringLockVisibleProperty);
+            set => this.SetValue(itrackAxleList2.SteeringLockVisibleProperty, (object) value);
+        }
+
+        private static void SteeringLockVisiblePropertyChanged(
+          DependencyObject d,
+          DependencyPropertyChangedEventArgs e)
+        {
+            ((itrackAxleList2) d).ShowSteeringLock((bool) e.NewValue);
+        }
+
+        public bool ShowFrameDividers
+        {
+            get => this._showFrameDividers;
+            set
+            {
+                if (this._showFrameDividers == value)
+                    return;
+                this._showFrameDividers = value;
+                if (this._showFrameDividers)
+                    this.UpdateFrameDividers();
+                else
+                    this.RemoveFrameDividers();
+            }
+        }
+
+        public int LeftHead
+        {
+            get => (int) this.GetValue(itrackAxleList2.LeftHeadProperty);
+            set => this.SetValue(itrackAxleList2.LeftHeadProperty, (object) value);
+        }
+
+        private static void LeftHeadPropertyPropertyChanged(
+          DependencyObject d,
+          DependencyPropertyChangedEventArgs e)
+        {
+            itrackAxleList2 itrackAxleList2 = (itrackAxleList2) d;
+            if ((int) e.NewValue == -1)
+                itrackAxleList2.HideLeftHead();
+            else if ((int) e.OldValue == -1)
+                itrackAxleList2.ShowLeftHead((int) e.NewValue);
+            else
+                itrackAxleList2.MoveLeftHead((int) e.OldValue, (int) e.NewValue);
+        }
+
+        public int RightHead
+        {
+            get => (int) this.GetValue(itrackAxleList2.RightHeadProperty);
+            set => this.SetValue(itrackAxleList2.RightHeadProperty, (object) value);
+        }
+
+        private static void RightHeadPropertyPropertyChanged(
+          DependencyObject d,
+          DependencyPropertyChangedEventArgs e)
+        {
+            itrackAxleList2 itrackAxleList2 = (itrackAxleList2) d;
+            if ((int) e.NewValue == -1)
+                itrackAxleList2.HideRightHead();
+            else if ((int) e.OldValue == -1)
+                itrackAxleList2.ShowRightHead((int) e.NewValue);
+            else
+                itrackAxleList2.MoveRightHead((int) e.OldValue, (int) e.NewValue);
+        }
+
+        public List<AxleItem> Axles
+        {
+            get => (List<AxleItem>) this.GetValue(itrackAxleList2.AxlesProperty);
+            set => this.SetValue(itrackAxleList2.AxlesProperty, (object) value);
+        }
+
+        private static void AxlesPropertyPropertyChanged(
+          DependencyObject d,
+          DependencyPropertyChangedEventArgs e)
+        {
+            itrackAxleList2 itrackAxleList2 = (itrackAxleList2) d;
+            List<AxleItem> newValue = (List<AxleItem>) e.NewValue;
+            itrackAxleList2.Clear();
+            if (newValue == null)
+                return;
+            foreach (AxleItem axleItem in newValue)
+                itrackAxleList2.Add(axleItem.type, axleItem.driven, axleItem.rightSteer, axleItem.frameNumber);
+        }
+
+        public itrackAxleList2()
+        {
+            this.InitializeComponent();
+            this._LeftImage.Source = ResourceHelper.LoadBitmapFromResource("Images/JT731Left.png");
+            this._RightImage.Source = ResourceHelper.LoadBitmapFromResource("Images/JT731Right.png");
+            this._storyBoardLeft = new Storyboard();
+            this._storyBoardRight = new Storyboard();
+        }
+
+        public void Clear() => this.listPanel.Children.Clear();
+
+        public void Add(int type, bool driven, bool rightSteer, int frameNumber)
+        {
+            Viewbox child1 = new Viewbox();
+            Axle child2 = new Axle()
+            {
+                AxleNumber = this.GetAxlesFromPanel().Count + 1,
+                Driven = driven,
+                FrameNumber = frameNumber,
+                AxleType = (Axle.EnumAxleType) type,
+                RightSteer = rightSteer
+            };
+            this.listPanel.Children.Add((UIElement) child1);
+            child1.Child = (UIElement) child2;
+            this.UpdateFrameDividers();
+        }
+
+        private double CalculateTopHead(int axleNr, double imageHeight)
+        {
+            List<Axle> axlesFromPanel = this.GetAxlesFromPanel();
+            if (axleNr < 1)
+                axleNr = 1;
+            bool towbarToolToAxle = false;
+            if (this.UseTowbarTool)
+            {
+                IEnumerable<Axle> source = this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>((Func<Viewbox, UIElement>) (x => x.Child)).OfType<Axle>().Where<Axle>((Func<Axle, bool>) (x => x.FrameNumber == this.TowbarToolFrameNumber));
+                int num = source != null ? source.OrderBy<Axle, int>((Func<Axle, int>) (x => x.AxleNumber)).FirstOrDefault<Axle>()?.AxleNumber ?? -1 : -1;
+                towbarToolToAxle = axleNr >= num;
+            }
+            double num1 = 0.0;
+            double num2 = 0.0;
+            double num3 = 0.0;
+            int num4 = -1;
+            Axle axle = (Axle) null;
+            foreach (Viewbox child in this.listPanel.Children)
+            {
+                if (child.Child is Axle child2)
+                {
+                    num4 = child2.AxleNumber;
+                    if (child2.AxleNumber == axlesFromPanel.Count)
+                        axle = child2;
+                    else if (axleNr == 0 && axle == null)
+                        axle = child2;
+                }
+                else if (child.Child is TowbarTool child3)
+                    num3 = child3.ActualHeight;
+                else if (child.Child is TowbarToolSemiTrailer child4)
+                    num3 = child4.ActualHeight;
+                else if (num4 < axleNr)
+                    num2 += child.ActualHeight;
+                num1 += child.ActualHeight;
+            }
+            double actualHeight1 = axle.ActualHeight;
+            double num5 = this.Axleview.ActualHeight / num1;
+            double num6;
+            if (towbarToolToAxle)
+                num6 = (double) (axleNr - 1) * actualHeight1 + num3;
+            else
+                num6 = (double) axleNr * actualHeight1;
+            double num7 = (num6 + num2) * num5;
+            double num8 = actualHeight1 / 2.3 * num5;
+            return num7 - imageHeight / 2.0 - num8;
+        }
+
+        private double CalculateLeftHead(bool leftHead, double imageWidth)
+        {
+            if (leftHead)
+            {
+                double actualWidth = this.ActualWidth;
+                double actualWidth1 = this.Axleview.ActualWidth;
+                return (actualWidth - actualWidth1) / 2.0 - imageWidth;
+            }
+            double actualWidth2 = this.ActualWidth;
+            double actualWidth3 = this.Axleview.ActualWidth;
+            double num = (actualWidth2 - actualWidth3) / 2.0;
+            return -1.0 * num + imageWidth;
+        }
+
+        public void ShowSteeringLock(bool show)
+        {
+            this.GetAxlesFromPanel().FirstOrDefault<Axle>()?.ShowSteeringlock(show);
+        }
+
+        private void ResetHeadAnimation(Storyboard storyboard)
+        {
+            if (storyboard == null)
+                return;
+            storyboard.Remove();
+            storyboard.Children.Clear();
+        }
+
+        public void ShowLeftHead(int axleNr)
+        {
+            this.ResetHeadAnimation(this._storyBoardLeft);
+            this.UpdateLayout();
+            this._LeftImage.Width = this.listPanelLeft.ActualWidth;
+            this._LeftImage.Measure(new Size(this.listPanelLeft.ActualWidth, double.PositiveInfinity));
+            double height = this._LeftImage.DesiredSize.Height;
+            double width = this._LeftImage.DesiredSize.Width;
+            this._headHeight = height;
+            this.listPanelLeft.Children.Clear();
+            this.listPanelLeft.Children.Add((UIElement) this._LeftImage);
+            Canvas.SetTop((UIElement) this._LeftImage, this.CalculateTopHead(axleNr, height));
+            Canvas.SetLeft((UIElement) this._LeftImage, this.CalculateLeftHead(true, width));
+            this._currentAxleForLeftHead = axleNr;
+        }
+
+        public void ShowRightHead(int axleNr)
+        {
+            this.ResetHeadAnimation(this._storyBoardRight);
+            this.UpdateLayout();
+            this._RightImage.Width = this.listPanelRight.ActualWidth;
+            this._RightImage.Measure(new Size(this.listPanelLeft.ActualWidth, double.PositiveInfinity));
+            double height = this._RightImage.DesiredSize.Height;
+            double width = this._RightImage.DesiredSize.Width;
+            this._headHeight = height;
+            this.listPanelRight.Children.Clear();
+            this.listPanelRight.Children.Add((UIElement) this._RightImage);
+            Canvas.SetTop((UIElement) this._RightImage, this.CalculateTopHead(axleNr, height));
+            Canvas.SetLeft((UIElement) this._RightImage, this.CalculateLeftHead(false, width));
+            this._currentAxleForRightHead = axleNr;
+        }
+
+        public void HideLeftHead() => this.listPanelLeft.Children.Clear();
+
+        public void HideRightHead() => this.listPanelRight.Children.Clear();
+
+        public void MoveLeftHead(int fromAxleNr, int toAxleNr)
+        {
+            this.ShowLeftHead(fromAxleNr);
+            double num1 = this.CalculateTopHead(fromAxleNr, this._headHeight);
+            double num2 = this.CalculateTopHead(toAxleNr, this._headHeight);
+            DoubleAnimation element = new DoubleAnimation()
+            {
+                From = new double?(num1),
+                To = new double?(num2),
+                Duration = (Duration) new TimeSpan(0, 0, 0, 0, 200)
+            };
+            Storyboard.SetTarget((DependencyObject) element, (DependencyObject) this.listPanelLeft.Children[0]);
+            Storyboard.SetTargetProperty((DependencyObject) element, new PropertyPath((object) Canvas.TopProperty));
+            this._storyBoardLeft.Children.Add((Timeline) element);
+            this._currentAxleForLeftHead = toAxleNr;
+            this._storyBoardLeft.Begin();
+        }
+
+        public void MoveRightHead(int fromAxleNr, int toAxleNr)
+        {
+            this.ShowRightHead(fromAxleNr);
+            double num1 = this.CalculateTopHead(fromAxleNr, this._headHeight);
+            double num2 = this.CalculateTopHead(toAxleNr, this._headHeight);
+            DoubleAnimation element = new DoubleAnimation()
+            {
+                From = new double?(num1),
+                To = new double?(num2),
+                Duration = (Duration) new TimeSpan(0, 0, 0, 0, 200)
+            };
+            Storyboard.SetTarget((DependencyObject) element, (DependencyObject) this.listPanelRight.Children[0]);
+            Storyboard.SetTargetProperty((DependencyObject) element, new PropertyPath((object) Canvas.TopProperty));
+            this._storyBoardRight.Children.Add((Timeline) element);
+            this._currentAxleForRightHead = toAxleNr;
+            this._storyBoardRight.Begin();
+        }
+
+        public void StartTimer() => this._dispatcherTimer.Start();
+
+        public void StopTimer()
+        {
+            this._dispatcherTimer.Stop();
+            this.ShowLeftHead(this._currentAxleForLeftHead);
+            this.ShowRightHead(this._currentAxleForRightHead);
+        }
+
+        private void TimerLoad()
+        {
+            this._dispatcherTimer.Tick += new EventHandler(this.DispatcherTimer_Tick);
+            this._dispatcherTimer.Interval = new TimeSpan(0, 0, 0, 0, 375);
+        }
+
+        private void DispatcherTimer_Tick(object sender, EventArgs e)
+        {
+            if (this._ShowHide)
+            {
+                if (this._toggleLeft)
+                    this.ShowLeftHead(this._currentAxleForLeftHead);
+                if (this._toggleRight)
+                    this.ShowRightHead(this._currentAxleForRightHead);
+            }
+            else
+            {
+                if (this._toggleLeft)
+                    this.HideLeftHead();
+                if (this._toggleRight)
+                    this.HideRightHead();
+            }
+            this._ShowHide = !this._ShowHide;
+        }
+
+        public void Blink(bool start)
+        {
+            if (start)
+                this.StartTimer();
+            else
+                this.StopTimer();
+        }
+
+        private void Grid_Loaded(object sender, RoutedEventArgs e) => this.TimerLoad();
+
+        private void RemoveFrameDividers()
+        {
+            if (this.ShowFrameDividers)
+                return;
+            for (int index = 0; index < this.listPanel.Children.Count; ++index)
+            {
+                if (!(this.listPanel.Children[index] is Viewbox viewbox && viewbox.Child is Axle))
+                {
+                    this.listPanel.Children.RemoveAt(index);
+                    --index;
+                }
+            }
+        }
+
+        private void UpdateFrameDividers()
+        {
+            if (!this.ShowFrameDividers)
+                return;
+            List<IGrouping<int, Viewbox>> list = this.listPanel.Children.OfType<Viewbox>().Where<Viewbox>((Func<Viewbox, bool>) (x => x.Child is Axle)).GroupBy<Viewbox, int>((Func<Viewbox, int>) (x => ((Axle) x.Child).FrameNumber)).ToList<IGrouping<int, Viewbox>>();
+            this.listPanel.Children.Clear();
+            foreach (IGrouping<int, Viewbox> grouping in list)
+            {
+                Viewbox child1 = new Viewbox()
+                {
+                    Child = (UIElement) (grouping.Key == 1 ? AxleCanvasCreator.CreateVehicleFrontIndicator() : AxleCanvasCreator.CreateStartFrameDivider())
+                };
+                this.listPanel.Children.Add((UIElement) child1);
+                if (grouping.Key == this.TowbarToolFrameNumber && this.UseTowbarTool)
+                {
+                    Viewbox child2 = new Viewbox();
+                    this.listPanel.Children.Add((UIElement) child2);
+                    if (this.TowbarSemiTrailerTool)
+                    {
+                        TowbarToolSemiTrailer child3 = new TowbarToolSemiTrailer();
+                        child2.Child = (UIElement) child3;
+                    }
+                    else
+                    {
+                        TowbarTool child4 = new TowbarTool();
+                        child2.Child = (UIElement) child4;
+                    }
+                }
+                foreach (Viewbox viewbox in (IEnumerable<Viewbox>) grouping.OrderBy<Viewbox, int>((Func<Viewbox, int>) (x => ((Axle) x.Child).AxleNumber)))
+                    this.listPanel.Children.Add((UIElement) viewbox);
+                Viewbox child5 = new Viewbox()
+                {
+                    Child = (UIElement) AxleCanvasCreator.CreateEndFrameDivider()
+                };
+                this.listPanel.Children.Add((UIElement) child5);
+            }
+        }
+
+        private List<Axle> GetAxlesFromPanel()
+        {
+            return this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>((Func<Viewbox, UIElement>) (x => x.Child)).OfType<Axle>().OrderBy<Axle, int>((Func<Axle, int>) (x => x.FrameNumber)).ThenBy<Axle, int>((Func<Axle, int>) (x => x.AxleNumber)).ToList<Axle>();
+        }
+
+        public bool UseTowbarTool { get; set; }
+
+        public bool TowbarSemiTrailerTool { get; set; }
+
+        public int TowbarToolFrameNumber
+        {
+            get => this._towbarToolFrameNumber;
+            set
+            {
+                this._towbarToolFrameNumber = value;
+                this.UseTowbarTool = this._towbarToolFrameNumber > 0;
+            }
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (this._contentLoaded)
+                return;
+            this._contentLoaded = true;
+            Application.LoadComponent((object) this, new Uri("/VectorAxleList;component/itrackaxlelist2.xaml", UriKind.Relative));
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        void IComponentConnector.Connect(int connectionId, object target)
+        {
+            switch (connectionId)
+            {
+                case 1:
+                    ((Grid) target).Loaded += new RoutedEventHandler(this.Grid_Loaded);
+                    break;
+                case 2:
+                    this.Axleview = (Viewbox) target;
+                    break;
+                case 3:
+                    this.listPanel = (StackPanel) target;
+                    break;
+                case 4:
+                    this.listPanelLeft = (Canvas) target;
+                    break;
+                case 5:
+                    this.listPanelRight = (Canvas) target;
+                    break;
+                default:
+                    this._contentLoaded = true;
+                    break;
+            }
+        }
+    }
+}
