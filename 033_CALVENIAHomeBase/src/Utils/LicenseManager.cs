@@ -104,7 +104,7 @@ namespace CALVENIA.HomeBase.Utils
             try
             {
                 IPluginManager PM = new FactorySingleInstancePluginManager().GetPluginManager();
-                var plugins = PM.GetPluginsOfType(typeof(ILicensedPlugin)).OfType<ILicensedPlugin>();
+                var plugins = PM.GetPluginsOfType(typeof(ILicensedPlugin), false).OfType<ILicensedPlugin>();
                 var licenses = plugins.SelectMany(x => x.Licenses);
 
                 // find 32/64 bit
@@ -374,7 +374,7 @@ namespace CALVENIA.HomeBase.Utils
                 Process[] pro = Process.GetProcessesByName("RegisterLicense");
                 IPluginManager PM = new FactorySingleInstancePluginManager().GetPluginManager();
 
-                var plugins = PM.GetPluginsOfType(typeof(ILicensedPlugin)).OfType<ILicensedPlugin>();
+                var plugins = PM.GetPluginsOfType(typeof(ILicensedPlugin), false).OfType<ILicensedPlugin>();
                 foreach (var license in plugins.SelectMany(x => x.Licenses))
                 {
                     license.Save(fileBase);
@@ -444,7 +444,7 @@ namespace CALVENIA.HomeBase.Utils
                 Process[] pro = Process.GetProcessesByName("RegisterLicense");
                 IPluginManager PM = new FactorySingleInstancePluginManager().GetPluginManager();
 
-                var plugins = PM.GetPluginsOfType(typeof(ILicensedPlugin)).OfType<ILicensedPlugin>();
+                var plugins = PM.GetPluginsOfType(typeof(ILicensedPlugin), false).OfType<ILicensedPlugin>();
                 foreach (var license in plugins.SelectMany(x => x.Licenses))
                 {
                     license.Save(fileBase);
