@@ -147,6 +147,8 @@ namespace TreadReader.Helpers
                     // Reading 93 bytes at a time may pull in the start of the body. Those bytes
                     // stay in buffS and are lost to GetProtocolBody.
                     n = ChannelStream.Read(buff, 0, Header_size);
+                    if (n <= 0)
+                        throw new TimeoutException("NetworkStream.Read returned 0 (closed)");
                     buffS += Encoding.ASCII.GetString(buff, 0, n);
                 }
 
