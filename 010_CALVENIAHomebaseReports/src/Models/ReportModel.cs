@@ -131,6 +131,15 @@ namespace CALVENIA.Homebase.Reports.Models
         Tire,
         Comments,
         Calibration,
-        None
+        None,
+        // The same kinds under the names other callers use (033's booklet lists them in this order).
+        General = Combined, GraphicsOnly = Combined, Report = Combined,
+        OrderScale = Separate, SeparateReport = Separate, Individual = Separate,
+        WayOfWork = Text, TextOnly = Text, Detail = Text,
+        Signature = Frame,
+        CrossBeam = Tire,
+        WheelRoundout = Comments, HB_DETAILS = Comments,
+        Guide = Calibration, HB_CALIBRATION = Calibration,
+        Undefined = None
     }
 }
