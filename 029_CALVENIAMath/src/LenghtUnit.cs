@@ -24,5 +24,10 @@ namespace CALVENIA.Math
         Mil,
         Decimeter,
         Fractional_Inches,
+
+        // Other names the callers use for the units above.
+        mm = Millimeter, METRIC = Millimeter, cm = Centimeter, m = Meter, ft = Foot, inch = Inch,
+        FractionalInches = Fractional_Inches, InchOrFraction = Fractional_Inches, NXS = Fractional_Inches,
+        LineOrder = Fractional_Inches, _32nd = Fractional_Inches,
     }
 }

@@ -34,5 +34,16 @@ namespace CALVENIA.Math
         KiloNewtonsPerSquareMeter,
         Torr,
         MilliTorr,
+
+        // Other names the callers use for the units above.
+        Kilopascal = KiloPascals, Hectopascal = HektoPascal, Megapascal = MegaPascals, InchOfMercury = InchesOfMercury,
+        KilogramsForcePerSquareCentimeter = KgPerSquareCentimeter, TonnesForcePerSquareCentimeter = TonnesPerSquareCentimeter,
+        KilonewtonsPerSquareMeter = KiloNewtonsPerSquareMeter,
+        bar = Bar, hPa = HektoPascal, kPa = KiloPascals, psi = PoundsPerSquareInch, psf = PoundsPerSquareFoot,
+        Ncm2 = NewtonsPerSquareCentimeter, N_m2 = NewtonsPerSquareMeter, Kgcm2 = KgPerSquareCentimeter, ftH2O = FootOfWater,
+        ftHg = FootOfMercury, torr = Torr, atm = Atmosphere, kN_m2 = KiloNewtonsPerSquareMeter,
+        BAR = Bar, HPA = HektoPascal, KPA = KiloPascals, LB_SQ_INCH = PoundsPerSquareInch, LB_SQ_FOOT = PoundsPerSquareFoot,
+        N_SQ_CM = NewtonsPerSquareCentimeter, N_SQ_M = NewtonsPerSquareMeter, KG_SQ_CM = KgPerSquareCentimeter,
+        FT_H2O = FootOfWater, FT_HG = FootOfMercury, TORR = Torr, ATM = Atmosphere, KN_SQ_M = KiloNewtonsPerSquareMeter,
     }
 }

@@ -23,7 +23,7 @@ namespace CALVENIA.Tests.TreadScans
             {
                 data[r] = new float[Cols];
                 for (int c = 5; c < Cols - 5; c++)
-                    data[r][c] = Math.Min(20f, 16f + 0.4f * Math.Min(c - 5, Cols - 6 - c));
+                    data[r][c] = System.Math.Min(20f, 16f + 0.4f * System.Math.Min(c - 5, Cols - 6 - c));
                 for (int g = 0; g < grooveDepths.Length; g++)
                     for (int c = 30 + 40 * g; c < 40 + 40 * g; c++)
                         data[r][c] = 20f - grooveDepths[g];
@@ -55,7 +55,7 @@ namespace CALVENIA.Tests.TreadScans
             return outer.ToArray();
         }
 
-        static double[] Depths(BaseFile f) => f.DepthsList.Select(d => Math.Round(d.depth, 1)).ToArray();
+        static double[] Depths(BaseFile f) => f.DepthsList.Select(d => System.Math.Round(d.depth, 1)).ToArray();
 
         [Fact]
         public void RawScan_PlainAndLz4_LoadFlipFillAndMeasureSummerAndWinter()
@@ -65,7 +65,7 @@ namespace CALVENIA.Tests.TreadScans
             plain.SummerAnalysis();
             var tyre = new Tyre();
             plain.GetDepths(tyre);
-            Assert.Equal(new double[] { 6, 6, 5, 4 }, tyre.Depths.Select(d => Math.Round(d, 1)));
+            Assert.Equal(new double[] { 6, 6, 5, 4 }, tyre.Depths.Select(d => System.Math.Round(d, 1)));
             Assert.Equal(4, tyre.TopGroovePositions.Count);
             Assert.Equal(TyreDefect.Misaligned, tyre.Defect);
 
