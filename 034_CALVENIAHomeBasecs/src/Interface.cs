@@ -543,16 +543,6 @@ namespace CALVENIA.HomeBase.cs
 	}
 
 	/// <summary>
-	/// Has no IEntity base, so it stays outside the factory path even though EntityType has a
-	/// WheelsCriteriaEntity member.
-	/// </summary>
-	public interface IWheelsCriteria
-	{
-		int Fill(DataSet dataset);
-		int Update(DataSet dataset);
-	}
-
-	/// <summary>
 	/// Has no IEntity base and no EntityType member. It offers reading only: Fill and Find, with no
 	/// Add, Update or Delete.
 	/// </summary>

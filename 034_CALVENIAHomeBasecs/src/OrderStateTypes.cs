@@ -9,6 +9,13 @@ namespace CALVENIA.HomeBase.cs
         InProgress = 1,
         Closed = 2,
         Offline = 3,
-        Deleted = 4
+        Deleted = 4,
+
+        // Other names callers use for the same values.
+        OrderOpen = Open,
+        OrderInProgress = InProgress,
+        OrderClosed = Closed,
+        DONE = Closed,
+        OffLine = Offline
     }
 }

@@ -8,6 +8,11 @@ namespace CALVENIA.HomeBase.cs
         Frame = 0,
         Axle = 1,
         Geometric = 2,
-        Unknown = -1
+        Unknown = -1,
+
+        // Other names callers use for the same values.
+        None = Unknown,
+        Vehicle = Frame,
+        Parking = Axle
     }
 }

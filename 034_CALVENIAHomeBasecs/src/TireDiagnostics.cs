@@ -7,6 +7,17 @@ namespace CALVENIA.HomeBase.cs
     {
         None = 0,
         Misalignment = 1,
-        InflationIssue = 2
+        InflationIssue = 2,
+
+        // Other names callers use for the same values.
+        WheelAlignment = Misalignment,
+        WheelAlign = Misalignment,
+        WheelAlignmentSuggested = Misalignment,
+        TWS = Misalignment,
+        BALANCE = Misalignment,
+        TirePressure = InflationIssue,
+        LowPressure = InflationIssue,
+        TPMS = InflationIssue,
+        INFLATION = InflationIssue
     }
 }

@@ -1,7 +1,7 @@
 namespace CALVENIA.HomeBase.cs
 {
     /// <summary>
-    /// Implicit numbering: Bus is 0, Van is 7; append new types only.
+    /// Implicit numbering: Bus is 0, Van is 7, Dolly is 8; append new types only.
     /// </summary>
     public enum VehicleTypes
     {
@@ -12,6 +12,7 @@ namespace CALVENIA.HomeBase.cs
         Articulated,
         CombinedVehicle,
         SingleAxle,
-        Van
+        Van,
+        Dolly
     }
 }
