@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
-using CALVENIA.Globalization;
 using CALVENIA.HomeBase.cs;
 
 namespace CALVENIA.Utilities

@@ -13,6 +13,7 @@ namespace CALVENIA.DBSetup
 
 	using System.Data.SqlClient;
 	using Calvenia.CommandManagement;
+	using CALVENIA.HomeBase.cs;
     using System.Linq;
 
 	public class FormMain : System.Windows.Forms.Form
@@ -359,7 +360,7 @@ namespace CALVENIA.DBSetup
 						}
 						catch
 						{
-							ConnectionManager.ConnectionString = ConnectionManager.NotSimpleConnectionString;
+							ConnectionManager.ConnectionString = ConnectionManager.ComplexConnectionString;
 						}
 					}
 				}

@@ -1,4 +1,5 @@
 using Calvenia.CommandManagement;
+using CALVENIA.HomeBase.cs;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -377,13 +378,29 @@ namespace CALVENIA.DBSetup
         }
 
         /// <summary>
+        /// The services of this machine; none where the platform has no service manager (Mono on
+        /// Linux throws NotImplementedException), so no SQL Server instance is found there.
+        /// </summary>
+        private static ServiceController[] GetServices()
+        {
+            try
+            {
+                return ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                return new ServiceController[0];
+            }
+        }
+
+        /// <summary>
         /// Checks to se that a service with the given name exists
         /// </summary>
         /// <param name="s">Name of the service</param>
         /// <returns></returns>
         public bool ServiceExists(string s)
         {
-            ServiceController[] services = ServiceController.GetServices();
+            ServiceController[] services = GetServices();
             int num = services.Length;
             for (int n = 0; n <= num - 1; n++)
             {
@@ -405,7 +422,7 @@ namespace CALVENIA.DBSetup
         /// <returns>True</returns>
         public bool ServiceStarted(string s)
         {
-            ServiceController[] services = ServiceController.GetServices();
+            ServiceController[] services = GetServices();
             int num = services.Length;
             for (int n = 0; n <= num - 1; n++)
             {
