@@ -44,6 +44,12 @@ namespace CALVENIA.ClientServer
         /// </summary>
         public LicenseCriteria[] Licenses { get { return (LicenseCriteria[])licensList.ToArray(typeof(LicenseCriteria)); } }
 
+        /// <summary>
+        /// The plug-in unlocks no functionality of its own beyond its licence, which the criteria
+        /// above (UnlocksFunctionality None) carries.
+        /// </summary>
+        public CALVENIA.Plugins.Enums.PluginFunctionality MainFunctionality { get { return CALVENIA.Plugins.Enums.PluginFunctionality.None; } }
+
         #region IPlugIn Members
 
         public void Dispose()

@@ -506,6 +506,11 @@ namespace CALVENIA.HomeBase.Interfaces
         SteerboxMeasureType SteerboxMeasureType { get; set; }
 
         /// <summary>
+        /// If the steerbox is measured on one side only.
+        /// </summary>
+        bool SinglesidedSteerbox { get; set; }
+
+        /// <summary>
         /// If we should use the runout dialog similiar to classic TC
         /// of the newer TM4.
         /// </summary>

@@ -29,6 +29,6 @@ namespace CALVENIA.HomeBase.Interfaces
         /// <summary>
         /// Gets the object used for translation.
         /// </summary>
-        object Translate { get; }
+        dynamic Translate { get; }
     }
 }

@@ -50,5 +50,10 @@ namespace CALVENIA.HomeBase.Interfaces
         /// setter. A plugin going through the host can read the employee but cannot change it.
         /// </summary>
         Employee CurrentLoggedInEmployee { get; }
+
+        /// <summary>
+        /// Sets the state of a plugin (null: the active one), e.g. Closed when it exits.
+        /// </summary>
+        void SetPluginState(IPluginClient plugin, PluginStateType state);
     }
 }

@@ -7,9 +7,7 @@ using CallaRio.CameraController.Controller;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Controller.DeviceTypeCache;
 using CallaRio.CameraController.Controller.Enums;
-using CallaRio.CameraController.Controller.Events;
 using CallaRio.CameraController.Controller.Models;
-using TireCheck = CallaRio.CameraController.Controller.Models.TireCheck;
 
 namespace CALVENIA.HomeBase.Interfaces
 {

@@ -22,6 +22,16 @@ namespace CALVENIA.HomeBase.Interfaces
         Permanent,
         Expired,
         // Could indicate hacking
-        Tampered
+        Tampered,
+        OldVersion,
+        Trial,
+        Acquired,
+        Prenumeration,
+        Valid,
+        NotActivated,
+        NotUniqueLicenseAndMachine,
+        NotValidFileLicenseKey,
+        WrongMachine,
+        Undefined
     }
 }

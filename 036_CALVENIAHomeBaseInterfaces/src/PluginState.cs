@@ -35,5 +35,16 @@ namespace CALVENIA.HomeBase.Interfaces
         /// Indicates that the plugin is visible in the user interface.
         /// </summary>
         Shown,
+
+        // States the host sets (Running, Paused, Debugging, Loaded) and plugins handle.
+        Running,
+        Paused,
+        Debugging,
+        Loaded,
+        Created,
+        Closing,
+        OrderDetailChanged,
+        Closed,
+        Visible = Shown,
     }
 }

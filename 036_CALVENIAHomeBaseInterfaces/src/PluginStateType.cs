@@ -20,6 +20,8 @@ namespace CALVENIA.HomeBase.Interfaces
         /// <summary>
         /// Done. The plugin has finnished execution.
         /// </summary>
-        Done
+        Done,
+        Closed,
+        Visible
     };
 }

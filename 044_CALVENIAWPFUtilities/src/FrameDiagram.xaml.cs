@@ -8,6 +8,21 @@ namespace CALVENIA.WPFUtilities
         LeftFront,
         RightFront,
         LeftRear,
-        RightRear
+        RightRear,
+
+        // The other names callers use for the same corners; the front is the low distance and the
+        // upper side of the diagram.
+        FL = LeftFront,
+        FR = RightFront,
+        RL = LeftRear,
+        RR = RightRear,
+        LeftLow = LeftFront,
+        RightLow = RightFront,
+        LeftHigh = LeftRear,
+        RightHigh = RightRear,
+        uppperLeft = LeftFront,
+        upperRight = RightFront,
+        lowerLeft = LeftRear,
+        lowerRight = RightRear
     }
 }

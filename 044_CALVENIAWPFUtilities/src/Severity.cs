@@ -9,6 +9,8 @@ namespace CALVENIA.WPFUtilities
         /// Warning is 0, so it is the default Severity.
         /// </summary>
         Warning,
-        Error
+        Error,
+        Success,
+        Info
     }
 }

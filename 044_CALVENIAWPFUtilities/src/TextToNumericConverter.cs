@@ -28,7 +28,7 @@ namespace CALVENIA.WPFUtilities
             }
             else
             {
-                return Math.Round(numericValue, 1);
+                return System.Math.Round(numericValue, 1);
             }
         }
 

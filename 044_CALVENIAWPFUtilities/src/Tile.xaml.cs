@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Windows8Color;
+using static CALVENIA.Utilities.Windows8Color;
 
 namespace CALVENIA.WPFUtilities
 {

@@ -87,9 +87,17 @@ namespace CALVENIA.WPFUtilities
         }
 
         /// <summary>
+        /// New axle component from the axle's criteria
+        /// </summary>
+        public VehicleFrameComponent(AxleCriteria axleCriteria, int frameNumber)
+            : this((AxleTypes)axleCriteria.AxleType, axleCriteria.Driven, axleCriteria.AxleNumber, frameNumber, axleCriteria.FrameCriteriaId)
+        {
+        }
+
+        /// <summary>
         /// The distance
         /// </summary>
-        public double Distance { get => Math.Round(_distance, 1); }
+        public double Distance { get => System.Math.Round(_distance, 1); }
         /// <summary>
         /// Height of image display
         /// </summary>

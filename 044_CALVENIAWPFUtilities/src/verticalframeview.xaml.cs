@@ -426,7 +426,7 @@ namespace CALVENIA.WPFUtilities
             // VehicleLength has not been called.
             if (distance != 0)
             {
-                actualDistance = Math.Round(distance / oneMeterInPixels, 1);
+                actualDistance = System.Math.Round(distance / oneMeterInPixels, 1);
             }
 			string toolTipString = string.Empty;
 
@@ -823,7 +823,7 @@ namespace CALVENIA.WPFUtilities
 					// A cross line joins a left and a right height end that lie at the same
 					// distance. The right bar starts 180 px to the right of the left bar, and a 10
 					// px tolerance absorbs rounding.
-					if (Math.Abs((leftLine.X2) - (rightLine.X2 - 180)) < 10)
+					if (System.Math.Abs((leftLine.X2) - (rightLine.X2 - 180)) < 10)
 					{
 						Line line = new Line();
 						line.X1 = leftLine.X2;
@@ -1134,7 +1134,7 @@ namespace CALVENIA.WPFUtilities
 				// rear box disables the box on the opposite side.
 				if ((textBoxLeftFront.IsEnabled && textBoxLeftRear.IsEnabled) || (textBoxRightFront.IsEnabled && textBoxRightRear.IsEnabled))
 				{
-					difference = Math.Abs(frontScaleValue - rearScaleValue);
+					difference = System.Math.Abs(frontScaleValue - rearScaleValue);
 
 					point1Difference = this.frontScaleValue;
 					if (this.rearScaleValue < this.frontScaleValue)
@@ -1194,7 +1194,7 @@ namespace CALVENIA.WPFUtilities
 
 					// The displayed twist is the plain difference of the readings. For example,
 					// front 4 and rear 2 show "Twist: 2".
-					textBlockTwist.Text = stringTwist + ": " + Math.Abs(frontScaleValue - rearScaleValue).ToString();
+					textBlockTwist.Text = stringTwist + ": " + System.Math.Abs(frontScaleValue - rearScaleValue).ToString();
 				}
 
 				// Diagonal case: front and rear readings are on opposite sides, so they are summed
@@ -1204,7 +1204,7 @@ namespace CALVENIA.WPFUtilities
 					// The sum times 10 serves as a shared baseline. For example, front 3 and rear
 					// 2 give difference 50. Each measured corner is then drawn at 50 minus its
 					// reading times 10, and every unmeasured end sits at 50.
-					difference = Math.Abs(frontScaleValue + rearScaleValue) * 10;
+					difference = System.Math.Abs(frontScaleValue + rearScaleValue) * 10;
 
 					if (frontScaleValue == 0 || rearScaleValue == 0)
 					{
@@ -1245,7 +1245,7 @@ namespace CALVENIA.WPFUtilities
 						this.currentRearTwistFramePoint = leftRearTwistFramePoint;
 					}
 
-					textBlockTwist.Text = stringTwist + ": " + Math.Abs(frontScaleValue +rearScaleValue).ToString();
+					textBlockTwist.Text = stringTwist + ": " + System.Math.Abs(frontScaleValue +rearScaleValue).ToString();
 				}
 
 				// These clear the view's point fields. The local leftPoints and rightPoints shadow

@@ -13,6 +13,8 @@ using System.Diagnostics;
 
 namespace CallaRio.CameraController.Controller
 {
+    using Math = System.Math;
+
     public class CalibrationController
     {
         private readonly IDictionary<int, ITCCamera> _cameras;

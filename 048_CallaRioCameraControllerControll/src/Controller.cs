@@ -1136,7 +1136,7 @@ namespace CallaRio.CameraController.Controller
             var calibrationFactor = new InclinometerCalibrationFactor(rawAngle, newC, maxD);
 
             var calibrationResults = new CameraCalibrationResult(DeviceCalibrationResultType.Success,
-                $"Calibration completed successfully", calibrationFactor: calibrationFactor);
+                $"Calibration completed successfully", incFactor: calibrationFactor);
             return new ApiParameter<CameraCalibrationResult>(true, calibrationResults);
         }
 
@@ -1156,7 +1156,7 @@ namespace CallaRio.CameraController.Controller
             var calibrationFactor = new InclinometerCalibrationFactor(sd, bd, e);
 
             var calibrationResults = new CameraCalibrationResult(DeviceCalibrationResultType.Success,
-                $"Calibration completed successfully", calibrationFactor: calibrationFactor);
+                $"Calibration completed successfully", incFactor: calibrationFactor);
             return new ApiParameter<CameraCalibrationResult>(true, calibrationResults);
         }
         

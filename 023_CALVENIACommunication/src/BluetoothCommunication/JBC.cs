@@ -107,14 +107,9 @@ namespace CALVENIA.Communication.BluetoothCommunication
     //         Protocol = 0xaa 0x55 0x10 0x0a 0x50 0x79 0xmm 0xmm 0xmm 0xmm 0xZW 0xZW 0xca 0xcl 0xff  
 
     CLEAR_CALIB_LEVEL = 0x4B,
-  }
-
-  public interface ICommands
-  {
-    bool Eq(object command);
-    bool Neq(object command);
-    string ToString();
-    object Value { get; set; }
+    // Names the i-track head status uses.
+    SerialNumber = READ_ID_NUM,
+    Battery = BATTERY_STATUS,
   }
 
   /// <summary>

@@ -4,7 +4,11 @@ namespace CALVENIA.Communication.BluetoothCommunication
   {
     SUCCESS = 0x01,
     CONVERSION_ERROR = 0x02,
-    ERROR = 0x03
+    ERROR = 0x03,
+    // Names DistanceLaser reports with.
+    Succes = SUCCESS,
+    Fail = CONVERSION_ERROR,
+    Error = ERROR
   }
 
   public enum LASER_Command : byte
@@ -17,6 +21,10 @@ namespace CALVENIA.Communication.BluetoothCommunication
     Listen = 0x4C,
     Measure = 0x53,
     Continuous = 0x43,
-    GetSerialNumber = 0x47
+    GetSerialNumber = 0x47,
+    // Names the i-track screens send: the beam is the pointer, and the "battery" query is answered
+    // with the serial-number string that CentreLineToolStatus stores.
+    LASER_BEAM = Point,
+    Battery = GetSerialNumber
   }
 }

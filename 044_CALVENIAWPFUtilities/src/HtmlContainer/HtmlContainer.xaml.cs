@@ -9,6 +9,7 @@ using System.Windows.Input;
 using CefSharp;
 using CefSharp.Wpf;
 using CALVENIA.WPFUtilities.Annotations;
+using JetBrains.Annotations;
 
 namespace CALVENIA.WPFUtilities.HtmlContainer
 {

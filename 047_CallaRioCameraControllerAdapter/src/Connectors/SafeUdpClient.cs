@@ -54,7 +54,13 @@ namespace CallaRio.CameraController.Adapter.Connectors {
                 // Turns off the Windows behaviour where an ICMP port-unreachable reply makes the
                 // next Receive throw a connection reset, so one offline device does not break
                 // reads from the others.
-                _udpClient.Client.IOControl((IOControlCode)SIO_UDP_CONNRESET, new byte[4], default);
+                // Where the control does not exist (not Windows) there is no such reset to turn
+                // off, and the bound client is kept.
+                try {
+                    _udpClient.Client.IOControl((IOControlCode)SIO_UDP_CONNRESET, new byte[4], default);
+                }
+                catch (SocketException) {
+                }
                 HasClient = true;
             }
             catch {

@@ -5,7 +5,6 @@ using CallaRio.CameraController.Adapter.Modules;
 using CallaRio.CameraController.Math.Geometry._3D.Enums;
 using CallaRio.CameraController.Math.Core.Structs;
 using CallaRio.CameraController.Math.Geometry._3D;
-using CallaRio.CameraController.Math.Core;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Extensions;
 

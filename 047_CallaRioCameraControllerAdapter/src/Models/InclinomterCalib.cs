@@ -1,5 +1,4 @@
 using CallaRio.CameraController.Math.Core.Structs;
-using CallaRio.CameraController.Math.Core.Extensions;
 using CallaRio.CameraController.Math.Geometry._3D;
 using CALVENIA.Metadata.Attributes;
 using System.Xml.Serialization;

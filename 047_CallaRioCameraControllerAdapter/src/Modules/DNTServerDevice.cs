@@ -11,7 +11,6 @@ using CallaRio.CameraController.Adapter.Connectors.Enums;
 using CallaRio.CameraController.Adapter.EventArguments;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Interfaces;
-using CALVENIA.BLECommunication;
 
 namespace CallaRio.CameraController.Adapter.Modules
 {

@@ -9,8 +9,8 @@ using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Adapter.Models;
 using CallaRio.CameraController.Adapter.Rules;
 using CallaRio.CameraController.Math.Core.Structs;
-using CallaRio.CameraController.Math.Geometry;
 using CallaRio.CameraController.Math.Geometry._3D;
+using NORVEDEX.Logging.Core;
 using InclinometerMode = CallaRio.CameraController.Adapter.Enums.InclinometerMode;
 using InclinometerOKButtonState = CallaRio.CameraController.Adapter.Enums.InclinometerOKButtonState;
 

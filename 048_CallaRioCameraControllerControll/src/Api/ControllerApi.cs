@@ -1,6 +1,5 @@
 using NORVEDEX.Logging.Core;
 using CALVENIA.Metadata;
-using CALVENIA.Metadata.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -192,7 +191,7 @@ namespace CallaRio.CameraController.Controller.Api
         public async Task SwitchChannel(int serverId, int channel)
         {
             // This sets both the server channel and the camera channel in one call.
-            await _controller.SwitchChannel(serverId, channel, setServerChannel: true, setCameraChannel: true);
+            await _controller.SwitchChannel(serverId, channel, switchRemotes: true, switchServer: true, System.Threading.CancellationToken.None);
         }
 
         public IEnumerable<ServerDeviceInformation> GetConnectedServerDeviceInformation()
@@ -205,7 +204,7 @@ namespace CallaRio.CameraController.Controller.Api
             _controller.Logger = logger;
         }
 
-        public void SpecifyAsType(int id, DeviceType type)
+        public void SpecifyAsType(int id, Enums.DeviceType type)
         {
             _controller.SpecifyAsType(id, type);
         }

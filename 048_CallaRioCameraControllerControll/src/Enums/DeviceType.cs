@@ -7,6 +7,7 @@ namespace CallaRio.CameraController.Controller.Enums
     {
         Camera,
         Inclinometer,
-        Unknown
+        Unknown,
+        Server
     }
 }

@@ -103,13 +103,13 @@ namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender.Frame
             // computed, making it the zero point that the other sections are measured against.
             firstSection.HorizontalMisalignmentOffset = 0;
             var referenceLines = PointsCalculator.CalculateReference(firstSection, secondSection);
-            var firstSection2 = PointsCalculator.CompensateReference(firstSection, referenceLines, showNonAdjustedSection: true);
+            var firstSection2 = PointsCalculator.CompensateReference(firstSection, referenceLines, true);
             if (_frameRenderModel.ShowTrueVerticalBend)
             {
                 firstSection2 = PointsCalculator.RemoveHeightDifferences(firstSection2);
             }
             firstReference[first] = firstSection2;
-            var secondSection2 = PointsCalculator.CompensateReference(secondSection, referenceLines, showNonAdjustedSection: true);
+            var secondSection2 = PointsCalculator.CompensateReference(secondSection, referenceLines, true);
             if (_frameRenderModel.ShowTrueVerticalBend)
             {
                 secondSection2 = PointsCalculator.RemoveHeightDifferences(secondSection2);
@@ -124,7 +124,7 @@ namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender.Frame
             };
             foreach (var section in otherSections)
             {
-                var copy = PointsCalculator.CompensateReference(section.Value, referenceLines, showNonAdjustedSection: true);
+                var copy = PointsCalculator.CompensateReference(section.Value, referenceLines, true);
                 copyCrossSections[section.Key] = copy;
             }
             return copyCrossSections;
@@ -156,21 +156,21 @@ namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender.Frame
             // Offsets are multiplied by 1000 and rounded, turning metres into whole millimetres.
             // Reference sections show "ref" instead of a number.
             visuals.AddRange(GenerateTextNodes(fp => fp.PointNumber == 3, fp => (fp.PointGroup != _reference1 && fp.PointGroup != _reference2) ?
-            Math.Round(CrossSections[fp.PointGroup].HorizontalMisalignmentOffset * 1000).ToString() : "ref", Axis.Horizontal, 2));
+            System.Math.Round(CrossSections[fp.PointGroup].HorizontalMisalignmentOffset * 1000).ToString() : "ref", Axis.Horizontal, 2));
 
             if (_frameRenderModel.ShowTrueVerticalBend)
             {
                 visuals.AddRange(GenerateTextNodes(fp => fp.PointNumber == 1, fp => (fp.PointGroup != _reference1 && fp.PointGroup != _reference2) ?
-                    Math.Round(CrossSections[fp.PointGroup].LeftHeightDiff * 1000).ToString() : "ref", Axis.Vertical, 2));
+                    System.Math.Round(CrossSections[fp.PointGroup].LeftHeightDiff * 1000).ToString() : "ref", Axis.Vertical, 2));
                 // Reference sections get an empty right label, so "ref" appears only once per
                 // reference section, on the left.
                 visuals.AddRange(GenerateTextNodes(fp => fp.PointNumber == 2, fp => (fp.PointGroup != _reference1 && fp.PointGroup != _reference2) ?
-                    Math.Round(CrossSections[fp.PointGroup].RightHeightDiff * 1000).ToString() : "", Axis.Vertical, 2));
+                    System.Math.Round(CrossSections[fp.PointGroup].RightHeightDiff * 1000).ToString() : "", Axis.Vertical, 2));
             }
             else
             {
                 visuals.AddRange(GenerateTextNodes(fp => fp.PointNumber == 1, fp => (fp.PointGroup != _reference1 && fp.PointGroup != _reference2) ?
-                    Math.Round(CrossSections[fp.PointGroup].VerticalMisalignmentOffset * 1000).ToString() : "ref", Axis.Vertical, 2));
+                    System.Math.Round(CrossSections[fp.PointGroup].VerticalMisalignmentOffset * 1000).ToString() : "ref", Axis.Vertical, 2));
             }
 
             return visuals;

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using CALVENIA.HomeBase.cs;
+using CallaRio.CameraController.Adapter.Calculations.Models;
+
+namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender
+{
+    /// <summary>
+    /// What the frame drawing is made from: the measured frame points, the frame length (NaN: worked
+    /// out from the points), the frame data, the distance between the scales and whether the true
+    /// vertical bend is shown.
+    /// </summary>
+    public class FrameRenderModel
+    {
+        public FrameRenderModel(List<FramePoint> framePoints, double frameLength, FrameDataModel frameData, double scalesDistance, string title, bool showTrueVerticalBend = false)
+        {
+            FramePoints = framePoints;
+            FrameLength = frameLength;
+            FrameData = frameData;
+            ScalesDistance = scalesDistance;
+            Title = title;
+            ShowTrueVerticalBend = showTrueVerticalBend;
+        }
+
+        public List<FramePoint> FramePoints { get; }
+
+        public double FrameLength { get; }
+
+        public FrameDataModel FrameData { get; }
+
+        public double ScalesDistance { get; }
+
+        public string Title { get; }
+
+        public bool ShowTrueVerticalBend { get; }
+    }
+}

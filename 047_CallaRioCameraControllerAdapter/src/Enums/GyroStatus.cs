@@ -1,0 +1,8 @@
+namespace CallaRio.CameraController.Adapter.Enums
+{
+    public enum GyroStatus
+    {
+        DriftNotCompensated,
+        DriftCompensated
+    }
+}

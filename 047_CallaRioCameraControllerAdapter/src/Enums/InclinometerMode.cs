@@ -1,0 +1,11 @@
+namespace CallaRio.CameraController.Adapter.Enums
+{
+    public enum InclinometerMode
+    {
+        NONE,
+        IDLE,
+        INCLINOMETER,
+
+        SteerWheel = INCLINOMETER
+    }
+}

@@ -1,0 +1,8 @@
+namespace CallaRio.CameraController.Adapter.Enums
+{
+    public enum ModuleStateType
+    {
+        INIT_WAIT_EE,
+        RUNNING
+    }
+}

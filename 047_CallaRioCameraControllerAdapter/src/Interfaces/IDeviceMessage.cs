@@ -1,0 +1,8 @@
+namespace CallaRio.CameraController.Adapter.Interfaces
+{
+    public interface IDeviceMessage
+    {
+        bool IsTopButtonDown { get; }
+        bool IsBottomButtonDown { get; }
+    }
+}

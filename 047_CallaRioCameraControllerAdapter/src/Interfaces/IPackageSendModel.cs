@@ -1,0 +1,9 @@
+namespace CallaRio.CameraController.Adapter.Interfaces
+{
+    public interface IPackageSendModel
+    {
+        int RequiredSendLength();
+
+        byte[] ToBytes();
+    }
+}

@@ -1,0 +1,7 @@
+namespace CallaRio.CameraController.Math.Geometry._3D.Enums {
+    public enum Axis {
+        X,
+        Y,
+        Z
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using CALVENIA.Communication.BluetoothCommunication;
+using Xunit;
+
+namespace CALVENIA.Tests.Communication
+{
+    public class MeasuringDeviceTests
+    {
+        // A "sim" address connects to port 11000 on this host's first address; the test plays the simulator there.
+        static readonly TcpListener Listener = StartListener();
+        static readonly List<Socket> Links = new List<Socket>(); // kept open: the device side re-arms its receive on a closed link
+
+        static TcpListener StartListener()
+        {
+            var l = new TcpListener(Dns.GetHostEntry(Dns.GetHostName()).AddressList[0], 11000);
+            l.Start();
+            return l;
+        }
+
+        static Socket Simulator(Func<bool> open)
+        {
+            Assert.True(open());
+            var s = Listener.AcceptSocket();
+            s.ReceiveTimeout = 5000;
+            Links.Add(s);
+            return s;
+        }
+
+        static byte[] Receive(Socket s, int n)
+        {
+            var b = new byte[n];
+            for (int got = 0; got < n;) got += s.Receive(b, got, n - got, SocketFlags.None);
+            return b;
+        }
+
+        // A head reply: AA 55 10 len status data.. checksum-high checksum-low FF.
+        static byte[] Frame(byte status, params byte[] data)
+        {
+            var f = new List<byte> { 0xAA, 0x55, 0x10, (byte)(data.Length + 8), status };
+            f.AddRange(data);
+            byte h = 0, l = 0;
+            foreach (var b in f) { h += (byte)(b >> 4); l += (byte)(b & 0x0f); }
+            f.AddRange(new byte[] { h, l, 0xFF });
+            return f.ToArray();
+        }
+
+        [Fact]
+        public void Jbc_EncodesCommandsAndParsesRepliesRefusingMalformedOnes()
+        {
+            var jbc = new JBC();
+            var sim = Simulator(() => jbc.Open("sim0"));
+            jbc.PowerOff();
+            Assert.Equal(new byte[] { 0xAA, 0x55, 0x10, 0x09, 0x00, 0x42, 0x14, 0x1A, 0xFF }, Receive(sim, 9));
+
+            var got = new List<JBC.OnMessageEventArgs>();
+            jbc.OnMessage += (s, e) => got.Add(e);
+            var vertical = Frame(0x63, 0x76, 2, 0x00, 0x00, 0x00, 0x40);
+            jbc.DataReceived(new byte[] { 0x01 }.Concat(vertical.Take(4)).ToArray());
+            jbc.DataReceived(vertical.Skip(4).ToArray());
+            var badSum = Frame(0x63, 0x69, 0x45, 0x9C, 0x00, 0x00);
+            badSum[badSum.Length - 2] ^= 1;
+            jbc.DataReceived(badSum);
+            var noEnd = Frame(0x63, 0x50, 1);
+            noEnd[noEnd.Length - 1] = 0;
+            jbc.DataReceived(noEnd);
+            jbc.DataReceived(Frame(0x63, 0x50, 1));
+
+            Assert.Equal(3, got.Count);
+            Assert.Equal(JBC_Command.VERTICAL, got[0].Command);
+            Assert.Equal(JBC_Statuscode.SUCCESS, got[0].Status);
+            Assert.Equal(new[] { 2.0, 2.0 }, got[0].Values);
+            Assert.Equal(JBC_Statuscode.CHECKSUM, got[1].Status);
+            Assert.Equal(40005, got[1].Values[0]);
+            Assert.Equal(JBC_Command.PUSH_BUTTON, got[2].Command);
+        }
+
+        [Fact]
+        public void Jbc_ThroughTheSimulator_SendsACommandAndRaisesTheReply()
+        {
+            var jbc = new JBC();
+            var sim = Simulator(() => jbc.Open("sim1"));
+            var got = new List<JBC.OnMessageEventArgs>();
+            jbc.OnMessage += (s, e) => got.Add(e);
+
+            Assert.True(jbc.SendMessage(JBC_Command.BATTERY_STATUS));
+            Assert.Equal(0x63, Receive(sim, 9)[5]);
+            sim.Send(Frame(0x63, 0x63, 85));
+
+            Assert.True(SpinWait.SpinUntil(() => got.Count == 1, 5000));
+            Assert.Equal(JBC_Command.Battery, got[0].Command);
+            Assert.Equal(85, got[0].Values[0]);
+        }
+
+        [Fact]
+        public void DistanceLaser_MeasuresThroughTheSimulatorAndReportsErrors()
+        {
+            var laser = new DistanceLaser();
+            var sim = Simulator(() => laser.Open("sim2"));
+            var got = new List<DistanceLaser.OnMessageEventArgs>();
+            laser.OnMessage += (s, e) => got.Add(e);
+
+            Assert.True(laser.SendMessage(LASER_Command.Measure));
+            Assert.Equal("S", Encoding.ASCII.GetString(Receive(sim, 1)));
+            sim.Send(Encoding.ASCII.GetBytes("31..+0000012345\0"));
+            Assert.True(SpinWait.SpinUntil(() => got.Count == 1, 5000));
+            Assert.Equal(LASER_Statuscode.SUCCESS, got[0].Status);
+            Assert.Equal(1234.5, got[0].Values[0]);
+
+            laser.DataReceived(Encoding.ASCII.GetBytes("31..+000000A1234\0" + "31.x+0000012345\0" + "@E255\0"));
+            Assert.Equal(new[] { LASER_Statuscode.Fail, LASER_Statuscode.Error, LASER_Statuscode.Error }, got.Skip(1).Select(e => e.Status).ToArray());
+            Assert.Equal(LASER_Command.None, got[3].Command);
+        }
+    }
+}

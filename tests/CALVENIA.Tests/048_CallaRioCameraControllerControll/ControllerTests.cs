@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Serialization;
+using CallaRio.CameraController.Adapter.Driver;
+using CallaRio.CameraController.Adapter.Enums;
+using CallaRio.CameraController.Adapter.Messages;
+using CallaRio.CameraController.Adapter.Simulator.Models;
+using CallaRio.CameraController.Controller.Api;
+using CallaRio.CameraController.Controller.Enums;
+using Xunit;
+
+namespace CALVENIA.Tests.CameraController
+{
+    /// <summary>
+    /// One controller for all tests, fed as the simulator program would: SimData datagrams to the
+    /// port the simulator server listens on.
+    /// </summary>
+    public class SimulatorFixture : IDisposable
+    {
+        public const int CamId = 0x10A, InclId = 0x10B;
+        public readonly ControllerApi Api;
+        public readonly CamData Cam = new CamData { Index = CamId, Battery = 90, InclX = 0.01, InclZ = 1 };
+        public readonly ConcurrentQueue<string> Events = new ConcurrentQueue<string>();
+        public volatile CameraMessage Last;
+        private readonly UdpClient _sender = new UdpClient();
+        private readonly Timer _timer;
+
+        public SimulatorFixture()
+        {
+            // The driver lists the simulator's server, so its connector reports it connected.
+            Ftdi.Devices.Add(("GalbeTro Wireless Simulator", "Sim01", 1));
+            Cam.Targets.Add(new SimTarget { Alpha = 0.02, Beta = 0.1, Z = 2, TargetType = (byte)TargetType.FRONT_LEFT_OVER });
+            Api = new ControllerApi();
+            Api.OnServerConnected += (s, e) => Events.Enqueue("server");
+            Api.OnDeviceConnected += (s, e) => Events.Enqueue($"device {e.Id:X} {e.DeviceType}");
+            Api.OnCameraMessage += (s, e) => Last = e;
+            Api.SpecifyAsType(CamId, DeviceType.Camera);
+            Api.SpecifyAsType(InclId, DeviceType.Inclinometer);
+            var serializer = new XmlSerializer(typeof(SimData));
+            _timer = new Timer(_ =>
+            {
+                var writer = new StringWriter();
+                lock (Cam) serializer.Serialize(writer, new SimData { CamDataList = { Cam, new CamData { Index = InclId, InclZ = 1 } } });
+                var bytes = Encoding.ASCII.GetBytes(writer.ToString());
+                _sender.Send(bytes, bytes.Length, new IPEndPoint(IPAddress.Loopback, 2055));
+            }, null, 0, 40);
+        }
+
+        public bool WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end) Thread.Sleep(50);
+            return condition();
+        }
+
+        /// <summary>The next camera message that sees a target of the given type (or none).</summary>
+        public CameraDataMessage Next(Func<CameraDataMessage, bool> wanted)
+        {
+            Last = null;
+            Assert.True(WaitFor(() => Last != null && wanted(Last.ParsedData)));
+            return Last.ParsedData;
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+            Api.Dispose();
+            _sender.Dispose();
+            Ftdi.Devices.Clear();
+        }
+    }
+
+    public class ControllerTests : IClassFixture<SimulatorFixture>
+    {
+        private readonly SimulatorFixture _sim;
+
+        public ControllerTests(SimulatorFixture sim)
+        {
+            _sim = sim;
+            Assert.True(_sim.WaitFor(() => _sim.Events.Contains($"device {SimulatorFixture.CamId:X} Camera")));
+            _sim.Api.ActivateCameras();
+        }
+
+        private CameraDataMessage SeeTarget(TargetType type) => _sim.Next(m => m.GotTarget && m.T.Target == type);
+
+        [Fact]
+        public void Pairing_FindsSimulatorServerAndHeads_AndForwardsCameraData()
+        {
+            var message = SeeTarget(TargetType.FRONT_LEFT_OVER);
+
+            Assert.Contains("server", _sim.Events);
+            Assert.Contains($"device {SimulatorFixture.InclId:X} Inclinometer", _sim.Events);
+            Assert.Equal(0.02, message.T.Alfa, 6);
+            Assert.Equal(0.1, message.T.Beta, 6);
+            Assert.Equal(2, message.T.Z, 3);
+            Assert.Equal(0.01, message.Incl.X, 6);
+            Assert.True(message.Incl.KnobUp());
+        }
+
+        [Fact]
+        public void SavedDevices_AndServerChannel()
+        {
+            _sim.Api.SaveDevices(new HashSet<int> { SimulatorFixture.CamId, SimulatorFixture.InclId, 0x999 });
+            var saved = _sim.Api.SavedDevicesMap();
+            Assert.Equal(DeviceType.Camera, saved.Single(m => m.Id == SimulatorFixture.CamId).DeviceType);
+            Assert.Equal(DeviceType.Inclinometer, saved.Single(m => m.Id == SimulatorFixture.InclId).DeviceType);
+            Assert.DoesNotContain(0x999, _sim.Api.SavedDevices());
+
+            var server = _sim.Api.GetConnectedServerDeviceInformation().Single();
+            _sim.Api.SetServerDeviceChannelAsync(server.Id, 12).Wait();
+            var channel = _sim.Api.GetServerDeviceChannel(server.Id);
+            Assert.True(channel.HasValidValue);
+            Assert.Equal(0, channel.Value); // the simulator server has no radio channel
+            Assert.False(_sim.Api.GetServerDeviceChannel(server.Id + 100).HasValidValue);
+            Assert.ThrowsAny<Exception>(() => _sim.Api.SetServerDeviceChannelAsync(server.Id + 100, 12).Wait());
+        }
+
+        [Fact]
+        public void FieldCalibration_DryRun()
+        {
+            var over = SeeTarget(TargetType.FRONT_LEFT_OVER);
+            lock (_sim.Cam) _sim.Cam.Targets[0].TargetType = (byte)TargetType.FRONT_LEFT_UNDER;
+            var under = SeeTarget(TargetType.FRONT_LEFT_UNDER);
+            lock (_sim.Cam) _sim.Cam.Targets[0].TargetType = (byte)TargetType.FRONT_LEFT_OVER;
+            var incl = _sim.Api.GetCurrentCameraInclCalibration(SimulatorFixture.CamId).Value;
+            var cam = _sim.Api.GetCurrentCameraCalibration(SimulatorFixture.CamId).Value;
+
+            var ok = _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, over, over, under, over, incl, cam)).Result;
+            Assert.Equal(DeviceCalibrationResultType.Success, ok.Value.ResultResultType);
+            var wrong = _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, over, over, over, over, incl, cam)).Result;
+            Assert.Equal(DeviceCalibrationResultType.IncorrectHandling, wrong.Value.ResultResultType);
+            var unknown = _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(0x777, over, over, under, over, incl, cam)).Result;
+            Assert.Equal(DeviceCalibrationResultType.IncorrectHandling, unknown.Value.ResultResultType);
+
+            var level = new InclinometerDataMessage(over.Incl, null);
+            var camber = _sim.Api.CalibrateInclinometer(new InclinometerCalibrationDTO(SimulatorFixture.InclId, level, level), true);
+            Assert.Equal(DeviceCalibrationResultType.Success, camber.Value.ResultResultType);
+            Assert.Equal(-System.Math.Asin(0.01), camber.Value.InclinometerCalibrationFactor.Delta, 6);
+        }
+
+        [Fact]
+        public void Configuration_IsAppliedToConnectedHead()
+        {
+            _sim.Api.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTarget(TargetType.REAR_RIGHT_OVER).Build(), SimulatorFixture.CamId);
+            var rejected = _sim.Next(m => !m.GotTarget && m.UnwantedTargets.Length == 1);
+            Assert.Equal(TargetType.FRONT_LEFT_OVER, rejected.UnwantedTargets[0].Target);
+
+            _sim.Api.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithDefaultCameraRule().WithInclinometerRule(true, true, true, true, false, true).Build(), SimulatorFixture.CamId);
+            Assert.False(_sim.Next(m => m.UnwantedTargets.Length == 1).GotTarget); // knob up is not allowed
+            _sim.Api.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithNoInclinometerRules().Build(), SimulatorFixture.CamId);
+            SeeTarget(TargetType.FRONT_LEFT_OVER);
+            _sim.Api.ApplyInclinometerConfiguration(new InclinometerConfiguration.Builder().WithFilterSize(3).Build(), SimulatorFixture.InclId);
+        }
+    }
+}
