@@ -132,8 +132,8 @@ namespace CALVENIA.Communication.BluetoothCommunication
                 {
                     var bytes = state.Buffer.Take(numberOfBytes).ToArray();
                     DataReceived(bytes);
+                    _tcpSocket.BeginReceive(state.Buffer, 0, StateObject.BufferSize, System.Net.Sockets.SocketFlags.None, ReceiveCallback, state);
                 }
-                _tcpSocket.BeginReceive(state.Buffer, 0, StateObject.BufferSize, System.Net.Sockets.SocketFlags.None, ReceiveCallback, state);
             }
             catch (System.Exception e)
             {
