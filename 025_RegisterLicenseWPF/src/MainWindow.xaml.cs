@@ -168,18 +168,18 @@ namespace RegisterLicenseWPF
                     {
                         // Every non-usable status shares one message, formatted with the key
                         // digits of the selected product.
-                        case LicensStatusType.Expired:
-                        case LicensStatusType.Invalid:
-                        case LicensStatusType.NotActivated:
-                        case LicensStatusType.NotUniqueLicenseAndMachine:
-                        case LicensStatusType.NotValidFileLicenseKey:
-                        case LicensStatusType.WrongMachine:
-                        case LicensStatusType.Undefined:
+                        case LicenseStatusType.Expired:
+                        case LicenseStatusType.Invalid:
+                        case LicenseStatusType.NotActivated:
+                        case LicenseStatusType.NotUniqueLicenseAndMachine:
+                        case LicenseStatusType.NotValidFileLicenseKey:
+                        case LicenseStatusType.WrongMachine:
+                        case LicenseStatusType.Undefined:
                             {
                                 Info = String.Format(RegisterLicenseWPF.Resources.Strings.ExpiredLicense, SelectedLicenseInfo.CDKeyDigits);
                             }
                             break;
-                        case LicensStatusType.Valid:
+                        case LicenseStatusType.Valid:
                             {
                                 StringBuilder sb = new StringBuilder();
                                 // Valid means a trial here: for example key 8001 with 12 days left
@@ -188,7 +188,7 @@ namespace RegisterLicenseWPF
                                 Info = sb.ToString();
                             }
                             break;
-                        case LicensStatusType.Permanent:
+                        case LicenseStatusType.Permanent:
                             {
                                 Info = RegisterLicenseWPF.Resources.Strings.PermanentLicense;
                             }
@@ -260,7 +260,7 @@ namespace RegisterLicenseWPF
                 LicenseInformation = LicenseManager.CheckLicens(new LicenseCriteria { IntroNewRegistration = SelectedLicenseInfo.IntroRegistration, MachineIdPrefix = SelectedLicenseInfo.MachineIdPrefix, PrenumerationMaxLength = SelectedLicenseInfo.PrenumerationMaxLength, ProductIdentifier = SelectedLicenseInfo.Identifier, TrialLength = SelectedLicenseInfo.TrialLength, RegURL = SelectedLicenseInfo.RegUrl, ProductName = "HomeBase", RegistrationFile = string.Empty, ProductVersion = "1.30" });
                 // Only Permanent overwrites Info; any other status after registering leaves the
                 // previous message shown.
-                if (licenseInformation.Status == LicensStatusType.Permanent)
+                if (licenseInformation.Status == LicenseStatusType.Permanent)
                 {
                     Info = RegisterLicenseWPF.Resources.Strings.PermanentLicense;
                 }
