@@ -40,7 +40,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
             } else {
                 id = StoredProcedures.AdasMeasurementValuesSQLite.Insert(adasMeasurementId, adasMeasurementTypeId, value, cs.ConnectionManager.GetSqLiteConnection(), null);
             }
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         }
         return id;
@@ -76,7 +76,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
                     TheAdasMeasurementValue.Add(adasMeasurementValue);
                 }
             }
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         }
         return TheAdasMeasurementValue.ToArray();
@@ -94,7 +94,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
             } else {
                 StoredProcedures.AdasMeasurementValuesSQLite.Update(adasMeasurementValueId, adasMeasurementTypeId, value, cs.ConnectionManager.GetSqLiteConnection(), null);
             }
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         }
     }
@@ -112,17 +112,19 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
             } else {
                 StoredProcedures.AdasMeasurementValuesSQLite.Delete(adasMeasurementValueId, cs.ConnectionManager.GetSqLiteConnection(), null);
             }
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         }
     }
 
     public int Update(System.Data.DataSet dataset) {
+
+        if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataset, "AdasMeasurementValues"));
         int results = 0;
         try {
             this.sqlConnection1.Open();
             results = sqlDataAdapter1.Update(dataset, "AdasMeasurementValues");
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         } finally {
             this.sqlConnection1.Close();
@@ -134,7 +136,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
         try {
             this.sqlConnection1.Open();
             results = sqlDataAdapter1.Update(dataTable);
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         } finally {
             this.sqlConnection1.Close();
@@ -170,7 +172,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
                 }
                 results = dataRows.Length;
             }
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         } finally {
             if (DatabaseSettings.MSSQL) this.sqlConnection1.Close();
@@ -189,7 +191,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
         try {
             if (DatabaseSettings.MSSQL) results = this.sqlDataAdapter1.Fill(dataset, "AdasMeasurementValues");
             else results = this.sqLiteDataAdapter1.Fill(dataset, "AdasMeasurementValues");
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         }
         return results;
@@ -199,12 +201,13 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
     /// </summary>
     /// <param name="dataset">AdasMeasurementValues</param>
     public int Fill(System.Data.DataSet dataset, int AdasMeasurementId) {
+        if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataset, "AdasMeasurementValues", null, "SELECT * FROM AdasMeasurementValues WHERE AdasMeasurementId = @AdasMeasurementId", "@AdasMeasurementId", AdasMeasurementId);
         int results = 0;
         try {
             this.sqlConnection1.Open();
             sqlDataAdapter2.SelectCommand.Parameters["@AdasMeasurementId"].Value = AdasMeasurementId;
             results = sqlDataAdapter2.Fill(dataset, "AdasMeasurementValues");
-        } catch (System.Data.SqlClient.SqlException exception) {
+        } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         } finally {
             this.sqlConnection1.Close();

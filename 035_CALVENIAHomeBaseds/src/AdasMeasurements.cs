@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
+using static CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
 using CALVENIA.HomeBase.ds.StoredProcedures;
 
 namespace CALVENIA.HomeBase.ds;
@@ -56,14 +56,14 @@ public class AdasMeasurements : Component, IAdasMeasurements
             throw new ArgumentNullException(nameof(adasMeasurement));
 
         // The record's id is replaced by the one returned from the insert, which is -1 if a
-        // SqlException was logged.
+        // database error was logged.
         adasMeasurement.AdasMeasurementId = Add(adasMeasurement.OrderId);
         return adasMeasurement;
     }
 
     public int Add(int orderId)
     {
-        // Stays -1 when the SQL Server insert fails with a SqlException after the error has been
+        // Stays -1 when the SQL Server insert fails with a database error after the error has been
         // shown.
         var result = -1;
         try
@@ -77,7 +77,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
             else
                 result = AdasMeasurementsSQLite.Insert(orderId, ConnectionManager.GetSqLiteConnection());
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }
@@ -87,7 +87,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
 
     public AdasMeasurement[] FindAdasMeasurements(int orderId)
     {
-        // On a SqlException the rows read so far are still returned, so the result may be empty
+        // On a database error the rows read so far are still returned, so the result may be empty
         // but is never null.
         List<AdasMeasurement> results = new();
         try
@@ -122,7 +122,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
                 sr.Close();
             }
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }
@@ -138,14 +138,14 @@ public class AdasMeasurements : Component, IAdasMeasurements
             {
                 using SqlConnection con = new(ConnectionManager.ConnectionString);
                 con.Open();
-                var unused = AdasMeasurementsSql.Delete(adasMeasurementId, con);
+                AdasMeasurementsSql.Delete(adasMeasurementId, con);
             }
             else
             {
-                var unused = AdasMeasurementsSQLite.Delete(adasMeasurementId, ConnectionManager.GetSqLiteConnection());
+                AdasMeasurementsSQLite.Delete(adasMeasurementId, ConnectionManager.GetSqLiteConnection());
             }
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }
@@ -153,6 +153,8 @@ public class AdasMeasurements : Component, IAdasMeasurements
 
     public int Update(System.Data.DataSet dataset)
     {
+
+        if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataset, "AdasMeasurements"));
         var tmp = 0;
         try
         {
@@ -161,7 +163,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
             sqlConnection1.Open();
             tmp = sqlDataAdapter1.Update(dataset, "AdasMeasurements");
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }
@@ -181,7 +183,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
             sqlConnection1.Open();
             tmp = sqlDataAdapter1.Update(dataTable);
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }
@@ -208,8 +210,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
                 if (dataRows == null)
                     throw new ArgumentNullException(nameof(AdasMeasurements));
                 // Only Added and Deleted rows are handled here. Any other state throws a
-                // SQLiteException, which the SqlException handler below does not catch, so it
-                // reaches the caller.
+                // SQLiteException, which the database error handler below shows.
                 foreach (AdasMeasurementsRow row in dataRows)
                     switch (row.RowState)
                     {
@@ -217,7 +218,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
                             Add(row.OrderId);
                             break;
                         case System.Data.DataRowState.Deleted:
-                            Delete(row.AdasMeasurementId);
+                            Delete(Convert.ToInt32(row["AdasMeasurementId", System.Data.DataRowVersion.Original]));
                             break;
                         default:
                             throw new SQLiteException("Invalid row state");
@@ -228,7 +229,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
                 tmp = dataRows.Length;
             }
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }
@@ -251,7 +252,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
                 ? sqlDataAdapter1.Fill(dataset, "AdasMeasurements")
                 : sqLiteDataAdapter1.Fill(dataset, "AdasMeasurements");
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }
@@ -261,6 +262,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
 
     public int Fill(System.Data.DataSet dataset, int OrderId)
     {
+        if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataset, "AdasMeasurements", null, "SELECT * FROM AdasMeasurements WHERE OrderId = @OrderId", "@OrderId", OrderId);
         var tmp = 0;
         try
         {
@@ -270,7 +272,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
             sqlDataAdapter2.SelectCommand.Parameters["@OrderId"].Value = OrderId;
             tmp = this.sqlDataAdapter2.Fill(dataset, "AdasMeasurements");
         }
-        catch (SqlException ex)
+        catch (System.Data.Common.DbException ex)
         {
             ErrorLog.ShowErrors(ex);
         }

@@ -67,7 +67,8 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>Returns the found values in the ADASType format</returns>
         public AdasType Find(int adasTypeId)
         {
-            // Returned with default values when no row matches or a SqlException is logged.
+            if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne<AdasType>(AdasTypesSQLite.Select(adasTypeId, c, null)), null);
+            // Returned with default values when no row matches or a database error is logged.
             AdasType Item = new AdasType();
             SqlDataReader DataReader;
             try
@@ -95,7 +96,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -118,11 +119,11 @@ namespace CALVENIA.HomeBase.ds
             int i = 0;
             try
             {
-                // Returns the number of rows added, or 0 when there are none or a SqlException is
+                // Returns the number of rows added, or 0 when there are none or a database error is
                 // logged. The adapter opens and closes its own connection here.
                 i = DatabaseSettings.MSSQL ? sqlDataAdapter1.Fill(dataset, "AdasTypes") : sqLiteDataAdapter1.Fill(dataset, "AdasTypes");
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -139,6 +140,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>Returns the number of rows updatedor 0 if no rows updated</returns>
         public int Fill(DataSet dataset, int AdasTypeId)
         {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataset, "AdasTypes", null, "SELECT * FROM AdasTypes WHERE AdasTypeId = @AdasTypeId", "@AdasTypeId", AdasTypeId);
             int i = 0;
             try
             {
@@ -149,7 +151,7 @@ namespace CALVENIA.HomeBase.ds
                 sqlDataAdapter2.SelectCommand.Parameters["@AdasTypeId"].Value = AdasTypeId;
                 i = sqlDataAdapter2.Fill(dataset, "AdasTypes");
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }

@@ -435,12 +435,11 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Add(int frameId, int axleNumber, int axleType, double totalToe, double toot20Left, double toot20Right, double tootMaxLeft, double tootMaxRight, double outOfSquare, int parallelGroup, double ratio, double twinSteer, double twinsteerPlay, double axlePlay, bool driven, double steeringWheel, double parallelism)
 		{
-			// -1 is returned when a SqlException is caught, so callers can tell a failed insert
+			// -1 is returned when a database error is caught, so callers can tell a failed insert
 			// from a real key.
 			int retVal = -1;
 
-			// Only SqlException is caught and logged. Errors from the SQLite branch reach the
-			// caller.
+			// Database errors from either branch are caught and shown.
 			try
 				{
 				if (DatabaseSettings.MSSQL)
@@ -458,13 +457,30 @@ namespace CALVENIA.HomeBase.ds
 					{
 					retVal = CALVENIA.HomeBase.ds.AxlesSQLite.Insert(frameId, axleNumber, axleType, totalToe, toot20Left, toot20Right, tootMaxLeft, tootMaxRight, outOfSquare, parallelGroup, ratio, twinSteer, twinsteerPlay, axlePlay, driven, steeringWheel, parallelism, CALVENIA.HomeBase.cs.ConnectionManager.GetSqLiteConnection(), null);
 				}
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			}
 			return (retVal);
 		}
 
+
+		/// <summary>
+		///Add a record without steering wheel and parallelism (stored as 0).
+		///</summary>
+		public int Add(int frameId, int axleNumber, int axleType, double totalToe, double toot20Left, double toot20Right, double tootMaxLeft, double tootMaxRight, double outOfSquare, int parallelGroup, double ratio, double twinSteer, double twinsteerPlay, double axlePlay, bool driven)
+		{
+			return this.Add(frameId, axleNumber, axleType, totalToe, toot20Left, toot20Right, tootMaxLeft, tootMaxRight, outOfSquare, parallelGroup, ratio, twinSteer, twinsteerPlay, axlePlay, driven, 0, 0);
+		}
+
+		/// <summary>
+		///Update a record, keeping its stored steering wheel and parallelism.
+		///</summary>
+		public void Update(int axleId, int frameId, int axleNumber, int axleType, double totalToe, double toot20Left, double toot20Right, double tootMaxLeft, double tootMaxRight, double outOfSquare, int parallelGroup, double ratio, double twinSteer, double twinsteerPlay, double axlePlay, bool driven)
+		{
+			CALVENIA.HomeBase.cs.Axle stored = this.Find(axleId);
+			this.Update(axleId, frameId, axleNumber, axleType, totalToe, toot20Left, toot20Right, tootMaxLeft, tootMaxRight, outOfSquare, parallelGroup, ratio, twinSteer, twinsteerPlay, axlePlay, driven, stored?.SteeringWheel ?? 0, stored?.Parallelism ?? 0);
+		}
 
 		/// <summary>
 		///Add a record.
@@ -504,7 +520,7 @@ namespace CALVENIA.HomeBase.ds
 					{
 					CALVENIA.HomeBase.ds.AxlesSQLite.Update(axleId, frameId, axleNumber, axleType, totalToe, toot20Left, toot20Right, tootMaxLeft, tootMaxRight, outOfSquare, parallelGroup, ratio, twinSteer, twinsteerPlay, axlePlay, driven, steeringWheel, parallelism, CALVENIA.HomeBase.cs.ConnectionManager.GetSqLiteConnection(), null);
 				}
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			}
@@ -543,7 +559,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public CALVENIA.HomeBase.cs.Axle[] FindAxles(int FrameId)
 		{
-			// The list stays empty when no rows match or a SqlException is caught, so the method
+			// The list stays empty when no rows match or a database error is caught, so the method
 			// returns an empty array, never null.
 			System.Collections.ArrayList axles = new System.Collections.ArrayList();
 			try
@@ -614,7 +630,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 					reader.Close();
 				}
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			}
@@ -627,7 +643,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public CALVENIA.HomeBase.cs.Axle Find(int AxleId)
 		{
-			// Stays null when no row matches the key or a SqlException is caught, so callers must
+			// Stays null when no row matches the key or a database error is caught, so callers must
 			// check for null.
 			CALVENIA.HomeBase.cs.Axle axle = default(CALVENIA.HomeBase.cs.Axle);
 			try
@@ -701,7 +717,7 @@ namespace CALVENIA.HomeBase.ds
 						reader.Close();
 					}
 				}
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			}
@@ -712,6 +728,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public void Delete(int AxleId)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => AxlesSQLite.Delete(AxleId, c, null)); return; }
 			try
 				{
 				// Opens its own connection, as Add and Update do.
@@ -721,7 +738,7 @@ namespace CALVENIA.HomeBase.ds
 
 					CALVENIA.HomeBase.ds.AxlesSql.Delete(AxleId, cn, null);
 				}
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			}
@@ -732,14 +749,14 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Fill(System.Data.DataSet dataset)
 		{
-			// Returns 0 when a SqlException is caught, the same as for an empty table.
+			// Returns 0 when a database error is caught, the same as for an empty table.
 			int retVal = 0;
 			try
 				{
 				// Both adapters fill a table named "Axles". Fill returns the number of rows added
 				// or refreshed.
 				retVal = DatabaseSettings.MSSQL ? this.sqlDataAdapter1.Fill(dataset, "Axles") : this.sqLiteDataAdapter1.Fill(dataset, "Axles");
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			}
@@ -751,6 +768,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Fill(System.Data.DataSet dataset, int FrameId)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataset, "Axles", null, "SELECT * FROM Axles WHERE FrameId = @FrameId", "@FrameId", FrameId);
 			int retVal = 0;
 			try
 				{
@@ -758,7 +776,7 @@ namespace CALVENIA.HomeBase.ds
 				// value from the previous call never carries over.
 				this.sqlConnection1.Open(); this.sqlDataAdapter2.SelectCommand.Parameters["@FrameId"].Value = FrameId;
 				retVal = this.sqlDataAdapter2.Fill(dataset, "Axles");
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			} finally { this.sqlConnection1.Close(); }
@@ -770,6 +788,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Update(System.Data.DataSet dataset)
 		{
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataset, "Axles"));
 			// Returns 0 if an exception is caught. Unlike the other overloads, this one also
 			// catches and logs non-SQL exceptions.
 			int recordsAffectedRetVal = 0;
@@ -780,7 +799,7 @@ namespace CALVENIA.HomeBase.ds
 				// The update and delete procedures receive the original values of every column.
 				// This lets the stored procedures compare them against the stored row.
 				recordsAffectedRetVal = this.sqlDataAdapter1.Update(dataset, "Axles");
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			} catch (System.Exception ex)
@@ -802,7 +821,7 @@ namespace CALVENIA.HomeBase.ds
 				// The DataTable must have the columns mapped above, because parameters bind by
 				// source column name.
 				this.sqlConnection1.Open(); retVal = this.sqlDataAdapter1.Update(dataTable);
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			} finally { this.sqlConnection1.Close(); }
@@ -845,7 +864,7 @@ namespace CALVENIA.HomeBase.ds
 								this.Update(orow.AxleId, orow.FrameId, orow.AxleNumber, orow.AxleType, orow.TotalToe, orow.Toot20Left, orow.Toot20Right, orow.TootMaxLeft, orow.TootMaxRight, orow.OutOfSquare, orow.ParallelGroup, orow.Ratio, orow.TwinSteer, orow.TwinsteerPlay, orow.AxlePlay, orow.Driven, orow.SteeringWheel, orow.Parallelism);
 								break;
 							case System.Data.DataRowState.Deleted:
-								this.Delete(orow.AxleId);
+								this.Delete(System.Convert.ToInt32(orow["AxleId", System.Data.DataRowVersion.Original]));
 								break;
 							// Unchanged and Detached rows are not allowed here. Pass only changed
 							// rows, for example from GetChanges or Select with a DataViewRowState
@@ -859,7 +878,7 @@ namespace CALVENIA.HomeBase.ds
 					// counts toward this total.
 					recordsAffectedRetVal = dataRows.Length;
 				}
-			} catch (System.Data.SqlClient.SqlException ex)
+			} catch (System.Data.Common.DbException ex)
 				{
 				ErrorLog.ShowErrors(ex);
 			} finally { if (DatabaseSettings.MSSQL) { this.sqlConnection1.Close(); } }

@@ -410,7 +410,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>The Axles Criteria Identifier.</returns>
         public int Add(int frameCriteriaId, double maxTwinsteerPlay, double minTwinsteerPlay, double maxAxlePlay, double minAxlePlay, bool driven, double maxToeCentrePoint, double minToeCentrePoint, string name, string manufacturer, string model, string comment, int axleType, int axleNumber, bool doMeasure, double frontDistance, double maxTotalToe, double minTotalToe, double maxToot20Left, double minToot20Left, double maxToot20Right, double minToot20Right, double maxTootMaxLeft, double minTootMaxLeft, double maxTootMaxRight, double minTootMaxRight, double maxOutOfSquare, double minOutOfSquare, double maxRatio, double minRatio, double maxTwinSteerParallelism, double minTwinSteerParallelism)
         {
-            // Stays -1 when a SqlException is caught, so callers can tell a failed insert from a
+            // Stays -1 when a database error is caught, so callers can tell a failed insert from a
             // real identifier.
             int newEntry = -1;
 
@@ -433,7 +433,7 @@ namespace CALVENIA.HomeBase.ds
                     newEntry = AxlesCriteriaSQLite.Insert(frameCriteriaId, maxTwinsteerPlay, minTwinsteerPlay, maxAxlePlay, minAxlePlay, driven, maxToeCentrePoint, minToeCentrePoint, name, manufacturer, model, comment, axleType, axleNumber, doMeasure, frontDistance, maxTotalToe, minTotalToe, maxToot20Left, minToot20Left, maxToot20Right, minToot20Right, maxTootMaxLeft, minTootMaxLeft, maxTootMaxRight, minTootMaxRight, maxOutOfSquare, minOutOfSquare, maxRatio, minRatio, maxTwinSteerParallelism, minTwinSteerParallelism, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -499,8 +499,9 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="minTwinSteerParallelism">The minimum parallelism in Millimeters</param>
         public void Update(int axleCriteriaId, int frameCriteriaId, double maxTwinsteerPlay, double minTwinsteerPlay, double maxAxlePlay, double minAxlePlay, bool driven, double maxToeCentrePoint, double minToeCentrePoint, string name, string manufacturer, string model, string comment, int axleType, int axleNumber, bool doMeasure, double frontDistance, double maxTotalToe, double minTotalToe, double maxToot20Left, double minToot20Left, double maxToot20Right, double minToot20Right, double maxTootMaxLeft, double minTootMaxLeft, double maxTootMaxRight, double minTootMaxRight, double maxOutOfSquare, double minOutOfSquare, double maxRatio, double minRatio, double maxTwinSteerParallelism, double minTwinSteerParallelism)
         {
+            if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => AxlesCriteriaSQLite.Update(axleCriteriaId, frameCriteriaId, maxTwinsteerPlay, minTwinsteerPlay, maxAxlePlay, minAxlePlay, driven, maxToeCentrePoint, minToeCentrePoint, name, manufacturer, model, comment, axleType, axleNumber, doMeasure, frontDistance, maxTotalToe, minTotalToe, maxToot20Left, minToot20Left, maxToot20Right, minToot20Right, maxTootMaxLeft, minTootMaxLeft, maxTootMaxRight, minTootMaxRight, maxOutOfSquare, minOutOfSquare, maxRatio, minRatio, maxTwinSteerParallelism, minTwinSteerParallelism, c, null)); return; }
             // A fresh connection is opened for each call and disposed by the using block. A
-            // SqlException is shown and swallowed, so the caller gets no signal that the update
+            // database error is shown and swallowed, so the caller gets no signal that the update
             // failed.
             try
             {
@@ -511,7 +512,7 @@ namespace CALVENIA.HomeBase.ds
                     AxlesCriteriaSql.Update(axleCriteriaId, frameCriteriaId, maxTwinsteerPlay, minTwinsteerPlay, maxAxlePlay, minAxlePlay, driven, maxToeCentrePoint, minToeCentrePoint, name, manufacturer, model, comment, axleType, axleNumber, doMeasure, frontDistance, maxTotalToe, minTotalToe, maxToot20Left, minToot20Left, maxToot20Right, minToot20Right, maxTootMaxLeft, minTootMaxLeft, maxTootMaxRight, minTootMaxRight, maxOutOfSquare, minOutOfSquare, maxRatio, minRatio, maxTwinSteerParallelism, minTwinSteerParallelism, connection, null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -551,7 +552,8 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="axleCriteriaId">The Axle Criteria Identifier.</param>
         public void Delete(int axleCriteriaId)
         {
-            // A SqlException is shown and swallowed. Deleting an identifier that does not exist
+            if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => AxlesCriteriaSQLite.Delete(axleCriteriaId, c, null)); return; }
+            // A database error is shown and swallowed. Deleting an identifier that does not exist
             // raises no error here.
             try
             {
@@ -562,7 +564,7 @@ namespace CALVENIA.HomeBase.ds
                     AxlesCriteriaSql.Delete(axleCriteriaId, connection, null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -574,7 +576,8 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="frameCriteriaId">The Frame Criteria Identifier.</param>
         public void DeleteByFrameCriteria(int frameCriteriaId)
         {
-            // This removes every axle criterion under the frame in a single call. A SqlException
+            if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => AxlesCriteriaSQLite.DeleteAllByFrameCriteriaId(frameCriteriaId, c, null)); return; }
+            // This removes every axle criterion under the frame in a single call. A database error
             // is shown and swallowed, so a partial or failed delete is not reported to the caller.
             try
             {
@@ -585,7 +588,7 @@ namespace CALVENIA.HomeBase.ds
                     AxlesCriteriaSql.DeleteAllByFrameCriteriaId(frameCriteriaId, connection, null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -599,7 +602,8 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>An AxleCriteria class object of the Axle Criteria.</returns>
         public AxleCriteria Find(int axleCriteriaId)
         {
-            // Stays null when there is no matching row or when a SqlException is caught. Callers
+            if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne<AxleCriteria>(AxlesCriteriaSQLite.Select(axleCriteriaId, c, null)), null);
+            // Stays null when there is no matching row or when a database error is caught. Callers
             // must check for null before use.
             AxleCriteria axleCriteria = null;
 
@@ -762,7 +766,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -777,7 +781,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>An array of AxleCriteria class objects.</returns>
         public AxleCriteria[] FindByFrame(int FrameCriteriaId)
         {
-            // Starts empty, so no match or a caught SqlException gives an empty array, never null.
+            // Starts empty, so no match or a caught database error gives an empty array, never null.
             // An exception in the middle of reading keeps the rows already added.
             System.Collections.ArrayList myArray = new System.Collections.ArrayList();
 
@@ -939,8 +943,8 @@ namespace CALVENIA.HomeBase.ds
                 else
                 {
                     // The local-file reader is disposed here, but its connection comes from
-                    // ConnectionManager and is left open. A SQLiteException is not caught by the
-                    // handler below and propagates to the caller.
+                    // ConnectionManager and is left open. A SQLiteException is shown by the
+                    // handler below.
                     using (SQLiteDataReader reader = AxlesCriteriaSQLite.SelectByFrameCriteriaId(FrameCriteriaId, ConnectionManager.GetSqLiteConnection(), null))
                     {
                         while (reader.Read())
@@ -1086,7 +1090,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -1107,15 +1111,14 @@ namespace CALVENIA.HomeBase.ds
             try
             {
                 // Fill adds to or merges into the "AxlesCriteria" table of the given DataSet,
-                // creating the table if it does not exist. Only SqlException is caught, so a
-                // SQLite failure propagates to the caller.
+                // creating the table if it does not exist. Database errors are caught and shown.
                 returnValue = DatabaseSettings.MSSQL ? this.sqlDataAdapter1.Fill(dataset, "AxlesCriteria") : this.sqLiteDataAdapter1.Fill(dataset, "AxlesCriteria");
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
-            // 0 both when nothing was read and when a SqlException was caught.
+            // 0 both when nothing was read and when a database error was caught.
             return returnValue;
         }
 
@@ -1127,6 +1130,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>The number of records updated.</returns>
         public int Update(DataSet dataset)
         {
+            if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataset, "AxlesCriteria"));
             int returnValue = 0;
 
             try
@@ -1140,7 +1144,7 @@ namespace CALVENIA.HomeBase.ds
                 // state because of the RowUpdated handler.
                 returnValue = this.sqlDataAdapter1.Update(dataset, "AxlesCriteria");
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -1149,7 +1153,7 @@ namespace CALVENIA.HomeBase.ds
                 sqlConnection1.Close();
             }
 
-            // 0 when a SqlException was caught, which also means some rows may already have been
+            // 0 when a database error was caught, which also means some rows may already have been
             // saved before the failure.
             return returnValue;
         }
@@ -1176,7 +1180,7 @@ namespace CALVENIA.HomeBase.ds
                 // names must match the source columns named in the parameters.
                 returnValue = this.sqlDataAdapter1.Update(dataTable);
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -1192,7 +1196,7 @@ namespace CALVENIA.HomeBase.ds
         /// Saves an array of rows. In SQL Server mode this goes through the adapter and its stored
         /// procedures. In local-file mode each row is dispatched by its RowState to Add, Update or
         /// Delete. Returns the adapter's count in SQL Server mode and the array length in
-        /// local-file mode; returns 0 when a SqlException is caught.
+        /// local-file mode; returns 0 when a database error is caught.
         /// </summary>
         public int Update(DataRow[] dataRows)
         {
@@ -1212,7 +1216,7 @@ namespace CALVENIA.HomeBase.ds
                 {
                     // The null check sits inside the local-file branch only. On the SQL Server
                     // branch a null array goes straight to the adapter, and any exception it
-                    // throws is not a SqlException, so it is not caught here.
+                    // throws is not a database error, so it is not caught here.
                     if (dataRows == null)
                     {
                         throw (new ArgumentNullException("axleCriteria"));
@@ -1251,7 +1255,7 @@ namespace CALVENIA.HomeBase.ds
                     returnValue = dataRows.Length;
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }

@@ -311,7 +311,7 @@ namespace CALVENIA.HomeBase.ds
                                 @MinRatio,
                                 @MaxTwinSteerParallelism,
                                 @MinTwinSteerParallelism
-                            )",
+                            ) RETURNING rowid",
                     new SQLiteParameter("@FrameCriteriaId", frameCriteriaId),
                     new SQLiteParameter("@MaxTwinsteerPlay", maxTwinsteerPlay),
                     new SQLiteParameter("@MinTwinsteerPlay", minTwinsteerPlay),
@@ -400,7 +400,7 @@ namespace CALVENIA.HomeBase.ds
             // can move an axle criteria row to another frame criteria. The parameter names must
             // stay the same as the ones used by Insert and the SQL Server class, because both back
             // ends are driven by the same parameter names.
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_AxlesCriteriaUpdate",
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "UPDATE AxlesCriteria SET FrameCriteriaId = @FrameCriteriaId, MaxTwinsteerPlay = @MaxTwinsteerPlay, MinTwinsteerPlay = @MinTwinsteerPlay, MaxAxlePlay = @MaxAxlePlay, MinAxlePlay = @MinAxlePlay, Driven = @Driven, MaxToeCentrePoint = @MaxToeCentrePoint, MinToeCentrePoint = @MinToeCentrePoint, Name = @Name, Manufacturer = @Manufacturer, Model = @Model, Comment = @Comment, AxleType = @AxleType, AxleNumber = @AxleNumber, DoMeasure = @DoMeasure, FrontDistance = @FrontDistance, MaxTotalToe = @MaxTotalToe, MinTotalToe = @MinTotalToe, MaxToot20Left = @MaxToot20Left, MinToot20Left = @MinToot20Left, MaxToot20Right = @MaxToot20Right, MinToot20Right = @MinToot20Right, MaxTootMaxLeft = @MaxTootMaxLeft, MinTootMaxLeft = @MinTootMaxLeft, MaxTootMaxRight = @MaxTootMaxRight, MinTootMaxRight = @MinTootMaxRight, MaxOutOfSquare = @MaxOutOfSquare, MinOutOfSquare = @MinOutOfSquare, MaxRatio = @MaxRatio, MinRatio = @MinRatio, MaxTwinSteerParallelism = @MaxTwinSteerParallelism, MinTwinSteerParallelism = @MinTwinSteerParallelism WHERE AxleCriteriaId = @AxleCriteriaId",
                     new SQLiteParameter("@AxleCriteriaId", axleCriteriaId),
                     new SQLiteParameter("@FrameCriteriaId", frameCriteriaId),
                     new SQLiteParameter("@MaxTwinsteerPlay", maxTwinsteerPlay),
@@ -445,7 +445,7 @@ namespace CALVENIA.HomeBase.ds
             // Removes the single row with this key. Whether a missing key is an error depends on
             // the command behind the name, because this method returns nothing and reports no row
             // count.
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_AxlesCriteriaDelete",
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM AxlesCriteria WHERE AxleCriteriaId = @AxleCriteriaId",
                     new SQLiteParameter("@AxleCriteriaId", axleCriteriaId));
         }
 
@@ -460,7 +460,7 @@ namespace CALVENIA.HomeBase.ds
             // before the frame criteria row itself is removed. Running it inside the same
             // transaction as the follow-up inserts keeps a failure from leaving a frame with no
             // axles.
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_AxlesCriteriaDeleteAllByFrameCriteriaId",
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM AxlesCriteria WHERE FrameCriteriaId = @FrameCriteriaId",
                     new SQLiteParameter("@FrameCriteriaId", frameCriteriaId));
         }
 
@@ -476,7 +476,7 @@ namespace CALVENIA.HomeBase.ds
             // while the reader is still open. An unknown key gives a reader whose first Read
             // returns false, not an exception. The column ordinal constants above assume the same
             // column order as SelectByFrameCriteriaId.
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_AxlesCriteriaSelect",
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM AxlesCriteria WHERE AxleCriteriaId = @AxleCriteriaId",
                     new SQLiteParameter("@AxleCriteriaId", axleCriteriaId));
         }
 
@@ -489,7 +489,7 @@ namespace CALVENIA.HomeBase.ds
             // Returns an open reader over every row in the table, from every frame criteria, with
             // no filter. The caller owns the reader and must dispose it before reusing the
             // connection for other commands.
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_AxlesCriteriaSelectAll");
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM AxlesCriteria");
         }
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace CALVENIA.HomeBase.ds
                     @AxlePlay,
                     @Driven,
                     @SteeringWheel,
-					@Parallelism)", parms));
+					@Parallelism) RETURNING rowid", parms));
         }
         /// <summary>
         /// Update a record in Axles
@@ -234,7 +234,7 @@ namespace CALVENIA.HomeBase.ds
             )
         {
             // Execute and return.
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_AxlesDelete",
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Axles WHERE AxleId = @AxleId",
                 new SQLiteParameter("@AxleId", axleId)
             );
         }
@@ -250,7 +250,7 @@ namespace CALVENIA.HomeBase.ds
             )
         {
             // Execute and return.
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_AxlesDeleteAllByFrameId",
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Axles WHERE FrameId = @FrameId",
                 new SQLiteParameter("@FrameId", frameId)
             );
         }
@@ -306,7 +306,7 @@ namespace CALVENIA.HomeBase.ds
         {
             // This reader's column layout is set by the command text, not by this class. Check it
             // against the ordinal constants before reading fields by position.
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_AxlesSelectAll");
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Axles");
         }
         /// <summary>
         /// Select a record from Axles by foreign key(s) and return the SQLite data reader.

@@ -234,8 +234,8 @@ namespace CALVENIA.HomeBase.ds
                     defaultBrands = ParseBrandsAndModelsXmlFromFile(GetDefaultBrandsAndModelsXmlFilePath(), true);
                 }
 
-                CALVENIA.HomeBase.cs.Manufacturers manufacturers = new Manufacturers();
-                CALVENIA.HomeBase.cs.Models models = new CALVENIA.HomeBase.cs.Models();
+                Manufacturers manufacturers = new Manufacturers();
+                Models models = new Models();
 
                 Manufacturer[] manufacturerRows = manufacturers.GetAll();
 

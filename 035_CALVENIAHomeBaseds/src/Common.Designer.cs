@@ -1,5 +1,6 @@
 namespace CALVENIA.HomeBase.ds
 {
+    using System;
     using System.Data;
     using System.Data.Common;
     using System.Data.SQLite;
@@ -149,7 +150,7 @@ namespace CALVENIA.HomeBase.ds
                 }
 
             }
-            catch (SqlException SQLex)
+            catch (System.Data.Common.DbException SQLex)
             {
                 ErrorLog.ShowErrors(SQLex);
             }
@@ -182,7 +183,7 @@ namespace CALVENIA.HomeBase.ds
                     catch { }
                 }
             }
-            catch (SqlException SQLex)
+            catch (System.Data.Common.DbException SQLex)
             {
                 ErrorLog.ShowErrors(SQLex);
             }
@@ -204,14 +205,14 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public void CreateDataBase()
         {
-            ExecuteSqlScript("CALVENIA.HomeBase.ds.Script.Install.sql", true);
+            ExecuteSqlScript("Script.Install.sql", true);
         }
         /// <summary>
         /// Uninstalls the Database
         /// </summary>
         public void DeleteDataBase()
         {
-            ExecuteSqlScript("CALVENIA.HomeBase.ds.Script.Uninstall.sql", true);
+            ExecuteSqlScript("Script.Uninstall.sql", true);
         }
         /// <summary>
         /// Updatess the DataBase
@@ -343,7 +344,7 @@ namespace CALVENIA.HomeBase.ds
                             {
                                 cmd.ExecuteNonQuery();
                             }
-                            catch (SqlException ex)
+                            catch (System.Data.Common.DbException ex)
                             {
                                 ErrorLog.ShowErrors(ex);
                                 break;

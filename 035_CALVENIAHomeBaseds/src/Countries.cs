@@ -204,7 +204,7 @@ namespace CALVENIA.HomeBase.ds
 
         public int Add(String countriesName, String countriesIsoCode2, String countriesIsoCode3, Int32 addressFormatId)
         {
-            // Stays -1 when a SqlException is caught, so callers can tell that no row was added.
+            // Stays -1 when a database error is caught, so callers can tell that no row was added.
             int toReturn = -1;
             try
             {
@@ -224,7 +224,7 @@ namespace CALVENIA.HomeBase.ds
                         countriesName, countriesIsoCode2, countriesIsoCode3, addressFormatId, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -264,7 +264,7 @@ namespace CALVENIA.HomeBase.ds
                 }
 
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -280,7 +280,7 @@ namespace CALVENIA.HomeBase.ds
 
         public Country Find(Int32 countriesId)
         {
-            // Stays null when no row matches or when a SqlException is caught.
+            // Stays null when no row matches or when a database error is caught.
             Country toReturn = null;
             try
             {
@@ -332,7 +332,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -394,7 +394,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -420,7 +420,7 @@ namespace CALVENIA.HomeBase.ds
                     CountriesSQLite.Delete(countriesId, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -428,7 +428,7 @@ namespace CALVENIA.HomeBase.ds
 
         public Int32 Update(System.Data.DataSet dataset)
         {
-            // Returns 0 when there are no changed rows or when a SqlException is caught.
+            // Returns 0 when there are no changed rows or when a database error is caught.
             int toReturn = 0;
             try
             {
@@ -441,10 +441,10 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    toReturn = this.sqLiteDataAdapter1.Update(dataset, "Countries");
+                    toReturn = Update(TableAccess.Changes(dataset, "Countries"));
                 }
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -458,7 +458,7 @@ namespace CALVENIA.HomeBase.ds
 
         public Int32 Update(System.Data.DataTable dataTable)
         {
-            // Returns 0 when there are no changed rows or when a SqlException is caught.
+            // Returns 0 when there are no changed rows or when a database error is caught.
             int toReturn = 0;
             try
             {
@@ -473,7 +473,7 @@ namespace CALVENIA.HomeBase.ds
                     toReturn = this.sqLiteDataAdapter1.Update(dataTable);
                 }
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -491,14 +491,14 @@ namespace CALVENIA.HomeBase.ds
             try
             {
                 // Fill returns the number of rows added or refreshed, and 0 on a caught
-                // SqlException. The adapter opens and closes its own connection when that
+                // database error. The adapter opens and closes its own connection when that
                 // connection is closed beforehand.
                 toReturn =
                     DatabaseSettings.MSSQL ?
                     this.sqlDataAdapter1.Fill(dataset, "Countries") :
                     this.sqLiteDataAdapter1.Fill(dataset, "Countries");
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }
@@ -574,7 +574,7 @@ namespace CALVENIA.HomeBase.ds
                     toReturn += dataRows.Length;
                 }
             }
-            catch (SqlException sqlException)
+            catch (System.Data.Common.DbException sqlException)
             {
                 ErrorLog.ShowErrors(sqlException);
             }

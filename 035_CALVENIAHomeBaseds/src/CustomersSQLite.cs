@@ -246,7 +246,7 @@ namespace CALVENIA.HomeBase.ds
         {
             // The layout of this reader comes from the named command, not from this class. Check
             // it against the ordinals above before reading fields by position.
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_CustomersSelectAll");
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Customers");
         }
     }
 }

@@ -6,14 +6,14 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
+using static CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
 
 namespace CALVENIA.HomeBase.ds
 {
   /// <summary>
   /// Data access for frame points. DatabaseSettings.MSSQL, read in each call, picks SQL Server
-  /// stored procedures or the local SQLite file. Only SqlException is caught and logged, so SQLite
-  /// errors and argument checks reach the caller.
+  /// stored procedures or the local SQLite file. Database errors are caught and shown; argument
+  /// checks reach the caller.
   /// </summary>
   public class FramePoints : System.ComponentModel.Component, IFramePoints
   {
@@ -132,7 +132,7 @@ namespace CALVENIA.HomeBase.ds
     #region Custom CRUD operations
     public int Add(Int32 frameId, Double angle, Int32 pointGroup, Int32 pointNumber, Double distance, Double scaleValue)
     {
-      // -1 is returned when a SqlException is caught, so callers can tell a failed insert from a
+      // -1 is returned when a database error is caught, so callers can tell a failed insert from a
       // real key.
       Int32 returnValue = -1;
 
@@ -156,7 +156,7 @@ namespace CALVENIA.HomeBase.ds
           returnValue = CALVENIA.HomeBase.ds.StoredProcedures.FramePointsSQLite.Insert(frameId, angle, pointGroup, pointNumber, distance, scaleValue, ConnectionManager.GetSqLiteConnection(), null);
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -202,7 +202,7 @@ namespace CALVENIA.HomeBase.ds
           CALVENIA.HomeBase.ds.StoredProcedures.FramePointsSQLite.Update(framePointId, frameId, angle, pointGroup, pointNumber, distance, scaleValue, ConnectionManager.GetSqLiteConnection(), null);
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -255,7 +255,7 @@ namespace CALVENIA.HomeBase.ds
           CALVENIA.HomeBase.ds.StoredProcedures.FramePointsSQLite.Delete(framePointId, ConnectionManager.GetSqLiteConnection(), null);
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -283,14 +283,14 @@ namespace CALVENIA.HomeBase.ds
           CALVENIA.HomeBase.ds.StoredProcedures.FramePointsSQLite.DeleteAllByFrameId(frameId, ConnectionManager.GetSqLiteConnection(), null);
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
     }
 
     /// <summary>
-    /// Returns null when no row matches or a SqlException is caught. If several rows come back, the
+    /// Returns null when no row matches or a database error is caught. If several rows come back, the
     /// last one read wins, because each row overwrites the same object.
     /// </summary>
     public CALVENIA.HomeBase.cs.FramePoint Find(Int32 framePointId)
@@ -416,7 +416,7 @@ namespace CALVENIA.HomeBase.ds
           }
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -429,7 +429,7 @@ namespace CALVENIA.HomeBase.ds
 
     /// <summary>
     /// Fills or adds to the "FramePoints" table of the dataset. Returns 0 after a caught
-    /// SqlException.
+    /// database error.
     /// </summary>
     public int Fill(System.Data.DataSet dataSet)
     {
@@ -439,7 +439,7 @@ namespace CALVENIA.HomeBase.ds
       {
         returnValue = DatabaseSettings.MSSQL ? this.sqlDataAdapter1.Fill(dataSet, "FramePoints") : this.sqLiteDataAdapter1.Fill(dataSet, "FramePoints");
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -472,7 +472,7 @@ namespace CALVENIA.HomeBase.ds
           returnValue = this.sqLiteDataAdapter2.Fill(dataSet, "FramePoints");
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -489,7 +489,7 @@ namespace CALVENIA.HomeBase.ds
     #region Query operations
 
     /// <summary>
-    /// Returns an empty array, never null, when the frame has no points or a SqlException is
+    /// Returns an empty array, never null, when the frame has no points or a database error is
     /// caught.
     /// </summary>
     public CALVENIA.HomeBase.cs.FramePoint[] FindByFrame(int frameId)
@@ -612,7 +612,7 @@ namespace CALVENIA.HomeBase.ds
           }
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -830,10 +830,10 @@ namespace CALVENIA.HomeBase.ds
         }
         else
         {
-          returnValue = this.sqLiteDataAdapter1.Update(dataSet, "FramePoints");
+          returnValue = Update(TableAccess.Changes(dataSet, "FramePoints"));
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -869,7 +869,7 @@ namespace CALVENIA.HomeBase.ds
           returnValue = this.sqLiteDataAdapter1.Update(dataTable);
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }
@@ -942,7 +942,7 @@ namespace CALVENIA.HomeBase.ds
           returnValue = dataRows.Length;
         }
       }
-      catch (SqlException sqlexc)
+      catch (System.Data.Common.DbException sqlexc)
       {
         ErrorLog.ShowErrors(sqlexc);
       }

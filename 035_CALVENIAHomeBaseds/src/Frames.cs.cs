@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 using System.Data.SQLite;
 using NORVEDEX.Logging.Core;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
+using static CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
 
 namespace CALVENIA.HomeBase.ds
 {
@@ -475,7 +475,7 @@ namespace CALVENIA.HomeBase.ds
             double parallelism, int twistLeft, int twistRight, int drvPosFrLeft, int drvPosFrRight, int drvPosBkLeft, int drvPosBkRight,
             bool calibrated, bool hightCheck)
         {
-            // Stays -1 when a SqlException is caught, so callers can tell a failed insert from a
+            // Stays -1 when a database error is caught, so callers can tell a failed insert from a
             // real FrameId.
             int rval = -1;
             try
@@ -499,7 +499,7 @@ namespace CALVENIA.HomeBase.ds
                         calibrated, hightCheck, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -523,7 +523,7 @@ namespace CALVENIA.HomeBase.ds
                 frame.DrvPosFrRight, frame.DrvPosBkLeft, frame.DrvPosBkRight,
                 frame.Calibrated, frame.HightCheck);
 
-            // On a caught SqlException this returns -1, and frame.FrameId has also been set to -1.
+            // On a caught database error this returns -1, and frame.FrameId has also been set to -1.
             return frame.FrameId;
         }
 
@@ -554,7 +554,7 @@ namespace CALVENIA.HomeBase.ds
                             ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -587,7 +587,7 @@ namespace CALVENIA.HomeBase.ds
         }
 
         /// <summary>
-        /// Returns null when no row matches or when a SqlException is caught. A Frame whose columns
+        /// Returns null when no row matches or when a database error is caught. A Frame whose columns
         /// are all DBNull keeps its default property values.
         /// </summary>
         public Frame Find(int FrameId)
@@ -703,7 +703,7 @@ namespace CALVENIA.HomeBase.ds
                 }
                 
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -711,7 +711,7 @@ namespace CALVENIA.HomeBase.ds
         }
 
         /// <summary>
-        /// Returns an empty array, never null, when nothing matches or a SqlException is caught.
+        /// Returns an empty array, never null, when nothing matches or a database error is caught.
         /// Frames read before the error are still returned.
         /// </summary>
         public Frame[] FindFrames(int OrderDetailId)
@@ -818,7 +818,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -931,7 +931,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -959,14 +959,14 @@ namespace CALVENIA.HomeBase.ds
                     FramesSQLite.Delete(frameId, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
         }
 
         /// <summary>
-        /// Returns the number of rows added or refreshed, or 0 on a caught SqlException.
+        /// Returns the number of rows added or refreshed, or 0 on a caught database error.
         /// </summary>
         public int Fill(DataSet dataset)
         {
@@ -984,7 +984,7 @@ namespace CALVENIA.HomeBase.ds
                     rval = this.sqLiteDataAdapter1.Fill(dataset, "Frames");
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -993,6 +993,7 @@ namespace CALVENIA.HomeBase.ds
 
         public int Fill(DataSet dataset, int OrderDetailId)
         {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataset, "Frames", null, "SELECT * FROM Frames WHERE OrderDetailId = @OrderDetailId", "@OrderDetailId", OrderDetailId);
             int rval = 0;
 
             try
@@ -1002,7 +1003,7 @@ namespace CALVENIA.HomeBase.ds
                 this.sqlDataAdapter2.SelectCommand.Parameters["@OrderDetailId"].Value = OrderDetailId;
                 rval = this.sqlDataAdapter2.Fill(dataset, "Frames");
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -1023,10 +1024,10 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    rval = sqLiteDataAdapter1.Update(dataSet, "Frames");
+                    rval = Update(TableAccess.Changes(dataSet, "Frames"));
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }
@@ -1043,9 +1044,8 @@ namespace CALVENIA.HomeBase.ds
         public int Update(DataRow[] dataRows)
         {
             int rval = 0;
-            // Only SqlException is caught and logged, in every public method of this class. Errors
-            // from the SQLite provider, argument checks and row-state checks propagate to the
-            // caller.
+            // Database errors are caught and shown, in every public method of this class. Argument
+            // checks propagate to the caller.
             try
             {
                 if(DatabaseSettings.MSSQL == true)
@@ -1080,7 +1080,7 @@ namespace CALVENIA.HomeBase.ds
                                     row.Calibrated, row.HightCheck);
                                 break;
                             case DataRowState.Deleted:
-                                this.Delete(row.FrameId); break;
+                                this.Delete(Convert.ToInt32(row["FrameId", DataRowVersion.Original])); break;
                             default:
                                 // Unchanged and Detached rows are refused, so callers should pass
                                 // only rows with pending changes, such as those from GetChanges or
@@ -1093,7 +1093,7 @@ namespace CALVENIA.HomeBase.ds
                     rval = dataRows.Length;
                 }
             }
-            catch (SqlException e)
+            catch (System.Data.Common.DbException e)
             {
                 ErrorLog.ShowErrors(e);
             }

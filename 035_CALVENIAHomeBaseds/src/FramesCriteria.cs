@@ -8,8 +8,8 @@ using CALVENIA.HomeBase.cs;
 
 namespace CALVENIA.HomeBase.ds {
     /// <summary>
-    /// Each public call picks SQL Server or SQLite from DatabaseSettings.MSSQL. Only SqlException
-    /// is caught and handed to ErrorLog.ShowErrors, so SQLite errors reach the caller.
+    /// Each public call picks SQL Server or SQLite from DatabaseSettings.MSSQL. Database errors
+    /// are caught and handed to ErrorLog.ShowErrors.
     /// </summary>
     public class FramesCriteria : Component, IFramesCriteria {
         #region Variables
@@ -263,7 +263,7 @@ namespace CALVENIA.HomeBase.ds {
         /// <param name="name"></param>
         /// <param name="comment"></param>
         public int Add(int vehicleCriteriaId, int frameNumber, double maxParallelism, double minParallelism, string name, string comment ) {
-            // -1 is returned when a SqlException is caught instead of an id.
+            // -1 is returned when a database error is caught instead of an id.
             int frameCriteriaId = -1;
             try {
                 if( DatabaseSettings.MSSQL ) {
@@ -277,7 +277,7 @@ namespace CALVENIA.HomeBase.ds {
                 } else {
                     frameCriteriaId = FramesCriteriaSQLite.Insert( vehicleCriteriaId, frameNumber, maxParallelism, minParallelism, name, comment, ConnectionManager.GetSqLiteConnection(), null );
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
 
@@ -292,7 +292,7 @@ namespace CALVENIA.HomeBase.ds {
             if( frameCriteria == null )     throw new ArgumentNullException( "frameCriteria" );
 
             // The returned id is written back onto the object, including -1 after a caught
-            // SqlException.
+            // database error.
             frameCriteria.FrameCriteriaId = Add( frameCriteria.VehicleCriteriaId, frameCriteria.FrameNumber, frameCriteria.MaxParallelism, frameCriteria.MinParallelism, frameCriteria.Name, frameCriteria.Comment );
 
             return frameCriteria.FrameCriteriaId;
@@ -326,7 +326,7 @@ namespace CALVENIA.HomeBase.ds {
                 } else {
                     FramesCriteriaSQLite.Update( frameCriteriaId, vehicleCriteriaId, frameNumber, maxParallelism, minParallelism, name, comment, ConnectionManager.GetSqLiteConnection(), null );
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
         }
@@ -415,7 +415,7 @@ namespace CALVENIA.HomeBase.ds {
                         }
                     }
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
 
@@ -479,11 +479,11 @@ namespace CALVENIA.HomeBase.ds {
                         }
                     }
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
 
-            // With no matching rows, or after a caught SqlException, this is an empty array, never
+            // With no matching rows, or after a caught database error, this is an empty array, never
             // null.
             return (FrameCriteria[])ops.ToArray( typeof( FrameCriteria ) );
         }
@@ -502,7 +502,7 @@ namespace CALVENIA.HomeBase.ds {
                 } else {
                     FramesCriteriaSQLite.Delete( frameCriteriaId, ConnectionManager.GetSqLiteConnection(), null );
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
         }
@@ -521,7 +521,7 @@ namespace CALVENIA.HomeBase.ds {
                 } else {
                     FramesCriteriaSQLite.DeleteAllByVehicleCriteriaId( vehicleCriteriaId, ConnectionManager.GetSqLiteConnection(), null );
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
         }
@@ -534,9 +534,9 @@ namespace CALVENIA.HomeBase.ds {
             int returnValue = 0;
             try {
                 // This returns the number of rows added or refreshed, or 0 after a caught
-                // SqlException.
+                // database error.
                 returnValue = (DatabaseSettings.MSSQL ? sqlDataAdapter1.Fill( dataset, "FramesCriteria" ) : sqLiteDataAdapter1.Fill( dataset, "FramesCriteria" ));
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
 
@@ -559,9 +559,9 @@ namespace CALVENIA.HomeBase.ds {
                     returnValue = sqlDataAdapter1.Update( dataSet, "FramesCriteria" );
                 } else {
                     // The SQLite adapter is given only a select command in the constructor.
-                    returnValue = sqLiteDataAdapter1.Update( dataSet, "FramesCriteria" );
+                    returnValue = Update(TableAccess.Changes(dataSet, "FramesCriteria"));
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
             finally {
@@ -606,9 +606,9 @@ namespace CALVENIA.HomeBase.ds {
                                 Delete( Convert.ToInt32( row["FrameCriteriaId", DataRowVersion.Original] ) );
                                 break;
                             default:
-                                // Unchanged and Detached rows end up here. This exception is not a
-                                // SqlException, so it escapes the catch, and rows earlier in the
-                                // array stay written because no transaction spans the loop.
+                                // Unchanged and Detached rows end up here. The exception is shown by
+                                // the catch, and rows earlier in the array stay written because no
+                                // transaction spans the loop.
                                 throw new System.Data.SQLite.SQLiteException( "Invalid row state" );
                         }
                     }
@@ -617,7 +617,7 @@ namespace CALVENIA.HomeBase.ds {
                     // For example, 3 rows give 3 even if a delete matched nothing.
                     rowsAffected += dataRows.Length;
                 }
-            } catch( SqlException sqlError ) {
+            } catch( System.Data.Common.DbException sqlError ) {
                 ErrorLog.ShowErrors( sqlError );
             }
             finally {

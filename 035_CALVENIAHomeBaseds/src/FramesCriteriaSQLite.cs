@@ -75,7 +75,7 @@ namespace CALVENIA.HomeBase.ds
                     @MinParallelism,
                     @Name,
                     @Comment
-                )",
+                ) RETURNING rowid",
                 new SQLiteParameter("@VehicleCriteriaId", vehicleCriteriaId),
                 new SQLiteParameter("@FrameNumber", frameNumber),
                 new SQLiteParameter("@MaxParallelism", maxParallelism),
@@ -130,7 +130,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="transaction">DbTransaction instance to act upon</param>
         public static void Delete(int frameCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_FramesCriteriaDelete",
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM FramesCriteria WHERE FrameCriteriaId = @FrameCriteriaId",
                 new SQLiteParameter("@FrameCriteriaId", frameCriteriaId));
         }
 
@@ -142,7 +142,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="transaction">DbTransaction instance to act upon</param>
         public static void DeleteAllByVehicleCriteriaId(int vehicleCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_FramesCriteriaDeleteAllByVehicleCriteriaId",
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM FramesCriteria WHERE VehicleCriteriaId = @VehicleCriteriaId",
                 new SQLiteParameter("@VehicleCriteriaId", vehicleCriteriaId)
                 );
         }
@@ -156,7 +156,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>This method returns a value of type SQLiteDataReader</returns>
         public static SQLiteDataReader Select(int frameCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_FramesCriteriaSelect",
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM FramesCriteria WHERE FrameCriteriaId = @FrameCriteriaId",
                 new SQLiteParameter("@FrameCriteriaId", frameCriteriaId));
         }
         /// <summary>
@@ -167,7 +167,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>This method returns a value of type SQLiteDataReader</returns>
         public static SQLiteDataReader SelectAll(SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_FramesCriteriaSelectAll");
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM FramesCriteria");
         }
 
         /// <summary>

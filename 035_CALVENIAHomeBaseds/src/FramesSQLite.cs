@@ -145,7 +145,7 @@ namespace CALVENIA.HomeBase.ds
                     @DrvPosBkRight,
                     @Calibrated,
                     @HightCheck
-                )",
+                ) RETURNING rowid",
                 new SQLiteParameter("@OrderDetailId", orderDetailId),
                 new SQLiteParameter("@Adjustment", adjustment),
                 new SQLiteParameter("@FrameNumber", frameNumber),
@@ -239,7 +239,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="transaction">DbTransaction instance to act upon</param>
         public static void Delete(int frameId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_FramesDelete", new SQLiteParameter("@FrameId", frameId));
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Frames WHERE FrameId = @FrameId", new SQLiteParameter("@FrameId", frameId));
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>This method returns a value of type SQLiteDataReader</returns>
         public static SQLiteDataReader SelectAll(SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_FramesSelectAll");
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Frames");
         }
 
         /// <summary>

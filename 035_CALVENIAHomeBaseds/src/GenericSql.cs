@@ -23,7 +23,7 @@ namespace CALVENIA.HomeBase.ds
 		/// Returns the first column of the first row the procedure yields. If that value is DBNull,
 		/// Convert.ToInt32 throws InvalidCastException rather than returning 0.
 		/// </summary>
-		public static int SqlCopyVehicleCriteria( int vehicleCriteriaId, SqlConnection connection, SqlTransaction transaction )
+		public static int SqlCopyVehicleCriteria( int vehicleCriteriaId, SqlConnection connection, SqlTransaction transaction = null )
 		{
 			return Convert.ToInt32( DatabaseUtility.ExecuteScalar( 
 			  connection, transaction, "spman_CopyVehicleCriteria"

@@ -252,8 +252,8 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>Manufacturer ID</returns>
         public int Add(string manufacturesName)
 		{
-            // -1 is returned when the insert raises a SqlException. Only SqlException is caught
-            // here and in the other members, so errors from the embedded branch reach the caller.
+            // -1 is returned when the insert raises a database error, which is shown here as in the
+            // other members.
             int retval = -1;
             try
             {
@@ -273,7 +273,7 @@ namespace CALVENIA.HomeBase.ds
                     retval = ManufacturersSQLite.Insert(manufacturesName, ConnectionManager.GetSqLiteConnection());
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
@@ -321,7 +321,7 @@ namespace CALVENIA.HomeBase.ds
                     ManufacturersSQLite.Update(manufacturerId, manufacturesName, ConnectionManager.GetSqLiteConnection());
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
@@ -409,7 +409,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
@@ -440,7 +440,7 @@ namespace CALVENIA.HomeBase.ds
                     ManufacturersSQLite.Delete(manufacturerId, ConnectionManager.GetSqLiteConnection());
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
@@ -460,7 +460,7 @@ namespace CALVENIA.HomeBase.ds
                 if (DatabaseSettings.MSSQL)
                 {
                     // Fill opens and closes the adapter's connection itself when it is closed. It
-                    // returns the number of rows added or refreshed, and 0 when a SqlException is
+                    // returns the number of rows added or refreshed, and 0 when a database error is
                     // caught.
                     retval = this.sqlDataAdapter1.Fill(dataSet, "Manufacturers");
                 }
@@ -469,7 +469,7 @@ namespace CALVENIA.HomeBase.ds
                     retval = this.sqLiteDataAdapter1.Fill(dataSet, "Manufacturers");
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
@@ -537,11 +537,11 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
-            // After a caught SqlException, the rows read before the error are still returned; with
+            // After a caught database error, the rows read before the error are still returned; with
             // no rows the array is empty.
             return retval.ToArray();
         }
@@ -567,10 +567,10 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    retval = this.sqLiteDataAdapter1.Update(dataSet, "Manufacturers");
+                    retval = Update(TableAccess.Changes(dataSet, "Manufacturers"));
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
@@ -606,7 +606,7 @@ namespace CALVENIA.HomeBase.ds
                     retval = this.sqLiteDataAdapter1.Update(dataTable);
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }
@@ -661,7 +661,7 @@ namespace CALVENIA.HomeBase.ds
                                 break;
                             default:
                                 // Unchanged or Detached rows stop the loop with an exception that
-                                // is not caught here; rows handled before it stay written.
+                                // is shown; rows handled before it stay written.
                                 throw new System.Data.SQLite.SQLiteException("Invalid row state");
                         }
                     }
@@ -671,7 +671,7 @@ namespace CALVENIA.HomeBase.ds
                     retval = dataRows.Length;
                 }
             }
-            catch (System.Data.SqlClient.SqlException err)
+            catch (System.Data.Common.DbException err)
             {
                 ErrorLog.ShowErrors(err);
             }

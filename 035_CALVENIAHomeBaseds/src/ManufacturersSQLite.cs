@@ -30,7 +30,7 @@ namespace CALVENIA.HomeBase.ds
         /// The value passed back is whatever ExecuteScalar returns for this statement, converted
         /// with Convert.ToInt32. A null result converts to 0.
         /// </summary>
-        public static int Insert( string manufacturerName, SQLiteConnection connection, SQLiteTransaction transaction )
+        public static int Insert( string manufacturerName, SQLiteConnection connection, SQLiteTransaction transaction = null)
 		{
 			return Convert.ToInt32(
 				DatabaseUtility.ExecuteScalar(
@@ -38,7 +38,7 @@ namespace CALVENIA.HomeBase.ds
                     [ManufacturerName]
                     ) VALUES (
                     @ManufacturerName
-                    )"
+                    ) RETURNING rowid"
 					, new SQLiteParameter( "@ManufacturerName", manufacturerName ) ) );
 		}
 		#endregion
@@ -47,7 +47,7 @@ namespace CALVENIA.HomeBase.ds
         /// Both parameters are bound by name, so their order in the argument list does not have to
         /// follow the SQL text.
         /// </summary>
-        public static void Update( int manufacturerId, string manufacturerName, SQLiteConnection connection, SQLiteTransaction transaction )
+        public static void Update( int manufacturerId, string manufacturerName, SQLiteConnection connection, SQLiteTransaction transaction = null)
 		{
 			DatabaseUtility.ExecuteNonQuery(
 				connection, transaction, "UPDATE [Manufacturers] SET [ManufacturerName] = @ManufacturerName WHERE ManufacturerId = @ManufacturerId"
@@ -59,7 +59,7 @@ namespace CALVENIA.HomeBase.ds
         /// <summary>
         /// A non-matching id deletes nothing and raises no error.
         /// </summary>
-        public static void Delete( int manufacturerId, SQLiteConnection connection, SQLiteTransaction transaction )
+        public static void Delete( int manufacturerId, SQLiteConnection connection, SQLiteTransaction transaction = null)
 		{
 			DatabaseUtility.ExecuteNonQuery( connection, transaction, "DELETE FROM [Manufacturers] WHERE ManufacturerId = @ManufacturerId"
 				, new SQLiteParameter( "@ManufacturerId", manufacturerId ) );
@@ -69,7 +69,7 @@ namespace CALVENIA.HomeBase.ds
         /// <summary>
         /// The reader holds zero or one row, laid out by the ordinal constants above.
         /// </summary>
-        public static SQLiteDataReader Select( int manufacturerId, SQLiteConnection connection, SQLiteTransaction transaction )
+        public static SQLiteDataReader Select( int manufacturerId, SQLiteConnection connection, SQLiteTransaction transaction = null)
 		{
 			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT [ManufacturerId], [ManufacturerName] FROM [Manufacturers] WHERE ManufacturerId = @ManufacturerId"
 				, new SQLiteParameter( "@ManufacturerId", manufacturerId ) );
@@ -79,7 +79,7 @@ namespace CALVENIA.HomeBase.ds
         /// <summary>
         /// No ORDER BY is given, so row order is whatever SQLite returns.
         /// </summary>
-        public static SQLiteDataReader SelectAll( SQLiteConnection connection, SQLiteTransaction transaction )
+        public static SQLiteDataReader SelectAll( SQLiteConnection connection, SQLiteTransaction transaction = null)
 		{
 			return DatabaseUtility.ExecuteReader( connection, transaction, @"SELECT 
                     [ManufacturerId],

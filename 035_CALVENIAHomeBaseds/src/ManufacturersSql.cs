@@ -27,7 +27,7 @@ namespace CALVENIA.HomeBase.ds
         /// The new id is the first column of the first row returned by spgen_ManufacturersInsert.
         /// DBNull there throws InvalidCastException.
         /// </summary>
-        public static int Insert( string manufacturerName, SqlConnection connection, SqlTransaction transaction )
+        public static int Insert( string manufacturerName, SqlConnection connection, SqlTransaction transaction = null)
 		{
 			return Convert.ToInt32(
 				DatabaseUtility.ExecuteScalar(
@@ -40,7 +40,7 @@ namespace CALVENIA.HomeBase.ds
         /// The procedure receives the complete row, so every column is overwritten with the values
         /// passed here.
         /// </summary>
-        public static void Update( int manufacturerId, string manufacturerName, SqlConnection connection, SqlTransaction transaction )
+        public static void Update( int manufacturerId, string manufacturerName, SqlConnection connection, SqlTransaction transaction = null)
 		{
 			DatabaseUtility.ExecuteNonQuery(
 				connection, transaction, "spgen_ManufacturersUpdate"
@@ -53,14 +53,14 @@ namespace CALVENIA.HomeBase.ds
         /// Any rows that reference this manufacturer depend on the database's constraints; nothing
         /// is removed here first.
         /// </summary>
-        public static void Delete( int manufacturerId, SqlConnection connection, SqlTransaction transaction )
+        public static void Delete( int manufacturerId, SqlConnection connection, SqlTransaction transaction = null)
 		{
 			DatabaseUtility.ExecuteNonQuery( connection, transaction, "spgen_ManufacturersDelete"
 				, new SqlParameter( "@ManufacturerId", manufacturerId ) );
 		}
 		#endregion
 		#region Select
-        public static SqlDataReader Select( int manufacturerId, SqlConnection connection, SqlTransaction transaction )
+        public static SqlDataReader Select( int manufacturerId, SqlConnection connection, SqlTransaction transaction = null)
 		{
 			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_ManufacturersSelect"
 				, new SqlParameter( "@ManufacturerId", manufacturerId ) );
@@ -70,7 +70,7 @@ namespace CALVENIA.HomeBase.ds
         /// <summary>
         /// The caller owns the reader and must dispose it within the transaction's lifetime.
         /// </summary>
-        public static SqlDataReader SelectAll( SqlConnection connection, SqlTransaction transaction )
+        public static SqlDataReader SelectAll( SqlConnection connection, SqlTransaction transaction = null)
         {
             return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_ManufacturersSelectAll" ); 
         }

@@ -202,7 +202,7 @@ namespace CALVENIA.HomeBase.ds
                     
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -252,7 +252,7 @@ namespace CALVENIA.HomeBase.ds
                     ModelsSQLite.Update(modelsId, manufacturerId, modelsName, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -337,7 +337,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -353,7 +353,7 @@ namespace CALVENIA.HomeBase.ds
 		public CALVENIA.HomeBase.cs.Model[] FindByManufacturer(int ManufacturerId)
         {
             // An ArrayList is filled and then converted, so an empty result gives an empty array,
-            // never null. The same holds after a caught SqlException.
+            // never null. The same holds after a caught database error.
             ArrayList backValue = new ArrayList();
             try
             {
@@ -390,7 +390,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -423,7 +423,7 @@ namespace CALVENIA.HomeBase.ds
                     ModelsSQLite.Delete(modelsId, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -453,7 +453,7 @@ namespace CALVENIA.HomeBase.ds
                     ModelsSQLite.DeleteAllByManufacturerId(ManufacturerId, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -475,7 +475,7 @@ namespace CALVENIA.HomeBase.ds
                     this.sqlDataAdapter1.Fill(dataSet, "Models") :
                     this.sqLiteDataAdapter1.Fill(dataSet, "Models");
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -506,10 +506,10 @@ namespace CALVENIA.HomeBase.ds
                     // The SQLite adapter has no command text for insert, update or delete. Only
                     // its select is configured, so this call depends on those commands as they
                     // stand.
-                    BackValue = this.sqLiteDataAdapter1.Update(dataSet, "Models");
+                    BackValue = Update(TableAccess.Changes(dataSet, "Models"));
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -542,7 +542,7 @@ namespace CALVENIA.HomeBase.ds
                     BackValue = this.sqLiteDataAdapter1.Update(dataTable);
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }
@@ -603,7 +603,7 @@ namespace CALVENIA.HomeBase.ds
                     BackValue = dataRows.Length;
                 }
             }
-            catch (SqlException eSql)
+            catch (System.Data.Common.DbException eSql)
             {
                 ErrorLog.ShowErrors(eSql);
             }

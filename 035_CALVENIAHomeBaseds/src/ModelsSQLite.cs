@@ -38,7 +38,7 @@ namespace CALVENIA.HomeBase.ds
                     ) VALUES (
                         @ManufacturerId,
                         @ModelsName
-                    )"
+                    ) RETURNING rowid"
 					, new SQLiteParameter( "@ManufacturerId", manufacturerId )
 					, new SQLiteParameter( "@ModelsName", modelsName ) ) );
 		}
@@ -72,7 +72,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public static void DeleteAllByManufacturerId( int manufacturerId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			DatabaseUtility.ExecuteNonQuery( connection, transaction, "spgen_ModelsDeleteAllByManufacturerId"
+			DatabaseUtility.ExecuteNonQuery( connection, transaction, "DELETE FROM Models WHERE ManufacturerId = @ManufacturerId"
 				, new SQLiteParameter( "@ManufacturerId", manufacturerId ) );
 		}
 		#endregion
@@ -83,14 +83,14 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static SQLiteDataReader Select( int modelsId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_ModelsSelect"
+			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT * FROM Models WHERE ModelsId = @ModelsId"
 				, new SQLiteParameter( "@ModelsId", modelsId ) );
 		}
 		#endregion
 		#region SelectAll
         public static SQLiteDataReader SelectAll( SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_ModelsSelectAll" );
+			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT * FROM Models" );
 		}
 		#endregion
 		

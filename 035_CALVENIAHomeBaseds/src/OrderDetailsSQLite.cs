@@ -71,7 +71,7 @@ namespace CALVENIA.HomeBase.ds
                                     @EndDate,
                                     @Comment,
                                     @Title,
-                                    @PriorityId)"
+                                    @PriorityId) RETURNING rowid"
 					, new SQLiteParameter( "@OrderId", orderId )
 					, new SQLiteParameter( "@Price", price )
 					, new SQLiteParameter( "@WorkType", workType )
@@ -131,7 +131,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static void Delete( int orderDetailId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			DatabaseUtility.ExecuteNonQuery( connection, transaction, "spgen_OrderDetailsDelete"
+			DatabaseUtility.ExecuteNonQuery( connection, transaction, "DELETE FROM OrderDetails WHERE OrderDetailId = @OrderDetailId"
 				, new SQLiteParameter( "@OrderDetailId", orderDetailId ) );
 		}
 
@@ -140,7 +140,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public static void DeleteAllByEmployeeId( int employeeId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			DatabaseUtility.ExecuteNonQuery( connection, transaction, "spgen_OrderDetailsDeleteAllByEmployeeId"
+			DatabaseUtility.ExecuteNonQuery( connection, transaction, "DELETE FROM OrderDetails WHERE EmployeeId = @EmployeeId"
 				, new SQLiteParameter( "@EmployeeId", employeeId ) );
 		}
 		/// <summary>
@@ -149,7 +149,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public static void DeleteAllByOrderId( int orderId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			DatabaseUtility.ExecuteNonQuery( connection, transaction, "spgen_OrderDetailsDeleteAllByOrderId"
+			DatabaseUtility.ExecuteNonQuery( connection, transaction, "DELETE FROM OrderDetails WHERE OrderId = @OrderId"
 				, new SQLiteParameter( "@OrderId", orderId ) );
 		}
 		/// <summary>
@@ -157,7 +157,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public static void DeleteAllByPriorityId( int priorityId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			DatabaseUtility.ExecuteNonQuery( connection, transaction, "spgen_OrderDetailsDeleteAllByPriorityId"
+			DatabaseUtility.ExecuteNonQuery( connection, transaction, "DELETE FROM OrderDetails WHERE PriorityId = @PriorityId"
 				, new SQLiteParameter( "@PriorityId", priorityId ) );
 		}
 		/// <summary>
@@ -165,7 +165,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public static void DeleteAllByWorkType( int workType, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			DatabaseUtility.ExecuteNonQuery( connection, transaction, "spgen_OrderDetailsDeleteAllByWorkType"
+			DatabaseUtility.ExecuteNonQuery( connection, transaction, "DELETE FROM OrderDetails WHERE WorkType = @WorkType"
 				, new SQLiteParameter( "@WorkType", workType ) );
 		}
 		#endregion
@@ -176,20 +176,20 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static SQLiteDataReader Select( int orderDetailId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_OrderDetailsSelect"
+			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT * FROM OrderDetails WHERE OrderDetailId = @OrderDetailId"
 				, new SQLiteParameter( "@OrderDetailId", orderDetailId ) );
 		}
 		#endregion
 		#region SelectAll
         public static SQLiteDataReader SelectAll( SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_OrderDetailsSelectAll" );
+			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT * FROM OrderDetails" );
 		}
 		#endregion
 		#region SelectByEmployeeId
         public static SQLiteDataReader SelectByEmployeeId( int employeeId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_OrderDetailsSelectByEmployeeId"
+			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT * FROM OrderDetails WHERE EmployeeId = @EmployeeId"
                 , new SQLiteParameter( "@EmployeeId", employeeId ) );
 		}
 		#endregion
@@ -224,14 +224,14 @@ namespace CALVENIA.HomeBase.ds
 		#region SelectByPriorityId
         public static SQLiteDataReader SelectByPriorityId( int priorityId, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_OrderDetailsSelectByPriorityId"
+			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT * FROM OrderDetails WHERE PriorityId = @PriorityId"
                 , new SQLiteParameter( "@PriorityId", priorityId ) );
 		}
 		#endregion
 		#region SelectByWorkType
         public static SQLiteDataReader SelectByWorkType( int workType, SQLiteConnection connection, SQLiteTransaction transaction )
 		{
-			return DatabaseUtility.ExecuteReader( connection, transaction, "spgen_OrderDetailsSelectByWorkType"
+			return DatabaseUtility.ExecuteReader( connection, transaction, "SELECT * FROM OrderDetails WHERE WorkType = @WorkType"
                 , new SQLiteParameter( "@WorkType", workType ) );
 		}
 		#endregion

@@ -342,6 +342,12 @@ namespace CALVENIA.HomeBase.ds {
 		/// Used to create a new order string from today's date and the number of orders of the day
 		/// </summary>
 		/// <returns></returns>
+        private static Order Read(Func<string, object> f) {
+            return new Order(TableAccess.Get<int>(f("OrderId")), TableAccess.Get<int>(f("CustomerId")), TableAccess.Get<string>(f("OrderStr")), TableAccess.Get<DateTime>(f("OrderDate")),
+                TableAccess.Get<DateTime>(f("ChangeDate")), TableAccess.Get<int>(f("OrderState")), TableAccess.Get<int>(f("VehicleId")), TableAccess.Get<string>(f("Comments")),
+                TableAccess.Get<int>(f("EmployeeId")), TableAccess.Get<int>(f("Milage")), TableAccess.Get<int>(f("Milage2")), TableAccess.Get<int>(f("VehicleId2")));
+        }
+
 		public string CreateNewOrderStr() {
 			int LastNum = 0;
 			SqlCommand cmd;
@@ -360,15 +366,15 @@ namespace CALVENIA.HomeBase.ds {
                 }
                 else {
                     SQLiteCommand cmd2 = ConnectionManager.GetSqLiteConnection().CreateCommand();
-                    string today = DateTime.Now.ToString("d", CultureInfo.InvariantCulture);
                     cmd2.CommandText = "SELECT COUNT(*) FROM Orders WHERE OrderDate BETWEEN @DayStart AND @DayEnd";
-                    cmd2.Parameters.AddWithValue("@DayStart", today);
-                    cmd2.Parameters.AddWithValue("@DayEnd", today + " 23:59:59.999");
+                    // SQLite compares the stored date text, so the day's bounds are bound as dates.
+                    cmd2.Parameters.AddWithValue("@DayStart", DateTime.Today);
+                    cmd2.Parameters.AddWithValue("@DayEnd", DateTime.Today.AddDays(1).AddMilliseconds(-1));
                     LastNum = Convert.ToInt32(cmd2.ExecuteScalar());
                     LastNum++;
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
 
@@ -402,7 +408,7 @@ namespace CALVENIA.HomeBase.ds {
 					i = OrdersSQLite.Insert(customerId, orderStr, orderDate, changeDate, orderState, vehicleId, comments, employeeId, milage, ConnectionManager.GetSqLiteConnection(), null);
 				}
 			}
-			catch (SqlException oleEx)
+			catch (System.Data.Common.DbException oleEx)
 			{
                 ErrorLog.ShowErrors(oleEx);
 			}
@@ -433,7 +439,7 @@ namespace CALVENIA.HomeBase.ds {
                     i = OrdersSQLite.Insert(customerId, orderStr, orderDate, changeDate, orderState, vehicleId, comments, employeeId, milage, milage2, vehicleId2, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             return i;
@@ -481,7 +487,7 @@ namespace CALVENIA.HomeBase.ds {
                     OrdersSQLite.Update(orderId, customerId, orderStr, orderDate, changeDate, orderState, vehicleId, comments, employeeId, milage, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
         }
@@ -508,6 +514,7 @@ namespace CALVENIA.HomeBase.ds {
         /// <param name="OrderState"></param>
         public void ChangeOrderState(int OrderId, OrderStateTypes OrderState)
         {
+            if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => DatabaseUtility.ExecuteNonQuery(c, null, "UPDATE Orders SET OrderState = @OrderState WHERE OrderId = @OrderId", new SQLiteParameter("@OrderState", (int)OrderState), new SQLiteParameter("@OrderId", OrderId))); return; }
             try {
                 using SqlConnection Conn = new(ConnectionManager.ConnectionString);
                 Conn.Open();
@@ -519,12 +526,13 @@ namespace CALVENIA.HomeBase.ds {
                 Cmd.Parameters["@OrderId"].Value = OrderId;
                 Cmd.ExecuteNonQuery();
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
         }
 
         public void ChangeOrderState(OrderStateTypes OrderState) {
+            if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => DatabaseUtility.ExecuteNonQuery(c, null, "UPDATE Orders SET OrderState = @OrderState", new SQLiteParameter("@OrderState", (int)OrderState))); return; }
             try {
                 using SqlConnection Conn = new(ConnectionManager.ConnectionString);
                 SqlCommand Cmd = Conn.CreateCommand();
@@ -534,7 +542,7 @@ namespace CALVENIA.HomeBase.ds {
                 Conn.Open();
                 Cmd.ExecuteNonQuery();
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
         }
@@ -547,12 +555,13 @@ namespace CALVENIA.HomeBase.ds {
 		/// <param name="dsChangedOrders"></param>
 		/// <returns></returns>
 		public int Update(DataSet dsChangedOrders) {
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dsChangedOrders, "Orders"));
             int result = 0;
             try {
                 sqlConnection1.Open();
                 result = sqlDataAdapter1.Update(dsChangedOrders, "Orders");
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             finally {
@@ -572,7 +581,7 @@ namespace CALVENIA.HomeBase.ds {
                 sqlConnection1.Open();
                 result = sqlDataAdapter1.Update(dataTable);
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             finally {
@@ -614,7 +623,7 @@ namespace CALVENIA.HomeBase.ds {
                     result = dataRows.Length;
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             finally {
@@ -631,12 +640,13 @@ namespace CALVENIA.HomeBase.ds {
         /// <param name="OrderId"></param>
         public void Delete(int OrderId)
         {
+            if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => OrdersSQLite.Delete(OrderId, c, null)); return; }
             try {
                 using SqlConnection Conn = new(ConnectionManager.ConnectionString);
                 Conn.Open();
                 OrdersSql.Delete(OrderId, Conn, null);
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
         }
@@ -645,12 +655,13 @@ namespace CALVENIA.HomeBase.ds {
 		/// </summary>
 		/// <param name="VehicleId"></param>
 		public void DeleteAllByVehicle(int VehicleId) {
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => OrdersSQLite.DeleteAllByVehicleId(VehicleId, c, null)); return; }
             try {
                 using SqlConnection Conn = new(ConnectionManager.ConnectionString);
                 Conn.Open();
                 OrdersSql.DeleteAllByVehicleId(VehicleId, Conn, null);
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
         }
@@ -660,12 +671,13 @@ namespace CALVENIA.HomeBase.ds {
 		/// </summary>
 		/// <param name="CustomerId"></param>
 		public void DeleteAllByCustomer(int CustomerId) {
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => OrdersSQLite.DeleteAllByCustomerId(CustomerId, c, null)); return; }
             try {
                 using SqlConnection Conn = new(ConnectionManager.ConnectionString);
                 Conn.Open();
                 OrdersSql.DeleteAllByCustomerId(CustomerId, Conn, null);
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
         }
@@ -675,12 +687,13 @@ namespace CALVENIA.HomeBase.ds {
 		/// </summary>
 		/// <param name="EmployeeId"></param>
 		public void DeleteAllByEmployee(int EmployeeId) {
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => OrdersSQLite.DeleteAllByEmployeeId(EmployeeId, c, null)); return; }
             try {
                 using SqlConnection Conn = new(ConnectionManager.ConnectionString);
                 Conn.Open();
                 OrdersSql.DeleteAllByEmployeeId(EmployeeId, Conn, null);
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
         }
@@ -691,6 +704,7 @@ namespace CALVENIA.HomeBase.ds {
 		/// <param name="vehicleId"></param>
 		/// <returns></returns>
 		public Order[] FindOrdersByVehicle(int vehicleId) {
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadAll(OrdersSQLite.SelectByVehicleId(vehicleId, c, null), Read), new Order[0]);
           
 			ArrayList items = new ArrayList();
             try {
@@ -739,7 +753,7 @@ namespace CALVENIA.HomeBase.ds {
                     items.Add(order);
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             return (Order[])items.ToArray(typeof(Order));
@@ -750,6 +764,7 @@ namespace CALVENIA.HomeBase.ds {
 		/// </summary>
 		/// <returns></returns>
 		public Order[] GetAllOrders() {
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadAll(OrdersSQLite.SelectAll(c, null), Read), new Order[0]);
 			ArrayList items = new ArrayList();
             try {
                 using SqlConnection Conn = new(ConnectionManager.ConnectionString);
@@ -797,7 +812,7 @@ namespace CALVENIA.HomeBase.ds {
                     items.Add(order);
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             return (Order[])items.ToArray(typeof(Order));
@@ -903,7 +918,7 @@ namespace CALVENIA.HomeBase.ds {
                     }
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             return order;
@@ -938,9 +953,7 @@ namespace CALVENIA.HomeBase.ds {
                     }
                 }
                 else {
-                    using SqlConnection cnn = new(ConnectionManager.ConnectionLiteString);
-                    cnn.Open();
-                    SqlDataReader reader = GenericSql.SelectByOrderState((int)orderState, cnn, null);
+                    SQLiteDataReader reader = OrdersSQLite.SelectByOrderState((int)orderState, ConnectionManager.GetSqLiteConnection(), null);
                     if (reader.HasRows) {
                         DataTable dataTable = dataset.Tables["Orders"];
                         Object[] values = new object[reader.FieldCount];
@@ -956,7 +969,7 @@ namespace CALVENIA.HomeBase.ds {
                     }
                 }
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
             return result;
@@ -984,7 +997,7 @@ namespace CALVENIA.HomeBase.ds {
             try {
                 result = DatabaseSettings.MSSQL ? sqlDataAdapter1.Fill(dataset, "Orders") : sqliteDataAdapter1.Fill(dataset, "Orders");
             }
-            catch (SqlException oleEx) {
+            catch (System.Data.Common.DbException oleEx) {
                 ErrorLog.ShowErrors(oleEx);
             }
 
@@ -998,12 +1011,13 @@ namespace CALVENIA.HomeBase.ds {
 		/// <param name="orderId"></param>
 		/// <returns></returns>
 		public int Fill(DataSet dataset, int orderId) {
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataset, "Orders", null, "SELECT * FROM Orders WHERE OrderId = @OrderId", "@OrderId", orderId);
 			int result = 0;
 			try {
 				sqlDataAdapter2.SelectCommand.Parameters["@OrderId"].Value = orderId;
 				result = sqlDataAdapter2.Fill(dataset, "Orders");
 			}
-			catch (SqlException oleEx) {
+			catch (System.Data.Common.DbException oleEx) {
 				ErrorLog.ShowErrors(oleEx);
 			}
 

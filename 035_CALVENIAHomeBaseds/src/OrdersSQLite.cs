@@ -65,7 +65,7 @@ namespace CALVENIA.HomeBase.ds
                             		   @Comments,
                             		   @EmployeeId,
                             		   @Milage
-                            		)", new SQLiteParameter[] {
+                            		) RETURNING rowid", new SQLiteParameter[] {
                         new SQLiteParameter("@CustomerId", customerId),
                         new SQLiteParameter("@OrderStr", orderStr),
                         new SQLiteParameter("@OrderDate", orderDate),
@@ -84,7 +84,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static int Insert(int customerId, string orderStr, DateTime orderDate, DateTime changeDate, int orderState, int vehicleId, string comments, int employeeId, int milage, int milage2, int vehicleId2, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return Convert.ToInt32(DatabaseUtility.ExecuteScalar(connection, transaction, "INSERT INTO Orders(CustomerId, OrderStr, OrderDate, Changedate, OrderState, VehicleId, Comments, EmployeeId, Milage, Milage2, VehicleId2)VALUES (@CustomerId, @OrderStr, @OrderDate, @ChangeDate, @OrderState , @VehicleId, @Comments, @EmployeeId, @Milage, @Milage2, @VehicleId2)", new SQLiteParameter[] {
+            return Convert.ToInt32(DatabaseUtility.ExecuteScalar(connection, transaction, "INSERT INTO Orders(CustomerId, OrderStr, OrderDate, Changedate, OrderState, VehicleId, Comments, EmployeeId, Milage, Milage2, VehicleId2)VALUES (@CustomerId, @OrderStr, @OrderDate, @ChangeDate, @OrderState , @VehicleId, @Comments, @EmployeeId, @Milage, @Milage2, @VehicleId2) RETURNING rowid", new SQLiteParameter[] {
                         new SQLiteParameter("@CustomerId", customerId),
                         new SQLiteParameter("@OrderStr", orderStr),
                         new SQLiteParameter("@OrderDate", orderDate),
@@ -137,7 +137,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static void Delete(int orderId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_OrdersDelete", new SQLiteParameter[] {
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Orders WHERE OrderId = @OrderId", new SQLiteParameter[] {
                         new SQLiteParameter("@OrderId", orderId)});
         }
         
@@ -146,7 +146,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static void DeleteAllByVehicleId(int vehicleId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_OrdersDeleteAllByVehicleId", new SQLiteParameter[] {
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Orders WHERE VehicleId = @VehicleId", new SQLiteParameter[] {
                         new SQLiteParameter("@VehicleId", vehicleId)});
         }
         
@@ -155,7 +155,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static void DeleteAllByCustomerId(int customerId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_OrdersDeleteAllByCustomerId", new SQLiteParameter[] {
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Orders WHERE CustomerId = @CustomerId", new SQLiteParameter[] {
                         new SQLiteParameter("@CustomerId", customerId)});
         }
         
@@ -164,7 +164,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static void DeleteAllByEmployeeId(int employeeId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_OrdersDeleteAllByEmployeeId", new SQLiteParameter[] {
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Orders WHERE EmployeeId = @EmployeeId", new SQLiteParameter[] {
                         new SQLiteParameter("@EmployeeId", employeeId)});
         }
         
@@ -185,7 +185,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static SQLiteDataReader SelectNavigatorOrder(int orderId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_OrdersSelect", new SQLiteParameter[] {
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Orders WHERE OrderId = @OrderId", new SQLiteParameter[] {
                         new SQLiteParameter("@OrderId", orderId)});
         }
         
@@ -194,7 +194,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static SQLiteDataReader SelectAll(SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_OrdersSelectAll");
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Orders");
         }
         
         /// <summary>
@@ -202,16 +202,24 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static SQLiteDataReader SelectByVehicleId(int vehicleId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_OrdersSelectByVehicleId", new SQLiteParameter[] {
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Orders WHERE VehicleId = @VehicleId", new SQLiteParameter[] {
                         new SQLiteParameter("@VehicleId", vehicleId)});
         }
         
+        /// <summary>
+        /// Reads the orders in one state, columns in the table's order.
+        /// </summary>
+        public static SQLiteDataReader SelectByOrderState(int orderState, SQLiteConnection connection, SQLiteTransaction transaction)
+        {
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT OrderId, CustomerId, OrderStr, OrderDate, ChangeDate, OrderState, VehicleId, Comments, EmployeeId, Milage, Milage2, VehicleId2 FROM Orders WHERE OrderState = @OrderState", new SQLiteParameter("@OrderState", orderState));
+        }
+
         /// <summary>
         /// Reads the orders of one customer.
         /// </summary>
         public static SQLiteDataReader SelectByCustomerId(int customerId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_OrdersSelectByCustomerId", new SQLiteParameter[] {
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Orders WHERE CustomerId = @CustomerId", new SQLiteParameter[] {
                         new SQLiteParameter("@CustomerId", customerId)});
         }
         
@@ -220,7 +228,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static SQLiteDataReader SelectByEmployeeId(int employeeId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_OrdersSelectByEmployeeId", new SQLiteParameter[] {
+            return DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Orders WHERE EmployeeId = @EmployeeId", new SQLiteParameter[] {
                         new SQLiteParameter("@EmployeeId", employeeId)});
         }
     }

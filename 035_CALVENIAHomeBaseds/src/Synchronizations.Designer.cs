@@ -234,6 +234,17 @@ namespace CALVENIA.HomeBase.ds
 		/// <summary>
 		/// Method 003
 		/// </summary>
+		private static Synchronization Read(Func<string, object> f)
+		{
+			return new Synchronization
+			{
+				SynchronizationId = TableAccess.Get<int>(f("SynchronizationId")), OrderId = TableAccess.Get<int>(f("OrderId")), OrderDetailId = TableAccess.Get<int>(f("OrderDetailId")),
+				Cockie = TableAccess.Get<int>(f("Cockie")), Status = TableAccess.Get<int>(f("Status")), Action = TableAccess.Get<int>(f("Action")),
+				Created = TableAccess.Get<DateTime>(f("Created")), Updated = TableAccess.Get<DateTime>(f("Updated")), PCName = TableAccess.Get<string>(f("PCName")),
+				DeviceName = TableAccess.Get<string>(f("DeviceName")), Result = TableAccess.Get<int>(f("Result")), SessionId = TableAccess.Get<int>(f("SessionId"))
+			};
+		}
+
 		public int Fill(DataSet dataset)
 		{
 			int ret = 0;
@@ -249,7 +260,7 @@ namespace CALVENIA.HomeBase.ds
                     ret = sqLiteDataAdapter1.Fill(dataset, "Synchronizations");
                 }
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -262,6 +273,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public CALVENIA.HomeBase.cs.Synchronization[] FindBySessionId(int sessionId)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadAll(SynchronizationsSQLite.SelectBySessionId(sessionId, c, null), Read), new Synchronization[0]);
 			ArrayList arrayList = new ArrayList();
 
 			try
@@ -330,7 +342,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -343,6 +355,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public CALVENIA.HomeBase.cs.Synchronization FindByPCAndOrderAndOrderDetailId(string pcname, int orderid, int orderDetailId)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne(SynchronizationsSQLite.SelectByPCAndOrderAndOrderDetailId(pcname, orderid, orderDetailId, c, null), Read), null);
 		Synchronization syncobj = null;
 
 			try
@@ -409,7 +422,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -422,6 +435,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public CALVENIA.HomeBase.cs.Synchronization FindByCookie(int cockie)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne(SynchronizationsSQLite.SelectByCockie(cockie, c, null), Read), null);
 		Synchronization syncobj = null;
 
 			try
@@ -488,7 +502,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -502,6 +516,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public CALVENIA.HomeBase.cs.Synchronization FindByDeviceAndOrderAndOrderDetailId(string PCName, string device, int orderid, int orderDetailId)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne(SynchronizationsSQLite.SelectByDeviceAndOrderAndOrderDetailId(PCName, device, orderid, orderDetailId, c, null), Read), null);
 		Synchronization syncobj = null;
 
 			try
@@ -568,7 +583,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -581,6 +596,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public void Delete(int synchronizationId)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => SynchronizationsSQLite.Delete(synchronizationId, c, null)); return; }
 			try
 			{
 				using (SqlConnection cn = new SqlConnection(ConnectionManager.ConnectionString))
@@ -589,7 +605,7 @@ namespace CALVENIA.HomeBase.ds
 				SynchronizationsSql.Delete(synchronizationId, cn, null);
 				}
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -600,6 +616,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public void Update(Synchronization syncobj)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => SynchronizationsSQLite.Update(syncobj.SynchronizationId, syncobj.OrderId, syncobj.OrderDetailId, syncobj.Cockie, syncobj.Status, syncobj.Action, syncobj.Created, syncobj.Updated, syncobj.PCName, syncobj.DeviceName, syncobj.Result, syncobj.SessionId, c, null)); return; }
 			if(syncobj == null)
 			{
 				throw new System.ArgumentNullException("syncobj");
@@ -613,7 +630,7 @@ namespace CALVENIA.HomeBase.ds
 				SynchronizationsSql.Update(syncobj.SynchronizationId, syncobj.OrderId, syncobj.OrderDetailId, syncobj.Cockie, syncobj.Status, syncobj.Action, syncobj.Created, syncobj.Updated, syncobj.PCName, syncobj.DeviceName, syncobj.Result, syncobj.SessionId, cn, null);
 				}
 			}
-				catch(System.Data.SqlClient.SqlException sqle)
+				catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -621,13 +638,14 @@ namespace CALVENIA.HomeBase.ds
 
 		public int Update(DataSet dataset)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataset, "Synchronizations"), "Synchronizations");
 			int ret = 0;
 
 			try
 			{
 				ret = this.sqlDataAdapter1.Update(dataset, "Synchronizations");
 			}
-				catch(System.Data.SqlClient.SqlException sqle)
+				catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -649,7 +667,7 @@ namespace CALVENIA.HomeBase.ds
 
 				ret = this.sqlDataAdapter1.Update(dataTable);
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -663,6 +681,7 @@ namespace CALVENIA.HomeBase.ds
 
 		public int Update(DataRow[] dataRows)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Write(dataRows, "Synchronizations");
 			int ret = 0;
 			try
 			{
@@ -670,7 +689,7 @@ namespace CALVENIA.HomeBase.ds
 
 				ret = this.sqlDataAdapter1.Update(dataRows);
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -684,6 +703,7 @@ namespace CALVENIA.HomeBase.ds
 
 		public int Add(Synchronization syncobj)
 		{
+		    if (!DatabaseSettings.MSSQL) return syncobj.SynchronizationId = TableAccess.Lite(c => SynchronizationsSQLite.Insert(syncobj.OrderId, syncobj.OrderDetailId, syncobj.Cockie, syncobj.Status, syncobj.Action, syncobj.Created, syncobj.Updated, syncobj.PCName, syncobj.DeviceName, syncobj.Result, syncobj.SessionId, c, null), -1);
 			if(syncobj == null)
 			{
 				throw new System.ArgumentNullException("syncobj");
@@ -697,7 +717,7 @@ namespace CALVENIA.HomeBase.ds
 				sID = SynchronizationsSql.Insert(syncobj.OrderId, syncobj.OrderDetailId, syncobj.Cockie, syncobj.Status, syncobj.Action, syncobj.Created, syncobj.Updated, syncobj.PCName, syncobj.DeviceName, syncobj.Result, syncobj.SessionId, cn, null);
 				}
 			}
-			catch(System.Data.SqlClient.SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -710,6 +730,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public CALVENIA.HomeBase.cs.Synchronization FindBySynchronizationId(int synchronizationId)
         {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne(SynchronizationsSQLite.Select(synchronizationId, c, null), Read), null);
             Synchronization syncobj = null;
 
             try
@@ -776,7 +797,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (System.Data.SqlClient.SqlException sqle)
+            catch (System.Data.Common.DbException sqle)
             {
                 ErrorLog.ShowErrors(sqle);
             }
@@ -785,6 +806,7 @@ namespace CALVENIA.HomeBase.ds
         }
         public Synchronization FindByOrderId(int orderId)
         {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne(SynchronizationsSQLite.SelectByOrderId(orderId, c, null), Read), null);
             Synchronization syncobj = null;
 
             try
@@ -851,7 +873,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (System.Data.SqlClient.SqlException sqle)
+            catch (System.Data.Common.DbException sqle)
             {
                 ErrorLog.ShowErrors(sqle);
             }

@@ -6,8 +6,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.Databases;
-using CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
+using static CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
 using CALVENIA.HomeBase.ds.StoredProcedures;
 
 namespace CALVENIA.HomeBase.ds
@@ -365,11 +364,10 @@ namespace CALVENIA.HomeBase.ds
             double width, double aspectRatio, int radialConstructionType, byte[] patternImage, 
             int tireType, int diagnosticIssue)
         {
-            // -1 is returned when a SqlException was caught and logged, so callers can tell a
+            // -1 is returned when a database error was caught and logged, so callers can tell a
             // failed insert from a real id.
             int newId = -1;
-            // Only SqlException is caught; errors raised by the SQLite path, and any other
-            // exception, reach the caller.
+            // Database errors from either path are caught; any other exception reaches the caller.
             try
             {
                 if (DatabaseSettings.MSSQL)
@@ -396,11 +394,26 @@ namespace CALVENIA.HomeBase.ds
                         radialConstructionType, patternImage, tireType, diagnosticIssue, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
             return newId;
+        }
+        /// <summary>
+        /// Adds a tire without the innermost and outermost pattern depths (stored as 0)
+        /// </summary>
+        public int Add(int wheelId, int tireNumber, double size, double lifeTime, double pressure, double balanceInOvality, double rimDeviation, string manufacture, string model, double patternInner, double patternCenter, double patternInnerCenter, double patternOuter, double height, double width, double aspectRatio, int radialConstructionType, byte[] patternImage, int tireType, int diagnosticIssue)
+        {
+            return Add(wheelId, tireNumber, size, lifeTime, pressure, balanceInOvality, rimDeviation, manufacture, model, 0, patternInner, patternCenter, patternInnerCenter, patternOuter, 0, height, width, aspectRatio, radialConstructionType, patternImage, tireType, diagnosticIssue);
+        }
+        /// <summary>
+        /// Updates a tire, keeping its stored innermost and outermost pattern depths
+        /// </summary>
+        public void Update(int tireId, int wheelId, int tireNumber, double size, double lifeTime, double pressure, double balanceInOvality, double rimDeviation, string manufacture, string model, double patternInner, double patternCenter, double patternInnerCenter, double patternOuter, double height, double width, double aspectRatio, int radialConstructionType, byte[] patternImage, int tireType, int diagnosticIssue)
+        {
+            Tire stored = Find(tireId);
+            Update(tireId, wheelId, tireNumber, size, lifeTime, pressure, balanceInOvality, rimDeviation, manufacture, model, stored?.PatternInnerMost ?? 0, patternInner, patternCenter, patternInnerCenter, patternOuter, stored?.PatternOuterMost ?? 0, height, width, aspectRatio, radialConstructionType, patternImage, tireType, diagnosticIssue);
         }
         /// <summary>
         /// Adds a tire record and updates its associated one-up tire ID
@@ -428,7 +441,7 @@ namespace CALVENIA.HomeBase.ds
             double patternOuter, double patternOuterMost, double height, double width, double aspectRatio,
             int radialConstructionType, byte[] patternImage, int tireType, int diagnosticIssue)
         {
-            // A SqlException is logged and swallowed, so the caller gets no sign that the update
+            // A database error is logged and swallowed, so the caller gets no sign that the update
             // failed.
             try
             {
@@ -456,7 +469,7 @@ namespace CALVENIA.HomeBase.ds
                                        ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -487,7 +500,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public Tire Find(int tireId)
         {
-            // Stays null when nothing is found or when a SqlException is logged.
+            // Stays null when nothing is found or when a database error is logged.
             Tire workTire = null;
             try
             {
@@ -623,7 +636,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -634,7 +647,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public Tire[] FindTires(int wheelId)
         {
-            // No matching rows, or a logged SqlException, give an empty array, never null.
+            // No matching rows, or a logged database error, give an empty array, never null.
             List<Tire> tireList = new List<Tire>();
             try
             {
@@ -759,7 +772,7 @@ namespace CALVENIA.HomeBase.ds
                     reader.Close();
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -770,7 +783,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public void Delete(int tireId)
         {
-            // A SqlException is logged and swallowed; deleting an id that does not exist is not
+            // A database error is logged and swallowed; deleting an id that does not exist is not
             // reported here.
             try
             {
@@ -787,7 +800,7 @@ namespace CALVENIA.HomeBase.ds
                     TiresSQLite.Delete(tireId, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -797,7 +810,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public void DeleteAllByWheel(int wheelId)
         {
-            // Removes every tire of the wheel in a single call; errors other than SqlException
+            // Removes every tire of the wheel in a single call; errors other than database errors
             // propagate.
             try
             {
@@ -814,7 +827,7 @@ namespace CALVENIA.HomeBase.ds
                     TiresSQLite.DeleteAllByWheelId(wheelId, ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ex)
+            catch (System.Data.Common.DbException ex)
             {
                 ErrorLog.ShowErrors(ex);
             }
@@ -828,13 +841,13 @@ namespace CALVENIA.HomeBase.ds
             try
             {
                 // Both branches fill the table named "Tires" in the given DataSet; count is the
-                // number of rows added or refreshed, 0 after a logged SqlException.
+                // number of rows added or refreshed, 0 after a logged database error.
                 if (DatabaseSettings.MSSQL)
                     count = this.sqlDataAdapter1.Fill(dataSet, "Tires");
                 else
                     count = sqLiteDataAdapter1.Fill(dataSet, "Tires");
             }
-            catch (System.Data.SqlClient.SqlException SQLex)
+            catch (System.Data.Common.DbException SQLex)
             {
                 ErrorLog.ShowErrors(SQLex);
             }
@@ -864,7 +877,7 @@ namespace CALVENIA.HomeBase.ds
                     count = sqLiteDataAdapter2.Fill(dataSet, "Tires");
                 }
             }
-            catch (SqlException SQLex)
+            catch (System.Data.Common.DbException SQLex)
             {
                 ErrorLog.ShowErrors(SQLex);
             }
@@ -895,10 +908,10 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    count = sqLiteDataAdapter1.Update(dataSet, "Tires");
+                    count = Update(TableAccess.Changes(dataSet, "Tires"));
                 }
             }
-            catch (SqlException SQLex)
+            catch (System.Data.Common.DbException SQLex)
             {
                 ErrorLog.ShowErrors(SQLex);
             }
@@ -973,7 +986,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException SQLex)
+            catch (System.Data.Common.DbException SQLex)
             {
                 ErrorLog.ShowErrors(SQLex);
             }

@@ -225,8 +225,8 @@ namespace CALVENIA.HomeBase.ds {
                         _sqLiteReader.Close();
                     }
                 }
-            } catch (global::System.Data.SqlClient.SqlException err_) {
-                global::NORVEDEX.Logging.Core.ErrorLog.ShowErrors(err_);
+            } catch (System.Data.Common.DbException err_) {
+                ErrorLog.ShowErrors(err_);
             }
             return _updateVer;
         }
@@ -239,8 +239,8 @@ namespace CALVENIA.HomeBase.ds {
         public int Fill(global::System.Data.DataSet dataset) {
             int _result = 0;
             try { _result = DatabaseSettings.MSSQL ? this.sqlDataAdapter1.Fill(dataset, "Updates") : this.sqLiteDataAdapter1.Fill(dataset, "Updates"); }
-            catch (global::System.Data.SqlClient.SqlException err_) {
-                global::NORVEDEX.Logging.Core.ErrorLog.ShowErrors(err_);
+            catch (System.Data.Common.DbException err_) {
+                ErrorLog.ShowErrors(err_);
             }
             return _result;
         }
@@ -251,6 +251,7 @@ namespace CALVENIA.HomeBase.ds {
         ///<param name="dataset">DataSet object</param>
         ///<returns>Number of rows updated in the Updates table</returns>
         public int Update(global::System.Data.DataSet dataset) {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataset, "Updates"), "Updates");
             int _result = 0;
             try {
                 //Wrap in a try/finally block to make sure that the connection is closed
@@ -258,8 +259,8 @@ namespace CALVENIA.HomeBase.ds {
                 this.sqlConnection1.Open();
                 _result = this.sqlDataAdapter1.Update(dataset, "Updates");
             }
-            catch (global::System.Data.SqlClient.SqlException err_) {
-                global::NORVEDEX.Logging.Core.ErrorLog.ShowErrors(err_);
+            catch (System.Data.Common.DbException err_) {
+                ErrorLog.ShowErrors(err_);
             }
             finally {
                 this.sqlConnection1.Close();
@@ -281,8 +282,8 @@ namespace CALVENIA.HomeBase.ds {
                 this.sqlConnection1.Open();
                 _result = this.sqlDataAdapter1.Update(dataTable);
             }
-            catch (global::System.Data.SqlClient.SqlException err_) {
-                global::NORVEDEX.Logging.Core.ErrorLog.ShowErrors(err_);
+            catch (System.Data.Common.DbException err_) {
+                ErrorLog.ShowErrors(err_);
             }
             finally {
                 this.sqlConnection1.Close();

@@ -62,8 +62,8 @@ namespace CALVENIA.HomeBase.ds
         public Vehicles()
         {
             // The SQL Server fields are created only in this branch. When DatabaseSettings.MSSQL
-            // is false, sqlDataAdapter1, sqlConnection1 and the sql commands stay null, so any
-            // member that uses them needs the SQL Server setting.
+            // is false, sqlDataAdapter1, sqlConnection1 and the sql commands stay null, so the
+            // members that use them take their SQLite branch first.
             if (DatabaseSettings.MSSQL)
             {
                 // This call is required by the Windows.Forms Designer.
@@ -300,7 +300,7 @@ namespace CALVENIA.HomeBase.ds
                     val = ds.VehiclesSQLite.Insert(vehicleType, regNumber, ownerId, chassiNumber, rightHandDrive, manufacturer, model, modelYear, vehicleCriteriaId, vIN, Ah.ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -344,8 +344,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="vIN">VIN</param>
         public void Update(int vehicleId, int vehicleType, string regNumber, int ownerId, string chassiNumber, bool rightHandDrive, string manufacturer, string model, DateTime modelYear, int vehicleCriteriaId, string vIN)
         {
-            // Only SqlException is caught here. Exceptions from the SQLite path or other errors
-            // reach the caller.
+            // Database errors from either path are caught here; other errors reach the caller.
             try
             {
                 if (DatabaseSettings.MSSQL)
@@ -361,7 +360,7 @@ namespace CALVENIA.HomeBase.ds
                     ds.VehiclesSQLite.Update(vehicleId, vehicleType, regNumber, ownerId, chassiNumber, rightHandDrive, manufacturer, model, modelYear, vehicleCriteriaId, vIN, Ah.ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -401,7 +400,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="VehicleId">VehicleId</param>
         public void Delete(int VehicleId)
         {
-            // Only SqlException is handled. A missing id is not reported here.
+            // Only database errors are handled. A missing id is not reported here.
             try
             {
                 if (DatabaseSettings.MSSQL)
@@ -417,7 +416,7 @@ namespace CALVENIA.HomeBase.ds
                     ds.VehiclesSQLite.Delete(VehicleId, Ah.ConnectionManager.GetSqLiteConnection(), null);
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -429,7 +428,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>returns a instance of Vehicle if successful and null if no record found.</returns>
         public Ah.Vehicle Find(int VehicleId)
         {
-            // The result stays null when the reader has no rows or a SqlException is caught.
+            // The result stays null when the reader has no rows or a database error is caught.
             Ah.Vehicle val = null;
             try
             {
@@ -560,7 +559,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -572,7 +571,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>returns number of records filled if successful and 0 if no record found or error</returns>
         public int Fill(System.Data.DataSet dataset)
         {
-            // 0 is returned both for an empty table and after a caught SqlException.
+            // 0 is returned both for an empty table and after a caught database error.
             int val = 0;
             try
             {
@@ -583,12 +582,10 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    // Exceptions from the SQLite adapter are not SqlException and go to the
-                    // caller.
                     val = sqLiteDataAdapter1.Fill(dataset, "Vehicles");
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -600,7 +597,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>returns number of records if successful or 0 if no record found or error</returns>
         public int GetNumberOfVehicles()
         {
-            // This always uses sqlConnection1, so it needs the SQL Server setting.
+            if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => Convert.ToInt32(DatabaseUtility.ExecuteScalar(c, null, "SELECT COUNT(*) FROM Vehicles")), 0);
             int val = 0;
             try
             {
@@ -619,7 +616,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -636,7 +633,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public Ah.Vehicle[] GetAll()
         {
-            // This always reads from SQL Server, whatever DatabaseSettings.MSSQL says.
+            if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadAll<Ah.Vehicle>(ds.VehiclesSQLite.SelectAll(c, null)), new Ah.Vehicle[0]);
             ArrayList vehicleNorvedex = new ArrayList();
             try
             {
@@ -692,14 +689,14 @@ namespace CALVENIA.HomeBase.ds
                             {
                                 tmp.VIN = Convert.ToString(dr["VIN"]);
                             }
-                            // Each row gets its own Vehicle, unlike Find. On a caught SqlException
+                            // Each row gets its own Vehicle, unlike Find. On a caught database error
                             // the rows read so far are still returned.
                             vehicleNorvedex.Add(tmp);
                         }
                     }
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -716,6 +713,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>returns number of records affected if successful and 0 if no records inserted/modified or error</returns>
         public int Update(System.Data.DataSet dataset)
         {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataset, "Vehicles"), "Vehicles");
             // A null dataset is rejected before any connection is opened.
             if (dataset == null)
             {
@@ -730,7 +728,7 @@ namespace CALVENIA.HomeBase.ds
                 sqlConnection1.Open();
                 val = sqlDataAdapter1.Update(dataset, "Vehicles");
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -753,7 +751,7 @@ namespace CALVENIA.HomeBase.ds
                 sqlConnection1.Open();
                 val = sqlDataAdapter1.Update(dataTable);
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -792,7 +790,7 @@ namespace CALVENIA.HomeBase.ds
                         }
                         else
                         {
-                            // This SQLiteException is not caught below, so it reaches the caller.
+                            // This SQLiteException is shown by the catch below.
                             throw new System.Data.SQLite.SQLiteException("Invalid row state");
                         }
                     }
@@ -801,7 +799,7 @@ namespace CALVENIA.HomeBase.ds
                     val = dataRows.Length;
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }
@@ -821,7 +819,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="dataRows">Vehicle</param>
         /// <param name="vehicleIds">Map of primary keys.</param>
         /// <returns>returns new primary key if successful, returns 0 if no record inserted and returns -1 on error.</returns>
-        public int Add(System.Data.DataRow[] dataRows, out Dictionary<int, int> vehicleIds)
+        public int Add(System.Data.DataRow[] dataRows, ref Dictionary<int, int> vehicleIds)
         {
             int val = 0;
             // The map is created before any work, so callers always get a non-null dictionary. In
@@ -860,7 +858,7 @@ namespace CALVENIA.HomeBase.ds
                     val = dataRows.Length;
                 }
             }
-            catch (SqlException ee)
+            catch (System.Data.Common.DbException ee)
             {
                 ErrorLog.ShowErrors(ee);
             }

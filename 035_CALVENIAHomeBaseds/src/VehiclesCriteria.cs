@@ -296,20 +296,20 @@ namespace CALVENIA.HomeBase.ds
 		/// <returns>Returns the new VehicleCriteriaId.</returns>
 		public int CopyVehicleCriteria(int vehicleCriteriaId)
 		{
-			// The value -1 means no copy was made: either a SqlException was caught and shown, or
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => CopyVehicleCriteria(vehicleCriteriaId, c), -1);
+			// The value -1 means no copy was made: either a database error was caught and shown, or
 			// GenericSql returned it.
 			int vehicleCriteriaIdNew = -1;
 			try
 			{
-				// This always goes through SQL Server, whatever the MSSQL setting says. The
-				// connection is opened per call and disposed when the using block ends.
+				// The SQL Server connection is opened per call and disposed when the using block ends.
 				using (System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(ConnectionManager.ConnectionString))
 				{
 					sqlConnection.Open();
 					vehicleCriteriaIdNew = GenericSql.SqlCopyVehicleCriteria(vehicleCriteriaId, sqlConnection);
 				}
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				// SQL errors are shown and swallowed, so callers must check for -1 instead of
 				// catching.
@@ -317,6 +317,37 @@ namespace CALVENIA.HomeBase.ds
 			}
 
 			return vehicleCriteriaIdNew;
+		}
+
+		/// <summary>
+		/// The SQLite copy: the template with its frame, axle and wheel criteria, each copy
+		/// pointing at the copy of its parent, in one transaction.
+		/// </summary>
+		private static int CopyVehicleCriteria(int vehicleCriteriaId, SQLiteConnection connection)
+		{
+			using (SQLiteTransaction transaction = connection.BeginTransaction())
+			{
+				VehicleCriteria vehicle = TableAccess.ReadOne<VehicleCriteria>(VehiclesCriteriaSQLite.Select(vehicleCriteriaId, connection, transaction));
+				if (vehicle == null)
+					return -1;
+				int copyId = VehiclesCriteriaSQLite.Insert(vehicle.Status, vehicle.VehicleType, vehicle.RightHandDrive, vehicle.Manufacturer, vehicle.Model, vehicle.Name, vehicle.Comment, vehicle.Length,
+					vehicle.UseCriteria, vehicle.LoadType, vehicle.RoadType, vehicle.CountriesIsoCode3, vehicle.FrameType, vehicle.CabTowerLength, vehicle.ThroatLength, connection, transaction);
+				foreach (FrameCriteria f in TableAccess.ReadAll<FrameCriteria>(FramesCriteriaSQLite.SelectByVehicleCriteriaId(vehicleCriteriaId, connection, transaction)))
+				{
+					int frameId = FramesCriteriaSQLite.Insert(copyId, f.FrameNumber, f.MaxParallelism, f.MinParallelism, f.Name, f.Comment, connection, transaction);
+					foreach (AxleCriteria a in TableAccess.ReadAll<AxleCriteria>(AxlesCriteriaSQLite.SelectByFrameCriteriaId(f.FrameCriteriaId, connection, transaction)))
+					{
+						int axleId = AxlesCriteriaSQLite.Insert(frameId, a.MaxTwinsteerPlay, a.MinTwinsteerPlay, a.MaxAxlePlay, a.MinAxlePlay, a.Driven, a.MaxToeCentrePoint, a.MinToeCentrePoint, a.Name, a.Manufacturer, a.Model, a.Comment,
+							a.AxleType, a.AxleNumber, a.DoMeasure, a.FrontDistance, a.MaxTotalToe, a.MinTotalToe, a.MaxToot20Left, a.MinToot20Left, a.MaxToot20Right, a.MinToot20Right, a.MaxTootMaxLeft, a.MinTootMaxLeft,
+							a.MaxTootMaxRight, a.MinTootMaxRight, a.MaxOutOfSquare, a.MinOutOfSquare, a.MaxRatio, a.MinRatio, a.MaxTwinSteerParallelism, a.MinTwinSteerParallelism, connection, transaction);
+						foreach (WheelCriteria w in TableAccess.ReadAll<WheelCriteria>(WheelsCriteriaSQLite.SelectByAxleCriteriaId(a.AxleCriteriaId, connection, transaction)))
+							WheelsCriteriaSQLite.Insert(w.Name, w.Comment, axleId, w.RightWheel, w.MaxToe, w.MinToe, w.MaxMaxTurnRight, w.MaxMaxTurnLeft, w.MinMaxTurnRight, w.MinMaxTurnLeft, w.MaxCamber, w.MinCamber,
+								w.MaxKPI, w.MinKPI, w.MaxCaster, w.MinCaster, w.MaxTOOTLeft, w.MaxTOOTRight, w.MinTOOTLeft, w.MinTOOTRight, connection, transaction);
+					}
+				}
+				transaction.Commit();
+				return copyId;
+			}
 		}
 
 		/// <summary>
@@ -342,8 +373,7 @@ namespace CALVENIA.HomeBase.ds
 			string model, string name, string comment, double length, bool useCriteria, int loadType,
 			int roadType, string countriesIsoCode3, int frameType, double cabTowerLength, double throatLength)
 		{
-			// The value -1 is returned when a SqlException is caught and shown. Other exception
-			// types, including SQLite ones, reach the caller.
+			// The value -1 is returned when a database error is caught and shown.
 			int vehicleCriteriaId = -1;
 			try
 			{
@@ -358,7 +388,7 @@ namespace CALVENIA.HomeBase.ds
 						/// generated SqlInsert class.
 						/// 
 						vehicleCriteriaId = VehiclesCriteriaSql.Insert(status, vehicleType, rightHandDrive, manufacturer, model, name, comment, length,
-							 useCriteria, loadType, roadType, countriesIsoCode3, sqlConnection);
+							 useCriteria, loadType, roadType, countriesIsoCode3, frameType, cabTowerLength, throatLength, sqlConnection);
 					}
 
 					// Returning here keeps the SQLite insert below from running as well.
@@ -372,9 +402,9 @@ namespace CALVENIA.HomeBase.ds
 				SQLiteConnection connection = ConnectionManager.GetSqLiteConnection();
 				// The SQLite connection comes from ConnectionManager and is not disposed here.
 				vehicleCriteriaId = VehiclesCriteriaSQLite.Insert(status, vehicleType, rightHandDrive, manufacturer, model, name, comment, length,
-					 useCriteria, loadType, roadType, countriesIsoCode3, connection);
+					 useCriteria, loadType, roadType, countriesIsoCode3, frameType, cabTowerLength, throatLength, connection);
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				ErrorLog.ShowErrors(sqlException);
 			}
@@ -432,7 +462,7 @@ namespace CALVENIA.HomeBase.ds
 			string model, string name, string comment, double length, bool useCriteria, int loadType,
 			int roadType, string countriesIsoCode3, int frameType, double cabTowerLength, double throatLength)
 		{
-			// A SqlException is shown and swallowed, so the caller gets no sign that the update
+			// A database error is shown and swallowed, so the caller gets no sign that the update
 			// failed.
 			try
 			{
@@ -443,7 +473,7 @@ namespace CALVENIA.HomeBase.ds
 						sqlConnection.Open();
 
 						VehiclesCriteriaSql.Update(vehicleCriteriaId, status, vehicleType, rightHandDrive, manufacturer,
-							model, name, comment, length, useCriteria, loadType, roadType, countriesIsoCode3, sqlConnection);
+							model, name, comment, length, useCriteria, loadType, roadType, countriesIsoCode3, frameType, cabTowerLength, throatLength, sqlConnection);
 					}
 					return;
 				}
@@ -455,7 +485,7 @@ namespace CALVENIA.HomeBase.ds
 				if (vehicleCriteriaId > 0)
 				{
 					VehiclesCriteriaSQLite.Update(vehicleCriteriaId, status, vehicleType, rightHandDrive, manufacturer,
-						model, name, comment, length, useCriteria, loadType, roadType, countriesIsoCode3, ConnectionManager.GetSqLiteConnection());
+						model, name, comment, length, useCriteria, loadType, roadType, countriesIsoCode3, frameType, cabTowerLength, throatLength, ConnectionManager.GetSqLiteConnection());
 				}
 				else
 				{
@@ -464,7 +494,7 @@ namespace CALVENIA.HomeBase.ds
 				}
 				#endregion
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				ErrorLog.ShowErrors(sqlException);
 			}
@@ -506,16 +536,16 @@ namespace CALVENIA.HomeBase.ds
 		/// <param name="VehicleCriteriaId">int</param>
 		public void Delete(int VehicleCriteriaId)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => VehiclesCriteriaSQLite.Delete(VehicleCriteriaId, c, null)); return; }
 			try
 			{
-				// This always goes through SQL Server, whatever the MSSQL setting says.
 				using (System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(ConnectionManager.ConnectionString))
 				{
 					sqlConnection.Open();
 					VehiclesCriteriaSql.Delete(VehicleCriteriaId, sqlConnection);
 				}
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				// Errors are shown and swallowed, so a failed delete returns normally.
 				ErrorLog.ShowErrors(sqlException);
@@ -681,7 +711,7 @@ namespace CALVENIA.HomeBase.ds
 				}
 				#endregion
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				ErrorLog.ShowErrors(sqlException);
 			}
@@ -696,7 +726,7 @@ namespace CALVENIA.HomeBase.ds
 		/// <returns></returns>
 		public int Fill(System.Data.DataSet dataset)
 		{
-			// Fill returns the number of rows added or refreshed. It returns 0 when a SqlException
+			// Fill returns the number of rows added or refreshed. It returns 0 when a database error
 			// is caught.
 			int returnValue = 0;
 			try
@@ -705,7 +735,7 @@ namespace CALVENIA.HomeBase.ds
 				// apply.
 				returnValue = (DatabaseSettings.MSSQL ? sqlDataAdapter1.Fill(dataset, "VehiclesCriteria") : sqLiteDataAdapter1.Fill(dataset, "VehiclesCriteria"));
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				ErrorLog.ShowErrors(sqlException);
 			}
@@ -734,10 +764,10 @@ namespace CALVENIA.HomeBase.ds
 				{
 					// The SQLite adapter uses the connection it was given in the constructor,
 					// which is not opened or closed here.
-					returnValue = sqLiteDataAdapter1.Update(dataset, "VehiclesCriteria");
+					returnValue = Update(TableAccess.Changes(dataset, "VehiclesCriteria"));
 				}
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				ErrorLog.ShowErrors(sqlException);
 			}
@@ -767,7 +797,7 @@ namespace CALVENIA.HomeBase.ds
 				sqlConnection1.Open();
 				returnValue = sqlDataAdapter1.Update(dataTable);
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				ErrorLog.ShowErrors(sqlException);
 			}
@@ -839,7 +869,7 @@ namespace CALVENIA.HomeBase.ds
 				}
 
 			}
-			catch (System.Data.SqlClient.SqlException sqlException)
+			catch (System.Data.Common.DbException sqlException)
 			{
 				ErrorLog.ShowErrors(sqlException);
 			}

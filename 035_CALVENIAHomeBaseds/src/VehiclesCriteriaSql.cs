@@ -74,20 +74,20 @@ namespace CALVENIA.HomeBase.ds
 		/// Same twelve inputs as the SQLite insert, but sent to a stored procedure. The procedure's
 		/// scalar becomes the returned id, a null becomes 0, and DBNull throws.
 		/// </summary>
-		public static int Insert(int status, int vehicleType, bool rightHandDrive, string manufacturer, string model, string name, string comment, double length, bool useCriteria, int loadType, int roadType, string countriesIsoCode3, SqlConnection connection, SqlTransaction transaction)
+		public static int Insert(int status, int vehicleType, bool rightHandDrive, string manufacturer, string model, string name, string comment, double length, bool useCriteria, int loadType, int roadType, string countriesIsoCode3, int frameType, double cabTowerLength, double throatLength, SqlConnection connection, SqlTransaction transaction = null)
         {
-			return Convert.ToInt32(DatabaseUtility.ExecuteScalar(connection, transaction, "spgen_VehiclesCriteriaInsert", new SqlParameter("@Status", status), new SqlParameter("@VehicleType", vehicleType), new SqlParameter("@RightHandDrive", rightHandDrive), new SqlParameter("@Manufacturer", manufacturer), new SqlParameter("@Model", model), new SqlParameter("@Name", name), new SqlParameter("@Comment", comment), new SqlParameter("@Length", length), new SqlParameter("@UseCriteria", useCriteria), new SqlParameter("@LoadType", loadType), new SqlParameter("@RoadType", roadType), new SqlParameter("@CountriesIsoCode3", countriesIsoCode3)));
+			return Convert.ToInt32(DatabaseUtility.ExecuteScalar(connection, transaction, "spgen_VehiclesCriteriaInsert", new SqlParameter("@Status", status), new SqlParameter("@VehicleType", vehicleType), new SqlParameter("@RightHandDrive", rightHandDrive), new SqlParameter("@Manufacturer", manufacturer), new SqlParameter("@Model", model), new SqlParameter("@Name", name), new SqlParameter("@Comment", comment), new SqlParameter("@Length", length), new SqlParameter("@UseCriteria", useCriteria), new SqlParameter("@LoadType", loadType), new SqlParameter("@RoadType", roadType), new SqlParameter("@CountriesIsoCode3", countriesIsoCode3), new SqlParameter("@FrameType", frameType), new SqlParameter("@CabTowerLength", cabTowerLength), new SqlParameter("@ThroatLength", throatLength)));
 		}
 
 		/// <summary>
 		/// Full-row replacement keyed by vehicleCriteriaId, run inside the caller's transaction.
 		/// </summary>
-		public static void Update(int vehicleCriteriaId, int status, int vehicleType, bool rightHandDrive, string manufacturer, string model, string name, string comment, double length, bool useCriteria, int loadType, int roadType, string countriesIsoCode3, SqlConnection connection, SqlTransaction transaction)
+		public static void Update(int vehicleCriteriaId, int status, int vehicleType, bool rightHandDrive, string manufacturer, string model, string name, string comment, double length, bool useCriteria, int loadType, int roadType, string countriesIsoCode3, int frameType, double cabTowerLength, double throatLength, SqlConnection connection, SqlTransaction transaction = null)
         {
-			DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_VehiclesCriteriaUpdate", new SqlParameter("@VehicleCriteriaId", vehicleCriteriaId), new SqlParameter("@Status", status), new SqlParameter("@VehicleType", vehicleType), new SqlParameter("@RightHandDrive", rightHandDrive), new SqlParameter("@Manufacturer", manufacturer), new SqlParameter("@Model", model), new SqlParameter("@Name", name), new SqlParameter("@Comment", comment), new SqlParameter("@Length", length), new SqlParameter("@UseCriteria", useCriteria), new SqlParameter("@LoadType", loadType), new SqlParameter("@RoadType", roadType), new SqlParameter("@CountriesIsoCode3", countriesIsoCode3));
+			DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_VehiclesCriteriaUpdate", new SqlParameter("@VehicleCriteriaId", vehicleCriteriaId), new SqlParameter("@Status", status), new SqlParameter("@VehicleType", vehicleType), new SqlParameter("@RightHandDrive", rightHandDrive), new SqlParameter("@Manufacturer", manufacturer), new SqlParameter("@Model", model), new SqlParameter("@Name", name), new SqlParameter("@Comment", comment), new SqlParameter("@Length", length), new SqlParameter("@UseCriteria", useCriteria), new SqlParameter("@LoadType", loadType), new SqlParameter("@RoadType", roadType), new SqlParameter("@CountriesIsoCode3", countriesIsoCode3), new SqlParameter("@FrameType", frameType), new SqlParameter("@CabTowerLength", cabTowerLength), new SqlParameter("@ThroatLength", throatLength));
 		}
 
-		public static void Delete(int vehicleCriteriaId, SqlConnection connection, SqlTransaction transaction)
+		public static void Delete(int vehicleCriteriaId, SqlConnection connection, SqlTransaction transaction = null)
         {
 			DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_VehiclesCriteriaDelete", new SqlParameter("@VehicleCriteriaId", vehicleCriteriaId));
 		}
@@ -95,12 +95,12 @@ namespace CALVENIA.HomeBase.ds
 		/// <summary>
 		/// The caller must close the returned reader before the connection runs another command.
 		/// </summary>
-		public static SqlDataReader Select(int vehicleCriteriaId, SqlConnection connection, SqlTransaction transaction)
+		public static SqlDataReader Select(int vehicleCriteriaId, SqlConnection connection, SqlTransaction transaction = null)
         {
 			return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_VehiclesCriteriaSelect", new SqlParameter("@VehicleCriteriaId", vehicleCriteriaId));
 		}
 
-		public static SqlDataReader SelectAll(SqlConnection connection, SqlTransaction transaction)
+		public static SqlDataReader SelectAll(SqlConnection connection, SqlTransaction transaction = null)
         {
 			return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_VehiclesCriteriaSelectAll");
 		}

@@ -1,5 +1,4 @@
 using NORVEDEX.Logging.Core;
-using CALVENIA.HomeBase.BO;
 using CALVENIA.Metadata;
 using System;
 using System.Data.SQLite;
@@ -136,7 +135,7 @@ namespace CALVENIA.HomeBase.ds
         public static void DeleteAllByVehicleCriteriaId(int vehicleCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
             DatabaseUtility.ExecuteNonQuery(connection, transaction,
-                    "spgen_VehiclesDeleteAllByVehicleCriteriaId",
+                    "DELETE FROM Vehicles WHERE VehicleCriteriaId = @VehicleCriteriaId",
                 new SQLiteParameter("@VehicleCriteriaId", vehicleCriteriaId));
         }
 
@@ -175,7 +174,7 @@ namespace CALVENIA.HomeBase.ds
         public static SQLiteDataReader SelectAll(SQLiteConnection connection, SQLiteTransaction transaction)
         {
             return DatabaseUtility.ExecuteReader(connection, transaction,
-                    "spgen_VehiclesSelectAll");
+                    "SELECT * FROM Vehicles");
         }
 
         /// <summary>
@@ -185,7 +184,7 @@ namespace CALVENIA.HomeBase.ds
         public static SQLiteDataReader SelectByVehicleCriteriaId(int vehicleCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
             return DatabaseUtility.ExecuteReader(connection, transaction,
-                    "spgen_VehiclesSelectByVehicleCriteriaId",
+                    "SELECT * FROM Vehicles WHERE VehicleCriteriaId = @VehicleCriteriaId",
                 new SQLiteParameter("@VehicleCriteriaId", vehicleCriteriaId));
         }
     }

@@ -1,5 +1,4 @@
 using NORVEDEX.Logging.Core;
-using CALVENIA.HomeBase.BO;
 using CALVENIA.Metadata;
 using System;
 using System.Data.SqlClient;

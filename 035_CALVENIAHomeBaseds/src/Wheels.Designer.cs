@@ -2,7 +2,7 @@ using System.Linq;
 
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.cs.DataSets;
-using CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
+using static CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject;
 
 using System;
 using System.Collections;
@@ -631,7 +631,7 @@ namespace CALVENIA.HomeBase.ds
 						ConnectionManager.GetSqLiteConnection(), null);
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -677,7 +677,7 @@ namespace CALVENIA.HomeBase.ds
 						ConnectionManager.GetSqLiteConnection(), null);
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -711,6 +711,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public void Delete(int wheelId)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WheelsSQLite.Delete(wheelId, c, null)); return; }
 			try
 			{
 				using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
@@ -719,7 +720,7 @@ namespace CALVENIA.HomeBase.ds
 					WheelsSql.Delete(wheelId, connection, null);
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -735,6 +736,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public Wheel FindWheelByAxleAndSide(int axleId, bool rightWheel)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadAll<Wheel>(WheelsSQLite.SelectByAxleId(axleId, c, null)).FirstOrDefault(w => w.RightWheel == rightWheel), null);
 			Wheel wheel = null;
 			try
 			{
@@ -890,7 +892,7 @@ namespace CALVENIA.HomeBase.ds
 					command.Dispose();
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -1191,7 +1193,7 @@ namespace CALVENIA.HomeBase.ds
 					reader1.Close();
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -1206,6 +1208,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public Wheel Find(int wheelId)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne<Wheel>(WheelsSQLite.Select(wheelId, c, null)), null);
 			Wheel wheel = null;
 			try
 			{
@@ -1351,7 +1354,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -1378,7 +1381,7 @@ namespace CALVENIA.HomeBase.ds
 					affectedRows = this._sqLiteDataAdapter1.Fill(dataSet, "Wheels");
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -1392,6 +1395,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Fill(DataSet dataSet, int axleId)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataSet, "Wheels", null, "SELECT * FROM Wheels WHERE AxleId = @AxleId", "@AxleId", axleId);
 			int affectedRows = 0;
 			try
 			{
@@ -1399,7 +1403,7 @@ namespace CALVENIA.HomeBase.ds
 				this.sqlDataAdapter2.SelectCommand.Parameters["@AxleId"].Value = axleId;
 				affectedRows = this.sqlDataAdapter2.Fill(dataSet, "Wheels");
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -1417,13 +1421,14 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Update(DataSet dataSet)
 		{
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataSet, "Wheels"));
 			int affectedRows = 0;
 			try
 			{
 				this.sqlConnection1.Open();
 				affectedRows = this.sqlDataAdapter1.Update(dataSet, "Wheels");
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -1447,7 +1452,7 @@ namespace CALVENIA.HomeBase.ds
 				this.sqlConnection1.Open();
 				affectedRows = this.sqlDataAdapter1.Update(dataTable);
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}
@@ -1504,7 +1509,7 @@ namespace CALVENIA.HomeBase.ds
 					affectedRows = dataRows.Length;
 				}
 			}
-			catch (SqlException exp)
+			catch (System.Data.Common.DbException exp)
 			{
 				ErrorLog.ShowErrors(exp);
 			}

@@ -218,7 +218,7 @@ namespace CALVENIA.HomeBase.ds
 			, double maxTOOTLeft, double maxTOOTRight, double minTOOTLeft, double minTOOTRight)
 		{
 			// A value of -1 means no id came back. The caller gets -1 when the insert raises a
-			// SqlException, because the error is shown and not thrown again.
+			// database error, because the error is shown and not thrown again.
 			int wheelCriteriaId = -1;
             	
 			try
@@ -240,15 +240,14 @@ namespace CALVENIA.HomeBase.ds
                 else
                 {
                     // The local connection comes from the connection manager and is not disposed
-                    // here. Errors from this path are not SqlException, so they pass the catch
-                    // below and reach the caller.
+                    // here. Errors from this path are shown by the catch below.
                     wheelCriteriaId = WheelsCriteriaSQLite.Insert(name, comment, axleCriteriaId, rightWheel, maxToe, minToe, maxMaxTurnRight,
                                                                   maxMaxTurnLeft, minMaxTurnRight, minMaxTurnLeft, maxCamber, minCamber,
                                                                   maxKPI, minKPI, maxCaster, minCaster, maxTOOTLeft, maxTOOTRight,
                                                                   minTOOTLeft, minTOOTRight, ConnectionManager.GetSqLiteConnection(), null);
                 }
 			}
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);
@@ -329,7 +328,7 @@ namespace CALVENIA.HomeBase.ds
 					                           , maxCaster, minCaster, maxTOOTLeft, maxTOOTRight, minTOOTLeft, minTOOTRight, connection, null);
 				}
 			}
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);
@@ -382,8 +381,9 @@ namespace CALVENIA.HomeBase.ds
         /// </remarks>
         public WheelCriteria Find(int wheelCriteriaId)
 		{
+            if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne<WheelCriteria>(WheelsCriteriaSQLite.Select(wheelCriteriaId, c, null)), null);
 			// The result stays null when the id matches no row or when the query raises a
-			// SqlException.
+			// database error.
 			WheelCriteria wheelCriteria = null;
 
 			try
@@ -472,7 +472,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
             }
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -495,13 +495,13 @@ namespace CALVENIA.HomeBase.ds
 			try
 			{
                 // Fill adds rows to the "WheelsCriteria" table and returns the number of rows it
-                // loaded, not the total count in the table. A SqlException leaves the count at 0.
+                // loaded, not the total count in the table. A database error leaves the count at 0.
                 if (DatabaseSettings.MSSQL)
                     rowsAffect = sqlDataAdapter1.Fill(dataset, "WheelsCriteria");
                 else
                     rowsAffect = this.sqLiteDataAdapter1.Fill(dataset, "WheelsCriteria");
             }
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);
@@ -523,7 +523,7 @@ namespace CALVENIA.HomeBase.ds
         /// </returns>
         public WheelCriteria[] FindByAxleCriteria(int axleCriteriaId)
 		{
-			// The list starts empty, so a missing axle or a SqlException gives an empty array,
+			// The list starts empty, so a missing axle or a database error gives an empty array,
 			// never null.
 			ArrayList wheelCriterias = new ArrayList();
 
@@ -688,7 +688,7 @@ namespace CALVENIA.HomeBase.ds
                     }
                 }
             }
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -708,6 +708,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="wheelCriteriaId">The id of the wheel criteria that is being deleted</param>
         public void Delete(int wheelCriteriaId)
 		{
+            if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WheelsCriteriaSQLite.Delete(wheelCriteriaId, c, null)); return; }
 			try
 			{
                 // A delete by id always goes to the server connection, whatever the database
@@ -719,7 +720,7 @@ namespace CALVENIA.HomeBase.ds
 					WheelsCriteriaSql.Delete(wheelCriteriaId, connection, null);
 				}
             }
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);
@@ -732,6 +733,7 @@ namespace CALVENIA.HomeBase.ds
         /// <param name="AxleCriteriaId">The id of the axle criteria to remove the wheel evaluation criteria for</param>
 		public void DeleteByAxleCriteria(int AxleCriteriaId)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WheelsCriteriaSQLite.DeleteAllByAxleCriteriaId(AxleCriteriaId, c, null)); return; }
 			try
 			{
                 using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
@@ -743,7 +745,7 @@ namespace CALVENIA.HomeBase.ds
 					WheelsCriteriaSql.DeleteAllByAxleCriteriaId(AxleCriteriaId, connection, null);
 				}
             }
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);
@@ -761,6 +763,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>The number of rows affect</returns>
 		public int Update(DataSet dataset)
 		{
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataset, "WheelsCriteria"));
 			int rowsAffected = 0;
             
 			try
@@ -771,11 +774,11 @@ namespace CALVENIA.HomeBase.ds
                 sqlConnection1.Open();
                 // Update and delete commands pass the row's Original values. A row changed in the
                 // database since it was loaded matches nothing, and the adapter then raises
-                // DBConcurrencyException. That exception is not a SqlException, so it passes this
+                // DBConcurrencyException. That exception is not a database error, so it passes this
                 // catch and reaches the caller.
                 rowsAffected = sqlDataAdapter1.Update(dataset, "WheelsCriteria");
             }
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);
@@ -804,7 +807,7 @@ namespace CALVENIA.HomeBase.ds
 				// named "WheelsCriteria" for the columns to map.
 				rowsAffected = sqlDataAdapter1.Update(dataTable);
 			}
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);
@@ -865,7 +868,7 @@ namespace CALVENIA.HomeBase.ds
 							             row.MaxTOOTRight, row.MinTOOTLeft, row.MinTOOTRight);
 							    break;
 						    case DataRowState.Deleted:
-							    this.Delete(row.WheelCriteriaId);
+							    this.Delete(Convert.ToInt32(row["WheelCriteriaId", DataRowVersion.Original]));
 							    break;
 						    case DataRowState.Modified:
 							    this.Update(row.WheelCriteriaId, row.Name, row.Comment, row.AxleCriteriaId,
@@ -876,8 +879,8 @@ namespace CALVENIA.HomeBase.ds
 							                row.MinTOOTLeft, row.MinTOOTRight);
 							    break;
 						    default:
-							    // A SQLiteException is not caught by the SqlException handler
-							    // below. It reaches the caller, and rows already handled in this
+							    // A SQLiteException is shown by the database error handler
+							    // below, and rows already handled in this
 							    // loop stay written.
 							    throw new SQLiteException("Invalid row state");
 					    }
@@ -889,7 +892,7 @@ namespace CALVENIA.HomeBase.ds
                     rowsAffected = dataRows.Length;
                 }
             }
-			catch (SqlException sqle)
+			catch (System.Data.Common.DbException sqle)
 			{
 				// Show all errors
 				ErrorLog.ShowErrors(sqle);

@@ -1,5 +1,4 @@
 using NORVEDEX.Logging.Core;
-using CALVENIA.HomeBase.BO;
 using CALVENIA.Metadata;
 using System;
 using System.Data.SQLite;
@@ -100,7 +99,7 @@ namespace CALVENIA.HomeBase.ds
                     @MaxTOOTRight,
                     @MinTOOTLeft,
                     @MinTOOTRight
-                )", 
+                ) RETURNING rowid", 
                 new SQLiteParameter("@Name", name),
                 new SQLiteParameter("@Comment", comment),
                 new SQLiteParameter("@AxleCriteriaId", axleCriteriaId),
@@ -130,7 +129,7 @@ namespace CALVENIA.HomeBase.ds
         public static void Update(int wheelCriteriaId, string name, string comment, int axleCriteriaId, bool rightWheel, double maxToe, double minToe, double maxMaxTurnRight, double maxMaxTurnLeft, double minMaxTurnRight, double minMaxTurnLeft, double maxCamber, double minCamber, double maxKPI, double minKPI, double maxCaster, double minCaster, double maxTOOTLeft, double maxTOOTRight, double minTOOTLeft, double minTOOTRight, SQLiteConnection connection, SQLiteTransaction transaction)
         {
             DatabaseUtility.ExecuteNonQuery(connection, transaction,
-                    "spgen_WheelsCriteriaUpdate",
+                    "UPDATE WheelsCriteria SET Name = @Name, Comment = @Comment, AxleCriteriaId = @AxleCriteriaId, RightWheel = @RightWheel, MaxToe = @MaxToe, MinToe = @MinToe, MaxMaxTurnRight = @MaxMaxTurnRight, MaxMaxTurnLeft = @MaxMaxTurnLeft, MinMaxTurnRight = @MinMaxTurnRight, MinMaxTurnLeft = @MinMaxTurnLeft, MaxCamber = @MaxCamber, MinCamber = @MinCamber, MaxKPI = @MaxKPI, MinKPI = @MinKPI, MaxCaster = @MaxCaster, MinCaster = @MinCaster, MaxTOOTLeft = @MaxTOOTLeft, MaxTOOTRight = @MaxTOOTRight, MinTOOTLeft = @MinTOOTLeft, MinTOOTRight = @MinTOOTRight WHERE WheelCriteriaId = @WheelCriteriaId",
                 new SQLiteParameter("@WheelCriteriaId", wheelCriteriaId),
                 new SQLiteParameter("@Name", name),
                 new SQLiteParameter("@Comment", comment),
@@ -160,7 +159,7 @@ namespace CALVENIA.HomeBase.ds
         public static void Delete(int wheelCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
             DatabaseUtility.ExecuteNonQuery(connection, transaction,
-                    "spgen_WheelsCriteriaDelete",
+                    "DELETE FROM WheelsCriteria WHERE WheelCriteriaId = @WheelCriteriaId",
                 new SQLiteParameter("@WheelCriteriaId", wheelCriteriaId));
         }
 
@@ -171,7 +170,7 @@ namespace CALVENIA.HomeBase.ds
         public static void DeleteAllByAxleCriteriaId(int axleCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
             DatabaseUtility.ExecuteNonQuery(connection, transaction,
-                    "spgen_WheelsCriteriaDeleteAllByAxleCriteriaId",
+                    "DELETE FROM WheelsCriteria WHERE AxleCriteriaId = @AxleCriteriaId",
                 new SQLiteParameter("@AxleCriteriaId", axleCriteriaId));
         }
 
@@ -182,14 +181,14 @@ namespace CALVENIA.HomeBase.ds
         public static SQLiteDataReader Select(int wheelCriteriaId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
             return DatabaseUtility.ExecuteReader(connection, transaction,
-                    "spgen_WheelsCriteriaSelect",
+                    "SELECT * FROM WheelsCriteria WHERE WheelCriteriaId = @WheelCriteriaId",
                 new SQLiteParameter("@WheelCriteriaId", wheelCriteriaId));
         }
 
         public static SQLiteDataReader SelectAll(SQLiteConnection connection, SQLiteTransaction transaction)
         {
             return DatabaseUtility.ExecuteReader(connection, transaction,
-                    "spgen_WheelsCriteriaSelectAll");
+                    "SELECT * FROM WheelsCriteria");
         }
 
         /// <summary>

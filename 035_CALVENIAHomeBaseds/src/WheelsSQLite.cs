@@ -128,7 +128,7 @@ namespace CALVENIA.HomeBase.ds
                     @RearScale,
                     @TOOTLeft,
                     @ToeRunout,
-                    @CamberRunout)", new SQLiteParameter[] { new SQLiteParameter("@AxleId", axleId), new SQLiteParameter("@TOOTRight", tOOTRight), new SQLiteParameter("@MaxTurnRight", maxTurnRight), new SQLiteParameter("@MaxTurnLeft", maxTurnLeft), new SQLiteParameter("@RimDiameter", rimDiameter), new SQLiteParameter("@RightWheel", rightWheel), new SQLiteParameter("@Toe", toe), new SQLiteParameter("@Toe0Turn", toe0Turn), new SQLiteParameter("@Toe20LeftTurn", toe20LeftTurn), new SQLiteParameter("@Toe20RightTurn", toe20RightTurn), new SQLiteParameter("@ToeCentrePoint", toeCentrePoint), new SQLiteParameter("@ToeMaxTurn", toeMaxTurn), new SQLiteParameter("@Camber", camber), new SQLiteParameter("@Camber0Turn", camber0Turn), new SQLiteParameter("@Camber20LeftTurn", camber20LeftTurn), new SQLiteParameter("@Camber20RightTurn", camber20RightTurn), new SQLiteParameter("@CamberMaxTurn", camberMaxTurn), new SQLiteParameter("@KPI", kPI), new SQLiteParameter("@Caster", caster), new SQLiteParameter("@FrontDistance", frontDistance), new SQLiteParameter("@BackDistance", backDistance), new SQLiteParameter("@Toe_RTZ", toe_RTZ), new SQLiteParameter("@Toe_LTZ", toe_LTZ), new SQLiteParameter("@Weight", weight), new SQLiteParameter("@LinkDistance", linkDistance), new SQLiteParameter("@LinkType", linkType), new SQLiteParameter("@FrontScale", frontScale), new SQLiteParameter("@RearScale", rearScale), new SQLiteParameter("@TOOTLeft", tOOTLeft), new SQLiteParameter("@ToeRunout", toeRunout), new SQLiteParameter("@CamberRunout", camberRunout) }));
+                    @CamberRunout) RETURNING rowid", new SQLiteParameter[] { new SQLiteParameter("@AxleId", axleId), new SQLiteParameter("@TOOTRight", tOOTRight), new SQLiteParameter("@MaxTurnRight", maxTurnRight), new SQLiteParameter("@MaxTurnLeft", maxTurnLeft), new SQLiteParameter("@RimDiameter", rimDiameter), new SQLiteParameter("@RightWheel", rightWheel), new SQLiteParameter("@Toe", toe), new SQLiteParameter("@Toe0Turn", toe0Turn), new SQLiteParameter("@Toe20LeftTurn", toe20LeftTurn), new SQLiteParameter("@Toe20RightTurn", toe20RightTurn), new SQLiteParameter("@ToeCentrePoint", toeCentrePoint), new SQLiteParameter("@ToeMaxTurn", toeMaxTurn), new SQLiteParameter("@Camber", camber), new SQLiteParameter("@Camber0Turn", camber0Turn), new SQLiteParameter("@Camber20LeftTurn", camber20LeftTurn), new SQLiteParameter("@Camber20RightTurn", camber20RightTurn), new SQLiteParameter("@CamberMaxTurn", camberMaxTurn), new SQLiteParameter("@KPI", kPI), new SQLiteParameter("@Caster", caster), new SQLiteParameter("@FrontDistance", frontDistance), new SQLiteParameter("@BackDistance", backDistance), new SQLiteParameter("@Toe_RTZ", toe_RTZ), new SQLiteParameter("@Toe_LTZ", toe_LTZ), new SQLiteParameter("@Weight", weight), new SQLiteParameter("@LinkDistance", linkDistance), new SQLiteParameter("@LinkType", linkType), new SQLiteParameter("@FrontScale", frontScale), new SQLiteParameter("@RearScale", rearScale), new SQLiteParameter("@TOOTLeft", tOOTLeft), new SQLiteParameter("@ToeRunout", toeRunout), new SQLiteParameter("@CamberRunout", camberRunout) }));
         }
         /// <summary>
         /// Overwrites all 31 data columns of the row whose WheelId matches. It can also move the
@@ -177,7 +177,7 @@ namespace CALVENIA.HomeBase.ds
         }
         public static void Delete(int wheelId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsDelete", new SQLiteParameter[] { new SQLiteParameter("@WheelId", wheelId) });
+            CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Wheels WHERE WheelId = @WheelId", new SQLiteParameter[] { new SQLiteParameter("@WheelId", wheelId) });
         }
         /// <summary>
         /// Removes every wheel row for one axle. Running it in the same transaction as the axle
@@ -185,7 +185,7 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static void DeleteAllByAxleId(int axleId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsDeleteAllByAxleId", new SQLiteParameter[] { new SQLiteParameter("@AxleId", axleId) });
+            CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteNonQuery(connection, transaction, "DELETE FROM Wheels WHERE AxleId = @AxleId", new SQLiteParameter[] { new SQLiteParameter("@AxleId", axleId) });
         }
         /// <summary>
         /// The caller owns the returned reader and must dispose it before the transaction is
@@ -193,11 +193,11 @@ namespace CALVENIA.HomeBase.ds
         /// </summary>
         public static SQLiteDataReader Select(int wheelId, SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelect", new SQLiteParameter[] { new SQLiteParameter("@WheelId", wheelId) });
+            return CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Wheels WHERE WheelId = @WheelId", new SQLiteParameter[] { new SQLiteParameter("@WheelId", wheelId) });
         }
         public static SQLiteDataReader SelectAll(SQLiteConnection connection, SQLiteTransaction transaction)
         {
-            return CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelectAll");
+            return CALVENIA.HomeBase.ds.DatabaseUtility.ExecuteReader(connection, transaction, "SELECT * FROM Wheels");
         }
         /// <summary>
         /// Returns zero or more rows for one axle, with columns in the order the constants above

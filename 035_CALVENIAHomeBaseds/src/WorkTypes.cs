@@ -200,8 +200,8 @@ namespace CALVENIA.HomeBase.ds
 		/// <param name="dataset">The dataset</param>
 		public int Fill(DataSet dataset)
 		{
-			// This stays 0 when a SqlException is caught, so a failed fill looks the same as an
-			// empty table. Only SqlException is caught here; other errors reach the caller.
+			// This stays 0 when a database error is caught, so a failed fill looks the same as an
+			// empty table. Only database errors are caught here; other errors reach the caller.
 			int recsEffected = 0;
 			try
 			{
@@ -210,7 +210,7 @@ namespace CALVENIA.HomeBase.ds
 				else
 					recsEffected = this.sqLiteDataAdapter1.Fill (dataset, "WorkTypes");
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}			
@@ -218,9 +218,15 @@ namespace CALVENIA.HomeBase.ds
 		}
 
 
+		private static WorkType Read(Func<string, object> f)
+		{
+			return new WorkType { WorkTypeId = TableAccess.Get<int>(f("WorkTypeId")), SystemTypeId = TableAccess.Get<int>(f("SystemTypeId")), Name = TableAccess.Get<string>(f("Name")), Description = TableAccess.Get<string>(f("Description")) };
+		}
+
 		public WorkType Find(int workTypeId)
 		{
-			// Returns null when no row matches or when a SqlException is reported.
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadOne(WorkTypesSQLite.Select(workTypeId, c, null), Read), null);
+			// Returns null when no row matches or when a database error is reported.
 			WorkType workType = null;
 			try
 			{
@@ -251,7 +257,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -259,10 +265,11 @@ namespace CALVENIA.HomeBase.ds
 		}
 
 		/// <summary>
-		/// Any SqlException is reported and swallowed, so the caller gets no failure signal.
+		/// Any database error is reported and swallowed, so the caller gets no failure signal.
 		/// </summary>
 		public void DeleteAllBySystemTypeId(int systemTypeId)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WorkTypesSQLite.DeleteAllBySystemTypeId(systemTypeId, c, null)); return; }
 			try
 			{
 				using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
@@ -271,7 +278,7 @@ namespace CALVENIA.HomeBase.ds
 					WorkTypesSql.DeleteAllBySystemTypeId(systemTypeId, connection, null);
 				}
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -279,6 +286,7 @@ namespace CALVENIA.HomeBase.ds
 
 		public void Delete(int workTypeId)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WorkTypesSQLite.Delete(workTypeId, c, null)); return; }
 			try
 			{
 				using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
@@ -288,13 +296,14 @@ namespace CALVENIA.HomeBase.ds
 						workTypeId, connection, null);
 				}
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
 		}		
 		public int Update(DataSet dataset)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataset, "WorkTypes"), "WorkTypes");
 			// The dataset must not be null and must hold a WorkTypes table. A missing table leaves
 			// dataTable null, and the resulting NullReferenceException is not caught here.
 			if (dataset == null)
@@ -314,7 +323,7 @@ namespace CALVENIA.HomeBase.ds
 				recsEffected += this.sqlDataAdapter1.Update (dataTable.Select(null, null, DataViewRowState.ModifiedCurrent));
 				recsEffected += this.sqlDataAdapter1.Update (dataTable.Select (null, null, DataViewRowState.Added));
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -336,7 +345,7 @@ namespace CALVENIA.HomeBase.ds
 				this.sqlConnection1.Open();
 				recsEffected = this.sqlDataAdapter1.Update (dataTable);
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -348,7 +357,7 @@ namespace CALVENIA.HomeBase.ds
 		}
 		
 		/// <summary>
-		/// Any SqlException is reported and swallowed, so the caller cannot tell whether the row
+		/// Any database error is reported and swallowed, so the caller cannot tell whether the row
 		/// was written.
 		/// </summary>
 		private void Update(
@@ -357,6 +366,7 @@ namespace CALVENIA.HomeBase.ds
 			string name,
 			string description)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WorkTypesSQLite.Update(workTypeId, systemTypeId, name, description, c, null)); return; }
 			try
 			{
 				using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
@@ -371,7 +381,7 @@ namespace CALVENIA.HomeBase.ds
 						null);
 				}
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -394,7 +404,8 @@ namespace CALVENIA.HomeBase.ds
 			string name,
 			string description)
 		{
-			// -1 is returned when the insert raised a SqlException.
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => WorkTypesSQLite.Insert(systemTypeId, name, description, c, null), -1);
+			// -1 is returned when the insert raised a database error.
 			int identity = - 1;
 			try
 			{
@@ -409,7 +420,7 @@ namespace CALVENIA.HomeBase.ds
 						null);
 				}
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}
@@ -427,11 +438,12 @@ namespace CALVENIA.HomeBase.ds
 				workType.Description);
 		}
 		/// <summary>
-		/// Always returns an array, which is empty when nothing matches or a SqlException is
+		/// Always returns an array, which is empty when nothing matches or a database error is
 		/// reported.
 		/// </summary>
 		public WorkType[] FindBySystemType(int systemTypeId)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadAll(WorkTypesSQLite.SelectBySystemTypeId(systemTypeId, c, null), Read), new WorkType[0]);
 
 			ArrayList uList = new ArrayList();
 			try
@@ -462,7 +474,7 @@ namespace CALVENIA.HomeBase.ds
 					}
 				}
 			}
-			catch(SqlException sqle)
+			catch(System.Data.Common.DbException sqle)
 			{
 				ErrorLog.ShowErrors(sqle);
 			}

@@ -187,7 +187,7 @@ namespace CALVENIA.HomeBase.ds
             // Convert.ToInt32 gives 0 when that scalar is null, and throws InvalidCastException
             // when it is DBNull. A caller therefore cannot use a result of 0 as a valid WheelId
             // without first checking how the procedure reports the key.
-            return System.Convert.ToInt32(CALVENIA.HomeBase.DatabaseUtility.ExecuteScalar(connection, transaction, "spgen_WheelsInsert"
+            return System.Convert.ToInt32(DatabaseUtility.ExecuteScalar(connection, transaction, "spgen_WheelsInsert"
                         , new System.Data.SqlClient.SqlParameter("@AxleId", (object)axleId)
                         , new System.Data.SqlClient.SqlParameter("@TOOTRight", (object)tOOTRight)
                         , new System.Data.SqlClient.SqlParameter("@MaxTurnRight", (object)maxTurnRight)
@@ -267,7 +267,7 @@ namespace CALVENIA.HomeBase.ds
             // unchecked, so NaN or infinity reaches the procedure as is. Which row changes is left
             // to the procedure and the wheelId passed in. This method returns nothing, so a
             // wheelId that matches no row gives no sign here.
-            CALVENIA.HomeBase.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsUpdate"
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsUpdate"
                         , new System.Data.SqlClient.SqlParameter("@WheelId", (object)wheelId)
                         , new System.Data.SqlClient.SqlParameter("@AxleId", (object)axleId)
                         , new System.Data.SqlClient.SqlParameter("@TOOTRight", (object)tOOTRight)
@@ -313,7 +313,7 @@ namespace CALVENIA.HomeBase.ds
         {
             // One row is removed by its key. An id that matches nothing is not reported back,
             // because ExecuteNonQuery's result is dropped.
-            CALVENIA.HomeBase.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsDelete"
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsDelete"
                         , new System.Data.SqlClient.SqlParameter("@WheelId", (object)wheelId)
                 );
         }
@@ -329,7 +329,7 @@ namespace CALVENIA.HomeBase.ds
             // All wheels for the axle are removed in a single call. Run it in the same transaction
             // as any axle delete so a failure leaves both tables as they were. Zero matching rows
             // is not reported.
-            CALVENIA.HomeBase.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsDeleteAllByAxleId"
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WheelsDeleteAllByAxleId"
                         , new System.Data.SqlClient.SqlParameter("@AxleId", (object)axleId)
                 );
         }
@@ -346,7 +346,7 @@ namespace CALVENIA.HomeBase.ds
             // stays open, the connection cannot run another command unless multiple active result
             // sets are enabled. This applies to every Select method here. An id with no row gives
             // a reader with no rows, not null from this code.
-            return CALVENIA.HomeBase.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelect"
+            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelect"
                         , new System.Data.SqlClient.SqlParameter("@WheelId", (object)wheelId)
                 );
         }
@@ -360,7 +360,7 @@ namespace CALVENIA.HomeBase.ds
         {
             // Every row of the table comes back through one reader, with no paging or filter. The
             // cost grows with the table.
-            return CALVENIA.HomeBase.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelectAll"
+            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelectAll"
                 );
         }
         
@@ -373,7 +373,7 @@ namespace CALVENIA.HomeBase.ds
         public static System.Data.SqlClient.SqlDataReader SelectByAxleId(int axleId, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction)
         {
             // An axle with no wheels gives an empty reader, not an error from this code.
-            return CALVENIA.HomeBase.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelectByAxleId"
+            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WheelsSelectByAxleId"
                         , new System.Data.SqlClient.SqlParameter("@AxleId", (object)axleId)
                 );
         }
@@ -425,7 +425,7 @@ namespace CALVENIA.HomeBase.ds
             // DBNull.Value here, so how it is stored depends on the parameter handling and the
             // procedure. The key comes back through Convert.ToInt32, which gives 0 for a null
             // scalar and throws for DBNull.
-            return System.Convert.ToInt32(CALVENIA.HomeBase.DatabaseUtility.ExecuteScalar(connection, transaction, "spgen_WorkTypesInsert"
+            return System.Convert.ToInt32(DatabaseUtility.ExecuteScalar(connection, transaction, "spgen_WorkTypesInsert"
                         , new System.Data.SqlClient.SqlParameter("@SystemTypeId", (object)systemTypeId)
                         , new System.Data.SqlClient.SqlParameter("@Name", (object)name)
                         , new System.Data.SqlClient.SqlParameter("@Description", (object)description)
@@ -446,7 +446,7 @@ namespace CALVENIA.HomeBase.ds
             // All three columns are overwritten together. Send the current name and description
             // even when only one of them changes. As in Insert, null strings pass through
             // unchanged.
-            CALVENIA.HomeBase.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WorkTypesUpdate"
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WorkTypesUpdate"
                         , new System.Data.SqlClient.SqlParameter("@WorkTypeId", (object)workTypeId)
                         , new System.Data.SqlClient.SqlParameter("@SystemTypeId", (object)systemTypeId)
                         , new System.Data.SqlClient.SqlParameter("@Name", (object)name)
@@ -464,7 +464,7 @@ namespace CALVENIA.HomeBase.ds
         {
             // Nothing reports whether a row was found. Rows in other tables that refer to this
             // work type are not touched by this call.
-            CALVENIA.HomeBase.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WorkTypesDelete"
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WorkTypesDelete"
                         , new System.Data.SqlClient.SqlParameter("@WorkTypeId", (object)workTypeId)
                 );
         }
@@ -479,7 +479,7 @@ namespace CALVENIA.HomeBase.ds
         {
             // Removes every work type of one system type in a single command. An id with no work
             // types is not reported.
-            CALVENIA.HomeBase.DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WorkTypesDeleteAllBySystemTypeId"
+            DatabaseUtility.ExecuteNonQuery(connection, transaction, "spgen_WorkTypesDeleteAllBySystemTypeId"
                         , new System.Data.SqlClient.SqlParameter("@SystemTypeId", (object)systemTypeId)
                 );
         }
@@ -494,7 +494,7 @@ namespace CALVENIA.HomeBase.ds
         {
             // The caller owns and must dispose the returned reader. It holds the connection until
             // it is closed.
-            return CALVENIA.HomeBase.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WorkTypesSelect"
+            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WorkTypesSelect"
                         , new System.Data.SqlClient.SqlParameter("@WorkTypeId", (object)workTypeId)
                 );
         }
@@ -507,7 +507,7 @@ namespace CALVENIA.HomeBase.ds
         public static System.Data.SqlClient.SqlDataReader SelectAll(System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction)
         {
             // Returns the whole table in one reader, with no filter.
-            return CALVENIA.HomeBase.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WorkTypesSelectAll"
+            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WorkTypesSelectAll"
                 );
         }
         
@@ -520,7 +520,7 @@ namespace CALVENIA.HomeBase.ds
         public static System.Data.SqlClient.SqlDataReader SelectBySystemTypeId(int systemTypeId, System.Data.SqlClient.SqlConnection connection, System.Data.SqlClient.SqlTransaction transaction)
         {
             // A system type with no work types gives an empty reader.
-            return CALVENIA.HomeBase.DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WorkTypesSelectBySystemTypeId"
+            return DatabaseUtility.ExecuteReader(connection, transaction, "spgen_WorkTypesSelectBySystemTypeId"
                         , new System.Data.SqlClient.SqlParameter("@SystemTypeId", (object)systemTypeId)
                 );
         }

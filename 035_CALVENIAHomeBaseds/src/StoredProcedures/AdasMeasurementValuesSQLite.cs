@@ -29,7 +29,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
                 @"INSERT INTO AdasMeasurementValues 
                 	([AdasMeasurementId], [AdasMeasurementTypeId], [Value]) 
                 VALUES 
-                	(@AdasMeasurementId, @AdasMeasurementTypeId, @Value);",
+                	(@AdasMeasurementId, @AdasMeasurementTypeId, @Value) RETURNING rowid;",
                  new SQLiteParameter("@AdasMeasurementId", adasMeasurementId),
                  new SQLiteParameter("@AdasMeasurementTypeId", adasMeasurementTypeId),
                  new SQLiteParameter("@Value", value)));

@@ -14,12 +14,12 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
 
         private AdasMeasurementsSQLite() { }
 
-        public static int Insert(int orderId, SQLiteConnection connection, SQLiteTransaction transaction)
+        public static int Insert(int orderId, SQLiteConnection connection, SQLiteTransaction transaction = null)
         {
             return Convert.ToInt32(
             DatabaseUtility.ExecuteScalar(
                 connection, transaction,
-                @"INSERT INTO AdasMeasurements([OrderId]) VALUES (@OrderId);" ,
+                @"INSERT INTO AdasMeasurements([OrderId]) VALUES (@OrderId) RETURNING rowid;" ,
                 new SQLiteParameter("@OrderId", orderId)));
         }
         /// <summary>
@@ -27,7 +27,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
         /// the caller disposes it.
         /// </summary>
         public static SQLiteDataReader SelectByOrderId(
-            int orderId, SQLiteConnection connection, SQLiteTransaction transaction)
+            int orderId, SQLiteConnection connection, SQLiteTransaction transaction = null)
         {
             return DatabaseUtility.ExecuteReader(
                 connection, transaction,
@@ -44,7 +44,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
         /// Removes only the measurement row; its AdasMeasurementValues rows are left in place.
         /// </summary>
         public static void Delete(
-            int adasMeasurementId, SQLiteConnection connection, SQLiteTransaction transaction)
+            int adasMeasurementId, SQLiteConnection connection, SQLiteTransaction transaction = null)
         {
             DatabaseUtility.ExecuteNonQuery(
                 connection, transaction,

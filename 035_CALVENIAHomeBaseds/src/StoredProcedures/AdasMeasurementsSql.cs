@@ -14,7 +14,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
 
         private AdasMeasurementsSql() { }
 
-        public static int Insert(int orderId, SqlConnection connection, SqlTransaction transaction)
+        public static int Insert(int orderId, SqlConnection connection, SqlTransaction transaction = null)
         {
             return Convert.ToInt32(
             DatabaseUtility.ExecuteScalar(
@@ -25,7 +25,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
         /// The caller disposes the returned reader.
         /// </summary>
         public static SqlDataReader SelectByOrderId(
-            int orderId, SqlConnection connection, SqlTransaction transaction)
+            int orderId, SqlConnection connection, SqlTransaction transaction = null)
         {
             return DatabaseUtility.ExecuteReader(
                 connection, transaction, "spgen_AdasMeasurementsSelectByOrderId",
@@ -35,7 +35,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
         /// Removes the measurement by id through the stored procedure.
         /// </summary>
         public static void Delete(
-            int adasMeasurementId, SqlConnection connection, SqlTransaction transaction)
+            int adasMeasurementId, SqlConnection connection, SqlTransaction transaction = null)
         {
             DatabaseUtility.ExecuteNonQuery(
                 connection, transaction, "spgen_AdasMeasurementsDelete",

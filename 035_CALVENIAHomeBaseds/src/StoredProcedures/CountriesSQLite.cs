@@ -1,4 +1,3 @@
-using CALVENIA.HomeBase.Model;
 using System;
 using System.Data.SQLite;
 
@@ -35,7 +34,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
                                 @CountriesIsoCode2,
                                 @CountriesIsoCode3,
                                 @AddressFormatId
-                            )", new SQLiteParameter("@CountriesName", countriesName),
+                            ) RETURNING rowid", new SQLiteParameter("@CountriesName", countriesName),
                                                                  new SQLiteParameter("@CountriesIsoCode2", countriesIsoCode2),
                                                                  new SQLiteParameter("@CountriesIsoCode3", countriesIsoCode3),
                                                                  new SQLiteParameter("@AddressFormatId", addressFormatId)));

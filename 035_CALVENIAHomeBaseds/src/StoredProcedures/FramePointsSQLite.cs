@@ -40,7 +40,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
                             @PointNumber,
                             @Distance,
                             @ScaleValue
-                        )", new SQLiteParameter("@FrameId", frameId),
+                        ) RETURNING rowid", new SQLiteParameter("@FrameId", frameId),
                                                                         new SQLiteParameter("@Angle", angle),
                                                                         new SQLiteParameter("@PointGroup", pointGroup),
                                                                         new SQLiteParameter("@PointNumber", pointNumber),

@@ -1,5 +1,3 @@
-using CALVENIA.HomeBase.Model;
-using CALVENIA.HomeBase.Model.AlignmentParts;
 using System;
 using System.Data.SQLite;
 
@@ -90,7 +88,7 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
                 @RadialConstructionType,
                 @PatternImage,
                 @TireType,
-                @DiagnosticIssue)", 
+                @DiagnosticIssue) RETURNING rowid", 
                 new SQLiteParameter("@WheelId", wheelId),
                 new SQLiteParameter("@TireNumber", tireNumber),
                 new SQLiteParameter("@Size", size),

@@ -1,5 +1,3 @@
-using CALVENIA.HomeBase.ds.Mappers;
-using CALVENIA.HomeBase.Model;
 using System.Data.SQLite;
 
 namespace CALVENIA.HomeBase.ds.StoredProcedures

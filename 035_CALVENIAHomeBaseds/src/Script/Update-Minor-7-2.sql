@@ -1,0 +1,5 @@
+-- Records version 7.2 of the homebase schema; Install.sql creates the tables in their current form.
+USE homebase
+GO
+INSERT INTO Updates (ModuleName, Major, Minor, Release, Build, DateOfUpdate) VALUES ('HOMEBASEDB', 7, 2, 0, 0, GETDATE())
+GO

@@ -1,0 +1,2 @@
+-- Records version 7.9 of the homebase schema; 001's schema creates the tables in their current form.
+INSERT INTO Updates (ModuleName, Major, Minor, Release, Build, DateOfUpdate) VALUES ('HOMEBASEDB', 7, 9, 0, 0, datetime('now'));
