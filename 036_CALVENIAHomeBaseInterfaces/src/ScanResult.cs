@@ -28,6 +28,13 @@ namespace CALVENIA.HomeBase.Interfaces
         /// <summary>
         /// Too less treaddata is retrived.
         /// </summary>
-        TooLittleData
+        TooLittleData,
+        Success,
+        Retry,
+        Failed,
+        Forwards,
+        Backwards,
+        DontMoveOff,
+        Disconneced
     }
 }

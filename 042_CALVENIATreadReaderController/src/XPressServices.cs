@@ -1,4 +1,3 @@
-using CALVENIA.BLECommunication.Windows;
 using System;
 using System.Threading.Tasks;
 using System.Collections.Generic;
@@ -6,11 +5,8 @@ using System.Diagnostics;
 using System.Text;
 using CALVENIA.Utilities;
 using CALVENIA.BLECommunication;
-using TreadReader.HandHeld.DeviceDriver.NetSerialCommunication;
-using TreadReader.HandHeld.DeviceDriver.LogManagement;
 using NORVEDEX.Logging.Core;
 using Windows.Devices.Bluetooth.Advertisement;
-using CALVENIA.BLECommunication.Response;
 using Windows.Devices.Enumeration;
 using Windows.Storage.Streams;
 using Windows.Security.Cryptography;
@@ -27,8 +23,6 @@ using System.Threading;
 using CALVENIA.TreadReaderController.Helpers;
 using TreadReader.HandHeld.DeviceDriver;
 using System.Collections.Concurrent;
-using TreadReader.Helper.Network;
-using static Org.BouncyCastle.Crypto.Engines.SM2Engine;
 using TreadReader.Events;
 
 namespace CALVENIA.TreadReaderController
@@ -553,7 +547,6 @@ namespace CALVENIA.TreadReaderController
         }
         private async Task<bool> WriteBufferToTxCharacteristicAsync(IBuffer buffer)
         {
-            TxAvailableBuffer -= (int)buffer.Length;
             try
             {
                 GattWriteResult v = await Tx.WriteValueWithResultAsync(buffer);

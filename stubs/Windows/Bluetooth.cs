@@ -117,6 +117,9 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
 
     public enum GattWriteOption { WriteWithResponse, WriteWithoutResponse }
 
+    [Flags]
+    public enum GattCharacteristicProperties : uint { None = 0, Broadcast = 1, Read = 2, WriteWithoutResponse = 4, Write = 8, Notify = 16, Indicate = 32 }
+
     public sealed class GattDeviceServicesResult
     {
         internal GattDeviceServicesResult(IReadOnlyList<GattDeviceService> services) { Services = services; }
@@ -163,6 +166,8 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
         public IAsyncOperation<GattCharacteristicsResult> GetCharacteristicsAsync() =>
             new AsyncOperation<GattCharacteristicsResult>(() => new GattCharacteristicsResult(_characteristics));
 
+        public IAsyncOperation<GattCharacteristicsResult> GetCharacteristicsAsync(BluetoothCacheMode cacheMode) => GetCharacteristicsAsync();
+
         public void Dispose() { }
     }
 
@@ -173,7 +178,12 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
         /// <summary>Stand-in only: a characteristic a test gives a service.</summary>
         public GattCharacteristic(Guid uuid) { Uuid = uuid; }
 
+        /// <summary>Stand-in only: a characteristic a test gives a service, with the properties it reports.</summary>
+        public GattCharacteristic(Guid uuid, GattCharacteristicProperties properties) : this(uuid) { CharacteristicProperties = properties; }
+
         public Guid Uuid { get; }
+
+        public GattCharacteristicProperties CharacteristicProperties { get; }
 
         public event TypedEventHandler<GattCharacteristic, GattValueChangedEventArgs> ValueChanged;
 
@@ -191,6 +201,8 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
             var bytes = ((ByteBuffer)value).Data;
             return new AsyncOperation<GattWriteResult>(() => { Written?.Invoke(this, bytes); return new GattWriteResult(); });
         }
+
+        public IAsyncOperation<GattWriteResult> WriteValueWithResultAsync(IBuffer value) => WriteValueWithResultAsync(value, GattWriteOption.WriteWithResponse);
 
         /// <summary>Stand-in only: the device sends a value; it reaches the client only while it has
         /// notifications switched on.</summary>

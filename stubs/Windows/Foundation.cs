@@ -1,5 +1,5 @@
 // Stand-in for WinRT Windows.Foundation, Windows.Storage.Streams, Windows.Security.Cryptography and the
-// System.Runtime.WindowsRuntime extensions (await on IAsyncOperation, IBuffer.ToArray): plain.
+// System.Runtime.WindowsRuntime extensions (await on IAsyncOperation, IBuffer.ToArray/AsBuffer, DataReader): plain.
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -40,6 +40,22 @@ namespace Windows.Storage.Streams
 
         public uint Length => (uint)Data.Length;
     }
+
+    public sealed class DataReader
+    {
+        private readonly byte[] _data;
+        private int _position;
+
+        private DataReader(byte[] data) { _data = data; }
+
+        public static DataReader FromBuffer(IBuffer buffer) => new DataReader(((ByteBuffer)buffer).Data);
+
+        public void ReadBytes(byte[] value)
+        {
+            Array.Copy(_data, _position, value, 0, value.Length);
+            _position += value.Length;
+        }
+    }
 }
 
 namespace Windows.Security.Cryptography
@@ -65,5 +81,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
     public static class WindowsRuntimeBufferExtensions
     {
         public static byte[] ToArray(this IBuffer source) => (byte[])((ByteBuffer)source).Data.Clone();
+
+        public static IBuffer AsBuffer(this byte[] source) => new ByteBuffer(source);
     }
 }
