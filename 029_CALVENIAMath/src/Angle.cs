@@ -19,7 +19,9 @@ namespace CALVENIA.Math
 
         public double Radians => _radians;
         public double Degrees => RadiansToDegrees(_radians);
-        public double MillimetersPerMeter => _radians * 1000.0;
+        public double MillimetersPerMeter { get => _radians * 1000.0; set => _radians = value / 1000.0; }
+
+        public static Angle operator -(Angle a, Angle b) => FromRadians(a._radians - b._radians);
 
         /// <summary>
         /// Whole minutes past the whole degrees, without sign.

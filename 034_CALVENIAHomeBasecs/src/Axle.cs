@@ -13,12 +13,13 @@ namespace CALVENIA.HomeBase.cs
 
         /// <summary>
         /// Parameters are assigned in order; AxleType goes through the setter so it is checked like
-        /// any other assignment.
+        /// any other assignment. Older callers leave out steeringWheel and parallelism, which then hold
+        /// no value (-100000).
         /// </summary>
         public Axle(int AxleId, int FrameId, int AxleNumber, int AxleType, double TotalToe, double Toot20Left,
             double Toot20Right, double TootMaxLeft, double TootMaxRight, double OutOfSquare, int ParallelGroup,
-            double Ratio, double TwinSteer, double TwinsteerPlay, double AxlePlay, bool Driven, double steeringWheel,
-            double parallelism) : this()
+            double Ratio, double TwinSteer, double TwinsteerPlay, double AxlePlay, bool Driven, double steeringWheel = -100000,
+            double parallelism = -100000) : this()
         {
             this.AxleId = AxleId;
             this.FrameId = FrameId;

@@ -24,6 +24,14 @@ namespace CALVENIA.HomeBase.cs
             this.IsAdmin = IsAdmin;
         }
 
+        /// <summary>
+        /// Employee numbers of the built-in accounts (033 LoginViewModel resets the ADMIN account).
+        /// </summary>
+        public static class EmployeeType
+        {
+            public const int ADMIN = 0;
+        }
+
         public int EmployeeId { get; set; }
 
         public string LastName { get; set; }

@@ -13,12 +13,12 @@ namespace CALVENIA.HomeBase.cs
 
         /// <summary>
         /// Parameter spellings differ from property names: Ajustment feeds Adjustment and
-        /// horsiontalRef feeds HorsiontalRef.
+        /// horsiontalRef feeds HorsiontalRef. Older callers pass the first 17 values only.
         /// </summary>
         public Frame (int FrameId, int OrderDetailId, int Ajustment, int FrameNumber, int FrameType, double ScaleDist,
             int horsiontalRef, int VerticalRef, double Parallelism, int ReferenceAxleNumber, int TwistRight,
             int DrvPosFrLeft, int DrvPosFrRight, int DrvPosBkLeft, int DrvPosBkRight, bool Calibrated, bool HightCheck,
-            double FrameCenterLine, double FrameFrontDistance, double FrameFrontMiddle): this()
+            double FrameCenterLine = 0, double FrameFrontDistance = 0, double FrameFrontMiddle = 0): this()
 
         {
             this.FrameId = FrameId;

@@ -13,6 +13,8 @@ namespace CALVENIA.HomeBase.cs
         CombinedVehicle,
         SingleAxle,
         Van,
-        Dolly
+        Dolly,
+        // No type chosen (HomeBase's OrderSubject starts with it; a combo box without a selection has index -1).
+        Unknown = -1
     }
 }

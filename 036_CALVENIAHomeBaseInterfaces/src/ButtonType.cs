@@ -14,5 +14,14 @@ namespace CALVENIA.HomeBase.Interfaces
         LongBattery,
         LongWifi,
         True,
+
+        // The tyre manager's scan flow (039 Menu): the gauge's power button press is its Next (a press
+        // while idle starts a scan, the next one saves the result); the rest come from its tiles.
+        Next = Power,
+        Scan,
+        Start,
+        ScanMode,
+        ScanSetup,
+        BatteryLow,
     }
 }

@@ -17,5 +17,10 @@ namespace CALVENIA.HomeBase.Interfaces
         /// Indicates tires designed for summer conditions.
         /// </summary>
         Summer,
+
+        /// <summary>
+        /// Tractor or truck tyres, which the tread reader scans as such (033 TreadReaderService).
+        /// </summary>
+        TractorOrTruck,
     }
 }

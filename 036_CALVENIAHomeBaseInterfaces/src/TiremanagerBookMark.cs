@@ -22,6 +22,11 @@ namespace CALVENIA.HomeBase.Interfaces
         /// <summary>
         /// Navigates to the tire measurement interface, where measurements can be taken.
         /// </summary>
-        [Description("measure")] Measure
+        [Description("measure")] Measure,
+
+        /// <summary>
+        /// Navigates to the tread reader scan of the tyres.
+        /// </summary>
+        [Description("scanTires")] ScanTires
     }
 }

@@ -1,4 +1,3 @@
-using CALVENIA.Metadata.VectorMap.VMCommonObject;
 using System;
 using System.Text;
 using System.Windows;

@@ -1,5 +1,3 @@
-using CALVENIA.Axle;
-using CALVENIA.Convert;
 using CALVENIA.HomeBase;
 using System;
 using System.Windows.Controls;

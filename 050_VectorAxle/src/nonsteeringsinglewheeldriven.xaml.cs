@@ -1,14 +1,6 @@
 using System;
-using System.CodeDom.Compiler;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
-using System.Runtime.Versioning;
-using System.Security;
-using System.Security.Permissions;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 using System.Windows.Media;
 
 namespace VectorAxle
@@ -16,17 +8,8 @@ namespace VectorAxle
     /// <summary>
     ///     Interaction logic for NonSteeringSingleWheelDriven.xaml
     /// </summary>
-    public class NonSteeringSingleWheelDriven : UserControl, IComponentConnector
+    public partial class NonSteeringSingleWheelDriven : UserControl
     {
-        internal Canvas axel;
-
-        internal Canvas Layer_1;
-
-        internal Tire wheel_R1;
-
-        internal Tire wheel_L1;
-
-        private bool _contentLoaded;
 
         public NonSteeringSingleWheelDriven()
         {
@@ -77,55 +60,6 @@ namespace VectorAxle
                 RenderTransform = rotateTransform;
                 RenderTransformOrigin = new Point(0.5, 0.5);
                 RenderTransform = rotateTransform;
-            }
-        }
-
-        /// <summary>
-        ///     InitializeComponent
-        /// </summary>
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-
-            _contentLoaded = true;
-            Uri resourceLocator = new Uri("/VectorAxle;component/nonsteeringsinglewheeldriven.xaml", UriKind.Relative);
-            Application.LoadComponent(this, resourceLocator);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        internal Delegate _CreateDelegate(Type delegateType, string handler)
-        {
-            return Delegate.CreateDelegate(delegateType, this, handler);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    axel = (Canvas)target;
-                    break;
-                case 2:
-                    Layer_1 = (Canvas)target;
-                    break;
-                case 3:
-                    wheel_R1 = (Tire)target;
-                    break;
-                case 4:
-                    wheel_L1 = (Tire)target;
-                    break;
-                default:
-                    _contentLoaded = true;
-                    break;
             }
         }
     }

@@ -1,21 +1,16 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 using VectorAxle;
 
 #nullable disable
 namespace VectorAxleList
 {
-  public class itrackAxleList : UserControl, IComponentConnector
+  public partial class itrackAxleList : UserControl
     {
         private readonly List<int> axles = new List<int>();
-        internal StackPanel listPanel;
-        private bool _contentLoaded;
 
         public itrackAxleList()
         {
@@ -73,26 +68,6 @@ namespace VectorAxleList
             if (!(this.listPanel.Children[axleNr - 1] is AxlewithHeads child))
                 return;
             child.ShowHeads(left, right);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-                return;
-            this._contentLoaded = true;
-            Application.LoadComponent((object)this, new Uri("/VectorAxleList;component/itrackaxlelist.xaml", UriKind.Relative));
-        }
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            if (connectionId == 1)
-                this.listPanel = (StackPanel)target;
-            else
-                this._contentLoaded = true;
         }
     }
 }

@@ -1,13 +1,10 @@
 using CALVENIA.WPFUtilities;
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using VectorAxle;
@@ -15,7 +12,7 @@ using VectorAxle;
 #nullable disable
 namespace VectorAxleList
 {
-  public class itrackAxleList2 : UserControl, IComponentConnector
+  public partial class itrackAxleList2 : UserControl
     {
         public static readonly DependencyProperty SteeringLockVisibleProperty = DependencyProperty.Register(nameof (SteeringLockVisible), typeof (bool), typeof (itrackAxleList2), new PropertyMetadata((object) false, new PropertyChangedCallback(itrackAxleList2.SteeringLockVisiblePropertyChanged)));
         private readonly DispatcherTimer _dispatcherTimer = new DispatcherTimer();
@@ -34,11 +31,6 @@ namespace VectorAxleList
         private double _headHeight;
         private bool _showFrameDividers = true;
         private int _towbarToolFrameNumber = -1;
-        internal Viewbox Axleview;
-        internal StackPanel listPanel;
-        internal Canvas listPanelLeft;
-        internal Canvas listPanelRight;
-        private bool _contentLoaded;
 
         public bool SteeringLockVisible
         {
@@ -410,44 +402,6 @@ namespace VectorAxleList
             {
                 this._towbarToolFrameNumber = value;
                 this.UseTowbarTool = this._towbarToolFrameNumber > 0;
-            }
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-                return;
-            this._contentLoaded = true;
-            Application.LoadComponent((object) this, new Uri("/VectorAxleList;component/itrackaxlelist2.xaml", UriKind.Relative));
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    ((Grid) target).Loaded += new RoutedEventHandler(this.Grid_Loaded);
-                    break;
-                case 2:
-                    this.Axleview = (Viewbox) target;
-                    break;
-                case 3:
-                    this.listPanel = (StackPanel) target;
-                    break;
-                case 4:
-                    this.listPanelLeft = (Canvas) target;
-                    break;
-                case 5:
-                    this.listPanelRight = (Canvas) target;
-                    break;
-                default:
-                    this._contentLoaded = true;
-                    break;
             }
         }
     }
