@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.Utilities;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Utilities;
 using CALVENIA.WindowsFrameVerticalReport.Resources;
@@ -57,7 +56,7 @@ namespace CALVENIA.WindowsFrameVerticalReport
         {
             this.pluginHost = pluginHost;
             //Initialize helper classes
-            configurationService = (IConfigurationService)this.pluginHost.ServiceManager.GetService(typeof(IConfigurationService));
+            configurationService = (IConfigurationService)this.pluginHost.ServiceManager.Service<IConfigurationService>();
 
             //Initialize objects
             order = this.pluginHost.DataLayer.Orders.Find(this.pluginHost.CurrentOrderId);

@@ -111,7 +111,7 @@ namespace CALVENIA.WindowsFrameVerticalReport
         }
 
         //UpdateData
-        public void UpdateData()
+        public void UpdateData(NORVEDEX.Logging.Core.ILogger logger)
         {
 
             // Get the order det

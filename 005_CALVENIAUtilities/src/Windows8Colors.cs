@@ -19,6 +19,7 @@ namespace CALVENIA.Utilities
             Red,
             RubyRed,
             Yellow,
+            WetAsphalt,
         }
 
         /// <summary>
@@ -47,6 +48,8 @@ namespace CALVENIA.Utilities
                     return ColorTranslator.FromHtml("#2272EB");
                 case Windows8Colors.Yellow:
                     return ColorTranslator.FromHtml("#FFC40D");
+                case Windows8Colors.WetAsphalt:
+                    return ColorTranslator.FromHtml("#34495E");
                 default:
                     return ColorTranslator.FromHtml("#1FAEFF");
             }

@@ -105,7 +105,7 @@ namespace CALVENIA.WindowsFrameDistortionReport
                 this.reportDataSet = null;
             }
         }
-        public void UpdateData()
+        public void UpdateData(NORVEDEX.Logging.Core.ILogger logger)
         {
             // This requires Host to be set first, because the constructor immediately reads the
             // current order through it.

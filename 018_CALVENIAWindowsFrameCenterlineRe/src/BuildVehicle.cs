@@ -248,11 +248,11 @@ namespace CALVENIA.WindowsFrameCenterlineReport
                 // distance with CabTowerLength in metres.
                 if (frameMemberDistance * oneMeterInPixels > (vehicleCriteria.CabTowerLength * oneMeterInPixels))
                 {
-                    vehicleFrameMember.SetPicture(FrameMemberType.Quarter);
+                    vehicleFrameMember.SetPicture(WPFUtilities.FrameMemberType.FrameMemberNarrow);
                 }
                 else
                 {
-                    vehicleFrameMember.SetPicture(FrameMemberType.Half);
+                    vehicleFrameMember.SetPicture(WPFUtilities.FrameMemberType.FrameMemberWide);
                 }
                 
                 vehicleFrameMember.ShowDistanceText = false;
@@ -270,7 +270,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
             switch (vehicleCriteria.FrameType)
             {
                 case FrameType.TwoBearingMachine:
-                    vehiclePath = util.DrawCombinedVehicle(distanceBetweenScales, vehicleCriteria.Length, vehicleCriteria.ThroatLength, vehicleCriteria.CabTowerLength, axleWidth, widthRatio);
+                    vehiclePath = util.DrawCombinedVehicle(distanceBetweenScales, vehicleCriteria.Length, vehicleCriteria.CabTowerLength, vehicleCriteria.ThroatLength, axleWidth, widthRatio);
                     break;
 
                 case FrameType.SlantBedMachine:

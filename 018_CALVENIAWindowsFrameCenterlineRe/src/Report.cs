@@ -89,7 +89,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
         /// <summary>
         /// Rebuilds all data for the current order. Host must be set first.
         /// </summary>
-        public void UpdateData()
+        public void UpdateData(NORVEDEX.Logging.Core.ILogger logger)
         {
             CreateReportParameters reportParameter = new CreateReportParameters(this.Host);
             reportDataSet = new DataSet();

@@ -552,7 +552,7 @@ namespace CALVENIA.LaserAM
             // The size of the step is the absolute number of whole units the reading moved. The
             // direction is handled by the two comparisons below. For example, a move from 100 to
             // 103 with oneStep 0.5 changes toe by 1.5.
-            int scaleIncrements = Math.Abs((int)previousRightNumericValue - (int)numericUpDownCurrentRightValue.Value);
+            int scaleIncrements = System.Math.Abs((int)previousRightNumericValue - (int)numericUpDownCurrentRightValue.Value);
 
             if (previousRightNumericValue < (double)numericUpDownCurrentRightValue.Value)
             {
@@ -599,7 +599,7 @@ namespace CALVENIA.LaserAM
         {
             // This mirrors the right-side handler. A move from 100 to 98 with oneStep 0.5 changes
             // left toe by 1.0, and the sign depends on the aimed scale.
-            int scaleIncrements = Math.Abs((int)previousLeftNumericValue - (int)numericUpDownCurrentLeftValue.Value);
+            int scaleIncrements = System.Math.Abs((int)previousLeftNumericValue - (int)numericUpDownCurrentLeftValue.Value);
 
             if (previousLeftNumericValue < (double)numericUpDownCurrentLeftValue.Value)
             {

@@ -79,6 +79,7 @@ namespace CALVENIA.LaserAM
         public Controller()
         {
             FirstAxleMeasured = false;
+            serialPort.DataReceived += serialPort_DataReceived;
         }
 
         public event EventHandler DataReceived;
@@ -121,6 +122,9 @@ namespace CALVENIA.LaserAM
 
         public void OpenPort()
         {
+            // The remote control's port and speed are the host's SerialPort1 settings.
+            serialPort.PortName = configurationService.HomeBaseConfiguration.SerialPort1;
+            serialPort.BaudRate = configurationService.HomeBaseConfiguration.SerialPort1Baud;
             serialPort.Open();
         }
 
@@ -181,7 +185,7 @@ namespace CALVENIA.LaserAM
                 this.order          = iDataLayer.Orders.Find( iPluginHost.CurrentOrderId );
                 this.vehicle        = iDataLayer.Vehicles.Find( order.VehicleId );
             
-                configurationService = (IConfigurationService)iPluginHost.ServiceManager.GetService( typeof ( IConfigurationService ) );
+                configurationService = (IConfigurationService)iPluginHost.ServiceManager.Service<IConfigurationService>();
 
                 this.CountNonSteeringAndSteeringAxles();
 
@@ -1138,7 +1142,7 @@ namespace CALVENIA.LaserAM
                 
                 // The command service is needed by AddAxle and SaveAxle to tell the axle list to
                 // reload.
-                icmdsrv = (ICommandService)iPluginHost.ServiceManager.GetService(typeof(ICommandService));
+                icmdsrv = (ICommandService)iPluginHost.ServiceManager.Service<ICommandService>();
 
                 iDataLayer.OnOrderDetailsPositionChanged += this.iDataLayer_OnOrderDetailsPositionChanged;
                 iDataLayer.OnFrameOrAxleChanged          += this.iDataLayer_OnFrameOrAxleChanged;
@@ -1275,7 +1279,7 @@ namespace CALVENIA.LaserAM
                     }
                 }
             }
-            return new AxleCriteria(0, 0, "", "", "", "", 0, axleNumber, false, 0.0, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, false, this.noValue, this.noValue);
+            return new AxleCriteria(0, 0, "", "", "", "", 0, axleNumber, false, 0.0, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, this.noValue, false, this.noValue, this.noValue);
         }
 
         /// <summary>

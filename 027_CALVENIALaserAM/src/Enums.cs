@@ -13,6 +13,16 @@ namespace CALVENIA.LaserAM
     }
 
     /// <summary>
+    /// The steps of the twin-steer measuring without play, in the order Next walks them.
+    /// </summary>
+    enum LaserStep
+    {
+        StepZero,
+        StepSelectCurrentValue,
+        StepResult
+    }
+
+    /// <summary>
     /// A small holder for an event; OnButtonClicked raises buttonClicked only when there are
     /// subscribers.
     /// </summary>

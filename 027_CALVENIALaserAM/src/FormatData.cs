@@ -112,7 +112,7 @@ namespace CALVENIA.LaserAM
         {
             SortedList axleData = new SortedList();
             
-            Image currentImage = Resources.jNSA_NoToe_Screen;
+            Image currentImage = Properties.Resources.jNSA_NoToe_Screen;
 
             Bitmap finalImage;
 
@@ -158,7 +158,7 @@ namespace CALVENIA.LaserAM
         {
             Int32 numOfAxle = 0;
 
-            Image currentImage = Resources.jNSA_NoToe_Screen;
+            Image currentImage = Properties.Resources.jNSA_NoToe_Screen;
 
             Bitmap finalImage;
 
@@ -270,11 +270,11 @@ namespace CALVENIA.LaserAM
             Bitmap finalImage = new Bitmap(sizeofImage.Width, heightImage);
 
 
-            Bitmap FrameEndRear = Resources._96dpi_dolly_trailer_frame_member_rear;
-            Bitmap FrameRear = Resources._96dpi_dolly_trailer_frame_rear;
+            Bitmap FrameEndRear = Properties.Resources._96dpi_dolly_trailer_frame_member_rear;
+            Bitmap FrameRear = Properties.Resources._96dpi_dolly_trailer_frame_rear;
 
-            Bitmap ScalesFront = Resources._96dpi_dolly_trailer_SCALES_front;
-            Bitmap ScalesRear = Resources._96dpi_dolly_trailer_SCALES_rear;
+            Bitmap ScalesFront = Properties.Resources._96dpi_dolly_trailer_SCALES_front;
+            Bitmap ScalesRear = Properties.Resources._96dpi_dolly_trailer_SCALES_rear;
             
             Bitmap FrameEndX = null;
             Bitmap FrameFront = null;
@@ -290,15 +290,15 @@ namespace CALVENIA.LaserAM
 
             if (selectedFrame == 1)
             {
-                FrameFront = Resources._96dpi_dolly_trailer_frame_front_solid;
-                FrameEndX = Resources._96dpi_dolly_trailer_solid_frame_member_front;
-                FrameFrontEnd = Resources._96dpi_dolly__trailer_frame_front_end_solid;   
+                FrameFront = Properties.Resources._96dpi_dolly_trailer_frame_front_solid;
+                FrameEndX = Properties.Resources._96dpi_dolly_trailer_solid_frame_member_front;
+                FrameFrontEnd = Properties.Resources._96dpi_dolly__trailer_frame_front_end_solid;   
             }
             else
             {
-                FrameFront = Resources._96dpi_dolly_trailer_frame_front_dashed;
-                FrameEndX = Resources._96dpi_dolly_trailer_dashed_frame_member_front;
-                FrameFrontEnd = Resources._96dpi_dolly__trailer_frame_front_end_dashed;   
+                FrameFront = Properties.Resources._96dpi_dolly_trailer_frame_front_dashed;
+                FrameEndX = Properties.Resources._96dpi_dolly_trailer_dashed_frame_member_front;
+                FrameFrontEnd = Properties.Resources._96dpi_dolly__trailer_frame_front_end_dashed;   
             }
 
             using (Graphics g = Graphics.FromImage(finalImage))
@@ -456,34 +456,34 @@ namespace CALVENIA.LaserAM
             switch (axleType)
             {
                 case AxleTypes.PUSH_PULL_FRONT_DOLLY_STEERING:
-                    item = Resources._96dpi_dolly_trailer_SM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_SM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_REAR_DOLLY_STEERING:
-                    item = Resources._96dpi_dolly_trailer_SM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_SM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_FRONT_DOLLY_DRIVE:
-                    item = Resources._96dpi_dolly_trailer_DM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_DM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_REAR_DOLLY_DRIVE:
-                    item = Resources._96dpi_dolly_trailer_SM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_SM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_FRONT_DOLLY_LIFT:
-                    item = Resources._96dpi_dolly_trailer_SM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_SM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_REAR_DOLLY_LIFT:
-                    item = Resources._96dpi_dolly_trailer_SM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_SM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_FRONT_DOLLY_DUAL:
-                    item = Resources._96dpi_dolly_trailer_DM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_DM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_REAR_DOLLY_DUAL:
-                    item = Resources._96dpi_dolly_trailer_SM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_SM_axle;
                     break;
                 case AxleTypes.PUSH_PULL_FRONT_DOLLY_PUSH_PULL:
-                    item = Resources._96dpi_dolly_trailer_DM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_DM_axle;
                     break;
                 case AxleTypes.LEAD_TRAIL_AXLE:
-                    item = Resources._96dpi_dolly_trailer_SM_axle;
+                    item = Properties.Resources._96dpi_dolly_trailer_SM_axle;
                     break;
                 default:
                     break;

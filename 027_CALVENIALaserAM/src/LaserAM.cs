@@ -10,7 +10,7 @@ using System.Drawing;
 
 namespace CALVENIA.LaserAM
 {
-	public class LaserAM : System.Windows.Forms.UserControl, IPluginClient, ILicensedPlugin, IPluginHomeBase, CALVENIA.Interfaces.IPlugin, IPluginGraphics
+	public class LaserAM : System.Windows.Forms.UserControl, IPluginClient, ILicensedPlugin, IPluginHomeBase, CALVENIA.Interfaces.IPlugin, IPluginGraphics, IPluginView
 	{
 		private IPluginHost			_pluginHost;
 		private bool				_isActivated;
@@ -78,6 +78,7 @@ namespace CALVENIA.LaserAM
 			_licensCriteria.RegistrationFile = "";
 			_licensCriteria.RegURL = "http://registration.example/vision/kc/register.jsp?producttype=LaserAM&bitval=8192&";
 			_licensCriteria.Caption = "CALVENIA Laser AM";
+			_licensCriteria.UnlocksFunctionality = MainFunctionality;
 			_licensList.Add(_licensCriteria);
 
 			_Assembly = Assembly.GetExecutingAssembly();
@@ -633,7 +634,7 @@ namespace CALVENIA.LaserAM
 					LoadPanel();
 					// The language service is looked up through the controller's host, so it needs
 					// controller.Host already set above.
-					iResourceService = (IResourceService)controller.Host.ServiceManager.GetService(typeof(IResourceService));
+					iResourceService = (IResourceService)controller.Host.ServiceManager.Service<IResourceService>();
 					iResourceService.LanguageChanged += new LanguageChangedEventHandler(iResourceService_LanguageChanged);
 				}
 				if (_isActivated == false)
@@ -684,6 +685,34 @@ namespace CALVENIA.LaserAM
 				return (LicenseCriteria[])_licensList.ToArray(typeof(LicenseCriteria));
 			}
 		}
+
+		// The current host contract, joined to what the plug-in has: it is its own single view, and
+		// the host's Running and Paused states (panel built, panel disposed) switch Active.
+		public CALVENIA.Plugins.Enums.PluginFunctionality MainFunctionality => CALVENIA.Plugins.Enums.PluginFunctionality.LaserAM;
+		public IList<IPluginView> PluginViews => new IPluginView[] { this };
+		public Bitmap Image64 => Image;
+		public Color TileColor => Color.OldLace;
+		public void SetLogger(NORVEDEX.Logging.Core.ILogger logger) { }
+		public void SetView(IPluginView view) { }
+		private PluginState state;
+		public PluginState State
+		{
+			get { return state; }
+			set
+			{
+				state = value;
+				if (value == PluginState.Running && !Active) Active = true;
+				else if (value == PluginState.Paused && Active) Active = false;
+			}
+		}
+		string IPluginView.SystemType => Name;
+		object IPluginView.ViewControl { get { return this; } set { } }
+		bool IPluginView.IsStarted => Active;
+		void IPluginView.StartView() => State = PluginState.Running;
+		void IPluginView.StopView() => State = PluginState.Paused;
+		void IPluginView.UpdateView() { }
+		List<CalibrationModel> IPluginView.GetCalibrations(params string[] ids) => new List<CalibrationModel>();
+		CALVENIA.Plugins.Enums.PluginFunctionality IPluginView.Functionality => MainFunctionality;
 
 		void IPluginHomeBase.Dispose()
 		{
@@ -1496,6 +1525,7 @@ namespace CALVENIA.LaserAM
 			laserAMToeZero = null;
 			laserAMAdjusteRearAxle = null;
 			runout = null;
+			amMeasure?.DisconnectBluetooth();
 			amMeasure = null;
 			laserAMAdjust = null;
 			moreAngles = null;

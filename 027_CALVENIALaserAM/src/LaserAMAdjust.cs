@@ -475,7 +475,7 @@ namespace CALVENIA.LaserAM
             controller.MeasuringInProgress = true;
             // The step size is taken as whole scale units. Each unit moves the wheel toe by
             // milimeterPerMeter.
-            int scaleValueDifference = Math.Abs(Convert.ToInt32(previousNumericUpDownScaleValue)- Convert.ToInt32(numericUpDownCurrentValue.Value));
+            int scaleValueDifference = System.Math.Abs(Convert.ToInt32(previousNumericUpDownScaleValue)- Convert.ToInt32(numericUpDownCurrentValue.Value));
 
             //New measuring number is lager than the prevoius return difference
             if (previousNumericUpDownScaleValue < Convert.ToDouble(this.numericUpDownCurrentValue.Value))
@@ -518,8 +518,8 @@ namespace CALVENIA.LaserAM
 
             // Rounding to 0.1 each step lets small errors build up. newWheelToe itself stays
             // unrounded, so the next step continues from the exact value.
-            newLeftToe = Math.Round(newLeftToe, 1, MidpointRounding.ToEven);
-            newRightToe = Math.Round(newRightToe, 1, MidpointRounding.ToEven);
+            newLeftToe = System.Math.Round(newLeftToe, 1, MidpointRounding.ToEven);
+            newRightToe = System.Math.Round(newRightToe, 1, MidpointRounding.ToEven);
 
             //Set previous value before new numeric up down value is entered
             //This then becomes the previous value after the new number is entered

@@ -91,6 +91,7 @@ namespace CALVENIA.LaserAM
             startTopLeftToRight = new Point(pictureBox_SmallFrontLeft.Location.X + pictureBox_SmallFrontLeft.Width, pictureBox_SmallFrontLeft.Location.Y + pictureBox_SmallFrontLeft.Height / 2);
             endTopLeftToRight = new Point(pictureBox_SmallFrontRight.Location.X, pictureBox_SmallFrontRight.Location.Y + pictureBox_SmallFrontRight.Height / 2);
             this.controller = controller;
+            controller.DataReceived += controller_DataReceived;
             // Controls[1] of a NumericUpDown is its text box. Clearing it shows a blank box
             // instead of "0" until the operator enters a reading; Value itself stays 0.
             numericUpDownFrontLeft.Controls[1].Text = string.Empty;
@@ -1097,7 +1098,7 @@ namespace CALVENIA.LaserAM
             LeftToe = controller.NoValue;
             // The controller's front-to-rear scale distance is passed to every wheel-toe
             // calculation.
-            int DistanceBetweenWeightScalesCenterSquared = controller.FrontToRearScaleDistance;
+            double DistanceBetweenWeightScalesCenterSquared = controller.FrontToRearScaleDistance;
             if (FrontRightScaleMeasured && RearRightScaleMeasured && FrontLeftScaleMeasured && RearLeftScaleMeasured)
             {
                 RightToe = calc.CalculateWheelToe((int)numericUpDownFrontRight.Value, (int)numericUpDownRearRight.Value, DistanceBetweenWeightScalesCenterSquared);

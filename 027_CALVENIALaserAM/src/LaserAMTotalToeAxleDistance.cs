@@ -41,7 +41,7 @@ namespace CALVENIA.LaserAM
 
             // Rounds the front-to-rear scale distance up before the cast, so a value such as 12.2
             // gives the slider 13 steps rather than 12.
-            double fd = Math.Ceiling((double)controller.FrontToRearScaleDistance);
+            double fd = System.Math.Ceiling((double)controller.FrontToRearScaleDistance);
             this.FrontScaleToAxleSlider.Distance = Convert.ToInt32(fd);
 
             this.FrontScaleToAxleSlider.SetImg = controller.MiniAxleImage;

@@ -95,8 +95,8 @@ namespace CALVENIA.LaserAM
 				// Right-hand drive mirrors the layout. The value panels go to the right of the
 				// vehicle and the scale labels become A2/B2.
 				this.PositionRightHandDrive();
-				this.pictureBoxScale.Image = Resources.Scale_RR_LF;
-				this.pictureBoxFirstLaser.Image = Resources.hjulhallare_laser_topview_right_rear;
+				this.pictureBoxScale.Image = Properties.Resources.Scale_RR_LF;
+				this.pictureBoxFirstLaser.Image = Properties.Resources.hjulhallare_laser_topview_right_rear;
 				}
 			else
 				{
@@ -119,7 +119,7 @@ namespace CALVENIA.LaserAM
 			if (this.controller.VehicleCriteria.RightHandDrive)
 				{
 				//High car right rear scale visible flip sides. rear and front scale
-				this.pictureBoxFirstLaser.Image = Resources.hjulhallare_laser_topview_right_rear;
+				this.pictureBoxFirstLaser.Image = Properties.Resources.hjulhallare_laser_topview_right_rear;
 				this.labelFrontScale.Location = new Point(this.pictureBoxFrontScales.Location.X +
 				                                          this.pictureBoxFrontScales.Width,
 				                                          this.labelFrontScale.Location.Y);
@@ -130,7 +130,7 @@ namespace CALVENIA.LaserAM
 				}
 			else
 				{
-				this.pictureBoxFirstLaser.Image = Resources.hjulhallare_laser_topview_left_rear;
+				this.pictureBoxFirstLaser.Image = Properties.Resources.hjulhallare_laser_topview_left_rear;
 				this.labelFrontScale.Location = new Point(this.labelRearScale.Location.X,
 				                                          this.pictureBoxFrontScales.Location.Y);
 				this.labelRearScale.Location = new Point(this.labelRearScale.Location.X,
@@ -467,7 +467,7 @@ namespace CALVENIA.LaserAM
 			{
 			// The change is always positive. The direction comes from the two comparisons below.
 			// An unchanged value adds nothing.
-			int change = Math.Abs((int) this.previousNumericValue - (int) this.numericUpDownCurrentValue.Value);
+			int change = System.Math.Abs((int) this.previousNumericValue - (int) this.numericUpDownCurrentValue.Value);
 			if (this.numericUpDownCurrentValue.Value > this.previousNumericValue)
 				{
 				this.leftToZero += change;
@@ -598,26 +598,26 @@ namespace CALVENIA.LaserAM
 						// mirrored between right-hand and left-hand drive.
 						if (twinsteer < 0)
 							{
-							this.pictureBoxSteeringDirection.Image = Resources.ratt_180_vh_1;
-							this.pictureBoxSteeringToZero.Image = Resources.ratt_180_vh_2;
+							this.pictureBoxSteeringDirection.Image = Properties.Resources.ratt_180_vh_1;
+							this.pictureBoxSteeringToZero.Image = Properties.Resources.ratt_180_vh_2;
 							}
 						if (twinsteer > 0)
 							{
-							this.pictureBoxSteeringDirection.Image = Resources.ratt_180_hv_1;
-							this.pictureBoxSteeringToZero.Image = Resources.ratt_180_hv_2;
+							this.pictureBoxSteeringDirection.Image = Properties.Resources.ratt_180_hv_1;
+							this.pictureBoxSteeringToZero.Image = Properties.Resources.ratt_180_hv_2;
 							}
 						}
 					else
 						{
 						if (twinsteer < 0)
 							{
-							this.pictureBoxSteeringDirection.Image = Resources.ratt_180_hv_1;
-							this.pictureBoxSteeringToZero.Image = Resources.ratt_180_hv_2;
+							this.pictureBoxSteeringDirection.Image = Properties.Resources.ratt_180_hv_1;
+							this.pictureBoxSteeringToZero.Image = Properties.Resources.ratt_180_hv_2;
 							}
 						if (twinsteer > 0)
 							{
-							this.pictureBoxSteeringDirection.Image = Resources.ratt_180_vh_1;
-							this.pictureBoxSteeringToZero.Image = Resources.ratt_180_vh_2;
+							this.pictureBoxSteeringDirection.Image = Properties.Resources.ratt_180_vh_1;
+							this.pictureBoxSteeringToZero.Image = Properties.Resources.ratt_180_vh_2;
 							}
 						}
 
@@ -625,7 +625,7 @@ namespace CALVENIA.LaserAM
 					// shown.
 					if (twinsteer == 0)
 						{
-						this.pictureBoxSteeringDirection.Image = Resources.ratt_01;
+						this.pictureBoxSteeringDirection.Image = Properties.Resources.ratt_01;
 						this.pictureBoxSteeringToZero.Visible = false;
 						}
 					this.labelToeZeroTarget.Text = this.zeroValueForFirstWheel.ToString();

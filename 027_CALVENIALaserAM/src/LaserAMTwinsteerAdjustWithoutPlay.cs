@@ -59,13 +59,13 @@ namespace CALVENIA.LaserAM
             {
                 foreach (Axle measuredAxle in controller.MeasuredAxles)
                 {
-                    if(measuredAxle.AxleType == CALVENIA.HomeBase.cs.AxleType.Steering)
+                    if(measuredAxle.AxleType == (int)CALVENIA.HomeBase.cs.AxleTypes.Steering)
                         measuredWheelOnSteeringAxle = controller.IDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, true);
                 }
 
                 foreach (Axle adjustedAxle in controller.AdjustedAxles)
                 {
-                    if (adjustedAxle.AxleType == CALVENIA.HomeBase.cs.AxleType.Steering)
+                    if (adjustedAxle.AxleType == (int)CALVENIA.HomeBase.cs.AxleTypes.Steering)
                         adjustedWheelOnSteeringAxle = controller.IDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, true);
                 }
                 
@@ -78,13 +78,13 @@ namespace CALVENIA.LaserAM
             {
                 foreach (Axle measuredAxle in controller.MeasuredAxles)
                 {
-                    if (measuredAxle.AxleType == CALVENIA.HomeBase.cs.AxleType.Steering)
+                    if (measuredAxle.AxleType == (int)CALVENIA.HomeBase.cs.AxleTypes.Steering)
                         measuredWheelOnSteeringAxle = controller.IDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, false);
                 }
 
                 foreach (Axle adjustedAxle in controller.AdjustedAxles)
                 {
-                    if (adjustedAxle.AxleType == CALVENIA.HomeBase.cs.AxleType.Steering)
+                    if (adjustedAxle.AxleType == (int)CALVENIA.HomeBase.cs.AxleTypes.Steering)
                         adjustedWheelOnSteeringAxle = controller.IDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, false);
                 }
             }

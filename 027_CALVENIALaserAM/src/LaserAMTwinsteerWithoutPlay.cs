@@ -276,11 +276,11 @@ namespace CALVENIA.LaserAM
             int secondYTarget = this.calc.RightToeImageCoordinate(zeroSTTarget);
 
             Pen penGreen = new System.Drawing.Pen(Color.Red, 3);
-            // Only the FirstSteering and ThirdJNSA axle types draw a line. Any other axle type
-            // leaves the image without a line.
+            // Only the OtherSteering and ThirdJNSA axle types (the second steering axles) draw a
+            // line. Any other axle type leaves the image without a line.
             switch ((AxleTypes)this.controller.CurrentAxle.AxleType)
             {
-                case AxleTypes.FirstSteering:
+                case AxleTypes.OtherSteering:
                     addToBottom = 6;
                     addToTop = 36;
 

@@ -284,8 +284,8 @@ namespace CALVENIA.LaserAM
 
                 // Non-steering axles use smaller, different camber images. The left one is moved
                 // right to line up with the shrunken size.
-                pbRightCamber.Image = Resources.jNSA_Camber_Right;
-                pbLeftCamber.Image = Resources.jNSA_Camber_Left;
+                pbRightCamber.Image = Properties.Resources.jNSA_Camber_Right;
+                pbLeftCamber.Image = Properties.Resources.jNSA_Camber_Left;
                 pbRightCamber.Size = new Size(75, 75);
                 pbLeftCamber.Size = new Size(75, 75);
                 pbLeftCamber.Location = new Point(70, 236);

@@ -423,8 +423,8 @@ namespace CALVENIA.LaserAM
             // Max and Min make the target independent of which rotation read higher. It reaches
             // here only after steps 2 and 4 have accepted values, so neither reading is still at
             // its -100000 marker.
-            int maxNum = Math.Max(firstRotationValue, secondRotationValue);
-            int minNum = Math.Min(firstRotationValue, secondRotationValue);
+            int maxNum = System.Math.Max(firstRotationValue, secondRotationValue);
+            int minNum = System.Math.Min(firstRotationValue, secondRotationValue);
             // Integer division before the cast to double, so an odd spread rounds down: with
             // readings 37 and 12, (37 - 12) / 2 = 12, and the target becomes 12 + 12 = 24.
             double restNum = (maxNum - minNum) / 2;
@@ -573,7 +573,7 @@ namespace CALVENIA.LaserAM
                     // This is the inverse of the mapping in EnlargeScale, with 608 and -30 as the
                     // edge offsets. For example, a click at x = 456 on the right side gives (608 -
                     // 456) / 1.52 = 100.
-                    scale_Value = (Math.Abs(-1) * 608 - X_CoordinateScale) / one_step;
+                    scale_Value = (System.Math.Abs(-1) * 608 - X_CoordinateScale) / one_step;
                 }
                 else
                 {

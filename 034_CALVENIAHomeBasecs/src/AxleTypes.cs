@@ -28,7 +28,7 @@ namespace CALVENIA.HomeBase.cs
         SteeringDriven = PrimarySteeringDriven,
         IndependentSteering = IndependentPrimarySteering,
         Tag = TagAxle,
-        DoubleMounted = NonSteering,
+        DoubleMounted = NonSteering, Dual = NonSteering, Tridem = NonSteeringDriven,
         TridemDriven = NonSteeringDriven,
         SingleWheelDriven = NonSteeringSingleWheelDriven,
         NonSteeringSinglewheel = NonSteeringSingleWheel,

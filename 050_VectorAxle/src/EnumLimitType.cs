@@ -14,7 +14,10 @@ namespace CALVENIA.Types
         NotDefined = None, NotLimited = None, Unknown = None,
         AsAccepted = Equal, Approved = Equal, InLimit = Equal,
         BiggerThanAccepted = Over, LimitedBefore = Over, OutOfLimit = Over,
-        SmallerThanAccepted = Under, LimitedAfter = Under, UnderLimit = Under
+        SmallerThanAccepted = Under, LimitedAfter = Under, UnderLimit = Under,
+        // The camera aligner's (031) names for the same results.
+        Invalid = None, NOT_VALID = None, NoLimit = None, Within = Equal, Ok = Equal, OK = Equal, Good = Equal,
+        Higher = Over, TooHigh = Over, OVER = Over, BadMax = Over, Lower = Under, TooLow = Under, UNDER = Under, BadMin = Under
     }
 
     /// <summary>

@@ -57,7 +57,10 @@ namespace CALVENIA.Plugins.Enums
         Tool = 1L << 38,
         TurnCasterKPI = 1L << 39,
         View = 1L << 40,
-        WheelMeasure = 1L << 41
+        WheelMeasure = 1L << 41,
+        // The other CamAligner variants HomeBase's tool bar names (033 ToolBarManager).
+        CamAligner2 = 1L << 42,
+        CamAligner5 = 1L << 43
     }
 
     /// <summary>

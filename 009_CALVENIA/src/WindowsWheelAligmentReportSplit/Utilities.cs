@@ -11,6 +11,8 @@ using CALVENIA.WindowsWheelAligmentReportSplit;
 
 namespace CALVENIA.WindowsWheelAligmentReportSplit
 {
+    using Math = System.Math; // Math here is System.Math: inside CALVENIA the name would mean the CALVENIA.Math namespace
+
     class Utilities
     {
         #region Private Variables

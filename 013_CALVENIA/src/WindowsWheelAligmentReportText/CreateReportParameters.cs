@@ -72,7 +72,7 @@ namespace CALVENIA.WindowsWheelAligmentReportText
        
             this.vehicleCriteria = iPluginHost.DataLayer.VehiclesCriteria.Find(orderDetail.VehicleCriteriaId);
 
-            this.configurationService = (IConfigurationService)iPluginHost.ServiceManager.GetService(typeof(IConfigurationService));
+            this.configurationService = (IConfigurationService)iPluginHost.ServiceManager.Service<IConfigurationService>();
 
             this.customer = iPluginHost.DataLayer.Customers.Find(order.CustomerId);
 
@@ -1010,11 +1010,11 @@ namespace CALVENIA.WindowsWheelAligmentReportText
             {
                 switch (unit)
                 {
-                    case CALVENIA.Math.AngleUnit.MillimeterPerMeter:
+                    case CALVENIA.Math.AngleUnit.MillimeterPerMeterTHEIS:
                         str = CALVENIA.Math.Angle.FromMillimetersPerMeter(value).ToStringInchFractions(CALVENIA.Math.Lenght.FromMeter(1.016));
                         break;
 
-                    case CALVENIA.Math.AngleUnit.MillimeterPerMeterTHEIS:
+                    case CALVENIA.Math.AngleUnit.MillimeterPerMeter:
                         // Custom numeric format strings with two sections always show a sign for
                         // positive values and zero. So 0 becomes "+0.0" and -1.25 becomes "-1.3".
                         str = string.Format("{0:+##0.0;-##0.0}", value);

@@ -56,7 +56,7 @@ namespace CALVENIA.WindowsWheelAligmentReportText
         /// Must run before GetReportParameters or GetReportDataSource are read, otherwise both
         /// return null.
         /// </summary>
-        public void UpdateData()
+        public void UpdateData(NORVEDEX.Logging.Core.ILogger logger)
         {
             CreateReportParameters create = new CreateReportParameters(this.Host);
 

@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using CALVENIA.HomeBase.cs;
+using CALVENIA.HomeBase.ds;
+using CALVENIA.HomeBase.Interfaces;
+using CALVENIA.Plugins.Enums;
+using CALVENIA.Tests.HomeBaseDs;
+using Xunit;
+
+namespace CALVENIA.Tests.LaserAMPlugin
+{
+    /// <summary>
+    /// Answers an interface from named values (a delegate is called with the arguments), stores
+    /// what is set and gives defaults for the rest: the parts of HomeBase's host (033, not built
+    /// yet) that the plug-in reads.
+    /// </summary>
+    class Host : RealProxy
+    {
+        public readonly Dictionary<string, object> Values;
+        Host(Type type, Dictionary<string, object> values) : base(type) { Values = values; }
+        public static T Of<T>(Dictionary<string, object> values) => (T)new Host(typeof(T), values).GetTransparentProxy();
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            var method = (MethodInfo)call.MethodBase;
+            string name = method.Name.StartsWith("get_") ? method.Name.Substring(4) : method.Name;
+            object result = null;
+            if (method.Name.StartsWith("set_")) Values[method.Name.Substring(4)] = call.Args[0];
+            else if (Values.TryGetValue(name, out object value)) result = value is Delegate d ? d.DynamicInvoke(call.Args) : value;
+            else if (method.ReturnType.IsValueType && method.ReturnType != typeof(void)) result = Activator.CreateInstance(method.ReturnType);
+            return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    class Services : IServiceManager
+    {
+        public object[] All;
+        public void UnloadAllServices() { }
+        public void AddService(CALVENIA.Interfaces.IService service, Type type) { }
+        public T Service<T>() => All.OfType<T>().FirstOrDefault();
+    }
+
+    /// <summary>
+    /// An order for the seeded vehicle 1 with one non-steering axle (total toe -2..2) on 035's
+    /// SQLite tables, and the plug-in started as FormMain.CreatePluginPanel starts it.
+    /// </summary>
+    public abstract class LaserAMOrder : SqliteDatabaseTest, IDisposable
+    {
+        protected readonly IPluginClient Plugin = new CALVENIA.LaserAM.LaserAM();
+        protected readonly List<PluginStateType> HostStates = new List<PluginStateType>();
+        protected readonly Form Window = new Form();
+        protected readonly Dictionary<string, object> Configuration = new Dictionary<string, object>();
+
+        protected LaserAMOrder(double length = 10, int axleType = 2)
+        {
+            var criteria = new VehiclesCriteria().Find(1);
+            criteria.Length = length;
+            new VehiclesCriteria().Update(criteria);
+            int frameCriteriaId = new FramesCriteria().Add(1, 1, 1, -1, "F1", "");
+            new AxlesCriteria().Add(new AxleCriteria { FrameCriteriaId = frameCriteriaId, AxleNumber = 1, AxleType = axleType, DoMeasure = true, MaxTotalToe = 2, MinTotalToe = -2 });
+            int orderId = new Orders().Add(1, "X", DateTime.Now, DateTime.Now, 0, 1, "", 1, 0);
+            int detailId = new OrderDetails().Add(new OrderDetail { OrderId = orderId, VehicleCriteriaId = 1, Title = "LaserAM", StartDate = DateTime.Today, EndDate = DateTime.Today });
+            var dataLayer = new Dictionary<string, object>
+            {
+                ["Axles"] = new Axles(), ["Frames"] = new Frames(), ["Wheels"] = new Wheels(), ["Orders"] = new Orders(),
+                ["OrderDetails"] = new OrderDetails(), ["Vehicles"] = new Vehicles(), ["VehiclesCriteria"] = new VehiclesCriteria(),
+                ["FramesCriteria"] = new FramesCriteria(), ["AxlesCriteria"] = new AxlesCriteria(), ["WheelsCriteria"] = new WheelsCriteria(),
+                ["CurrentFrameNumber"] = 1, ["CurrentAxleNumber"] = 1,
+            };
+            var configuration = Host.Of<IHomeBaseConfiguration>(Configuration);
+            var services = new Services { All = new object[] {
+                Host.Of<IConfigurationService>(new Dictionary<string, object> { ["HomeBaseConfiguration"] = configuration }),
+                Host.Of<IResourceService>(new Dictionary<string, object>()), Host.Of<ICommandService>(new Dictionary<string, object>()) } };
+            Plugin.Host = Host.Of<IPluginHost>(new Dictionary<string, object>
+            {
+                ["CurrentOrderId"] = orderId, ["CurrentOrderDetailId"] = detailId, ["ServiceManager"] = services,
+                ["DataLayer"] = Host.Of<IDataLayer>(dataLayer),
+                ["SetPluginState"] = (Action<IPluginClient, PluginStateType>)((p, s) => HostStates.Add(s)),
+            });
+            Plugin.Initialize();
+            Plugin.SetLogger(null);
+            var panel = new Panel { Dock = DockStyle.Fill, Tag = Plugin, Parent = Window };
+            Plugin.Graphic.PluginControl.Parent = panel;
+            Plugin.Graphic.PluginControl.Dock = DockStyle.Fill;
+            Plugin.SetView(Plugin.PluginViews[0]);
+            Window.Size = new System.Drawing.Size(820, 700);
+            Window.Show();
+            Plugin.State = PluginState.Running;
+        }
+
+        protected T Find<T>(string name) where T : Control => (T)Plugin.Graphic.PluginControl.Controls.Find(name, true)[0];
+        protected Control Step => Find<Panel>("panelContainer").Controls[0];
+        /// <summary>Clicks a button of the plug-in's own bars (the step panels name buttons alike).</summary>
+        protected void Click(string button) => ((Button)Plugin.Graphic.PluginControl.Controls.Cast<Control>()
+            .Where(c => c.Name != "panelContainer").SelectMany(c => c.Controls.Find(button, true)).First()).PerformClick();
+
+        /// <summary>Answers the next modal dialog of the named type from inside its message loop.</summary>
+        protected static void Answer(string type, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type);
+                if (form == null || !form.Visible) return;
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        protected Axle MeasuredAxle => new Axles().FindAxles(new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId)[0].FrameId)[0];
+
+        public new void Dispose()
+        {
+            Plugin.State = PluginState.Paused;
+            Window.Dispose();
+            base.Dispose();
+        }
+    }
+
+    public class LaserAMStartTests : LaserAMOrder
+    {
+        [Fact]
+        public void Plugin_IsListedStartedOnViewDataAndClosedThroughTheHost()
+        {
+            IPluginView view = Assert.Single(Plugin.PluginViews);
+            Assert.Equal(PluginFunctionality.LaserAM, view.Functionality);
+            Assert.Equal(PluginFunctionality.LaserAM, Assert.Single(Plugin.Licenses).UnlocksFunctionality);
+            Assert.True(view.IsStarted);
+            Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
+            Assert.Equal(System.Drawing.Color.Black, Find<Label>("lblTotalToeMeasure").ForeColor);
+
+            Click("buttonExit");
+            Assert.Equal(new[] { PluginStateType.Closed, PluginStateType.Visible }, HostStates.ToArray());
+            Plugin.State = PluginState.Paused;
+            Assert.False(view.IsStarted);
+        }
+    }
+
+    public class LaserAMMeasureTests : LaserAMOrder
+    {
+        [Fact]
+        public void FourScaleReadings_SaveWheelToeTotalToeAndOutOfSquare()
+        {
+            Click("btnMeasure");
+            var measure = Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
+            foreach (var reading in new Dictionary<string, int> { ["FrontLeft"] = 210, ["RearLeft"] = 200, ["FrontRight"] = 190, ["RearRight"] = 200 })
+                ((NumericUpDown)measure.Controls.Find("numericUpDown" + reading.Key, true)[0]).Value = reading.Value;
+            Assert.True(measure.CompletedMeasure);
+
+            Click("btnViewData");
+            Axle axle = MeasuredAxle;
+            Assert.Equal(new[] { 0.0, -1.0 }, new[] { axle.TotalToe, axle.OutOfSquare });
+            Assert.Equal(new[] { 1.0, -1.0 }, new Wheels().FindWheels(axle.AxleId).OrderBy(w => w.RightWheel).Select(w => w.Toe).ToArray());
+            Assert.Equal(System.Drawing.Color.Lime, Find<Label>("lblTotalToeMeasure").ForeColor);
+        }
+
+        [Fact]
+        public void AdjustSequence_TargetsThenRearAxleAdjust_SavesTheAdjustedRows()
+        {
+            Click("btnMeasure");
+            foreach (var reading in new Dictionary<string, int> { ["FrontLeft"] = 210, ["RearLeft"] = 200, ["FrontRight"] = 190, ["RearRight"] = 200 })
+                ((NumericUpDown)Step.Controls.Find("numericUpDown" + reading.Key, true)[0]).Value = reading.Value;
+            Click("btnAdjust");
+            Assert.IsType<CALVENIA.LaserAM.LaserAMTotalToeAxleDistance>(Step);
+            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
+            Step.Controls.Find("textBoxOutOfSquareTarget", true)[0].Text = "0";
+            Click("buttonNext");
+            var rear = Assert.IsType<CALVENIA.LaserAM.AdjustRearAxle>(Step);
+            ((NumericUpDown)rear.Controls.Find("numericUpDownCurrentRightValue", true)[0]).Value = 195;
+            Click("btnViewData");
+
+            // Moving the right rear scale from 200 to 195 gives right toe (190 - 195) / 10 m.
+            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
+            Axle axle = new Axles().FindAxles(adjusted.FrameId)[0];
+            Assert.Equal(new[] { 0.5, -0.75 }, new[] { axle.TotalToe, axle.OutOfSquare });
+            Assert.Equal(-0.5, new Wheels().FindWheelByAxleAndSide(axle.AxleId, true).Toe);
+        }
+
+        [Fact]
+        public void LeavingAnUnfinishedMeasure_AsksThroughFormCancel()
+        {
+            Click("btnMeasure");
+            ((NumericUpDown)Step.Controls.Find("numericUpDownFrontLeft", true)[0]).Value = 210;
+
+            Answer("FormCancel", f => f.DialogResult = DialogResult.No);
+            Click("btnViewData");
+            Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
+
+            Answer("FormCancel", f => f.DialogResult = DialogResult.Yes);
+            Click("btnViewData");
+            Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
+        }
+
+        [Fact]
+        public void RemoteTokens_MoveFocusAndFillTheScales()
+        {
+            object controller = typeof(CALVENIA.LaserAM.LaserAM).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plugin);
+            Action<string> receive = data =>
+            {
+                var buffer = controller.GetType().GetProperty("SerialData");
+                buffer.SetValue(controller, buffer.GetValue(controller) + data);
+                controller.GetType().GetMethod("FireDataReceivedEvent").Invoke(controller, null);
+            };
+            receive("RIGHT");
+            receive("RIGHT");
+            receive("LEFT");
+            Assert.Equal(System.Drawing.Color.Aqua, Find<Button>("btnMeasure").BackColor);
+            receive("DO");
+            var measure = Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
+
+            receive("LF210RR200");
+            receive("RF190LR200");
+            Assert.Equal(new[] { 210m, 200m, 190m, 200m }, new[] { "FrontLeft", "RearRight", "FrontRight", "RearLeft" }.Select(n => ((NumericUpDown)measure.Controls.Find("numericUpDown" + n, true)[0]).Value));
+            receive("EXIT");
+            Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
+        }
+    }
+
+    public class LaserAMAnglesAndRunOutTests : LaserAMOrder
+    {
+        [Fact]
+        public void MoreAngles_AreTypedInTheConfiguredUnitAndSavedInMillimetersPerMeter()
+        {
+            Configuration["UnitCamber"] = CALVENIA.Math.AngleUnit.DecimalDegrees;
+            Click("btnMoreAngles");
+            Step.Controls.Find("abCamberLeft", true)[0].Controls[0].Text = "1.5";
+            Click("btnViewData");
+
+            Wheel left = new Wheels().FindWheelByAxleAndSide(MeasuredAxle.AxleId, false);
+            Assert.Equal(26.18, left.Camber, 2);
+            Assert.Equal(-100000, left.Caster);
+        }
+
+        [Fact]
+        public void ToeRunOut_TakesTwoReadingsAndShowsTheTargetBetweenThem()
+        {
+            Click("btnRunOutInstru");
+            var runOut = Assert.IsType<CALVENIA.LaserAM.ToeRunOutInstruction>(Step);
+            runOut.GetType().GetMethod("pictureBoxAxle_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(runOut, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            Func<string, Control> control = name => runOut.Controls.Find(name, true)[0];
+            Action next = () => ((Button)control("btnNext")).PerformClick();
+            next();
+            next();
+            Assert.Equal("Step: 3", control("labelStep").Text);
+            ((NumericUpDown)control("nudInput")).Value = 10;
+            next();
+            next();
+            ((NumericUpDown)control("nudInput")).Value = 21;
+            next();
+            Assert.Equal(new[] { "Step: 6", "15" }, new[] { control("labelStep").Text, control("labelLargeTargetValue").Text });
+        }
+    }
+
+    public class LaserAMSteeringBoxTests : LaserAMOrder
+    {
+        public LaserAMSteeringBoxTests() : base(axleType: 0) { }
+
+        [Fact]
+        public void SteeringBoxCentrePoint_IsReadOnTheDriverSideAndSaved()
+        {
+            Click("buttonSteeringBox");
+            ((NumericUpDown)Step.Controls.Find("numericUpDownFrontLeft", true)[0]).Value = 205;
+            ((NumericUpDown)Step.Controls.Find("numericUpDownRearLeft", true)[0]).Value = 200;
+            Click("btnViewData");
+
+            Assert.Equal(0.5, new Wheels().FindWheelByAxleAndSide(MeasuredAxle.AxleId, false).ToeCentrePoint);
+        }
+    }
+
+    public class LaserAMScaleDistanceTests : LaserAMOrder
+    {
+        public LaserAMScaleDistanceTests() : base(length: 0) { }
+
+        [Fact]
+        public void TotalDistance_OutOf0To25IsRefused_AnotherIsStoredOnTheVehicleCriteria()
+        {
+            bool refused = false;
+            Answer("FormLaserAMTotalDistance", form =>
+            {
+                form.Controls.Find("textBoxFrontToRearScaleDistance", true)[0].Text = "30";
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+                refused = form.Visible;
+                form.Controls.Find("textBoxFrontToRearScaleDistance", true)[0].Text = "12.5";
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+            });
+            Click("btnMeasure");
+
+            Assert.True(refused);
+            Assert.Equal(12.5, new VehiclesCriteria().Find(1).Length);
+            Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
+        }
+    }
+}
