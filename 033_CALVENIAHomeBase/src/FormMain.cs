@@ -829,7 +829,7 @@ namespace CALVENIA.HomeBase {
         #region Actions
 
         private void Action_Start(object sender) {
-            HomeBase.Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Start);
+            HomeBase.Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.StartScreen);
             PanelAppManager.Show("start");
 
             this._orderSubject.ActivePlugin.IsVisible = false;
@@ -897,7 +897,7 @@ namespace CALVENIA.HomeBase {
             if (view != null)
                 view.UpdateView();
 
-            HomeBase.Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Reports);
+            HomeBase.Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Print);
         }
 
         void Action_ToggleReport(object sender) {
@@ -1133,6 +1133,22 @@ namespace CALVENIA.HomeBase {
         public IServiceManager ServiceManager => HomeBase.Services.ServiceManager.Services;
 
         Form IPluginHost.MainWindow => this;
+
+        /// <summary>
+        /// A plug-in that exits reports Closed, which takes its buttons off the tool bar, and then
+        /// Visible, which shows the start panel again.
+        /// </summary>
+        public void SetPluginState(IPluginClient plugin, PluginStateType state) {
+            switch (state) {
+                case PluginStateType.Closed:
+                    ToolBarManager.HideButton(ToolBarManager.ToolButtonType.Plugin);
+                    ToolBarManager.HideButton(ToolBarManager.ToolButtonType.Comments);
+                    break;
+                case PluginStateType.Visible:
+                    Action_Start(this);
+                    break;
+            }
+        }
 
         #endregion
 

@@ -1,8 +1,6 @@
 using CALVENIA.HomeBase.Logging;
 using System.Linq;
-using CALVENIA.HomeBase.Plugins;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Plugins.WPF;
 using CALVENIA.HomeBase.Services;
 
 namespace CALVENIA.HomeBase
@@ -30,6 +28,11 @@ namespace CALVENIA.HomeBase
         /// For holding the logger.
         /// </summary>
         private static RotatingLog _rotatingLog = null;
+
+        /// <summary>
+        /// The program's own log, made on first use.
+        /// </summary>
+        public static RotatingLog MainLog => _rotatingLog ?? (_rotatingLog = new RotatingLog("MainLog", Properties.Settings.Default.LogDebugMessages));
 
 		/// <summary>
 		/// The constructor does nothing; all members that carry data are static or const.

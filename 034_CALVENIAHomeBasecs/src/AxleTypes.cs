@@ -68,6 +68,7 @@ namespace CALVENIA.HomeBase.cs
         BogieSingleTyreAxle = 55, OneSidedSteeringAxle = 56, MiddleAxleSteerSIngleTyre = 57,
         normalsteering_reverse = 58, singlesidedsteering = 59, safatured_all_wheels = 60,
         singlesided_safatured_all_wheels = 61, singlesided_safatured_all_wheels_reverse = 62,
+        Trailer1StraightAxle = 63, Trailer2StraightAxle, Trailer3StraightAxle, Trailer4StraightAxle, Trailer5StraightAxle, Trailer6StraightAxle,
 
         // Other names 050, 051, 044 VehicleFrameComponent and 037 use: the picture or handling each chooses for the name
         // is the one of the type it stands for (Dm: the double-mounted pictures; ND: the single non-driven one).
@@ -87,7 +88,7 @@ namespace CALVENIA.HomeBase.cs
         Drive = NonSteeringDriven, DriveAxle = NonSteeringDriven, NonSteeredTagAxle = TagAxle,
 
         // The other axle types HomeBase's axle limit defaults (033 Data/AxleType.cs) name.
-        ThrusterSteer = 63, LiftableTag = 64, Driven = 65, FourWheelDrive = 66, BogieDrive = 67, Dead = 68,
-        JeepDolly = 69, TagWithTow = 70, RearSteer = 71, ControlledMovement = 72, BogieDriveSteer = 73
+        ThrusterSteer = 80, LiftableTag, Driven, FourWheelDrive, BogieDrive, Dead,
+        JeepDolly, TagWithTow, RearSteer, ControlledMovement, BogieDriveSteer
     }
 }

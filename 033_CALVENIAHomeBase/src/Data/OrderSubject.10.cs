@@ -11,6 +11,8 @@ using CALVENIA.HomeBase.cs.DataSets;
 using System.Xml.Serialization;
 using System.Xml;
 using CALVENIA.HomeBase.ds;
+using AdasTypes = CALVENIA.HomeBase.ds.AdasTypes;
+using AdasMeasurementTypes = CALVENIA.HomeBase.ds.AdasMeasurementTypes;
 using NORVEDEX.Logging.Core;
 using System.IO;
 
@@ -21,118 +23,7 @@ namespace CALVENIA.HomeBase.Data
     {
         #region Initialize
 
-        public Employee CurrentLoggedInEmployee { get; set; }
-
-        public Control Parent { get; set; }
-
-        private CommandManager _commandManager;
-
-        DatasetOrderSubject _dsOrders;
-
         static string filterString = string.Empty;
-
-        #region CurrentRowObjects
-
-        private DataRowView _currentVehicleItem;
-        private DataRowView _currentEmployeeItem;
-        private DataRowView _currentVehiclesCriteriaItem;
-        private DataRowView _currentManufacturerItem;
-        private DataRowView _currentModelsItem;
-        private DataRowView _currentOrderItem;
-
-        private DataRowView _currentOrderDetailItem;
-
-        public DataRowView CurrentOrderItem { get; set; }
-
-        public int CurrentOrderId { get; set; }
-
-        public DataView CurrentOrderDetailView { get; }
-
-        public DataRowView CurrentCustomerItem { get; set; }
-
-        public DataRowView CurrentManufacturerItem { get; set; }
-
-        public string CurrentXmlVehicleCriteriaName { get; set; }
-
-        public string SelectedFrameConfigurationName { get; set; }
-
-        string currentXmlVehicleCriteriaName;
-
-        #endregion CurrentRowObjects
-
-        #region Customers
-
-        public ICustomers Customers { get; }
-
-        #endregion Customers
-
-        #region Employees
-
-        public IEmployees Employees { get; }
-
-        #endregion Employees
-
-        #region Manufacturers
-
-        public IManufacturers Manufacturers { get; }
-
-        #endregion Manufacturers
-
-        #region Models
-
-        public IModels Models { get; }
-
-        #endregion Models
-
-        #region OrderDetails
-
-        public IOrderDetails OrderDetails { get; }
-
-        #endregion OrderDetails
-
-        #region Orders
-
-        public IOrders Orders { get; }
-
-        #endregion Orders
-
-        #region Vehicles
-
-        public IVehicles Vehicles { get; }
-
-        #endregion Vehicles
-
-        #region VehicleCriteria
-
-        public IVehiclesCriteria VehiclesCriteria { get; }
-
-        #endregion VehicleCriteria
-
-        #region Synchronizations
-
-        public ISynchronizations Synchronizations { get; }
-
-        #endregion Synchronizations
-
-        #region AdasMeasurements
-
-        public IAdasMeasurements AdasMeasurements { get; }
-
-       #endregion AdasMeasurements
-
-        #region AdasMeasurementTypes
-
-        public IAdasMeasurementTypes AdasMeasurementTypes { get; }
-
-        #endregion AdasMeasurementTypes
-
-        #region AdasMeasurementValues
-
-        public IAdasMeasurementValues AdasMeasurementValues { get; }
-
-        #endregion AdasMeasurementValues
-
-        ILogger _logger;
         #endregion
 
         #region Order Subject Implementations

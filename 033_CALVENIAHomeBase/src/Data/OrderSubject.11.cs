@@ -392,11 +392,6 @@ namespace CALVENIA.HomeBase.Data
 		/// Signatures for per-row calls on the measurement and frame tables. The Add variants
 		/// return an int; Update and Delete return nothing.
 		/// </summary>
-		private delegate int AdasMeasurementValuesAddDelegate(int adasMeasurementId, int adasMeasurementTypeId, double value);
-		private delegate void AdasMeasurementValuesDeleteDelegate(int adasMeasurementValueId);
-		private delegate void AdasMeasurementValuesUpdateDelegate(int adasMeasurementValueId, int adasMeasurementTypeId, double value);
-		private delegate int AdasMeasurementsAddDelegate(int orderId);
-		private delegate void AdasMeasurementsDeleteDelegate(int adasMeasurementId);
 		private delegate int AxlesAddDelegate(int frameId, int axleNumber, int axleType, double totalToe, double toot20Left, double toot20Right, double tootMaxLeft, double tootMaxRight, double outOfSquare, int parallelGroup, double ratio, double twinSteer, double twinsteerPlay, double axlePlay, bool driven);
 		private delegate void AxlesDeleteDelegate(int AxleId);
 		private delegate void AxlesUpdateDelegate(int axleId, int frameId, int axleNumber, int axleType, double totalToe, double toot20Left, double toot20Right, double tootMaxLeft, double tootMaxRight, double outOfSquare, int parallelGroup, double ratio, double twinSteer, double twinsteerPlay, double axlePlay, bool driven);

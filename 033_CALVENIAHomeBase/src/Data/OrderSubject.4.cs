@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 using NORVEDEX.Logging.Core;
 
 using CALVENIA.HomeBase.Interfaces;
+using CALVENIA.HomeBase.Interfaces.Events;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.ds;
 using DataSets = CALVENIA.HomeBase.cs.DataSets;
@@ -476,14 +477,14 @@ namespace CALVENIA.HomeBase.Data
         {
             DataSets.DatasetOrderSubject.OrdersRow row = _dsOrders.Orders.FindByOrderId(OrderId);
 
-            // Delete is two-stage. A first call only marks the order Invalid and saves; only a
-            // call on an already Invalid order removes its synchronizations, its vehicle criteria
+            // Delete is two-stage. A first call only marks the order Deleted and saves; only a
+            // call on an already Deleted order removes its synchronizations, its vehicle criteria
             // and the order row itself.
-            if (row.OrderState != (int)OrderStateTypes.Invalid)
+            if (row.OrderState != (int)OrderStateTypes.Deleted)
             {
                 row.BeginEdit();
                 row.ChangeDate = DateTime.Now;
-                row.OrderState = (int)OrderStateTypes.Invalid;
+                row.OrderState = (int)OrderStateTypes.Deleted;
                 row.EndEdit();
                 SaveChanges();
             }

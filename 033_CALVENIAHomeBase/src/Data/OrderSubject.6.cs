@@ -259,6 +259,32 @@ namespace CALVENIA.HomeBase.Data
                 return _axle.AxleId;
             }
         }
+
+        /// <summary>
+        /// The same as the Add above, also storing the steering wheel angle and the parallelism.
+        /// </summary>
+        int IAxles.Add(int frameId, int axleNumber, int axleType, double totalToe, double toot20Left, double toot20Right,
+            double tootMaxLeft, double tootMaxRight, double outOfSquare, int parallelGroup, double ratio, double twinSteer,
+            double twinsteerPlay, double axlePlay, bool driven, double steeringWheel, double parallelism)
+        {
+            if (Parent.InvokeRequired)
+            {
+                return (int)Parent.Invoke(new Func<int>(() => Axles.Add(frameId, axleNumber, axleType, totalToe, toot20Left, toot20Right,
+                    tootMaxLeft, tootMaxRight, outOfSquare, parallelGroup, ratio, twinSteer,
+                    twinsteerPlay, axlePlay, driven, steeringWheel, parallelism)));
+            }
+
+            DatasetOrderSubject.AxlesRow _axle = _dsOrders.Axles.AddAxlesRow(frameId, axleNumber, axleType, totalToe, toot20Left, toot20Right,
+                tootMaxLeft, tootMaxRight, outOfSquare, parallelGroup, ratio, twinSteer,
+                twinsteerPlay, axlePlay, driven);
+            _axle.SteeringWheel = steeringWheel;
+            _axle.Parallelism = parallelism;
+
+            SaveChanges();
+            FireOnAxleDataChanged(this, EventArgs.Empty);
+
+            return _axle.AxleId;
+        }
         #endregion
 
         #region Wheels

@@ -11,7 +11,6 @@ using CALVENIA.Utilities;
 using CALVENIA.WPFUtilities;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.cs.DataSets;
-using CALVENIA.HomeBase.cs.Reports;
 using CALVENIA.HomeBase.Interfaces;
 
 using NORVEDEX.Logging.Core;

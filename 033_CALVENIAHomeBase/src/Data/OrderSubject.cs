@@ -7,6 +7,7 @@ using System.Linq;
 
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Interfaces;
+using CALVENIA.HomeBase.Interfaces.Events;
 using CALVENIA.HomeBase.Views;
 using CALVENIA.HomeBase.cs.DataSets;
 using CALVENIA.Plugins;
@@ -43,10 +44,7 @@ namespace CALVENIA.HomeBase.Data
         private DataRowView _currentOrderItem;
         private DataRowView _currentOrderDetailItem;
         private int _count = 0;
-        /// <summary>
-        /// Starts at -100000 so that it cannot collide with the positive ids of stored axle rows.
-        /// </summary>
-        public int TempRefAxle { get; set; } = -100000;
+        public List<int> TempRefAxle { get; set; } = new List<int>();
 
         string currentXmlVehicleCriteriaName;
         string selectedFrameConfigurationName;
@@ -63,103 +61,6 @@ namespace CALVENIA.HomeBase.Data
         #endregion
 
         #region Designer-Code
-        /// <summary>
-        /// IAxles Implementation
-        /// </summary>
-        public IAxles Axles { get; }
-        /// <summary>
-        /// IAxlesCriteria Implementation
-        /// </summary>
-        public IAxlesCriteria AxlesCriteria { get; }
-        /// <summary>
-        /// ICountries Implementation
-        /// </summary>
-        public ICountries Countries { get; }
-        /// <summary>
-        /// ICustomers Implementation
-        /// </summary>
-        public ICustomers Customers { get; }
-        /// <summary>
-        /// IEmployees Implementation
-        /// </summary>
-        public IEmployees Employees { get; }
-        /// <summary>
-        /// IFramePoints Implementation
-        /// </summary>
-        public IFramePoints FramePoints { get; }
-        /// <summary>
-        /// IFrames Implementation
-        /// </summary>
-        public IFrames Frames { get; }
-        /// <summary>
-        /// IFramesCriteria Implementation
-        /// </summary>
-        public IFramesCriteria FramesCriteria { get; }
-        /// <summary>
-        /// IManufacturers Implementation
-        /// </summary>
-        public IManufacturers Manufacturers { get; }
-        /// <summary>
-        /// IModels Implementation
-        /// </summary>
-        public IModels Models { get; }
-        /// <summary>
-        /// IOrderDetails Implementation
-        /// </summary>
-        public IOrderDetails OrderDetails { get; }
-        /// <summary>
-        /// IOrders Implementation
-        /// </summary>
-        public IOrders Orders { get; }
-        /// <summary>
-        /// ITires Implementation
-        /// </summary>
-        public ITires Tires { get; }
-        /// <summary>
-        /// IVehicles Implementation
-        /// </summary>
-        public IVehicles Vehicles { get; }
-        /// <summary>
-        /// IVehiclesCrtierias Implementation
-        /// </summary>
-        public IVehiclesCriteria VehiclesCriteria { get; }
-        /// <summary>
-        /// IWheels Implementation
-        /// </summary>
-        public IWheels Wheels { get; }
-        /// <summary>
-        /// IWheelsCriteria Implementation
-        /// </summary>
-        public IWheelsCriteria WheelsCriteria { get; }
-        /// <summary>
-        /// IWorkTypes Implementation
-        /// </summary>
-        public IWorkTypes WorkTypes { get; }
-        /// <summary>
-        /// ISystemTypes Implementation
-        /// </summary>
-        public ISystemTypes SystemTypes { get; }
-        /// <summary>
-        /// IRegions Implementation
-        /// </summary>
-        public IRegions Regions { get; }
-        /// <summary>
-        /// IFrameMembers Implementation
-        /// </summary>
-        public IFrameMembers FrameMembers { get; }
-        /// <summary>
-        /// IAdasMeasurements Implementation
-        /// </summary>
-        public IAdasMeasurements AdasMeasurements { get; }
-        /// <summary>
-        /// IAdasMeasurementTypes Implementation
-        /// </summary>
-        public IAdasMeasurementTypes AdasMeasurementTypes { get; }
-        /// <summary>
-        /// IAdasMeasurementValues Implementation
-        /// </summary>
-        public IAdasMeasurementValues AdasMeasurementValues { get; }
-
         /// <summary>
         /// Gets the CommandManger.
         /// CommandManager represents a FiFo-Stack of commands
@@ -529,6 +430,11 @@ namespace CALVENIA.HomeBase.Data
         /// Fires OnFrameDataChanged
         /// </summary>
         public event EventHandler OnFrameDataChanged;
+
+        /// <summary>
+        /// Event OnFramePointDataChanged
+        /// </summary>
+        public event EventHandler OnFramePointDataChanged;
         protected void FireOnFrameDataChanged(object sender, EventArgs e)
         {
             if (OnFrameDataChanged != null)

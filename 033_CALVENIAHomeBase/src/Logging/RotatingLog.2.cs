@@ -172,7 +172,7 @@ namespace CALVENIA.HomeBase.Logging
 
             OnLog?.Invoke(this, new LogEventArgs(model.Level, model.Message, null, null, null));
 
-            if (model.Level == Level.DEBUG)
+            if (model.Level == Level.Debug)
             {
                 // Debug entries are only kept when debug logging was enabled at construction,
                 // which is also the only case where the timer exists to flush them.
@@ -248,127 +248,127 @@ namespace CALVENIA.HomeBase.Logging
 
         public void Debug(string message)
         {
-            AddToLog(new LogModel(Level.DEBUG, null, message, null));
+            AddToLog(new LogModel(Level.Debug, null, message, null));
         }
 
         public void Debug(string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.DEBUG, null, message, exception));
+            AddToLog(new LogModel(Level.Debug, null, message, exception));
         }
 
         public void Debug(Type type, string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.DEBUG, type, message, exception));
+            AddToLog(new LogModel(Level.Debug, type, message, exception));
         }
 
         public void Debug(Type type, string message, object entity)
         {
-            AddToLog(new LogModel(Level.DEBUG, type, message, null));
+            AddToLog(new LogModel(Level.Debug, type, message, null));
         }
 
         public void Debug(Type type, string message, object entity, Exception exception)
         {
-            AddToLog(new LogModel(Level.DEBUG, type, message, exception));
+            AddToLog(new LogModel(Level.Debug, type, message, exception));
         }
 
         public void Information(string message)
         {
-            AddToLog(new LogModel(Level.INFORMATION, null, message, null));
+            AddToLog(new LogModel(Level.Information, null, message, null));
         }
 
         public void Information(string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.INFORMATION, null, message, exception));
+            AddToLog(new LogModel(Level.Information, null, message, exception));
         }
 
         public void Information(Type type, string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.INFORMATION, type, message, exception));
+            AddToLog(new LogModel(Level.Information, type, message, exception));
         }
 
         public void Information(Type type, string message, object entity)
         {
-            AddToLog(new LogModel(Level.INFORMATION, type, message, null));
+            AddToLog(new LogModel(Level.Information, type, message, null));
         }
 
         public void Information(Type type, string message, object entity, Exception exception)
         {
-            AddToLog(new LogModel(Level.INFORMATION, type, message, exception));
+            AddToLog(new LogModel(Level.Information, type, message, exception));
         }
 
         public void Warning(string message)
         {
-            AddToLog(new LogModel(Level.WARNING, null, message, null));
+            AddToLog(new LogModel(Level.Warning, null, message, null));
         }
 
         public void Warning(string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.WARNING, null, message, exception));
+            AddToLog(new LogModel(Level.Warning, null, message, exception));
         }
 
         public void Warning(Type type, string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.WARNING, type, message, exception));
+            AddToLog(new LogModel(Level.Warning, type, message, exception));
         }
 
         public void Warning(Type type, string message, object entity)
         {
-            AddToLog(new LogModel(Level.WARNING, type, message, null));
+            AddToLog(new LogModel(Level.Warning, type, message, null));
         }
 
         public void Warning(Type type, string message, object entity, Exception exception)
         {
-            AddToLog(new LogModel(Level.WARNING, type, message, exception));
+            AddToLog(new LogModel(Level.Warning, type, message, exception));
         }
 
         public void Error(string message)
         {
-            AddToLog(new LogModel(Level.ERROR, null, message, null));
+            AddToLog(new LogModel(Level.Error, null, message, null));
         }
 
         public void Error(string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.ERROR, null, message, exception));
+            AddToLog(new LogModel(Level.Error, null, message, exception));
         }
 
         public void Error(Type type, string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.ERROR, type, message, exception));
+            AddToLog(new LogModel(Level.Error, type, message, exception));
         }
 
         public void Error(Type type, string message, object entity)
         {
-            AddToLog(new LogModel(Level.ERROR, type, message, null));
+            AddToLog(new LogModel(Level.Error, type, message, null));
         }
 
         public void Error(Type type, string message, object entity, Exception exception)
         {
-            AddToLog(new LogModel(Level.ERROR, type, message, exception));
+            AddToLog(new LogModel(Level.Error, type, message, exception));
         }
 
         public void Critical(string message)
         {
-            AddToLog(new LogModel(Level.CRITICAL, null, message, null));
+            AddToLog(new LogModel(Level.Critical, null, message, null));
         }
 
         public void Critical(string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.CRITICAL, null, message, exception));
+            AddToLog(new LogModel(Level.Critical, null, message, exception));
         }
 
         public void Critical(Type type, string message, Exception exception)
         {
-            AddToLog(new LogModel(Level.CRITICAL, type, message, exception));
+            AddToLog(new LogModel(Level.Critical, type, message, exception));
         }
 
         public void Critical(Type type, string message, object entity)
         {
-            AddToLog(new LogModel(Level.CRITICAL, type, message, null));
+            AddToLog(new LogModel(Level.Critical, type, message, null));
         }
 
         public void Critical(Type type, string message, object entity, Exception exception)
         {
-            AddToLog(new LogModel(Level.CRITICAL, type, message, exception));
+            AddToLog(new LogModel(Level.Critical, type, message, exception));
         }
 
         public event EventHandler<LogEventArgs> OnLog;

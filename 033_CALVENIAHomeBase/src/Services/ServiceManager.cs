@@ -9,6 +9,7 @@ using CALVENIA.HomeBase.Services.Language;
 using CALVENIA.HomeBase.Services.TreadReader;
 using CALVENIA.HomeBase.Services.Help;
 using CALVENIA.HomeBase.Services.TCDevice;
+using CALVENIA.HomeBase.Services.Resources;
 
 namespace CALVENIA.HomeBase.Services
 {
@@ -34,6 +35,7 @@ namespace CALVENIA.HomeBase.Services
 	    {
 			AddService(new ConfigurationService(), typeof(IConfigurationService));
 			AddService(new LanguageService(),      typeof(ILanguageService));
+			AddService(new ResourceService(),      typeof(IResourceService));
 			AddService(new CommandService(),       typeof(ICommandService));
 			AddService(new BluetoothService(),     typeof(IBluetoothService));
 			AddService(new TreadReaderService(),   typeof(ITreadReaderService));

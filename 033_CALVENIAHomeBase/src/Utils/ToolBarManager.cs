@@ -120,7 +120,7 @@ public static class ToolBarManager
                 tooltip = lang.CamAlignerSettings;
                 break;
 
-            case PluginFunctionality.Itrack2:
+            case PluginFunctionality.iTrackII:
                 tooltip = lang.Itrack2Settings;
                 break;
 

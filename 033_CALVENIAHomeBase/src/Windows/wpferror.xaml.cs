@@ -4,13 +4,11 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using CALVENIA.HomeBase;
-using CALVENIA.HomeBase.Communication;
 using CALVENIA.Utilities;
 
 using System.Collections;
 using System.Reflection;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Plugins.WPF;
 using CALVENIA.HomeBase.Services;
 
 namespace CALVENIA.HomeBase.Windows

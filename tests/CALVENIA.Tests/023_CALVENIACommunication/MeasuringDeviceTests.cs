@@ -10,10 +10,12 @@ using Xunit;
 
 namespace CALVENIA.Tests.Communication
 {
+    // 037's tests play the simulator on the same port: one collection, one listener.
+    [Collection("Head simulator")]
     public class MeasuringDeviceTests
     {
         // A "sim" address connects to port 11000 on this host's first address; the test plays the simulator there.
-        static readonly TcpListener Listener = StartListener();
+        internal static readonly TcpListener Listener = StartListener();
         static readonly List<Socket> Links = new List<Socket>(); // kept open: the device side re-arms its receive on a closed link
 
         static TcpListener StartListener()
@@ -23,7 +25,7 @@ namespace CALVENIA.Tests.Communication
             return l;
         }
 
-        static Socket Simulator(Func<bool> open)
+        internal static Socket Simulator(Func<bool> open)
         {
             Assert.True(open());
             var s = Listener.AcceptSocket();
@@ -32,7 +34,7 @@ namespace CALVENIA.Tests.Communication
             return s;
         }
 
-        static byte[] Receive(Socket s, int n)
+        internal static byte[] Receive(Socket s, int n)
         {
             var b = new byte[n];
             for (int got = 0; got < n;) got += s.Receive(b, got, n - got, SocketFlags.None);
@@ -40,7 +42,7 @@ namespace CALVENIA.Tests.Communication
         }
 
         // A head reply: AA 55 10 len status data.. checksum-high checksum-low FF.
-        static byte[] Frame(byte status, params byte[] data)
+        internal static byte[] Frame(byte status, params byte[] data)
         {
             var f = new List<byte> { 0xAA, 0x55, 0x10, (byte)(data.Length + 8), status };
             f.AddRange(data);

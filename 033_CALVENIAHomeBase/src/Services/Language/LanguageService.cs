@@ -8,6 +8,8 @@ using CALVENIA.HomeBase.Interfaces;
 
 namespace CALVENIA.HomeBase.Services.Language
 {
+    using Translation = CALVENIA.Languages.Translation;
+
     /// <summary>
     /// Service for handling languages (kind of).
     /// </summary>
@@ -22,7 +24,7 @@ namespace CALVENIA.HomeBase.Services.Language
         /// <c>true</c> if the language is written from right to left; otherwise, <c>false</c>.
         /// </value>
         public bool RightToLeft { get; private set; }
-        public object Translate => _translate;
+        public dynamic Translate => _translate;
 
         /// <summary>
         /// Dynamic translation object. Will be loaded with the translations for the currently selected language.

@@ -67,7 +67,7 @@ namespace CALVENIA.HomeBase.Services.Plugins
 
         public bool IsCriteriaFulfilled(LicenseCriteria criteria)
 		{
-			LicenseValidationResult result = LicenseManager.CheckLicense(criteria, false);
+			LicenseInformation result = LicenseManager.CheckLicense(criteria, false);
 			return result.IsValid(criteria.TrialLength);
 		}
 
@@ -183,10 +183,9 @@ namespace CALVENIA.HomeBase.Services.Plugins
             var pluginsOfType = GetPluginsOfType(typeof(IService), false);
             foreach (IService pluginClient in pluginsOfType)
             {
-                // Every plugin service is registered under IPluginService. All of them stay in the
-                // list, but a lookup by that type finds only the last one. Each is initialized
-                // here directly.
-                ServiceManager.Services.AddService(pluginClient, typeof(IPluginService));
+                // Each plugin service is registered under its own type, so lookups by its
+                // interfaces find it. Each is initialized here directly.
+                ServiceManager.Services.AddService(pluginClient, pluginClient.GetType());
                 pluginClient.InitializeService();
             }
 

@@ -53,8 +53,8 @@ namespace CALVENIA.HomeBase.Services.Resources {
 			// The null check keeps a repeated initialisation from subscribing to configuration
 			// changes twice.
 			if (_iconfigurationService == null) {
-				_iconfigurationService = (IConfigurationService) ServiceManager.Services.GetService(typeof(IConfigurationService));
-				_iconfigurationService.ConfigurationChanged += new System.EventHandler(_iconfigurationService_ConfigurationChanged);
+				_iconfigurationService = ServiceManager.Services.Service<IConfigurationService>();
+				_iconfigurationService.ConfigurationChanged += _iconfigurationService_ConfigurationChanged;
 			}
 
 			LoadLanguageResources();
@@ -63,7 +63,7 @@ namespace CALVENIA.HomeBase.Services.Resources {
 			base.UnloadService();
 
 			if (_iconfigurationService != null) {
-				_iconfigurationService.ConfigurationChanged -= new System.EventHandler(_iconfigurationService_ConfigurationChanged);
+				_iconfigurationService.ConfigurationChanged -= _iconfigurationService_ConfigurationChanged;
 			}
 		}
 		//**********************************************************
@@ -176,7 +176,7 @@ namespace CALVENIA.HomeBase.Services.Resources {
 						ResXResourceReader reader = new ResXResourceReader(fileName);
 						foreach(DictionaryEntry entry in reader) {
 							if (!localResources.ContainsKey(entry.Key)) {
-								maxLength = Math.Max(maxLength, entry.Key.ToString().Length);
+								maxLength = System.Math.Max(maxLength, entry.Key.ToString().Length);
 								localResources.Add(entry.Key, entry.Value);
 							}
 						}
@@ -188,7 +188,7 @@ namespace CALVENIA.HomeBase.Services.Resources {
 						ResourceReader reader = new ResourceReader(fileName);
 						foreach(DictionaryEntry entry in reader) {
 							if (!localResources.ContainsKey(entry.Key)) {
-								maxLength = Math.Max(maxLength, entry.Key.ToString().Length);
+								maxLength = System.Math.Max(maxLength, entry.Key.ToString().Length);
 								localResources.Add(entry.Key, entry.Value);
 							}
 						}
@@ -336,7 +336,7 @@ namespace CALVENIA.HomeBase.Services.Resources {
 			// during loading. A missing key throws rather than returning null.
 			string returnValue = _ResourceManager.GetString(name);
 			if (returnValue == null) {
-				throw new CALVENIA.HomeBase.Exceptions.ResourceNotFoundException("string >" + name + "<");
+				throw new ResourceNotFoundException("string >" + name + "<");
 			}
 			return returnValue;
 		}
@@ -351,7 +351,7 @@ namespace CALVENIA.HomeBase.Services.Resources {
 			resourceAssembly.Load(this._language);
 		}
 		
-		private void _iconfigurationService_ConfigurationChanged(object sender, System.EventArgs e) {
+		private void _iconfigurationService_ConfigurationChanged(object sender, string e) {
 			// Only a changed culture name triggers a reload. Other setting changes, including the
 			// resource directory, raise no LanguageChanged.
 			if (_language != _iconfigurationService.HomeBaseConfiguration.CultureName) {

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
 
@@ -155,7 +159,7 @@ public partial class TCDeviceService : AbstractService, ITCDeviceService
 
         // The logger is created after the message handlers are attached, so errors from a handler
         // that runs before this line are not logged (_logger is still null).
-        _logger = new RotatingLog("DriverLog", Settings.Default.LogDebugMessages, obfuscator: null);
+        _logger = new RotatingLog("DriverLog", Settings.Default.LogDebugMessages);
         _controllerApi.SetLogger(_logger);
 
         _controllerApi.OnDeviceDisconnected += OnDeviceDisconnected;
@@ -353,6 +357,15 @@ public partial class TCDeviceService : AbstractService, ITCDeviceService
         InclinometerCalibrationDTO calibrationData, bool performDryRun)
     {
         return _controllerApi.CalibrateInclinometer(calibrationData, performDryRun);
+    }
+
+    /// <summary>
+    ///     Calibrates the steering wheel inclinometer
+    /// </summary>
+    public Models.ApiParameter<Models.CameraCalibrationResult> CalibrateInclinometerSteeringWheel(
+        InclinometerCalibrationDTO calibrationData, bool performDryRun)
+    {
+        return _controllerApi.CalibrateInclinometerSteeringWheel(calibrationData, performDryRun);
     }
 
     /// <summary>

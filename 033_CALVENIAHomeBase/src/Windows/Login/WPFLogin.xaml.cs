@@ -1,13 +1,10 @@
-using Prism.Events;
 
 using System;
 using System.Windows;
 using System.Windows.Input;
 
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.DataAccess;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.Modules;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Views.ViewModels;
 using Clipboard = System.Windows.Clipboard;

@@ -98,7 +98,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.ITrack
                     // set on any visibility change.
                     ValidateDriver();
                 }
-                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.Communication);
+                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.ItrackII_Communication);
             }
         }
 

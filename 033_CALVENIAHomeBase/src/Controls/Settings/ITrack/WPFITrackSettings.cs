@@ -52,7 +52,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.ITrack
             // event.
             if (e.NewValue is bool newTag && e.OldValue is bool oldTag && newTag && !oldTag)
             {
-                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.Equipment);
+                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.ItrackII_Equipment);
             }
         }
     }

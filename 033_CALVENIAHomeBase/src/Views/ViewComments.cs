@@ -1,0 +1,57 @@
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
+using CALVENIA.HomeBase.Controls;
+
+namespace CALVENIA.HomeBase.Views
+{
+    /// <summary>
+    /// Panel "comments": hosts the comments of the current order, read when shown and written back when hidden.
+    /// </summary>
+    public class ViewComments : ViewBase
+    {
+        private ElementHost elementHost1;
+
+        public ViewComments()
+        {
+            InitializeComponent();
+            base.CaptionVisible = false;
+        }
+
+        protected override void LoadData()
+        {
+            elementHost1.Child = new WPFOrderComments();
+        }
+
+        public override void UpdateView()
+        {
+            (elementHost1.Child as WPFOrderComments)?.OnShowComments();
+        }
+
+        public override void Deactivate()
+        {
+            (elementHost1.Child as WPFOrderComments)?.OnHideComments();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && elementHost1 != null)
+            {
+                elementHost1.Child = null;
+                elementHost1.Dispose();
+                elementHost1 = null;
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.elementHost1 = new ElementHost();
+            this.SuspendLayout();
+            this.elementHost1.Dock = DockStyle.Fill;
+            this.elementHost1.Name = "elementHost1";
+            this.Controls.Add(this.elementHost1);
+            this.Name = "ViewComments";
+            this.ResumeLayout(false);
+        }
+    }
+}
