@@ -89,6 +89,12 @@ namespace CALVENIA.HomeBase.cs
 
         // The other axle types HomeBase's axle limit defaults (033 Data/AxleType.cs) name.
         ThrusterSteer = 80, LiftableTag, Driven, FourWheelDrive, BogieDrive, Dead,
-        JeepDolly, TagWithTow, RearSteer, ControlledMovement, BogieDriveSteer
+        JeepDolly, TagWithTow, RearSteer, ControlledMovement, BogieDriveSteer,
+
+        // The camera aligner's (031) names: a kind HomeBase stores under a type of its own takes that
+        // number; the others, which no HomeBase axle configuration holds, have numbers of their own.
+        NonSteered = NonSteering, TagFree = TagAxle, TagSteerDriver = SecondarySteering, BackSteer = RearSteer,
+        BasicSteered = 100, TagSteerTruck, TagSteerTrailer, TagSteerFree, TagSteerFreeGroup,
+        TagSteerDriverGroup, DriveDrive, TagDriveDriver, TagDriveTrailer, TagDriveFree
     }
 }

@@ -13,6 +13,7 @@ namespace CALVENIA.HomeBase.cs
         // Other names callers use for the same values.
         None = Unknown,
         Vehicle = Frame,
-        Parking = Axle
+        Parking = Axle,
+        Thrust = Axle
     }
 }

@@ -15,6 +15,9 @@ namespace CALVENIA.HomeBase.cs
         Van,
         Dolly,
         // No type chosen (HomeBase's OrderSubject starts with it; a combo box without a selection has index -1).
-        Unknown = -1
+        Unknown = -1,
+        // The camera aligner's (031) kinds that none of the above is: a car, and a vehicle of two frames.
+        Car = 9,
+        TwoAxleVehicle = 10
     }
 }

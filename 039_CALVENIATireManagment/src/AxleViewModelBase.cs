@@ -1,6 +1,7 @@
 using CALVENIA.HomeBase.cs;
 using CALVENIA.TireManagment.Models;
 using System;
+using CALVENIA.WPFUtilities;
 using System.ComponentModel;
 using System.Windows.Input;
 

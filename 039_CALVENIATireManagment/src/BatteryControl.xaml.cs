@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using CallaRio.CameraController.Controller;
+using Enums = CallaRio.CameraController.Controller.Enums;
 
 namespace CALVENIA.TireManagment
 {

@@ -584,7 +584,7 @@ namespace CALVENIA.TireManagment
 				foreach (var tire in frame.TireOverviewList)
 				{
 					temp.Add(tire.TireData);
-					_axleList.Add(tire.AxleType, tire.Driven, this.VehicleModel.RightHandDrive, frame.FrameNumber);
+					_axleList.Add((VectorAxle.Axle.EnumAxleType)tire.AxleType, tire.Driven, this.VehicleModel.RightHandDrive, frame.FrameNumber);
 					_axleList.Axles[_axleList.Axles.Count - 1].Click += Axle_Click;
 				}
 			}
@@ -1176,7 +1176,7 @@ namespace CALVENIA.TireManagment
 					return null;
 				}
 
-				return temp.AxleType;
+				return (CALVENIA.HomeBase.cs.AxleTypes)temp.AxleType;
 			}
 		}
 

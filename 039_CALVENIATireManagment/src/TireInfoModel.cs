@@ -1,11 +1,10 @@
 using CALVENIA.HomeBase.cs;
-using CALVENIA.Metadata.DataLayer;
 using CALVENIA.TireManagment.DataSource;
 using CALVENIA.TireManagment.Datasource;
 using CALVENIA.TireManagment.Models;
 using CALVENIA.Utilities;
+using CALVENIA.WPFUtilities;
 using CALVENIA.WpfUtilities.TireManagement;
-using CALVENIA.WpfUtilities.TireSpecifications;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

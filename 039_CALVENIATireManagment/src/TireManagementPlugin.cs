@@ -41,9 +41,9 @@ namespace CALVENIA.TireManagment
 
         #region Properties
 
-        public System.Drawing.Bitmap Image => Resources.wheel;
+        public System.Drawing.Bitmap Image => Properties.Resources.wheel;
 
-        public System.Drawing.Bitmap Image64 => Resources.wheel;
+        public System.Drawing.Bitmap Image64 => Properties.Resources.wheel;
 
         public System.Drawing.Color TileColor => Windows8Color.GetColor(Windows8Color.Windows8Colors.WetAsphalt);
 
@@ -79,6 +79,7 @@ namespace CALVENIA.TireManagment
                 switch (value)
                 {
                     case PluginState.Created:
+                    case PluginState.Running:
                         // Global.Initialize uses _pluginHost, so Host must be set before State
                         // becomes Created. LoadAxles must run before CreateVehicleIfNotExists,
                         // because the latter walks the VehicleModel that LoadAxles builds.
@@ -89,15 +90,18 @@ namespace CALVENIA.TireManagment
                         _menu.StartView();
                         break;
                     case PluginState.Closing:
+                    case PluginState.Paused:
                         _menu.StopView();
                         // Unhooked on Closing so that order changes no longer reload axles while
                         // the view stops.
                         Global.PluginHost.DataLayer.OnOrderPositionChanged -= DataLayer_OnOrderPositionChanged;
                         break;
                     case PluginState.OrderDetailChanged:
+                    case PluginState.Debugging:
                         _menu?.UpdateView();
                         break;
                     case PluginState.Closed:
+                    case PluginState.Loaded:
                         _menu.HideView();
                         break;
                 }

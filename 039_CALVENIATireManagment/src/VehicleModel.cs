@@ -1,4 +1,5 @@
 using System;
+using CALVENIA.WPFUtilities;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,5 +1,7 @@
 using CALVENIA.HomeBase.cs;
 using CALVENIA.Homebase.Reports.Models;
+using CALVENIA.HomeBase.Reports.TireReport;
+using CALVENIA.HomeBase.Reports.TireReport.UserControls;
 using CALVENIA.TireReport.UserControls;
 using CALVENIA.WpfUtilities.TireManagement;
 using System.Windows;

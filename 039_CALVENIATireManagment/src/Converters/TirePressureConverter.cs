@@ -31,7 +31,7 @@ namespace CALVENIA.TireManagment.Converters
 
                 // The unit is read on every call, so a unit change takes effect at the next
                 // conversion without rebuilding the binding.
-                switch (CALVENIA.HomeBase.Global.ConfigurationService.HomeBaseConfiguration.UnitPressure)
+                switch (Global.ConfigurationService.HomeBaseConfiguration.UnitPressure)
                 {
                     case PressureUnit.Millibar:
 						// Each displayed value is rounded to two decimals; 2.345 bar shows as 2.35
@@ -131,7 +131,7 @@ namespace CALVENIA.TireManagment.Converters
             // holds is written back.
             CALVENIA.Math.Pressure retValconv = new Math.Pressure();
 
-            switch (CALVENIA.HomeBase.Global.ConfigurationService.HomeBaseConfiguration.UnitPressure)
+            switch (Global.ConfigurationService.HomeBaseConfiguration.UnitPressure)
             {
                 case PressureUnit.Millibar:
 					retValconv = Math.Pressure.FromMilliBar(retVal);

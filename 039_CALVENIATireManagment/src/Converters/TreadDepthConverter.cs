@@ -24,8 +24,8 @@ namespace CALVENIA.TireManagment.Converters
 				if (rawVal == -100000)
 					return string.Empty;
 
-				if (CALVENIA.HomeBase.Global.ConfigurationService.HomeBaseConfiguration.UnitTreadDepth == LenghtUnit.InchOrFraction)
-					return Math.Lenght.Format(rawVal, LenghtUnit.InchOrFraction).Trim(new char[] { '"' });
+				if (Global.ConfigurationService.HomeBaseConfiguration.UnitTreadDepth == LenghtUnit.InchOrFraction)
+					return Math.Lenght.Format(rawVal / 1000, LenghtUnit.InchOrFraction).Trim(new char[] { '"' });
 				else
 					return rawVal;
 			}
@@ -47,7 +47,7 @@ namespace CALVENIA.TireManagment.Converters
                     return -100000;
             }
 
-            if (CALVENIA.HomeBase.Global.ConfigurationService.HomeBaseConfiguration.UnitTreadDepth == LenghtUnit.InchOrFraction)
+            if (Global.ConfigurationService.HomeBaseConfiguration.UnitTreadDepth == LenghtUnit.InchOrFraction)
             {
 				if (string.IsNullOrEmpty(newVal))
 					return -100000;

@@ -168,7 +168,7 @@ namespace CALVENIA.TireManagment.TreadReader
             // Other units use one decimal in the current culture, for example 7.26 gives "7.3".
             if (Global.ConfigurationService.HomeBaseConfiguration.UnitTreadDepth == LenghtUnit.NXS)
             {
-                return Lenght.Format(treadDepth, LenghtUnit.NXS);
+                return Lenght.Format(treadDepth / 1000, LenghtUnit.NXS);
             }
             return treadDepth.ToString("f1");
         }

@@ -30,7 +30,7 @@ return string.Empty;
 // The stored value is always in bar. Every case below reads the same Pressure object in the
 // configured unit and rounds it to two decimals for display.
 CALVENIA.Math.Pressure p = new Math.Pressure(){ Bar = pressure };
-switch (CALVENIA.HomeBase.Global.HomeBaseConfiguration.UnitPressure)
+switch (Global.HomeBaseConfiguration.UnitPressure)
 {
 case Math.PressureUnit.Millibar: return System.Math.Round(p.Millibar, 2);
 case Math.PressureUnit.Bar: return System.Math.Round(p.Bar, 2);
@@ -100,7 +100,7 @@ return -100000;
 // Text that is not a number throws a FormatException here.
 double tempValue = System.Convert.ToDouble(strValue, CultureInfo.InvariantCulture);
 Math.Pressure v = new Math.Pressure();
-switch (CALVENIA.HomeBase.Global.HomeBaseConfiguration.UnitPressure)
+switch (Global.HomeBaseConfiguration.UnitPressure)
 {
 case Math.PressureUnit.Millibar: v = Math.Pressure.FromMilliBar(tempValue); break;
 case Math.PressureUnit.Bar: v = Math.Pressure.FromBar(tempValue); break;

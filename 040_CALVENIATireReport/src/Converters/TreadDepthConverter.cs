@@ -25,9 +25,9 @@ if (treadDepth == -100000d)
 return string.Empty;
 }
 
-if (CALVENIA.HomeBase.Global.HomeBaseConfiguration.UnitTreadDepth == Math.LenghtUnit.Millimeter)
+if (Global.HomeBaseConfiguration.UnitTreadDepth == Math.LenghtUnit.InchOrFraction)
 {
-return CALVENIA.Math.Lenght.Format(treadDepth, Math.LenghtUnit.Millimeter)
+return CALVENIA.Math.Lenght.Format(treadDepth / 1000, Math.LenghtUnit.InchOrFraction)
 .Trim(new char[] { '"' });
 }
 else
@@ -57,7 +57,7 @@ return Binding.DoNothing;
 }
 }
 
-if (CALVENIA.HomeBase.Global.HomeBaseConfiguration.UnitTreadDepth == Math.LenghtUnit.Millimeter)
+if (Global.HomeBaseConfiguration.UnitTreadDepth == Math.LenghtUnit.InchOrFraction)
 {
 if (string.IsNullOrEmpty(strValue))
 {

@@ -1,5 +1,6 @@
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Interfaces;
+using CALVENIA.HomeBase.Reports.TireReport.UserControls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -53,7 +54,7 @@ namespace CALVENIA.TireReport.UserControls
                 // screen.
                 if (e.NewValue is Tire tire)
                 {
-                    switch (tire.DiagnosticIssue)
+                    switch ((TireDiagnostics)tire.DiagnosticIssue)
                     {
                         case TireDiagnostics.WheelAlignmentSuggested:
                             control.DiagnosticImage.Source = new BitmapImage(new Uri(@"..\..\..\Resources\check_wheel_alignment20x20.png", UriKind.Relative));
@@ -73,7 +74,7 @@ namespace CALVENIA.TireReport.UserControls
 
                     // There is no default case, so any other tire type keeps whatever icon was
                     // shown before.
-                    switch (tire.TireType)
+                    switch ((TireType)tire.TireType)
                     {
                         case TireType.Winter:
                             control.TireTypeImage.Source = new BitmapImage(new Uri(@"..\..\..\Resources\winter20x20.png", UriKind.Relative));

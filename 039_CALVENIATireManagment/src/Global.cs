@@ -1,0 +1,27 @@
+using CALVENIA.HomeBase.Interfaces;
+
+namespace CALVENIA.TireManagment
+{
+    /// <summary>
+    /// The host and the services the tyre manager reads, taken from the plug-in host once it is set.
+    /// </summary>
+    public class Global
+    {
+        public static IPluginHost PluginHost;
+        public static IConfigurationService ConfigurationService;
+        public static ILanguageService LanguageService;
+        public static ICommandService CommandService;
+        public static IHelpSystem HelpService;
+        public static ITreadReaderService ThreadRaderService;
+
+        public static void Initialize(IPluginHost pluginHost)
+        {
+            PluginHost = pluginHost;
+            ConfigurationService = pluginHost.ServiceManager.Service<IConfigurationService>();
+            LanguageService = pluginHost.ServiceManager.Service<ILanguageService>();
+            CommandService = pluginHost.ServiceManager.Service<ICommandService>();
+            HelpService = pluginHost.ServiceManager.Service<IHelpSystem>();
+            ThreadRaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
+        }
+    }
+}
