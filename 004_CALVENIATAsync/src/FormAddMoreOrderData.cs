@@ -617,14 +617,14 @@ namespace CALVENIA.TAsync
 			}
 
 			int			employeeID			=	1;
-			Order		order				=	new Order();
+			CALVENIA.HomeBase.cs.Order		order				=	new CALVENIA.HomeBase.cs.Order();
 			order.OrderStr					=	m_order.OrderString;
 			order.Milage					=	milage;
 			// CreateTime is a Windows file time (100 ns ticks since 1601 UTC); FromFileTime
 			// returns it in local time. Order and change date, and both work item dates, all get
 			// this same value.
-			order.OrderDate					=	DateTime.FromFileTime(m_order.CreateTime);
-			order.ChangeDate				=	DateTime.FromFileTime(m_order.CreateTime);
+			order.OrderDate					=	DateTime.FromFileTime((long)m_order.CreateTime);
+			order.ChangeDate				=	DateTime.FromFileTime((long)m_order.CreateTime);
 			order.OrderState				=	m_order.Status;
 			if (m_order.Comment != null && m_order.Comment.Length > 0)
 			{
@@ -646,8 +646,8 @@ namespace CALVENIA.TAsync
 			orderDetail.Title				=	"Wheel Alignment(Truckaligner)";
 			orderDetail.Price				=	Decimal.Zero;
 			orderDetail.Comment				=	"";
-			orderDetail.EndDate				=	DateTime.FromFileTime(m_order.CreateTime);
-			orderDetail.StartDate			=	DateTime.FromFileTime(m_order.CreateTime);
+			orderDetail.EndDate				=	DateTime.FromFileTime((long)m_order.CreateTime);
+			orderDetail.StartDate			=	DateTime.FromFileTime((long)m_order.CreateTime);
 			orderDetail.WorkType			=	2;
 			orderDetail.Status				=	0;
 			orderDetail.PriorityId			=	1;
@@ -662,7 +662,7 @@ namespace CALVENIA.TAsync
 				sync.OrderDetailId			= orderDetailID;
 				sync.Cockie					= _taSync.CreateCookie();
 				sync.Status					= 0;
-				sync.Action					= Convert.ToInt32(SyncActionType.InsertOrderDataInDatabase);
+				sync.Action					= Convert.ToInt32(SyncActionType.RecivedFromDevice);
 				sync.Created				= DateTime.Now;
 				sync.Updated				= DateTime.Now;
 				sync.PCName					= Environment.MachineName;
@@ -684,14 +684,14 @@ namespace CALVENIA.TAsync
 				// removed from the unit and no sync row with that cookie exists; otherwise no sync
 				// record is written for this order.
 				if (_taSync._syncRemoveRecordsFromUnit == false &&
-					m_iDatalayer.Synchronizations.FindByCockie(m_order.Cookie) == null)
+					m_iDatalayer.Synchronizations.FindByCookie(m_order.Cookie) == null)
 				{
 					Synchronization		sync	= new Synchronization();
 					sync.OrderId				= orderID;
 					sync.OrderDetailId			= orderDetailID;
 					sync.Cockie					= _taSync.CreateCookie();
 					sync.Status					= 0;
-					sync.Action					= Convert.ToInt32(SyncActionType.InsertOrderDataInDatabase);
+					sync.Action					= Convert.ToInt32(SyncActionType.RecivedFromDevice);
 					sync.Created				= DateTime.Now;
 					sync.Updated				= DateTime.Now;
 					sync.PCName					= Environment.MachineName;

@@ -104,7 +104,7 @@ namespace CALVENIA.TAsync
       {
         // Subscription happens only when a host was set before load; without a host the form still
         // translates once below, but never again.
-        _resourceService = (IResourceService)_pluginHost.ServiceManager.GetService( typeof( IResourceService));
+        _resourceService = _pluginHost.ServiceManager.Service<IResourceService>();
         _resourceService.LanguageChanged += new LanguageChangedEventHandler(_resourceService_LanguageChanged);
       }
       CenterWindow();

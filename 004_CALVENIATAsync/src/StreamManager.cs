@@ -88,9 +88,9 @@ namespace CALVENIA.TAsync
         string s = TruckAlignerMessageHelper.Serialize(msg);
         Serialport.Write(s);
 
-        // Replies of Negative type are not expected, so no timeout watch is added for them; write
+        // Requests with no reply type expect no reply, so no timeout watch is added for them; write
         // failures are swallowed silently.
-        if (msg.ResponseMessageType!=TruckAlignerMessageType.Negative) _watchDogManager.Add(msg);
+        if (msg.ResponseMessageType!=TruckAlignerMessageType.tamUnknown) _watchDogManager.Add(msg);
       }
       catch 
       {
@@ -113,7 +113,7 @@ namespace CALVENIA.TAsync
         {
           string s = TruckAlignerMessageHelper.Serialize(msg);
           Serialport.Write(s);
-          if (msg.ResponseMessageType!=TruckAlignerMessageType.Negative) _watchDogManager.Add(msg);
+          if (msg.ResponseMessageType!=TruckAlignerMessageType.tamUnknown) _watchDogManager.Add(msg);
           // Discarding the out buffer after Write drops any bytes not yet transmitted.
           Serialport.DiscardOutBuffer();
         }

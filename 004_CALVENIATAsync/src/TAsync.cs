@@ -17,7 +17,7 @@ namespace CALVENIA.TAsync
 	/// <summary>
 	/// Truck aligner synchronization plugin.
 	/// </summary>
-	public class TAsync : System.Windows.Forms.UserControl, CALVENIA.HomeBase.Interfaces.IPluginHomeBase, CALVENIA.HomeBase.Interfaces.IPluginClient, CALVENIA.HomeBase.Interfaces.ILicensedPlugin, CALVENIA.Interfaces.IPlugin, CALVENIA.HomeBase.Interfaces.IPluginGraphics
+	public class TAsync : System.Windows.Forms.UserControl, CALVENIA.HomeBase.Interfaces.IPluginHomeBase, CALVENIA.HomeBase.Interfaces.IPluginClient, CALVENIA.HomeBase.Interfaces.ILicensedPlugin, CALVENIA.Interfaces.IPlugin, CALVENIA.HomeBase.Interfaces.IPluginGraphics, CALVENIA.HomeBase.Interfaces.IPluginView
 	{
 		private System.Windows.Forms.Panel panelOrderInfo;
 
@@ -1147,6 +1147,7 @@ namespace CALVENIA.TAsync
 						else
 						{
 							this.StopCommunication();
+							this.StopSession();
 						}
 					}
 				}
@@ -1259,9 +1260,9 @@ namespace CALVENIA.TAsync
 		public bool Initialize()
 		{
 			_iDatalayer = _pluginHost.DataLayer;
-			_iDatalayer.OnOrderDataChanged += new CALVENIA.HomeBase.Interfaces.OrderDataChangedEventHandler(_iDatalayer_OnOrderDataChanged);
-			_iDatalayer.OnOrderDetailsDataChanged += new CALVENIA.HomeBase.Interfaces.OrderDetailsDataChangedEventHandler(_iDatalayer_OnOrderDetailsDataChanged);
-			_resourceService = (CALVENIA.HomeBase.Interfaces.IResourceService)_pluginHost.ServiceManager.GetService(typeof(CALVENIA.HomeBase.Interfaces.IResourceService));
+			_iDatalayer.OnOrderDataChanged += new EventHandler(_iDatalayer_OnOrderDataChanged);
+			_iDatalayer.OnOrderDetailsDataChanged += new EventHandler(_iDatalayer_OnOrderDetailsDataChanged);
+			_resourceService = _pluginHost.ServiceManager.Service<CALVENIA.HomeBase.Interfaces.IResourceService>();
 			_resourceService.LanguageChanged +=new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(_resourceService_LanguageChanged);
 			// This is called once by hand so that translated texts are applied right away, before
 			// any language change event is raised.
@@ -1329,6 +1330,28 @@ namespace CALVENIA.TAsync
 			{
 				return this;
 			}
+		}
+
+		// The current plugin contract: the control itself is the one view, and the host's states turn Active on and off.
+		public CALVENIA.Plugins.Enums.PluginFunctionality MainFunctionality { get { return CALVENIA.Plugins.Enums.PluginFunctionality.None; } }
+		public CALVENIA.Plugins.Enums.PluginFunctionality Functionality { get { return MainFunctionality; } }
+		public System.Collections.Generic.IList<CALVENIA.HomeBase.Interfaces.IPluginView> PluginViews { get { return new CALVENIA.HomeBase.Interfaces.IPluginView[] { this }; } }
+		public System.Drawing.Bitmap Image64 { get { return Image; } }
+		public Color TileColor { get { return BackColor; } }
+		public string SystemType { get { return Name; } }
+		public object ViewControl { get { return this; } set { } }
+		public bool IsStarted { get { return Active; } }
+		public void StartView() { Active = true; }
+		public void StopView() { Active = false; }
+		public void UpdateView() { }
+		public System.Collections.Generic.List<CALVENIA.HomeBase.Interfaces.CalibrationModel> GetCalibrations(params string[] ids) { return new System.Collections.Generic.List<CALVENIA.HomeBase.Interfaces.CalibrationModel>(); }
+		public void SetLogger(NORVEDEX.Logging.Core.ILogger logger) { }
+		public void SetView(CALVENIA.HomeBase.Interfaces.IPluginView view) { }
+		private CALVENIA.HomeBase.Interfaces.PluginState _state;
+		public CALVENIA.HomeBase.Interfaces.PluginState State
+		{
+			get { return _state; }
+			set { _state = value; Active = value == CALVENIA.HomeBase.Interfaces.PluginState.Running || value == CALVENIA.HomeBase.Interfaces.PluginState.Debugging || value == CALVENIA.HomeBase.Interfaces.PluginState.Started || value == CALVENIA.HomeBase.Interfaces.PluginState.Shown; }
 		}
 		#endregion
 
@@ -1530,10 +1553,10 @@ namespace CALVENIA.TAsync
 					{
 						CALVENIA.HomeBase.cs.Synchronization syncRow = this._iDatalayer.Synchronizations.FindByPCAndOrderAndOrderDetailId(System.Environment.MachineName,Convert.ToInt32(row["OrderId"]),Convert.ToInt32(rows[0]["OrderDetailId"]));
 						// An order is listed only when this machine has no sync record for its
-						// first detail, or when that record's status is Updated. Orders whose
-						// record has any other status, such as Sent, stay hidden until the device
+						// first detail, or when that record's status is Unlocked. Orders whose
+						// record has any other status, such as Locked, stay hidden until the device
 						// answers.
-						if (syncRow == null || syncRow.Status == Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Updated)) // No old records exists or updated
+						if (syncRow == null || syncRow.Status == Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Unlocked)) // No old records exists or updated
 						{
 							ListViewItem item = new ListViewItem(row["OrderStr"].ToString());
 							// The image index is the order state plus 2. The image list holds
@@ -1631,7 +1654,7 @@ namespace CALVENIA.TAsync
 
 			if (this._configurationService == null)
 			{
-				_configurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService)(this._pluginHost.ServiceManager.GetService(typeof(CALVENIA.HomeBase.Interfaces.IConfigurationService)));
+				_configurationService = this._pluginHost.ServiceManager.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
 			}
 			// Port settings and sync options are read again on every activation, so configuration
 			// changes take effect the next time the plugin is opened.
@@ -1877,12 +1900,12 @@ namespace CALVENIA.TAsync
 					dbOrder.OrderState = order.Status;
 					_iDatalayer.Orders.Update(dbOrder);
 				}
-				// The sync record is marked Updated for the current session, so the order shows in
+				// The sync record is marked Unlocked for the current session, so the order shows in
 				// the computer list again.
-				syncRow.Status = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Updated);
+				syncRow.Status = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Unlocked);
 				syncRow.SessionId = this._CurrentSessionID;
 				syncRow.Updated = System.DateTime.Now;
-				syncRow.Action = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.GetOrder);
+				syncRow.Action = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.RecivedFromDevice);
 				_iDatalayer.Synchronizations.Update(syncRow);
 				CALVENIA.HomeBase.cs.OrderDetail[]	orderDetails	= _iDatalayer.OrderDetails.FindByOrder(syncRow.OrderId);
 				if (orderDetails.Length > 0)	
@@ -2236,10 +2259,10 @@ namespace CALVENIA.TAsync
 			syncRow.OrderId					= orderID;
 			syncRow.OrderDetailId			= orderDetailID;
 			// This cookie ties the new database order to the device order. It is sent to the
-			// device below, and later copies find the order through FindByCockie.
+			// device below, and later copies find the order through FindByCookie.
 			syncRow.Cockie					= this.CreateCookie();
-			syncRow.Status					= Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Updated);
-			syncRow.Action					= Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.GetOrder);
+			syncRow.Status					= Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Unlocked);
+			syncRow.Action					= Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.RecivedFromDevice);
 			syncRow.Created					= System.DateTime.Now;
 			syncRow.Updated					= System.DateTime.Now;
 			syncRow.PCName					= System.Environment.MachineName;
@@ -2390,7 +2413,7 @@ namespace CALVENIA.TAsync
 			//
 			if (order.Cookie != 0)
 			{
-				CALVENIA.HomeBase.cs.Synchronization syncRow = _iDatalayer.Synchronizations.FindByCockie(order.Cookie);
+				CALVENIA.HomeBase.cs.Synchronization syncRow = _iDatalayer.Synchronizations.FindByCookie(order.Cookie);
 				if (syncRow != null)
 				{
 					UpdateOrderInDB(order,syncRow);
@@ -2641,7 +2664,7 @@ namespace CALVENIA.TAsync
 		}
 
 		/// <summary>
-		/// The computer list is refreshed so that copied orders with an Updated sync status appear
+		/// The computer list is refreshed so that copied orders with an Unlocked sync status appear
 		/// in it.
 		/// </summary>
 		private void EndDeviceBatchTransfer() 
@@ -2842,10 +2865,10 @@ namespace CALVENIA.TAsync
 					{
 						od.Cookie = syncRow.Cockie;
 						this._streamManager.SendMessage(new TruckAlignerMessagePutOrder(od));
-						// The status stays Sent until the order is copied back, so the order drops
+						// The status stays Locked until the order is copied back, so the order drops
 						// out of the computer list meanwhile.
-						syncRow.Status   = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Sent);
-						syncRow.Action   = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.PutOrder);
+						syncRow.Status   = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Locked);
+						syncRow.Action   = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.UpdatedInDevice);
 						syncRow.Updated  = System.DateTime.Now;
 						syncRow.Result   = 0;
 						syncRow.SessionId= this._CurrentSessionID;
@@ -2853,14 +2876,14 @@ namespace CALVENIA.TAsync
 					}
 					else
 					{
-						// A first send creates the sync record with a new cookie and the New
+						// A first send creates the sync record with a new cookie and the CreatedInDevice
 						// action.
 						syncRow = new CALVENIA.HomeBase.cs.Synchronization();
 						syncRow.OrderId = orderId;
 						syncRow.OrderDetailId = orderDetail.OrderDetailId;
 						syncRow.Cockie = CreateCookie();
-						syncRow.Status = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Sent);
-						syncRow.Action = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.New);
+						syncRow.Status = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncStatusType.Locked);
+						syncRow.Action = Convert.ToInt32(CALVENIA.HomeBase.cs.SyncActionType.CreatedInDevice);
 						syncRow.Created = System.DateTime.Now;
 						syncRow.Updated = System.DateTime.Now;
 						syncRow.PCName = System.Environment.MachineName;
@@ -3036,8 +3059,8 @@ namespace CALVENIA.TAsync
 				_progressDlg.SynchronizeControl = this;
 				_progressDlg.Show();
 			}
-            // The host's progress is updated as well, so both displays stay in step.
-            this.Host.Progress.Update(this, e.Message, e.Position, e.Total);
+            // The host's progress is updated as well when the host shows one, so both displays stay in step.
+            (this.Host as CALVENIA.HomeBase.Interfaces.IProgress)?.Update(this, e.Message, e.Position, e.Total);
 		}
 
 		private void _progress_CompleteEvent(object sender, System.EventArgs e)
@@ -3049,7 +3072,7 @@ namespace CALVENIA.TAsync
 				_progressDlg = null;
 				Application.DoEvents();
 			}
-            this.Host.Progress.Complete(this);
+            (this.Host as CALVENIA.HomeBase.Interfaces.IProgress)?.Complete(this);
 		}
 		private void buttonTransferDataFromPCToDevice_Click(object sender, System.EventArgs e)
 		{
@@ -3515,6 +3538,8 @@ namespace CALVENIA.TAsync
 					TruckAlignerMessageSoftwareVersionResponse softwareVersionResponse = e.Message as TruckAlignerMessageSoftwareVersionResponse;
 					_currentSoftwareVersion = softwareVersionResponse.SoftwareVersion ;
 					this.visualExtender1.GetTitle(panelDevice).SubtitleText = string.Format(" {0}{1}  {2}{3}",new object[] {CALVENIA.TAsync.Resources.Strings.TAsyncDevice,_currentDeviceID,"Version:",_currentSoftwareVersion});
+					if (!ValidateSoftwareVersionOfControlUnit(_currentDeviceID, _currentSoftwareVersion))
+						this.BeginInvoke(new ShowDeviceSoftwareVersionWarningMessageHandler(ShowDeviceSoftwareVersionWarningMessage));
 					break;
 				case TruckAlignerMessageType.tamPutOrderResponse:
 					this.NextComputerBatchTransfer();
@@ -3522,9 +3547,9 @@ namespace CALVENIA.TAsync
 				case TruckAlignerMessageType.tamOrderInfoResponse:
 					TruckAlignerMessageOrderInfoResponse orderInfo = e.Message as TruckAlignerMessageOrderInfoResponse;
 					this.UpdateDeviceData(orderInfo.OrderData);
-					// With auto-transfer set to ClosedToPC, the first order info of each
+					// With auto-transfer set to Closed, the first order info of each
 					// activation copies all closed orders to the computer.
-					if (this._syncAutoTransferStatus == CALVENIA.HomeBase.Interfaces.SyncAutoTransferStatusType.ClosedToPC && _autosyncDone == false)
+					if (this._syncAutoTransferStatus == CALVENIA.HomeBase.Interfaces.SyncAutoTransferStatusType.Closed && _autosyncDone == false)
 					{
 						_autosyncDone = true;
 						CopyDeviceOrdersByStatus(OrderStatusFilterEnum.Closed);
@@ -3543,7 +3568,7 @@ namespace CALVENIA.TAsync
 					//
 					if (deleteByOrderIdResponse.Cookie != 0)
 					{
-						CALVENIA.HomeBase.cs.Synchronization syncRow = _iDatalayer.Synchronizations.FindByCockie(deleteByOrderIdResponse.Cookie);
+						CALVENIA.HomeBase.cs.Synchronization syncRow = _iDatalayer.Synchronizations.FindByCookie(deleteByOrderIdResponse.Cookie);
 						if (syncRow != null)
 						{
                             _iDatalayer.Synchronizations.Delete(syncRow.SynchronizationId);

@@ -881,12 +881,6 @@ namespace CALVENIA.TAsync
 		{
 			StringBuilder sb = new StringBuilder();
 
-			// Append the XML string
-			sb.Append(this.OrderData);
-
-			// Add end character for the XML string
-			sb.Append((char)0x1a);
-
 			sb.AppendFormat("{0},","ORDI");
 			if (Status == 0)
 			{
@@ -894,7 +888,11 @@ namespace CALVENIA.TAsync
 				sb.AppendFormat("OK,");
 
 				// Send DeviceId
-				sb.AppendFormat("{0}",DeviceId.ToString());
+				sb.AppendFormat("{0},",DeviceId.ToString());
+
+				// Append the XML string and its end character
+				sb.Append(this.OrderData);
+				sb.Append((char)0x1a);
 			}
 			else
 			{

@@ -16,7 +16,7 @@ namespace CALVENIA.TAsync
         /// This default applies when the parameterless constructor is used, and Parse overwrites
         /// it.
         /// </summary>
-        public SyncAutoTransferStatusType TransferStatusType = SyncAutoTransferStatusType.atSUOrder;
+        public SyncAutoTransferStatusType TransferStatusType = SyncAutoTransferStatusType.All;
 
         #region Constructor
         public TruckAlignerMessageCountOrder() : base(TruckAlignerMessageType.tamCountOrder) { }

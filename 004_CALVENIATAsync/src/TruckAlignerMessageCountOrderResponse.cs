@@ -18,11 +18,7 @@ namespace CALVENIA.TAsync
         private static Regex regexCountOrderResponseError = new Regex(@"ORDC,ERROR,(?<device>\d+),(?<error>\d+)\r", RegexOptions.Compiled);
 
         #region Constructor
-        /// <summary>
-        /// The base receives tamSoftwareVersionResponse, not a count-order type. Any code that
-        /// dispatches on the message type sees this object as that type.
-        /// </summary>
-        public TruckAlignerMessageCountOrderResponse() : base(TruckAlignerMessageType.tamSoftwareVersionResponse) { }
+        public TruckAlignerMessageCountOrderResponse() : base(TruckAlignerMessageType.tamCountOrderResponse) { }
         #endregion
 
         #region Parse and ToString

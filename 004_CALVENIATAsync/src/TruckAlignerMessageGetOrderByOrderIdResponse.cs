@@ -59,18 +59,15 @@ namespace CALVENIA.TAsync
         {
             StringBuilder sb = new StringBuilder();
 
-            // The order text is written ahead of the header and no 0x1A follows it, so this text
-            // does not parse back.
-            if (this.OrderData != null)
-                sb.Append(this.OrderData.ToString());
-
             sb.AppendFormat("{0},", "GORD");
 
             if (this.Status == 0)
             {
                 //NO ERROR
                 sb.AppendFormat("OK,");
-                sb.AppendFormat("{0}", this.DeviceId.ToString());
+                sb.AppendFormat("{0},", this.DeviceId.ToString());
+                sb.Append(this.OrderData);
+                sb.Append((char)0x1A);
             }
             else
             {

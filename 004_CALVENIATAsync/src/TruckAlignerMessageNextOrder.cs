@@ -13,7 +13,7 @@ namespace CALVENIA.TAsync
     public class TruckAlignerMessageNextOrder : TruckAlignerMessage
     {
         public string Command = "ORDN";
-        public SyncAutoTransferStatusType TransferStatusType = SyncAutoTransferStatusType.atAutoOrder;
+        public SyncAutoTransferStatusType TransferStatusType = SyncAutoTransferStatusType.Closed;
 
         #region Constructor
         public TruckAlignerMessageNextOrder() : base(TruckAlignerMessageType.tamNextOrder) { }

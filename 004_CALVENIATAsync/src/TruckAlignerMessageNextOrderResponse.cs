@@ -58,18 +58,15 @@ namespace CALVENIA.TAsync
         {
             StringBuilder sb = new StringBuilder();
 
-            // The order text is written before the ORDN header and no 0x1A follows it. This output
-            // does not round-trip through Parse.
-            if (this.OrderData != null)
-                sb.Append(this.OrderData.ToString());
-
             sb.AppendFormat("{0},", "ORDN");
 
             if (this.Status == 0)
             {
                 //NO ERROR
                 sb.AppendFormat("OK,");
-                sb.AppendFormat("{0}", this.DeviceId.ToString());
+                sb.AppendFormat("{0},", this.DeviceId.ToString());
+                sb.Append(this.OrderData);
+                sb.Append((char)0x1A);
             }
             else
             {

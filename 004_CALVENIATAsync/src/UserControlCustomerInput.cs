@@ -498,7 +498,7 @@ namespace CALVENIA.TAsync
 			str22 = newString;
 			// Lengths that differ by more than one can never count as similar, which also keeps
 			// the index loops below inside the shorter string.
-			if (Math.Abs(str11.Length - str22.Length) > 1) return false;
+			if (System.Math.Abs(str11.Length - str22.Length) > 1) return false;
 			if (str11 == str22) return true;
 			// k counts the positions where both strings have the same character, up to the length
 			// of the shorter one.

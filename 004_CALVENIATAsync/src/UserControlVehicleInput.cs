@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CALVENIA.Utilities.Hash;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Interfaces;
 using System.Resources;
@@ -346,7 +345,7 @@ namespace CALVENIA.TAsync
 
       // Different lengths are compared position by position from the start, so one inserted
       // character early in the string shifts everything after it. "XABC" and "ABC" fail this way.
-      if (Math.Abs(str1.Length - str2.Length) > 1) 
+      if (System.Math.Abs(str1.Length - str2.Length) > 1) 
         return false;
       if (str1 == str2) 
         return true;

@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.ComponentModel;
 using System.Collections;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Utilities;
@@ -24,7 +25,7 @@ namespace CALVENIA.TAsync
       _timeOutCheckerWork = new BackgroundWorker();
       _timeOutCheckerWork.WorkerReportsProgress = false;
       _timeOutCheckerWork.WorkerSupportsCancellation = true;
-      _timeOutCheckerWork.DoWork += new BackgroundWorker.DoWorkEventHandler(TimeOutCheckerWork);
+      _timeOutCheckerWork.DoWork += new DoWorkEventHandler(TimeOutCheckerWork);
     }
 
     public void SetSignal( WatchDog watchDog)
@@ -97,7 +98,7 @@ namespace CALVENIA.TAsync
 
     public void Dispose()
     {
-      _timeOutCheckerWork.DoWork -= new BackgroundWorker.DoWorkEventHandler(TimeOutCheckerWork);
+      _timeOutCheckerWork.DoWork -= new DoWorkEventHandler(TimeOutCheckerWork);
       Clear();
     }
 

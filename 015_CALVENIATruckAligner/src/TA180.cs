@@ -13,7 +13,7 @@ using System.Drawing.Drawing2D;
 
 namespace CALVENIA.TruckAligner
 {
-	public class TA180 : System.Windows.Forms.UserControl, IPluginClient, ILicensedPlugin, IPluginHomeBase, IPlugin, IPluginGraphics 
+	public class TA180 : System.Windows.Forms.UserControl, IPluginClient, ILicensedPlugin, IPluginHomeBase, IPlugin, IPluginGraphics, IPluginView
 	{
 		private System.ComponentModel.Container components = null;
 
@@ -101,9 +101,9 @@ namespace CALVENIA.TruckAligner
 				// fire twice.
 				_Host = value;
 				_dataLayer = _Host.DataLayer;
-				_resourceService = (IResourceService)_Host.ServiceManager.GetService(typeof(IResourceService));
-				_dataLayer.OnOrderDetailsPositionChanged +=new OrderDetailsPositionChangedEventHandler(_dataLayer_OrderDetailsPositionChanged);
-				_dataLayer.OnFrameOrAxleChanged +=new	FrameOrAxleChangedEventHandler(_dataLayer_OnFrameOrAxleChanged);
+				_resourceService = _Host.ServiceManager.Service<IResourceService>();
+				_dataLayer.OnOrderDetailsPositionChanged +=new EventHandler(_dataLayer_OrderDetailsPositionChanged);
+				_dataLayer.OnFrameOrAxleChanged +=new	EventHandler(_dataLayer_OnFrameOrAxleChanged);
 				_resourceService.LanguageChanged += new LanguageChangedEventHandler(_resourceService_LanguageChanged);
 			}
 		}
@@ -137,6 +137,28 @@ namespace CALVENIA.TruckAligner
 		public MainMenu PluginMenu{ get{ return null;}}
 		public int ClientHeight { get{ return 600; }}
 		public int ClientWidth { get{ return 800; }}
+
+		// The current plugin contract: the control itself is the one view, and the host's states turn Active on and off.
+		public CALVENIA.Plugins.Enums.PluginFunctionality MainFunctionality { get { return CALVENIA.Plugins.Enums.PluginFunctionality.None; } }
+		public CALVENIA.Plugins.Enums.PluginFunctionality Functionality { get { return MainFunctionality; } }
+		public System.Collections.Generic.IList<IPluginView> PluginViews { get { return new IPluginView[] { this }; } }
+		public System.Drawing.Bitmap Image64 { get { return Image; } }
+		public Color TileColor { get { return BackColor; } }
+		public string SystemType { get { return Name; } }
+		public object ViewControl { get { return this; } set { } }
+		public bool IsStarted { get { return Active; } }
+		public void StartView() { Active = true; }
+		public void StopView() { Active = false; }
+		public void UpdateView() { }
+		public System.Collections.Generic.List<CalibrationModel> GetCalibrations(params string[] ids) { return new System.Collections.Generic.List<CalibrationModel>(); }
+		public void SetLogger(NORVEDEX.Logging.Core.ILogger logger) { }
+		public void SetView(IPluginView view) { }
+		private PluginState _state;
+		public PluginState State
+		{
+			get { return _state; }
+			set { _state = value; Active = value == PluginState.Running || value == PluginState.Debugging || value == PluginState.Started || value == PluginState.Shown; }
+		}
 		#endregion
 
 		#region Designer
