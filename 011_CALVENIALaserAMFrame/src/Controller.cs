@@ -1187,11 +1187,11 @@ namespace CALVENIA.LaserAMFrame
                 case TruckOrientation.Centerline:
                     framePoints = SortFramePoints(dbFramePoints, TruckOrientation.Centerline);
                     break;
-                case TruckOrientation.LeftVertical:
-                    framePoints = SortFramePoints(dbFramePoints, TruckOrientation.LeftVertical);
+                case TruckOrientation.LeftSide:
+                    framePoints = SortFramePoints(dbFramePoints, TruckOrientation.LeftSide);
                     break;
-                case TruckOrientation.RightVertical:
-                    framePoints = SortFramePoints(dbFramePoints, TruckOrientation.RightVertical);
+                case TruckOrientation.RightSide:
+                    framePoints = SortFramePoints(dbFramePoints, TruckOrientation.RightSide);
                     break;
             }            
             // All orientations here, centreline included, are ordered with VerticalSort, unlike
@@ -1219,14 +1219,14 @@ namespace CALVENIA.LaserAMFrame
                         fP.Add(f);
                     }
                 }
-                if (truckOrientation == TruckOrientation.LeftVertical)
+                if (truckOrientation == TruckOrientation.LeftSide)
                 {
                     if (f.PointGroup == 1)
                     {
                         fP.Add(f);
                     }
                 }
-                if (truckOrientation == TruckOrientation.RightVertical)
+                if (truckOrientation == TruckOrientation.RightSide)
                 {
                     if (f.PointGroup == 2)
                     {

@@ -4,6 +4,7 @@ using System.Windows;
 
 namespace CALVENIA.LaserAMFrame
 {
+    using Math = System.Math; // inside CALVENIA the name Math would mean the CALVENIA.Math namespace
     /// <summary>
     /// Keeps a frame point together with its square marker on the drawing. The pixels-per-meter
     /// factor turns screen positions into meters.

@@ -662,10 +662,10 @@ namespace CALVENIA.LaserAMFrame
         {
             // The points are added every time the orientation changes. Whether repeated calls add
             // to the existing points or replace them depends on AddPoints.
-            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Left, controller.MeasuredLeftDistortionPoints);
-            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Right, controller.MeasuredRightDistortionPoints);
-            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Left, controller.AdjustedLeftDistortionPoints);
-            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Right, controller.AdjustedRightDistortionPoints);
+            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.LeftSide, controller.MeasuredLeftDistortionPoints);
+            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.RightSide, controller.MeasuredRightDistortionPoints);
+            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.LeftSide, controller.AdjustedLeftDistortionPoints);
+            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.RightSide, controller.AdjustedRightDistortionPoints);
 
             frameSummary.verticalFrameViewMeasure.ToggleValuesForPrint(false);
             frameSummary.verticalFrameViewAdjust.ToggleValuesForPrint(false);
@@ -680,8 +680,8 @@ namespace CALVENIA.LaserAMFrame
 
         private void FrameSummaryShowCenterline()
         {
-            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Center, controller.MeasuredCenterlineDistortionPoints);
-            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Center, controller.AdjustedCenterlineDistortionPoints);
+            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Centerline, controller.MeasuredCenterlineDistortionPoints);
+            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Centerline, controller.AdjustedCenterlineDistortionPoints);
 
             frameSummary.verticalFrameViewMeasure.ToggleValuesForPrint(false);
             frameSummary.verticalFrameViewAdjust.ToggleValuesForPrint(false);
@@ -700,12 +700,12 @@ namespace CALVENIA.LaserAMFrame
         /// </summary>
         private void FrameSummaryShowBoth()
         {
-            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Left, controller.MeasuredLeftDistortionPoints);
-            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Right, controller.MeasuredRightDistortionPoints);
-            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Left, controller.AdjustedLeftDistortionPoints);
-            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Right, controller.AdjustedRightDistortionPoints);
-            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Center, controller.MeasuredCenterlineDistortionPoints);
-            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Center, controller.AdjustedCenterlineDistortionPoints);
+            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.LeftSide, controller.MeasuredLeftDistortionPoints);
+            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.RightSide, controller.MeasuredRightDistortionPoints);
+            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.LeftSide, controller.AdjustedLeftDistortionPoints);
+            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.RightSide, controller.AdjustedRightDistortionPoints);
+            frameSummary.verticalFrameViewMeasure.AddPoints(TruckOrientation.Centerline, controller.MeasuredCenterlineDistortionPoints);
+            frameSummary.verticalFrameViewAdjust.AddPoints(TruckOrientation.Centerline, controller.AdjustedCenterlineDistortionPoints);
 
             frameSummary.verticalFrameViewMeasure.ToggleValuesForPrint(false);
             frameSummary.verticalFrameViewAdjust.ToggleValuesForPrint(false);

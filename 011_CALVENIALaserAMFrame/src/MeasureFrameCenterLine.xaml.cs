@@ -1023,15 +1023,15 @@ namespace CALVENIA.LaserAMFrame
 				CanvasScales.Children.Remove(vehiclePath);
 			}
 			vehiclePath = new Path();
-			if (controller.FrameType == FrameType.FiveAxleBRT)
+			if (controller.FrameType == FrameType.Combined)
 			{
 				vehiclePath = controller.Util.DrawCombinedVehicle(oneMeterInPixels * controller.VcInfo.VehicleLength, controller.VcInfo.VehicleLength, controller.VcInfo.CabTowerLength, controller.VcInfo.ThroatLength, distortedOneMeterPixel, widthRatio);
 			}
-			if (controller.FrameType == FrameType.FourAxleBoom)
+			if (controller.FrameType == FrameType.Straight)
 			{
 				vehiclePath = controller.Util.DrawStraightVehicle(distanceBetweenScales, controller.VcInfo.VehicleLength, distortedOneMeterPixel, widthRatio);
 			}
-			if (controller.FrameType == FrameType.FiveAxleYShaped)
+			if (controller.FrameType == FrameType.YShaped)
 			{
 				vehiclePath = controller.Util.DrawYShapedVehicle(distanceBetweenScales, controller.VcInfo.VehicleLength, controller.VcInfo.ThroatLength, distortedOneMeterPixel, widthRatio);
 			}
@@ -1073,11 +1073,11 @@ namespace CALVENIA.LaserAMFrame
 				// the tower picture.
 				if ((dist * oneMeterInPixels) > controller.VcInfo.CabTowerLength * oneMeterInPixels)
 				{
-					item.SetPicture(FrameMemberType.Spring);
+					item.SetPicture(WPFUtilities.FrameMemberType.FrameMemberNarrow);
 				}
 				else
 				{
-					item.SetPicture(FrameMemberType.Tower);
+					item.SetPicture(WPFUtilities.FrameMemberType.FrameMemberWide);
 				}
 				item.ShowDistanceText = false;
 				CanvasScales.Children.Add(item);
@@ -1182,7 +1182,7 @@ namespace CALVENIA.LaserAMFrame
 			frontScaleMainLine.StrokeThickness = 2;
 			frontScaleMainLine.X1 = startValueFramePointLineConnector - 76;
 			frontScaleMainLine.Y1 = Canvas.GetTop(vehiclePath);
-			if ((controller.FrameType == FrameType.FiveAxleBRT) || (controller.FrameType == FrameType.FiveAxleYShaped))
+			if ((controller.FrameType == FrameType.Combined) || (controller.FrameType == FrameType.YShaped))
 			{
 				frontScaleMainLine.X2 = (Canvas.GetLeft(vehiclePath) - vehiclePath.StrokeThickness / 2);
 			}

@@ -11,6 +11,7 @@ using System.Globalization;
 
 namespace CALVENIA.LaserAMFrame
 {
+    using Math = System.Math; // inside CALVENIA the name Math would mean the CALVENIA.Math namespace
     /// <summary>
     /// Used for both the scale value and distance events, and it carries the new value as text.
     /// </summary>

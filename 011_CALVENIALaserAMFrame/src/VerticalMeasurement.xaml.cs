@@ -15,6 +15,7 @@ using System.Windows.Threading;
 
 namespace CALVENIA.LaserAMFrame
 {
+    using Math = System.Math; // inside CALVENIA the name Math would mean the CALVENIA.Math namespace
     /// <summary>
     /// Interaction logic for VerticalMeasurement.xaml
     /// </summary>

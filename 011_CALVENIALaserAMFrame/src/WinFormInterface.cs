@@ -16,7 +16,7 @@ namespace CALVENIA.LaserAMFrame
     /// 5.0 plugin interface. It must declare itself as being a plugin, and implement the pluging
     /// interfaces.
     /// </summary>
-    public class WinFormInterface : UserControl, IPluginClient
+    public class WinFormInterface : UserControl, IPluginClient, IPluginGraphics, IPluginView
     {
         /// <summary>
         /// Logging is off until log is set, and it is never set here, so WriteLog calls normally do
@@ -52,6 +52,7 @@ namespace CALVENIA.LaserAMFrame
                 licensCriteria.RegistrationFile = "";
                 licensCriteria.RegURL = "http://registration.vendor.example/vision/kc/register.jsp?producttype=LaserAM&bitval=8192&";
                 licensCriteria.Caption = "CALVENIA Laser AM Frame";
+                licensCriteria.UnlocksFunctionality = MainFunctionality;
 
                 //now add the license criterion to our license list
                 //if we only have one licensed component, this step is not
@@ -238,6 +239,34 @@ namespace CALVENIA.LaserAMFrame
         }
 
         #endregion
+
+        // The current host contract, joined to what the plug-in has: it is its own single view, and
+        // the host's Running and Paused states (panel built, panel disposed) switch Active.
+        public CALVENIA.Plugins.Enums.PluginFunctionality MainFunctionality => CALVENIA.Plugins.Enums.PluginFunctionality.FrameMeasurement;
+        public IList<IPluginView> PluginViews => new IPluginView[] { this };
+        public Bitmap Image64 => Image;
+        public Color TileColor => Color.OldLace;
+        public void SetLogger(NORVEDEX.Logging.Core.ILogger logger) { }
+        public void SetView(IPluginView view) { }
+        private PluginState state;
+        public PluginState State
+        {
+            get { return state; }
+            set
+            {
+                state = value;
+                if (value == PluginState.Running && !Active) Active = true;
+                else if (value == PluginState.Paused && Active) Active = false;
+            }
+        }
+        string IPluginView.SystemType => Name;
+        object IPluginView.ViewControl { get { return this; } set { } }
+        bool IPluginView.IsStarted => Active;
+        void IPluginView.StartView() => State = PluginState.Running;
+        void IPluginView.StopView() => State = PluginState.Paused;
+        void IPluginView.UpdateView() { }
+        List<CalibrationModel> IPluginView.GetCalibrations(params string[] ids) => new List<CalibrationModel>();
+        CALVENIA.Plugins.Enums.PluginFunctionality IPluginView.Functionality => MainFunctionality;
 
         string IPluginHomeBase.Name
         {
