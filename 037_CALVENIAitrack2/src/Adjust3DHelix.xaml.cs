@@ -1,9 +1,8 @@
 using HelixToolkit.Wpf;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.itrack2.Controls.Objects3D;
+using CALVENIA.WPFUtilities.Objects3D;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.Math;
-using CALVENIA.Models.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -353,16 +352,16 @@ namespace CALVENIA.itrack2
             switch (currentAxle.AxleType)
             {
                 //Tag axel
-                case (int)AxleType.TRAILER:
-                case (int)AxleType.CARRIER:
-                case (int)AxleType.Trailer_Special_Axle:
-                case (int)AxleType.Carrier_Special_Axle:
+                case (int)AxleTypes.PrimarySteering:
+                case (int)AxleTypes.SecondarySteering:
+                case (int)AxleTypes.PrimarySteeringDriven:
+                case (int)AxleTypes.SecondarySteeringDriven:
                     // The load happens after the rotation; it replaces only Content, so the
                     // transform set here stays in effect.
                     RotateAndScaleAxle("x", 180, 0);
                     _axleModel.Content = LoadAxleModel("Models3D\\Framaxel_kpt_4.obj");
                     break;
-                case (int)AxleType.REARAXLE:
+                case (int)AxleTypes.NonSteering:
                     if (currentAxle.Driven)
                     {
                         // A scale of 10 is applied together with the 180 degree turn. The
@@ -377,15 +376,15 @@ namespace CALVENIA.itrack2
                     }
                     break;
                 //Bakaxel
-                case (int)AxleType.Trailer_Single_Tires_360_Degrees:
-                case (int)AxleType.Trailer_Single_Tires_360_Degrees_With_Angle_Sensor:
+                case (int)AxleTypes.NonSteeringDriven:
+                case (int)AxleTypes.NonSteeringSingleWheelDriven:
                     RotateAndScaleAxle("y", 180, 10);
                     _axleModel.Content = LoadAxleModel("Models3D\\Bakaxel_kpt_simple_3.obj");
                     break;
                 //Styraxel and default
-                case (int)AxleType.Trailer_Single_Tires:
-                case (int)AxleType.Trailer_Single_Tires_Auto:
-                case (int)AxleType.Trailer_Single_Tires_Manual:
+                case (int)AxleTypes.NonSteeringSingle:
+                case (int)AxleTypes.NonSteeringSingleWheel:
+                case (int)AxleTypes.IndependentNonSteering:
                 // Placing default among these cases means any unlisted axle type gets the plain
                 // rear-axle model. It still falls under the switch rules, so the railway cases
                 // below are matched normally.
@@ -393,8 +392,8 @@ namespace CALVENIA.itrack2
                     _axleModel.Content = LoadAxleModel("Models3D\\Bakaxel_kpt.obj");
                     break;
                 //Tågaxel (Railway)
-                case (int)AxleType.Railway_Stub_Axle_With_Angle_Sensor:
-                case (int)AxleType.Railway_Stub_Axle_Without_Angle_Sensor:
+                case (int)AxleTypes.TagAxle:
+                case (int)AxleTypes.IndependentTagAxle:
                     RotateAndScaleAxle("x", 180, 0);
                     RotateAndScaleAxle("z", 180, 0);
                     _axleModel.Content = LoadAxleModel("Models3D\\Tag-axel_20220425_2.obj");

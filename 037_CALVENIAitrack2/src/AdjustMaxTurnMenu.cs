@@ -3,7 +3,6 @@ using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.itrack2.ResourcePlayers;
-using CALVENIA.itrack2.ResourcePlayers.Enums;
 using Stateless;
 using System;
 using System.ComponentModel;
@@ -361,7 +360,7 @@ namespace CALVENIA.itrack2
         {
             DataContext = this;
 
-            Global.HelpSystemService.SetBookmark(HomeBase.Interfaces.ItrackIIBookMark.MEASURE_MAX_TURN);
+            Global.HelpSystemService.SetBookmark(HomeBase.Interfaces.ItrackIIBookMark.AdjustMaxTurn);
 
             // Head 0 may be null. In that case the menu runs as not simulated.
             Simulator = Global.CommunicationHead[0]?.Simulator ?? false;

@@ -151,7 +151,7 @@ namespace CALVENIA.itrack2
 			// A null first head counts as not a simulator.
 			Simulator = Global.CommunicationHead[0]?.Simulator ?? false;
 
-			Global.HelpSystemService.SetBookmark((CALVENIA.HomeBase.Interfaces.ItrackIIBookMark)BookMark.Abweichungsmessung);
+			Global.HelpSystemService.SetBookmark(CALVENIA.HomeBase.Interfaces.ItrackIIBookMark.AdjustToeCamber);
 
 			ShowAdjust3D = true;
 			ShowToggleButton = false;
@@ -182,7 +182,7 @@ namespace CALVENIA.itrack2
 			// sets ScalesIsReverse.
 			_scalesReversed = (_Trailer || vehicleType == 5) && _orderDetails.ScalesIsReverse;
 
-			var axle = DbHandler.Instance.GetCurrentAxle(withView: false);
+			var axle = DbHandler.Instance.GetCurrentAxle(isAfter: false);
 
 			var tempwheel = DbHandler.Instance.GetCurrentWheel(false, true);
 			var tempcWheel = DbHandler.Instance.GetCurrentWheel( true, true);
@@ -190,9 +190,9 @@ namespace CALVENIA.itrack2
 			// A toe runout below -1000 counts as not stored, so the wheel is read again through
 			// the overload without the second argument.
 			if (tempwheel.ToeRunout < -1000)
-				tempwheel = DbHandler.Instance.GetCurrentWheel( false);
+				tempwheel = DbHandler.Instance.GetCurrentWheel( false, false);
 			if (tempcWheel.ToeRunout < -1000)
-				tempcWheel = DbHandler.Instance.GetCurrentWheel( true);
+				tempcWheel = DbHandler.Instance.GetCurrentWheel( true, false);
 
 			_LeftRunoutCamber = tempwheel.CamberRunout;
 			_LeftRunoutToe = tempwheel.ToeRunout;
@@ -203,7 +203,7 @@ namespace CALVENIA.itrack2
 			_LeftFrontDistance = tempwheel.FrontDistance;
 			_RightFrontDistance = tempcWheel.FrontDistance;
 
-			var frame = DbHandler.Instance.GetCurrentFrame(withView: false);
+			var frame = DbHandler.Instance.GetCurrentFrame(isAfter: false);
 
 			_CenterLine = Global.CenterLine;
 
@@ -603,15 +603,15 @@ namespace CALVENIA.itrack2
 			var alsoSaveAlignValues = true;
 
 			var measureAxle = DbHandler.Instance.GetCurrentAxle(
-				withView: false);
+				isAfter: false);
 
 			var axle = DbHandler.Instance.GetCurrentAxle(
-				withView: alsoSaveAlignValues);
+				isAfter: alsoSaveAlignValues);
 
-			var frame = DbHandler.Instance.GetCurrentFrame(withView: false);
+			var frame = DbHandler.Instance.GetCurrentFrame(isAfter: false);
 
-			var leftWheel = DbHandler.Instance.GetCurrentWheel(left: false, withView: alsoSaveAlignValues);
-			var rightWheel = DbHandler.Instance.GetCurrentWheel(left: true, withView: alsoSaveAlignValues);
+			var leftWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: alsoSaveAlignValues);
+			var rightWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: alsoSaveAlignValues);
 
 			leftWheel.Toe = _LeftToe;
 			leftWheel.Camber = _LeftCamber;

@@ -1,14 +1,12 @@
-using Global;
 
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.itrack2.Communication.HID;
 using CALVENIA.itrack2.dialogs;
 using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.itrack2.ResourcePlayers;
-using CALVENIA.itrack2.ResourcePlayers.TwinSteerContainer;
+using static CALVENIA.itrack2.ResourcePlayers.TwinSteerContainer;
 using CALVENIA.Math;
 using CALVENIA.WPFUtilities;
 
@@ -193,7 +191,7 @@ namespace CALVENIA.itrack2
 		}
 
 
-		public Global.ScaleIndicatorType ScaleIndicator=> Global.ScaleIndicator;
+		public ScaleIndicatorType ScaleIndicator=> Global.ScaleIndicator;
 
 		public event PropertyChangedEventHandler PropertyChanged;
 		public void OnPropertyChanged([CallerMemberName] string propertyName = "")
@@ -518,7 +516,7 @@ namespace CALVENIA.itrack2
 		public void Activate()
 		{
 			DataContext = this;
-			Global.HelpSystemService.SetBookmark(CALVENIA.HomeBase.Interfaces.ItrackIIBookMark.TwinSteerMenu2);
+			Global.HelpSystemService.SetBookmark(CALVENIA.HomeBase.Interfaces.ItrackIIBookMark.AdjustTwinSteerWithPlay);
 
 			_referenceMeasureAxle = new MeasuredAxle();
 			_currentMeasureAxle = new MeasuredAxle();
@@ -529,8 +527,8 @@ namespace CALVENIA.itrack2
 			_axleAfter = DbHandler.Instance.GetCurrentAxle(true);
 
 			Wheel rw, lw;    //referncewheel
-			Wheel lmw = DbHandler.Instance.GetCurrentWheel(false);   //currentmeasurewheel
-			Wheel rmw = DbHandler.Instance.GetCurrentWheel(true);
+			Wheel lmw = DbHandler.Instance.GetCurrentWheel(false, false);   //currentmeasurewheel
+			Wheel rmw = DbHandler.Instance.GetCurrentWheel(true, false);
 			// -100000 marks an unset value. The "after" wheels replace the "before" wheels only
 			// when their toe runout is set.
 			if (DbHandler.Instance.GetCurrentWheel(false, true).ToeRunout != -100000)
@@ -553,7 +551,7 @@ namespace CALVENIA.itrack2
 
 			// Twin-steer adjust mode is used only when the "before" axle has a twin-steer value
 			// configured.
-			MeasureMode = _axleBefore.TwinSteer > -100000 ? MeasurementMode.TWINSTEERADJUST : MeasurementMode.WHEELBASEDSTEERANGLE;
+			MeasureMode = _axleBefore.TwinSteer > -100000 ? Global.MeasurementMode.After_Adjustement : Global.MeasurementMode.Before_Adjustement;
 
 			_axleCriteriaCurrent = DbHandler.Instance.GetCurrentAxleCriteria();
 
@@ -790,7 +788,7 @@ namespace CALVENIA.itrack2
 
 		public void TurnSeeringWheel(bool turn)
 		{
-			Scene = (turn ? SceneEnum.TwinsteerChangeTurnLeft : SceneEnum.TwinsteerChangeStop);
+			Scene = (turn ? SceneEnum.SteerangleTurn : SceneEnum.SteerangleHold);
 		}
 
 		public void SetScaleValue(double Value, int ScaleRange, int ApprovedRange, int CenterRange)
@@ -887,7 +885,7 @@ namespace CALVENIA.itrack2
 
 		public void TurnSteeringWheel(bool turn)
 		{
-			Scene = (turn ? SceneEnum.TwinsteerChangeTurnLeft : SceneEnum.TwinsteerChangeStop);
+			Scene = (turn ? SceneEnum.SteerangleTurn : SceneEnum.SteerangleHold);
 		}
 
 		#region EventHandlers

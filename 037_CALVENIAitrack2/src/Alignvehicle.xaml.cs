@@ -288,7 +288,7 @@ namespace CALVENIA.itrack2 {
             Simulator = Global.CommunicationHead.FirstOrDefault()?.Simulator ?? false;
 
             //setup the help for this control
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.alignvehicle);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.None);
             _ec = new MeasureControl.EventControl();
             _ec.OnButton += Ec_OnButton;
             _ec.OnRequest += Ec_OnRequest;
@@ -464,9 +464,9 @@ namespace CALVENIA.itrack2 {
                         // The colour uses the unrounded difference: below 0.25 is green, 0.25 up
                         // to below 0.5 is orange, and 0.5 or more is red. So 0.32 shows orange as
                         // "0.3".
-                        if (Math.Abs(result) < 0.5 && Math.Abs(result) >= 0.25)
+                        if (System.Math.Abs(result) < 0.5 && System.Math.Abs(result) >= 0.25)
                             Toe2Label.Foreground = new SolidColorBrush(Colors.DarkOrange);
-                        else if (Math.Abs(result) < 0.25)
+                        else if (System.Math.Abs(result) < 0.25)
                             Toe2Label.Foreground = new SolidColorBrush(Colors.Green);
                         else
                             Toe2Label.Foreground = new SolidColorBrush(Colors.Red);

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
-using CALVENIA.itrack2.Global;
 using CALVENIA.itrack2.Interfaces;
 using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
@@ -19,7 +18,7 @@ namespace CALVENIA.itrack2
     public partial class CalibrationCompare : UserControl, IView, System.ComponentModel.INotifyPropertyChanged
     {
         #region Properties
-        public ScaleIndicatorType ScaleIndicator => Global.Global.ScaleIndicator;
+        public ScaleIndicatorType ScaleIndicator => Global.ScaleIndicator;
         #endregion
 
         private double _oldValue = 00;
@@ -58,7 +57,7 @@ namespace CALVENIA.itrack2
 
         #region Properties
         public bool UseSimulator { get => _UseSimulator; set { _UseSimulator = value; OnPropertyChanged(); } }
-        public dynamic Translate { get => Global.Global.LanguageService.Translate; }
+        public dynamic Translate { get => Global.LanguageService.Translate; }
         public bool MovieVisible { get => _MovieVisible; set { _MovieVisible = value; OnPropertyChanged(); } }
         public string ToeValue { get => _ToeValue; set { _ToeValue = value; OnPropertyChanged(); } }
         public bool ToeValueVisible { get => _ToeValueVisible; set { _ToeValueVisible = value; OnPropertyChanged(); } }
@@ -89,7 +88,7 @@ namespace CALVENIA.itrack2
         {
             var m = string.Format("Unhandled trigger in {0}, state = {1}, trigger = {2}", nameof(CalibrationCompare),
                 state, trigger);
-            Global.Global.Logger.Debug(m);
+            Global.Logger.Debug(m);
         }
 
         private void SetupStateMachine()
@@ -268,7 +267,7 @@ namespace CALVENIA.itrack2
         public void Activate()
         {
             // If the first communication head is null, the simulator is treated as off.
-            this.UseSimulator = Global.Global.CommunicationHead[0]?.Simulator ?? false;
+            this.UseSimulator = Global.CommunicationHead[0]?.Simulator ?? false;
 
             this._ec = new EventControl();
             this._ec.OnRequest += this.Ec_OnRequest;
@@ -326,9 +325,9 @@ namespace CALVENIA.itrack2
             this.Dispatcher.Invoke(() =>
             {
                 var m = new CALVENIA.WPFUtilities.MessageBox(
-                    (string)Global.Global.LanguageService.Translate.String_WarningWrongMeasuringHead,
-                    (object)Global.Global.LanguageService.Translate.String_ChangeMeasuringHead,
-                    (string)Global.Global.LanguageService.Translate.Dialog_WrongMeasuringHeadOK,
+                    (string)Global.LanguageService.Translate.String_WarningWrongMeasuringHead,
+                    (object)Global.LanguageService.Translate.String_ChangeMeasuringHead,
+                    (string)Global.LanguageService.Translate.Dialog_WrongMeasuringHeadOK,
                     "");
 
                 m.ShowModalDialog(m.GetHandle(this));

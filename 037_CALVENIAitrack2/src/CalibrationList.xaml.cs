@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using CALVENIA.itrack2.CalibrationData;
-using CALVENIA.itrack2.Rotation;
 
 namespace CALVENIA.itrack2
 {

@@ -9,7 +9,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for CalibrationMenu.xaml
     /// </summary>
-    public partial class CalibrationMenu : UserControl, IView
+    public partial class CalibrationMenu : UserControl, Interfaces.IView
     {
         public CalibrationMenu()
         {
@@ -28,7 +28,7 @@ namespace CALVENIA.itrack2
             this.viewBase.ShowBeforeAfter = false;
             // The calibration list reloads on every activation, not once at construction.
             this.calibrationList.LoadData();
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.CalibrationMenu);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.Calibration);
         }
 
         private void AdjustTile_Click(object sender, EventArgs e)

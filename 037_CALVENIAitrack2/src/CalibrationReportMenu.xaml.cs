@@ -1,5 +1,3 @@
-using CALVENIA.itrack2.Computer;
-using CALVENIA.itrack2.Utilities;
 using System;
 using System.Windows;
 using System.Windows.Controls;

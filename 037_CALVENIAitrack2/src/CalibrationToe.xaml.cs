@@ -19,7 +19,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for CalibrationToe.xaml
     /// </summary>
-    public partial class CalibrationToe : IView, INotifyPropertyChanged
+    public partial class CalibrationToe : Interfaces.IView, INotifyPropertyChanged
     {
         private double _oldValue;
         private int _counterApprovedValue;
@@ -453,7 +453,7 @@ namespace CALVENIA.itrack2
 
         public void Activate()
         {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.ToeCalibration);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.CalibrateToe);
 
             // A fresh EventControl is made on every activation, since the previous one is disposed
             // when the control is hidden.

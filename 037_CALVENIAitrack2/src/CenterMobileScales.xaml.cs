@@ -500,7 +500,7 @@ namespace CALVENIA.itrack2
             // Takes the simulator flag of the first communication head; a null head counts as live
             // hardware.
             Simulator = Global.CommunicationHead[0]?.Simulator ?? false;
-            Global.HelpSystemService.SetBookmark(CALVENIA.HomeBase.Interfaces.ItrackIIBookMark.CenterMobileScales);
+            Global.HelpSystemService.SetBookmark(CALVENIA.HomeBase.Interfaces.ItrackIIBookMark.MobileScales);
             ScalesVisible = false;
             IsNextStepEnabled = true;
             // A new EventControl is created on each activation; it is disposed and its handlers

@@ -14,7 +14,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for DiagnoseMenu.xaml
     /// </summary>
-    public partial class DiagnoseMenu : UserControl, IView, INotifyPropertyChanged
+    public partial class DiagnoseMenu : UserControl, Interfaces.IView, INotifyPropertyChanged
     {
         /// <summary>
         /// None hides both result panels.
@@ -488,7 +488,7 @@ namespace CALVENIA.itrack2
             viewBase.ShowBattery = false;
             viewBase.ShowBeforeAfter = false;
 
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.DiagnoseMenue);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.Diagnose);
 
             ClearReciverTest();
             // A new EventControl is made on every activation. The handler is attached before Init

@@ -83,19 +83,19 @@ namespace CALVENIA.itrack2
         /// <summary>
         /// A disconnect only resets State. SerialNumber keeps its last value.
         /// </summary>
-        private void JbcStatus_Disconnected(object sender, BluetoothCommunication.BluetoothMeasuringDevice.ConnectionArgs e)
+        private void JbcStatus_Disconnected(object sender, Communication.BluetoothCommunication.BluetoothMeasuringDevice.ConnectionArgs e)
         {
             State = StateEnum.Disconnected;
         }
 
-        private void JbcStatus_OnMessage(object sender, BluetoothCommunication.JBC.OnMessageEventArgs e)
+        private void JbcStatus_OnMessage(object sender, Communication.BluetoothCommunication.JBC.OnMessageEventArgs e)
         {
-            if (e.Command == BluetoothCommunication.JBC_Command.SerialNumber)
+            if (e.Command == Communication.BluetoothCommunication.JBC_Command.SerialNumber)
             {
                 // The serial number is formatted with no decimals, so 12345.0 becomes "12345".
                 SerialNumber = e.Values[0].ToString("f0");
             }
-            if (e.Command == BluetoothCommunication.JBC_Command.Battery)
+            if (e.Command == Communication.BluetoothCommunication.JBC_Command.Battery)
             {
                 // Raw battery bands map to levels: 0–19 is Level1, 20–39 Level2, 40–69 Level3,
                 // 70–89 Level4, 90–109 Level5, 110–127 Level6, and above 127 Charging. For

@@ -20,7 +20,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for MainMenu2.xaml
     /// </summary>
-    public partial class MainMenu2 : UserControl, IView, INotifyPropertyChanged
+    public partial class MainMenu2 : UserControl, Interfaces.IView, INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -124,13 +124,13 @@ namespace CALVENIA.itrack2
 
             switch (VehicleType)
             {
-                case VehicleTypes.PassengerCar:
+                case VehicleTypes.Car:
                     return true;
 
-                case VehicleTypes.VAN:
+                case VehicleTypes.Van:
                     return true;
 
-                case VehicleTypes.Tractor:
+                case VehicleTypes.Truck:
                     return true;
 
                 default:
@@ -146,7 +146,7 @@ namespace CALVENIA.itrack2
             if (Global.HomeBaseConfiguration.Equipment.FLRFLC || Global.HomeBaseConfiguration.Equipment.LDWSTorronix)
             {
                 var CenterLine = DbHandler.Instance.GetCenterLine(1);
-                if (CenterLine != Globals.NOT_MEASURED && Global.LeftOffset.Count > 0 && Global.LeftOffset[0] != Globals.NOT_MEASURED && AdasFriendlyVehicleType())
+                if (CenterLine != DbHandler.NoValue && Global.LeftOffset.Count > 0 && Global.LeftOffset[0] != DbHandler.NoValue && AdasFriendlyVehicleType())
                 {
                     SafetyTile = true;
                 }
@@ -169,7 +169,7 @@ namespace CALVENIA.itrack2
                     TwinSteerTile = false;
                     // A toe counts as measured only when it is greater than NOT_MEASURED.
                     // Adjusting and turn-angle measuring are offered only after total toe exists.
-                    if (axle.TotalToe > Globals.NOT_MEASURED)
+                    if (axle.TotalToe > DbHandler.NoValue)
                     {
                         AdjustTile = true;
                         TurnAngleTile = true;
@@ -182,7 +182,7 @@ namespace CALVENIA.itrack2
                     break;
                 case AxleTypes.TwinSteeringAxle:
                 case AxleTypes.TwinSingleTyreSteeringAxle:
-                    if (axle.TotalToe > Globals.NOT_MEASURED)
+                    if (axle.TotalToe > DbHandler.NoValue)
                     {
                         AdjustTile = true;
                         TwinSteerTile = true;
@@ -198,7 +198,7 @@ namespace CALVENIA.itrack2
                     break;
                 case AxleTypes.AdvancedBogieSteeringAxle:
                 case AxleTypes.BogieSingleTyreAxle:
-                    if (axle.TotalToe > Globals.NOT_MEASURED)
+                    if (axle.TotalToe > DbHandler.NoValue)
                     {
                         AdjustTile = true;
                         TwinSteerTile = true;
@@ -214,7 +214,7 @@ namespace CALVENIA.itrack2
                 default:
                     TurnAngleTile = false;
                     TwinSteerTile = false;
-                    AdjustTile = axle.TotalToe > Globals.NOT_MEASURED;
+                    AdjustTile = axle.TotalToe > DbHandler.NoValue;
                     break;
             }
             // Runs after the switch so it overrides whatever the switch set. For trailer frame 2
@@ -245,7 +245,7 @@ namespace CALVENIA.itrack2
                 else
                 {
                     // just in case something is wrong with the criteria, select last frame measured if any
-                    var flist = DbHandler.Instance.GetFrames();
+                    var flist = DbHandler.Instance.GetFrames(false)?.ToList();
                     if (flist != null && flist.Count > 0)
                     {
                         List<Wheel> wheels = new List<Wheel>();
@@ -296,13 +296,13 @@ namespace CALVENIA.itrack2
             // SetAxleValues always gets a frame to read Parallelism from.
             if (frame == null)
             {
-                frame = new Frame();
+                frame = new HomeBase.cs.Frame();
                 DbHandler.Instance.NoMeasureFrame(ref frame);
             }
 
             var axle = DbHandler.Instance.GetCurrentAxle(false);
-            var leftWheel = DbHandler.Instance.GetCurrentWheel(false);
-            var rightWheel = DbHandler.Instance.GetCurrentWheel(true);
+            var leftWheel = DbHandler.Instance.GetCurrentWheel(false, false);
+            var rightWheel = DbHandler.Instance.GetCurrentWheel(true, false);
 
             // Tile states are decided from the first-pass axle, before the second pass replaces
             // the axle variable.
@@ -313,15 +313,15 @@ namespace CALVENIA.itrack2
             SetAxleValues(true, IsRightSteer, frameCriteria, axleCriteria, leftWheelCriteria, rightWheelCriteria, axle, leftWheel, rightWheel, frame);
 
 
-            frame = DbHandler.Instance.GetCurrentFrame();
+            frame = DbHandler.Instance.GetCurrentFrame(false);
             if (frame == null)
             {
-                frame = new Frame();
+                frame = new HomeBase.cs.Frame();
                 DbHandler.Instance.NoMeasureFrame(ref frame);
             }
 
 
-            axle = DbHandler.Instance.GetCurrentAxle();
+            axle = DbHandler.Instance.GetCurrentAxle(false);
             leftWheel = DbHandler.Instance.GetCurrentWheel(false, true);
             rightWheel = DbHandler.Instance.GetCurrentWheel(true, true);
             SetAxleValues(false, IsRightSteer, frameCriteria, axleCriteria, leftWheelCriteria, rightWheelCriteria, axle, leftWheel, rightWheel, frame);
@@ -330,9 +330,9 @@ namespace CALVENIA.itrack2
         private bool ShouldShowOffset()
         {
             var criteriaVehicle = DbHandler.Instance.GetCriteriaVehicleType();
-            // TruckGp never shows offset. Other types show it when the centre-line tool or the
-            // scales are used.
-            if (criteriaVehicle == (int)VehicleTypes.TruckGp)
+            // A vehicle of no known type never shows offset. Other types show it when the
+            // centre-line tool or the scales are used.
+            if (criteriaVehicle == (int)VehicleTypes.Unknown)
             {
                 return false;
             }
@@ -421,7 +421,7 @@ namespace CALVENIA.itrack2
             if (vaxles.Count == 0)
             {
                 // in case the criteria is not ok, get the frame data and display that      
-                foreach(var frame in DbHandler.Instance.GetFrames())
+                foreach(var frame in DbHandler.Instance.GetFrames(false))
                 {
                     foreach(var axle in DbHandler.Instance.GetAxles(false, frame.FrameNumber))
                     {
@@ -478,7 +478,7 @@ namespace CALVENIA.itrack2
                     // nothing matches, no border is shown but the vehicle view is still
                     // positioned.
                     if (DbHandler.Instance.PluginHost.DataLayer.CurrentFrameNumber == item.FrameNumber
-                        && DbHandler.Instance.PluginHost.DataLayer.CurrentAxleNumber - 1 == item.AxleNumber && item.AxleType != VectorAxle.Axle.EnumAxleType.NoAxle)
+                        && DbHandler.Instance.PluginHost.DataLayer.CurrentAxleNumber - 1 == item.AxleNumber && item.AxleType != VectorAxle.Axle.EnumAxleType.None)
                     {
                         selectedAxle = item;
                         break;
@@ -527,7 +527,7 @@ namespace CALVENIA.itrack2
 
         }
 
-        private void SetAxleValues(bool before, bool rightSteer, FrameCriteria frameCriteria, AxleCriteria axleCriteria, WheelCriteria leftWheelCriteria, WheelCriteria rightWheelCriteria, Axle axle, Wheel leftWheel, Wheel rightWheel, Frame frame)
+        private void SetAxleValues(bool before, bool rightSteer, FrameCriteria frameCriteria, AxleCriteria axleCriteria, WheelCriteria leftWheelCriteria, WheelCriteria rightWheelCriteria, Axle axle, Wheel leftWheel, Wheel rightWheel, HomeBase.cs.Frame frame)
         {
             if (before)
             {
@@ -535,7 +535,7 @@ namespace CALVENIA.itrack2
             }
 
             // Parallelism
-            if ((leftWheel.Toe != Globals.NOT_MEASURED && rightWheel.Toe != Globals.NOT_MEASURED) || frame.Parallelism != Globals.NOT_MEASURED)
+            if ((leftWheel.Toe != DbHandler.NoValue && rightWheel.Toe != DbHandler.NoValue) || frame.Parallelism != DbHandler.NoValue)
             {
                 axleWithAllValues.SetParallelism(before, frame.Parallelism, SetLimitType(frame.Parallelism, frameCriteria.MinParallelism, frameCriteria.MaxParallelism), Global.HomeBaseConfiguration.UnitTOE);
             }
@@ -640,10 +640,10 @@ namespace CALVENIA.itrack2
         /// </summary>
         private EnumLimitType SetLimitType(double angleValue, double min, double max)
         {
-            if (angleValue == Globals.NOT_MEASURED)
+            if (angleValue == DbHandler.NoValue)
                 return EnumLimitType.NotLimited;
 
-            else if (min == Globals.NOT_MEASURED || max == Globals.NOT_MEASURED)
+            else if (min == DbHandler.NoValue || max == DbHandler.NoValue)
                 return EnumLimitType.NotLimited;
 
             else if (angleValue < min)
@@ -837,7 +837,7 @@ namespace CALVENIA.itrack2
             // hidden.
             if ((bool)e.NewValue)
             {
-                Global.HelpSystemService.SetBookmark(ItrackIIBookMark.ItrackIIMenu);
+                Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MainMenu);
 
                 // We listen to Changes of the Homebase Configuration IsChanged event
                 Global.HomeBaseConfiguration.ConfigurationChanged += HomeBaseConfiguration_ConfigurationChanged;

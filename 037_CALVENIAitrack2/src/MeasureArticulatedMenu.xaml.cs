@@ -5,33 +5,25 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Global = CALVENIA.itrack2.GlobalWpf.Global;
 using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.ResourcePlayers;
 using CALVENIA.itrack2.Interfaces;
 using CALVENIA.Math;
 using static CALVENIA.itrack2.ResourcePlayers.PressButtonHtmlContainer;
-using static CALVENIA.itrack2.ResourcePlayers.CornerButtonHtmlContainer;
-using static CALVENIA.itrack2.ResourcePlayers.VehicleHtmlContainer;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
-using static CALVENIA.itrack2.ResourcePlayers.SteeringLockHtmlContainer;
-using CALVENIA.itrack2.GlobalWpf.MarkupExtensions;
 using CALVENIA.itrack2.Properties;
 using CALVENIA.itrack2.ResourcePlayers;
 using VectorAxleList;
-using CALVENIA.itrack2.GlobalWpf;
-using CALVENIA.itrack2.GlobalWpf.Object;
-using static CALVENIA.itrack2.GlobalWpf.Global;
 
 namespace CALVENIA.itrack2
 {
     /// <summary>
     /// Interaction logic for MeasureArticulated.xaml
     /// </summary>
-    public partial class MeasureArticulatedMenu : UserControl,IView, INotifyPropertyChanged
+    public partial class MeasureArticulatedMenu : UserControl,Interfaces.IView, INotifyPropertyChanged
     {
         OrderDetail _orderDetail = null;
         public EventControl Ec { get; set; }
@@ -69,7 +61,7 @@ namespace CALVENIA.itrack2
         public bool Simulator { get => _Simulator; set { _Simulator = value;  OnPropertyChanged(); } }
         bool _Simulator;
         public ScaleIndicatorType ScaleIndicator { get => Global.ScaleIndicator; }
-        public object Translate { get => GlobalWpf.Global.LanguageService.Translate; }
+        public object Translate { get => Global.LanguageService.Translate; }
         public bool PressButtonLeftVisible { get => _PressButtonLeftVisible; set { _PressButtonLeftVisible = value; OnPropertyChanged(); } }
         public bool PressButtonRightVisible { get => _PressButtonRightVisible; set { _PressButtonRightVisible = value;  OnPropertyChanged(); } }
         bool _PressButtonLeftVisible = false;
@@ -136,7 +128,7 @@ namespace CALVENIA.itrack2
         public void Activate()
         {
 
-            Simulator = GlobalWpf.Global.CommunicationHead[0]?.Simulator ?? false;
+            Simulator = Global.CommunicationHead[0]?.Simulator ?? false;
             _orderDetail = DbHandler.Instance.CurrentOrderDetail;
             _RightSteer = DbHandler.Instance.IsRightHandDrive();
             _wheelDiameter = DbHandler.Instance.GetWheelDiameter();
@@ -152,11 +144,11 @@ namespace CALVENIA.itrack2
             var Frame = DbHandler.Instance.GetCurrentFrame(false);
             if (Frame != null && Frame.HorsiontalRef > -100000)
             {
-                MeasureMode = GlobalWpf.Global.MeasurementMode.After_Adjustement;
+                MeasureMode = Global.MeasurementMode.After_Adjustement;
             }
             else
             {
-                MeasureMode = GlobalWpf.Global.MeasurementMode.Before_Adjustement;
+                MeasureMode = Global.MeasurementMode.Before_Adjustement;
             }
             SteeringLockVisible = true;
             TowerAngleVisible = false;

@@ -16,7 +16,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for MeasureCenterline.xaml
     /// </summary>
-    public partial class MeasureCenterline : UserControl, IView, INotifyPropertyChanged
+    public partial class MeasureCenterline : UserControl, Interfaces.IView, INotifyPropertyChanged
     {
         #region Properties
         public event PropertyChangedEventHandler PropertyChanged;
@@ -108,7 +108,7 @@ namespace CALVENIA.itrack2
         #region Init
         public void Activate()
         {
-            Global.HelpSystemService.SetBookmark(Global.Bookmarks.centerline);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureTruckCentreLine);
             // If there is no first communication head, simulator mode is off.
             Simulator = Global.CommunicationHead[0]?.Simulator ?? false;
             ToeCambers = new Dictionary<EnumState, RequestModelToeCamberOffset>();
@@ -134,7 +134,7 @@ namespace CALVENIA.itrack2
                 case HomeBase.cs.VehicleTypes.Bus:
                     Vehicle = ResourcePlayers.CentreLineHtmlContainer.VehicleType.Bus;
                     break;
-                case HomeBase.cs.VehicleTypes.Semitrailer:
+                case HomeBase.cs.VehicleTypes.SemiTrailer:
                     Vehicle = ResourcePlayers.CentreLineHtmlContainer.VehicleType.Semitrailer;
                     break;
                 default:
@@ -224,7 +224,7 @@ namespace CALVENIA.itrack2
                                 // The rear reading must lie at least 0.5 FrontDistance away from
                                 // the front left one. This shows the tool was actually moved along
                                 // the vehicle.
-                                if (Math.Abs(toe.FrontDistance - (ToeCambers[EnumState.FrontLeft]).FrontDistance) < 0.5)
+                                if (System.Math.Abs(toe.FrontDistance - (ToeCambers[EnumState.FrontLeft]).FrontDistance) < 0.5)
                                 {
                                     NagMessage("Please move the Centreline Tool to the Rear Left corner of the Vehicle and try again");
                                     return;
@@ -241,7 +241,7 @@ namespace CALVENIA.itrack2
                             {
                                 // The front right reading must lie at least 0.5 FrontDistance away
                                 // from the rear right one.
-                                if (Math.Abs(toe.FrontDistance - (ToeCambers[EnumState.RearRight]).FrontDistance) < 0.5)
+                                if (System.Math.Abs(toe.FrontDistance - (ToeCambers[EnumState.RearRight]).FrontDistance) < 0.5)
                                 {
                                     NagMessage("Please move the Centreline Tool to the Front Right corner of the Vehicle and try again");
                                     return;
@@ -259,7 +259,7 @@ namespace CALVENIA.itrack2
                                 // The rear right reading must match the rear left FrontDistance
                                 // within 0.2, so both rear corners are measured at the same
                                 // position.
-                                if (Math.Abs(toe.FrontDistance - (ToeCambers[EnumState.RearLeft]).FrontDistance) > 0.2)
+                                if (System.Math.Abs(toe.FrontDistance - (ToeCambers[EnumState.RearLeft]).FrontDistance) > 0.2)
                                 {
                                     NagMessage("Please move the Centreline Tool to match the Rear Right Position");
                                     return;
@@ -281,7 +281,7 @@ namespace CALVENIA.itrack2
                         #endregion
                         // No reading is stored and the state does not change. The tower angle is
                         // only shown, so the next button press retries the same corner.
-                        if (Math.Abs(toe.Toe) > 50) // assume that 50 is a still reasonable abs abs tower angle (since its in thousands, does not influence measurements, only displays in a different color)
+                        if (System.Math.Abs(toe.Toe) > 50) // assume that 50 is a still reasonable abs abs tower angle (since its in thousands, does not influence measurements, only displays in a different color)
                         {
                             PressButtonLeftVisible = false;
                             PressButtonRightVisible = false;
@@ -311,10 +311,10 @@ namespace CALVENIA.itrack2
                             // 1000 before Atan. Camber tilts the laser, so cos(cZ) shortens the
                             // reading plus the vertical laser spacing, and sin(cZ) adds a share of
                             // the horizontal laser spacing. Only the magnitude of toe is used.
-                            double cZ = (-1 * Math.Atan((camber / 1000)));
-                            double cT = Math.Atan((Math.Abs(toeValue / 1000)));
-                            double distOX = Math.Abs(Math.Cos(cZ) * (meas.Distance + Global.DistanceBetweenLasersVertical)) + (Math.Sin(cZ) * Global.DistanceBetweenLasers);
-                            double distOY = Math.Cos(cT);
+                            double cZ = (-1 * System.Math.Atan((camber / 1000)));
+                            double cT = System.Math.Atan((System.Math.Abs(toeValue / 1000)));
+                            double distOX = System.Math.Abs(System.Math.Cos(cZ) * (meas.Distance + Global.DistanceBetweenLasersVertical)) + (System.Math.Sin(cZ) * Global.DistanceBetweenLasers);
+                            double distOY = System.Math.Cos(cT);
                             // Toe projects the distance once more through cos(cT). Example: with
                             // camber 0 and toe 10, cT = atan(0.01) ≈ 0.0099998 and cos ≈ 0.99995,
                             // so a 1000 distance (plus vertical spacing) becomes about 999.95.
@@ -483,7 +483,7 @@ namespace CALVENIA.itrack2
             Global.Logger.Debug($"{this} frameCenterline={frameCenterline}");
             // A centreline larger than 100 in magnitude is rejected. The modal dialog blocks until
             // Restart is pressed, and only then is the walk restarted.
-            if (Math.Abs(frameCenterline) > 100)
+            if (System.Math.Abs(frameCenterline) > 100)
             {
                 Dispatcher.Invoke(() =>
                 {

@@ -11,7 +11,6 @@ using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.Math;
-using CALVENIA.WPFUtilities.Navigation;
 using Stateless;
 using VectorAxleList;
 using CALVENIA.itrack2.ResourcePlayers; // for RollHtmlContainer.SceneEnum
@@ -349,7 +348,7 @@ namespace CALVENIA.itrack2
         {
             if (message is RequestModelToeCamberOffset mes)
             {
-                var res = _measuredVehicle.SetMeasuredWheel(mes);
+                var res = _measuredVehicle.SetMeasuredWheel(mes, false);
                 // The side comes from the stored result rather than from the request, because the
                 // stored side can differ from the requested one.
                 EcSide side = res.SaveSideIsLeft ? EcSide.Left : EcSide.Right;
@@ -455,7 +454,7 @@ namespace CALVENIA.itrack2
         {
             if (message is RequestModelToeCamberOffset mes)
             {
-                var res = _measuredVehicle.SetMeasuredWheel(mes, isAfter: true);
+                var res = _measuredVehicle.SetMeasuredWheel(mes, afterRoll: true);
                 EcSide side = res.SaveSideIsLeft ? EcSide.Left : EcSide.Right;
                 if (res.DataReplaced)
                     // don't move on to next
@@ -545,7 +544,7 @@ namespace CALVENIA.itrack2
 
             _wheelDiameter = DbHandler.Instance.GetWheelDiameter();
 
-            CALVENIA.HomeBase.cs.Frame frame = DbHandler.Instance.GetCurrentFrame();
+            CALVENIA.HomeBase.cs.Frame frame = DbHandler.Instance.GetCurrentFrame(false);
             if (frame != null && frame.HorsiontalRef > -100000)
             {
                 MeasureMode = CALVENIA.itrack2.Global.MeasurementMode.After_Adjustement;

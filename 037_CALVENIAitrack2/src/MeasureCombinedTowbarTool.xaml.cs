@@ -1,12 +1,10 @@
 using CALVENIA.HomeBase.cs;
 using CALVENIA.itrack2.Extensions;
-using CALVENIA.itrack2.Helpers;
 using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Menus;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.itrack2.ResourcePlayers;
-using CALVENIA.itrack2.UserControls.ConfigMenus;
 using CALVENIA.Math;
 using CALVENIA.WPFUtilities;
 using Stateless;

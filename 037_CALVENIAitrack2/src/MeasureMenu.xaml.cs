@@ -4,7 +4,6 @@ using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.itrack2.ResourcePlayers;
-using CALVENIA.itrack2.Scales;
 using CALVENIA.Math;
 using CALVENIA.Utilities;
 using System;

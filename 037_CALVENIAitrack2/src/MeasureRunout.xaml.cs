@@ -1,3 +1,4 @@
+using CALVENIA.itrack2.Persistance;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -615,13 +616,13 @@ namespace CALVENIA.itrack2
         public void Activate()
         {
             this.DataContext = this;
-            _orderDetail = Dbg.Interface.CurrentOrderDetail;
+            _orderDetail = DbHandler.Instance.CurrentOrderDetail;
 
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.Toe);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.RunOut);
 
             Simulator = Global.CommunicationHead[0]?.Simulator ?? false;
 
-            CALVENIA.HomeBase.cs.Frame actFraim = Dbg.Interface.GetCurrentFrame(false);
+            CALVENIA.HomeBase.cs.Frame actFraim = DbHandler.Instance.GetCurrentFrame(false);
             // A frame whose HorsiontalRef is above -100000.0 selects After_Adjustement. A null
             // frame or a lower value selects Before_Adjustement.
             if (actFraim != null && (actFraim.HorsiontalRef > -100000.0))

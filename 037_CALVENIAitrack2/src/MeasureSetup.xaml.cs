@@ -11,7 +11,7 @@ using System.Windows.Controls;
 
 namespace CALVENIA.itrack2
 {
-  public partial class MeasureSetup : UserControl, IView, INotifyPropertyChanged
+  public partial class MeasureSetup : UserControl, Interfaces.IView, INotifyPropertyChanged
   {
     #region Private attributes
 
@@ -414,20 +414,20 @@ namespace CALVENIA.itrack2
       // Bus has no bookmark here; CheckBoxUpdate sets the one for bus and truck.
       switch (VehicleType)
       {
-        case VehicleTypes.ArticulatedBus:
-          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.C07);
+        case VehicleTypes.Articulated:
+          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureArticulatedBus);
           break;
         case VehicleTypes.Truck:
-          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.C03);
+          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureTruck);
           break;
-        case VehicleTypes.FullTrailer:
-          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.C04);
+        case VehicleTypes.Trailer:
+          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureTrailer);
           break;
         case VehicleTypes.SemiTrailer:
-          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.C05);
+          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureSemiTrailer);
           break;
         case VehicleTypes.CombinedVehicle:
-          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.C06);
+          Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureCombinedVehicle);
           break;
       }
 
@@ -471,7 +471,7 @@ namespace CALVENIA.itrack2
     {
       switch (VehicleType)
       {
-        case VehicleTypes.FullTrailer:
+        case VehicleTypes.Trailer:
           // The stored towbar choice is honoured only while the workshop still has the tool.
           // Otherwise UseTowbarTool stays false from reset.
           if (Equipment.TowbarToolFullTrailer)
@@ -514,7 +514,7 @@ namespace CALVENIA.itrack2
       // Only the flag matching the vehicle type keeps the towbar choice and the other is cleared,
       // so NextMenu cannot route on a stale flag. Other vehicle types leave both flags as they
       // are.
-      if (VehicleType == VehicleTypes.FullTrailer)
+      if (VehicleType == VehicleTypes.Trailer)
       {
         OrderDetail.UseTowbarToolFullTrailer = UseTowbarTool;
         OrderDetail.UseTowbarToolSemiTrailer = false;
@@ -537,7 +537,7 @@ namespace CALVENIA.itrack2
     {
       switch (VehicleType)
       {
-        case VehicleTypes.FullTrailer:
+        case VehicleTypes.Trailer:
           if (Equipment.FrameScales)
           {
             // Scales on vehicle becomes the default unless another route also exists. With frame
@@ -575,7 +575,7 @@ namespace CALVENIA.itrack2
             }
           }
           break;
-        case VehicleTypes.ArticulatedBus:
+        case VehicleTypes.Articulated:
           if (Equipment.BusTool && HasFixedOrMobileScales() && !Equipment.CentreLineTool)
             UseCentreLineTool = false;
           break;
@@ -602,7 +602,7 @@ namespace CALVENIA.itrack2
       Image = "";
       switch (VehicleType)
       {
-        case VehicleTypes.FullTrailer:
+        case VehicleTypes.Trailer:
           // Check to see if frame scales or mobile scales is available otherwise
           // measurement is not possible
           if (!Equipment.FrameScales &&
@@ -644,7 +644,7 @@ namespace CALVENIA.itrack2
             if (Equipment.TowbarToolSemiTrailer && HasFixedOrMobileScales()) ShowSemiTrailerTool = true;
           }
           break;
-        case VehicleTypes.ArticulatedBus:
+        case VehicleTypes.Articulated:
           // Check to see if frame scales or mobile scales is available otherwise
           // measurement is not possible
           if (!HasFixedOrMobileScales())
@@ -704,14 +704,14 @@ namespace CALVENIA.itrack2
 
       switch (VehicleType)
       {
-        case VehicleTypes.FullTrailer:
+        case VehicleTypes.Trailer:
           // The three blocks run in order and each one clears the other choices. That sets the
           // precedence when several flags arrive true: scales on vehicle beats trailer bar, which
           // beats towbar tool. The checked option also disables the others, so only one can be
           // ticked until it is unticked again.
           if (UseScalesOnVehicle)
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P10);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.ScalesOnTrailer);
 
             Image = "Images/Setup_TrailerScalesOn.png";
             UseCentreLineTool = false;
@@ -728,7 +728,7 @@ namespace CALVENIA.itrack2
 
           if (UseTrailerBar)
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P11);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.TrailerBar);
 
             ShowScalesReversed = true;
 
@@ -746,7 +746,7 @@ namespace CALVENIA.itrack2
 
           if (UseTowbarTool)
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P12);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.TowbarTool);
 
             ShowScalesReversed = true;
 
@@ -765,7 +765,7 @@ namespace CALVENIA.itrack2
         case VehicleTypes.SemiTrailer:
           if (UseScalesOnVehicle)
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P13);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.ScalesOnSemiTrailer);
 
             Image = "Images/Setup_SemiTrailerScalesOn.png";
             UseCentreLineTool = false;
@@ -782,7 +782,7 @@ namespace CALVENIA.itrack2
 
           if (UseTrailerBar)
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P14);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.SemiTrailerTrailerBar);
 
             ShowScalesReversed = true;
 
@@ -800,7 +800,7 @@ namespace CALVENIA.itrack2
 
           if (UseTowbarTool)
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P15);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.SemiTrailerTool);
 
             ShowScalesReversed = true;
 
@@ -819,7 +819,7 @@ namespace CALVENIA.itrack2
         case VehicleTypes.CombinedVehicle:
           if (UseTowbarTool)
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P09);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.CombinedVehicleSemiTrailerTool);
 
             ShowScalesReversed = true;
 
@@ -827,13 +827,13 @@ namespace CALVENIA.itrack2
           }
           else
           {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.P08);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.CombinedVehicleMeasure);
 
             Image = "Images/Setup_CombinedVehicle.png";
           }
           NextVisible = true;
           break;
-        case VehicleTypes.ArticulatedBus:
+        case VehicleTypes.Articulated:
           {
             Image = "Images/Setup_ArticulatedBusTool.png";
             NextVisible = true;
@@ -843,7 +843,7 @@ namespace CALVENIA.itrack2
         case VehicleTypes.Truck:
           // Reads the order's value, which UpdateOrderDetail refreshes only at the end of this
           // method, so the bookmark follows the choice as it stood before this pass.
-          ItrackIIBookMark setupBookmark = OrderDetail.UseCentreLineTool ? ItrackIIBookMark.C09 : ItrackIIBookMark.C03;
+          ItrackIIBookMark setupBookmark = OrderDetail.UseCentreLineTool ? ItrackIIBookMark.MeasureTruckCentreLine : ItrackIIBookMark.MeasureTruck;
           Global.HelpSystemService.SetBookmark(setupBookmark);
 
           Image = VehicleType == VehicleTypes.Truck ? "Images/Setup_TruckScalesOff.png" : "Images/Setup_BusScalesOff.png";
@@ -968,7 +968,7 @@ namespace CALVENIA.itrack2
       OrderDetail.UseFixedScales = !OrderDetail.UseScalesOnVehicle;
       // Tracking reference goes with the centre-line tool or scales on vehicle. Trailer bar,
       // towbar tool and plain fixed scales use the line reference.
-      OrderDetail.ReferenceType = OrderDetail.UseCentreLineTool || OrderDetail.UseScalesOnVehicle ? ReferenceType.Tracking : ReferenceType.Line;
+      OrderDetail.ReferenceType = OrderDetail.UseCentreLineTool || OrderDetail.UseScalesOnVehicle ? ReferenceType.Axle : ReferenceType.Frame;
 
       // Saved before the connection check, so the choice is kept even when the user is sent back
       // to the main menu.
@@ -984,7 +984,7 @@ namespace CALVENIA.itrack2
 
       switch (VehicleType)
       {
-        case VehicleTypes.FullTrailer:
+        case VehicleTypes.Trailer:
           if (OrderDetail.UseScalesOnVehicle)
           {
             // Makes the next Activate skip this screen and go straight on with the same choice.
@@ -1021,7 +1021,7 @@ namespace CALVENIA.itrack2
             }
           }
           break;
-        case VehicleTypes.ArticulatedBus:
+        case VehicleTypes.Articulated:
           SwitchMenu(MenuBase.MenuEnum.MeasureArticulatedAllAxles);
           break;
         case VehicleTypes.CombinedVehicle:

@@ -428,8 +428,8 @@ namespace CALVENIA.itrack2 {
         (double, double) rightDistance = _measuredVehicle.CalculateDistance(m.RightFrontDistance, m.RightRearDistance);
         // Only the first value of each pair is kept, stored under BeforeRoll for the alignment
         // check.
-        _measuredTrailerbarFrontDistance[(int)(RollType.BeforeRoll), (int)(SideType.Left)] = leftDistance.Item1;
-        _measuredTrailerbarFrontDistance[(int)(RollType.BeforeRoll), (int)(SideType.Right)] = rightDistance.Item1;
+        _measuredTrailerbarFrontDistance[(int)(RollType.BeforeRoll), (int)(SideType.LeftSide)] = leftDistance.Item1;
+        _measuredTrailerbarFrontDistance[(int)(RollType.BeforeRoll), (int)(SideType.RightSide)] = rightDistance.Item1;
       }
 
       if(AreMeasureHeadsAligned()) {
@@ -668,7 +668,7 @@ namespace CALVENIA.itrack2 {
       this.TrailerArrow = TrailerHtmlContainer.ArrowType.Hide;
       this.TrailerValue = "";
       // For TwoAxleCombination the zoom flag keeps its value until ShowTrailerbar sets it.
-      if(DbHandler.Instance.GetVehicleType() != (int)VehicleType.TwoAxleCombination) {
+      if(DbHandler.Instance.GetVehicleType() != (int)VehicleTypes.Trailer) {
         this.TrailerConnectZoomVisible = false;
       }
 
@@ -802,7 +802,7 @@ namespace CALVENIA.itrack2 {
 
       // A two-axle combination with more than one axle in frame 1 uses the overload that starts at
       // offset + 1.
-      if(DbHandler.Instance.GetVehicleType() == (int)VehicleType.TwoAxleCombination && _lastAxleFrame1 > 1) {
+      if(DbHandler.Instance.GetVehicleType() == (int)VehicleTypes.Trailer && _lastAxleFrame1 > 1) {
         _calculations.CalculateCenterLinesFrame2(offset + 1, _lastAxleFrame1, _axles.Count);
       }
       else {
@@ -990,7 +990,7 @@ namespace CALVENIA.itrack2 {
       this.PressButtonLeftScene = PressButtonHtmlContainer.SceneType.TrailerBar;
       this.PressButtonLeftVisible = false;
 
-      if(DbHandler.Instance.GetVehicleType() == (int)VehicleType.TwoAxleCombination) {
+      if(DbHandler.Instance.GetVehicleType() == (int)VehicleTypes.Trailer) {
         this.TrailerScene = TrailerHtmlContainer.SceneEnum.Sight;
         this.TrailerConnectZoomVisible = true;
       }
@@ -1158,17 +1158,17 @@ namespace CALVENIA.itrack2 {
       bool result = false;
       // A side that has not been read yet (NaN) fails without a dialog, so the machine returns to
       // Setup.
-      if(Double.IsNaN(_measuredTrailerbarFrontDistance[rollType, (int)(SideType.Left)]) || Double.IsNaN(_measuredTrailerbarFrontDistance[rollType, (int)SideType.Right])) {
+      if(Double.IsNaN(_measuredTrailerbarFrontDistance[rollType, (int)(SideType.LeftSide)]) || Double.IsNaN(_measuredTrailerbarFrontDistance[rollType, (int)SideType.RightSide])) {
         return false;
       }
       // A left−right front distance beyond ±0.7 opens the dialog for one head, with the side
       // swapped when scales are reversed. Example: 10.9 − 10.0 = 0.9 fails; a difference of
       // exactly 0.7 passes.
-      if((_measuredTrailerbarFrontDistance[rollType, (int)SideType.Left] - _measuredTrailerbarFrontDistance[rollType, (int)SideType.Right]) > DISTANCE_TOLERANCE) {
+      if((_measuredTrailerbarFrontDistance[rollType, (int)SideType.LeftSide] - _measuredTrailerbarFrontDistance[rollType, (int)SideType.RightSide]) > DISTANCE_TOLERANCE) {
         bool showLeftHead = !_orderDetail.ScalesIsReverse;
         ShowHeadsNotAlignedDialog(showLeftHead);
       }
-      else if((_measuredTrailerbarFrontDistance[rollType, (int)SideType.Left] - _measuredTrailerbarFrontDistance[rollType, (int)SideType.Right]) < -DISTANCE_TOLERANCE) {
+      else if((_measuredTrailerbarFrontDistance[rollType, (int)SideType.LeftSide] - _measuredTrailerbarFrontDistance[rollType, (int)SideType.RightSide]) < -DISTANCE_TOLERANCE) {
         bool showLeftHead = _orderDetail.ScalesIsReverse;
         ShowHeadsNotAlignedDialog(showLeftHead);
       }

@@ -27,7 +27,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for PlaceLposUnitMenu.xaml
     /// </summary>
-    public partial class PlaceLposUnitMenu : UserControl, IView, INotifyPropertyChanged
+    public partial class PlaceLposUnitMenu : UserControl, Interfaces.IView, INotifyPropertyChanged
     {
         /// <summary>
         /// With scales on the vehicle the flow is VehicleChoice, MeasureToe1, MeasureDistance,
@@ -1330,7 +1330,7 @@ namespace CALVENIA.itrack2
             // The order matters here. _orderDetail must be set before InitAnimateFiles and
             // InitValues read it, and InitValues ends by firing Init. The UseScalesOnVehicle block
             // below then overrides the visibility set by InitAnimateFiles.
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.TruckScales_MeasureLPOS);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.DualBoard);
             _orderDetail = DbHandler.Instance.CurrentOrderDetail;
             InitAnimateFiles();
             InitValues();

@@ -438,9 +438,9 @@ namespace CALVENIA.itrack2
         {
             MeasureOneAxleVisible = true;
             Distance = "";
-            HomeBase.cs.Axle ax = HomeBase.cs.Axle.Null;
-            HomeBase.cs.Wheel wl = HomeBase.cs.Wheel.Null;
-            HomeBase.cs.Wheel wr = HomeBase.cs.Wheel.Null;
+            HomeBase.cs.Axle ax = null;
+            HomeBase.cs.Wheel wl = null;
+            HomeBase.cs.Wheel wr = null;
 
             ax = Persistance.DbHandler.Instance.GetCurrentAxle(false); 
             wl = Persistance.DbHandler.Instance.GetCurrentWheel(false, false);

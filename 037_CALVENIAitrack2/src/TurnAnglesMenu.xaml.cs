@@ -1,4 +1,3 @@
-using HomeBase.Interfaces;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.itrack2.Interfaces;
@@ -8,7 +7,6 @@ using CALVENIA.itrack2.Persistance;
 using CALVENIA.itrack2.ResourcePlayers;
 using CALVENIA.itrack2.Util;
 using CALVENIA.itrack2.dialogs;
-using CALVENIA.LoggerUtil;
 using CALVENIA.Math;
 using CALVENIA.WPFUtilities;
 using Stateless;
@@ -20,7 +18,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace CALVENIA.itrack2
 {
-    public partial class TurnAnglesMenu : UserControl, IView, System.ComponentModel.INotifyPropertyChanged
+    public partial class TurnAnglesMenu : UserControl, Interfaces.IView, System.ComponentModel.INotifyPropertyChanged
     {
         public ScaleIndicatorType ScaleIndicator => Global.ScaleIndicator;
 
@@ -700,8 +698,8 @@ namespace CALVENIA.itrack2
         public void Activate()
         {
             _orderDetail = DbHandler.Instance.CurrentOrderDetail;
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.h14);
-            Scene = _orderDetail.SinglesidedSteerbox ? ResourcePlayers.TurnAnglesContainer.SceneEnum.SingeSidedVehicle : ResourcePlayers.TurnAnglesContainer.SceneEnum.TwoSidedVehicle;
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureTurnangles);
+            Scene = _orderDetail.SinglesidedSteerbox ? ResourcePlayers.TurnAnglesContainer.SceneEnum.Left20 : ResourcePlayers.TurnAnglesContainer.SceneEnum.Straight;
             Indicator = ResourcePlayers.TurnAnglesContainer.IndicatorEnum.Hide;
 
             Axle axle = DbHandler.Instance.GetCurrentAxle(false);
@@ -711,7 +709,7 @@ namespace CALVENIA.itrack2
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
 
-                Frame frame = DbHandler.Instance.GetCurrentFrame(true);
+                HomeBase.cs.Frame frame = DbHandler.Instance.GetCurrentFrame(true);
                 _CentreLine = DbHandler.Instance.GetCenterLine(frame.FrameNumber);
                 _leftWheel = DbHandler.Instance.GetCurrentWheel(false, true);
                 _rightWheel = DbHandler.Instance.GetCurrentWheel(true, true);
@@ -729,7 +727,7 @@ namespace CALVENIA.itrack2
             else
             {
                 MeasureMode = Global.MeasurementMode.Before_Adjustement;
-                Frame frame = DbHandler.Instance.GetCurrentFrame(false);
+                HomeBase.cs.Frame frame = DbHandler.Instance.GetCurrentFrame(false);
                 _CentreLine = DbHandler.Instance.GetCenterLine(frame.FrameNumber);
                 _leftWheel = DbHandler.Instance.GetCurrentWheel(false, false);
                 _rightWheel = DbHandler.Instance.GetCurrentWheel(true, false);

@@ -381,7 +381,7 @@ namespace CALVENIA.itrack2
                     // _itrackLimit is compared with the compensated toe before any degree
                     // conversion. In the milliradian units the 20° steps convert from, 3.0 is
                     // about 0.17°.
-                    if (Math.Abs(Value) < _itrackLimit)
+                    if (System.Math.Abs(Value) < _itrackLimit)
                     {
                         _counterApprovedValue += 1;
                         ValueApproved = true;
@@ -525,14 +525,14 @@ namespace CALVENIA.itrack2
                     // Only readings whose magnitude exceeds the 20° camber magnitude by more than
                     // 2.0 count. E.g. a 20° camber of 3.1 needs a magnitude above 5.1. Readings at
                     // or below that neither count nor reset the counter.
-                    if (Math.Abs(_rightCamberMaxTurn) > Math.Abs(_rightCamber20Right) + _camberLimit)
+                    if (System.Math.Abs(_rightCamberMaxTurn) > System.Math.Abs(_rightCamber20Right) + _camberLimit)
                     {
                         // A reading within ±0.6 of the reference magnitude counts as steady; any
                         // other reading becomes the new reference and restarts the count.
                         // _oldCamber is not cleared between the right and left full-lock steps,
                         // and only magnitudes are compared.
-                        if (Math.Abs(_oldCamber) < Math.Abs(_rightCamberMaxTurn) - 0.6 ||
-                                Math.Abs(_oldCamber) > Math.Abs(_rightCamberMaxTurn) + 0.6)
+                        if (System.Math.Abs(_oldCamber) < System.Math.Abs(_rightCamberMaxTurn) - 0.6 ||
+                                System.Math.Abs(_oldCamber) > System.Math.Abs(_rightCamberMaxTurn) + 0.6)
                         {
                             _oldCamber = _rightCamberMaxTurn;
                             _counterApprovedValue = 0;
@@ -654,10 +654,10 @@ namespace CALVENIA.itrack2
                 {
                     // Same rules as the right full-lock step: more than 2.0 beyond the 20° camber
                     // magnitude, steady within ±0.6, indicator on after four, done after six.
-                    if (Math.Abs(_leftCamberMaxTurn) > Math.Abs(_leftCamber20Left) + _camberLimit)
+                    if (System.Math.Abs(_leftCamberMaxTurn) > System.Math.Abs(_leftCamber20Left) + _camberLimit)
                     {
-                        if (Math.Abs(_oldCamber) < Math.Abs(_leftCamberMaxTurn) - 0.6 ||
-                                Math.Abs(_oldCamber) > Math.Abs(_leftCamberMaxTurn) + 0.6)
+                        if (System.Math.Abs(_oldCamber) < System.Math.Abs(_leftCamberMaxTurn) - 0.6 ||
+                                System.Math.Abs(_oldCamber) > System.Math.Abs(_leftCamberMaxTurn) + 0.6)
                         {
                             _oldCamber = _leftCamberMaxTurn;
                             _counterApprovedValue = 0;
@@ -705,7 +705,7 @@ namespace CALVENIA.itrack2
                     // Same centring rule as CenterWheels. The readings are not stored; this step
                     // only gates Done.
                     Value = ItrackMath.GetCompensatedToe(toeRes.Toe, _leftWheel.ToeRunout, _CentreLine, false);
-                    if (Math.Abs(Value) < _itrackLimit)
+                    if (System.Math.Abs(Value) < _itrackLimit)
                     {
                         _counterApprovedValue += 1;
                         ValueApproved = true;
@@ -748,10 +748,10 @@ namespace CALVENIA.itrack2
         {
             _orderDetail = DbHandler.Instance.CurrentOrderDetail;
 
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.TurningAngles);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureTurnangles);
 
             // A single-sided steer box starts on the Left scene; all others start on StraightLeft.
-            Scene = CALVENIA.itrack2.Persistance.DbHandler.Instance.CurrentOrderDetail.SinglesidedSteerbox ? TurnAnglesContainer.SceneEnum.Left : TurnAnglesContainer.SceneEnum.StraightLeft;
+            Scene = CALVENIA.itrack2.Persistance.DbHandler.Instance.CurrentOrderDetail.SinglesidedSteerbox ? TurnAnglesContainer.SceneEnum.Left20 : TurnAnglesContainer.SceneEnum.Straight;
 
             this.Indicator = TurnAnglesContainer.IndicatorEnum.Hide;
 
@@ -764,8 +764,8 @@ namespace CALVENIA.itrack2
                 this.MeasureMode = Global.MeasurementMode.After_Adjustement;
                 var currentFrame = DbHandler.Instance.GetCurrentFrame(true);
                 _CentreLine = DbHandler.Instance.GetCenterLine(currentFrame.FrameNumber);
-                _leftWheel = DbHandler.Instance.GetCurrentWheel(left: false, afterAdjustment: true);
-                _rightWheel = DbHandler.Instance.GetCurrentWheel(left: true, afterAdjustment: true);
+                _leftWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: true);
+                _rightWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: true);
                 //check is camber and toe have been measured
                 if (_leftWheel.ToeRunout == -100000)
                 {
@@ -774,8 +774,8 @@ namespace CALVENIA.itrack2
                     // After_Adjustement, so results still go to the after-adjustment records.
                     currentFrame = DbHandler.Instance.GetCurrentFrame(false);
                     _CentreLine = DbHandler.Instance.GetCenterLine(currentFrame.FrameNumber);
-                    _leftWheel = DbHandler.Instance.GetCurrentWheel(left: false, afterAdjustment: false);
-                    _rightWheel = DbHandler.Instance.GetCurrentWheel(left: true, afterAdjustment: false);
+                    _leftWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: false);
+                    _rightWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: false);
                 }
             }
             else
@@ -783,8 +783,8 @@ namespace CALVENIA.itrack2
                 this.MeasureMode = Global.MeasurementMode.Before_Adjustement;
                 var currentFrame = DbHandler.Instance.GetCurrentFrame(false);
                 _CentreLine = DbHandler.Instance.GetCenterLine(currentFrame.FrameNumber);
-                _leftWheel = DbHandler.Instance.GetCurrentWheel(left: false, afterAdjustment: false);
-                _rightWheel = DbHandler.Instance.GetCurrentWheel(left: true, afterAdjustment: false);
+                _leftWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: false);
+                _rightWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: false);
             }
 
             // A new EventControl is made on each activation, and the visibility handler disposes
@@ -834,8 +834,8 @@ namespace CALVENIA.itrack2
             // results.
             bool isAfterAdjustment = MeasureMode == Global.MeasurementMode.After_Adjustement;
             var currentAxle = DbHandler.Instance.GetCurrentAxle(isAfterAdjustment);
-            var currentLeftWheel = DbHandler.Instance.GetCurrentWheel(left: false, isAfterAdjustment);
-            var currentRightWheel = DbHandler.Instance.GetCurrentWheel(left: true, isAfterAdjustment);
+            var currentLeftWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfterAdjustment);
+            var currentRightWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfterAdjustment);
             currentLeftWheel.Toe0Turn = _leftToeZero;
             currentLeftWheel.Toe20LeftTurn = _leftToe20Left;
             currentLeftWheel.Toe20RightTurn = _leftToe20Right;
@@ -852,8 +852,8 @@ namespace CALVENIA.itrack2
 
             // The zero-turn toes of both wheels are summed and passed as total toe. The result is
             // stored as a magnitude.
-            currentAxle.Toot20Left = Math.Abs(CALVENIA.Math.Calculations.CalcTOOTLeft(currentLeftWheel.Toe20LeftTurn, currentRightWheel.Toe20LeftTurn, currentLeftWheel.Toe0Turn + currentRightWheel.Toe0Turn));
-            currentAxle.Toot20Right = Math.Abs(CALVENIA.Math.Calculations.CalcTOOTRight(currentLeftWheel.Toe20RightTurn, currentRightWheel.Toe20RightTurn, currentLeftWheel.Toe0Turn + currentRightWheel.Toe0Turn));
+            currentAxle.Toot20Left = System.Math.Abs(CALVENIA.Math.Calculations.CalcTOOTLeft(currentLeftWheel.Toe20LeftTurn, currentRightWheel.Toe20LeftTurn, currentLeftWheel.Toe0Turn + currentRightWheel.Toe0Turn));
+            currentAxle.Toot20Right = System.Math.Abs(CALVENIA.Math.Calculations.CalcTOOTRight(currentLeftWheel.Toe20RightTurn, currentRightWheel.Toe20RightTurn, currentLeftWheel.Toe0Turn + currentRightWheel.Toe0Turn));
 
             // The argument order differs between the left and right caster calls, and likewise for
             // KPI; keep each as written.
@@ -869,10 +869,10 @@ namespace CALVENIA.itrack2
             if (Global.HomeBaseConfiguration.MeasureMaxTurn)
             {
                 currentLeftWheel.CamberMaxTurn = _leftCamberMaxTurn;
-                currentLeftWheel.ToeMaxTurn = Math.Abs(CALVENIA.Math.Calculations.CalcMaxTurnLeftA(currentLeftWheel.KPI, currentLeftWheel.Caster, currentLeftWheel.CamberMaxTurn, currentLeftWheel.Camber0Turn));
+                currentLeftWheel.ToeMaxTurn = System.Math.Abs(CALVENIA.Math.Calculations.CalcMaxTurnLeftA(currentLeftWheel.KPI, currentLeftWheel.Caster, currentLeftWheel.CamberMaxTurn, currentLeftWheel.Camber0Turn));
 
                 currentRightWheel.CamberMaxTurn = _rightCamberMaxTurn;
-                currentRightWheel.ToeMaxTurn = Math.Abs(CALVENIA.Math.Calculations.CalcMaxTurnRightA(currentRightWheel.KPI, currentRightWheel.Caster, currentRightWheel.CamberMaxTurn, currentRightWheel.Camber0Turn));
+                currentRightWheel.ToeMaxTurn = System.Math.Abs(CALVENIA.Math.Calculations.CalcMaxTurnRightA(currentRightWheel.KPI, currentRightWheel.Caster, currentRightWheel.CamberMaxTurn, currentRightWheel.Camber0Turn));
             }
             else
             {
@@ -919,7 +919,7 @@ namespace CALVENIA.itrack2
 
             // A NaN distance makes this comparison false, so the dialog appears only for two real
             // readings that differ by more than 0.7. The NaN case is already rejected above.
-            if (Math.Abs(_leftFrontDistance - _rightFrontDistance) > _distanceTolerance)
+            if (System.Math.Abs(_leftFrontDistance - _rightFrontDistance) > _distanceTolerance)
             {
                 status = false;
                 // WEIRD LOOKING CODE THAT IS THIS WAY BECAUSE OF WPF PROBLEMS WITH DISPATCHER AND THE DIALOGS
@@ -942,7 +942,7 @@ namespace CALVENIA.itrack2
             // the wheels. Confirming the dialog sets status to true even if an earlier check
             // failed; cancelling it leaves the menu. With a NaN distance the subtraction is NaN,
             // the comparison is false and no dialog appears.
-            if (Math.Abs(_rightFrontDistance - _rightWheel.FrontDistance) > _distanceTolerance && Math.Abs(_leftFrontDistance - _leftWheel.FrontDistance) > _distanceTolerance)
+            if (System.Math.Abs(_rightFrontDistance - _rightWheel.FrontDistance) > _distanceTolerance && System.Math.Abs(_leftFrontDistance - _leftWheel.FrontDistance) > _distanceTolerance)
             {
                 // WEIRD LOOKING CODE THAT IS THIS WAY BECAUSE OF WPF PROBLEMS WITH DISPATCHER AND THE DIALOGS
                 this.Dispatcher.Invoke((Action)(() =>
@@ -1074,7 +1074,7 @@ namespace CALVENIA.itrack2
                     // Once within two steps of the goal, the step shrinks tenfold, once per Config
                     // call. E.g. in InitWheelsRight20 toe starts at -1 and steps by 3 toward -345.
                     // After 113 steps it is -340, 5 from the goal, so the step becomes 0.3.
-                    if (Math.Abs(_toeGoal - _toeValue) < _stepSize * 2.0 && _slowdownActive == false)
+                    if (System.Math.Abs(_toeGoal - _toeValue) < _stepSize * 2.0 && _slowdownActive == false)
                     {
                         _slowdownActive = true;
                         _stepSize /= 10.0;
@@ -1099,7 +1099,7 @@ namespace CALVENIA.itrack2
                             _camberValue = _camberGoal;
                     }
 
-                    if (Math.Abs(_camberGoal - _camberValue) < _stepSize * 2.0 && _slowdownActive == false)
+                    if (System.Math.Abs(_camberGoal - _camberValue) < _stepSize * 2.0 && _slowdownActive == false)
                     {
                         _slowdownActive = true;
                         _stepSize /= 10.0;

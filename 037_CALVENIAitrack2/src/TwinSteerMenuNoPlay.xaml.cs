@@ -5,9 +5,7 @@ using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.itrack2.ResourcePlayers;
-using CALVENIA.itrack2.ResourcePlayers.TwinSteer;
 using CALVENIA.itrack2.Util;
-using CALVENIA.itrack2.VSA_Controls;
 using CALVENIA.Math;
 using CALVENIA.WPFUtilities;
 using Stateless;
@@ -22,7 +20,7 @@ using System.Windows.Media.Media3D;
 
 namespace CALVENIA.itrack2
 {
-    public partial class TwinSteerMenuNoPlay : UserControl, IView, INotifyPropertyChanged
+    public partial class TwinSteerMenuNoPlay : UserControl, Interfaces.IView, INotifyPropertyChanged
     {
         private bool _rightSteer = false;
 
@@ -251,7 +249,7 @@ namespace CALVENIA.itrack2
             DataContext = this;
 
             UseSimulator = Global.CommunicationHead[0]?.Simulator ?? false;
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.TwinSteer);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.MeasureTwinSteerWithoutPlay);
 
             _rightSteer = DbHandler.Instance.IsRightHandDrive();
 
@@ -262,28 +260,28 @@ namespace CALVENIA.itrack2
             Wheel current;
             if (_rightSteer)
             {
-                current = DbHandler.Instance.GetCurrentWheel(reference: false, datumBased: false);
+                current = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: false);
             }
             else
             {
-                current = DbHandler.Instance.GetCurrentWheel(reference: true, datumBased: false);
+                current = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: false);
             }
 
-            var LHCurrent = DbHandler.Instance.GetCurrentAxle();
-            var RHCurrent = DbHandler.Instance.GetCurrentAxle(afterMeasurement: true);
+            var LHCurrent = DbHandler.Instance.GetCurrentAxle(false);
+            var RHCurrent = DbHandler.Instance.GetCurrentAxle(isAfter: true);
 
             // Datum-based wheel data is used only when it has a runout value. The check reads the
             // reference:false datum wheel even when the left-steer branch then loads the
             // reference:true one.
-            if (DbHandler.Instance.GetCurrentWheel(reference: false, datumBased: true).ToeRunout != Wheel.NO_VALUE)
+            if (DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: true).ToeRunout != DbHandler.NoValue)
             {
                 if (_rightSteer)
                 {
-                    current = DbHandler.Instance.GetCurrentWheel(reference: false, datumBased: true);
+                    current = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: true);
                 }
                 else
                 {
-                    current = DbHandler.Instance.GetCurrentWheel(reference: true, datumBased: true);
+                    current = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: true);
                 }
             }
 
@@ -292,7 +290,7 @@ namespace CALVENIA.itrack2
 
             // Total toe comes from the after-measurement axle when it holds a value, and from the
             // first axle otherwise.
-            if (RHCurrent is null || RHCurrent.TotalToe == Axle.NO_VALUE)
+            if (RHCurrent is null || RHCurrent.TotalToe == DbHandler.NoValue)
             {
                 _totalToeCurrent = LHCurrent.TotalToe;
             }
@@ -304,13 +302,13 @@ namespace CALVENIA.itrack2
 
             _axleCriteriaCurrent = DbHandler.Instance.GetCurrentAxleCriteria();
 
-            List<Axle> LHRef = DbHandler.Instance.GetAxlesAndWheels(outWheels1: out var WLH1, outWheels2: out var WRH1, afterMeasurement: false, datumBased: 1);
-            List<Axle> RHRef = DbHandler.Instance.GetAxlesAndWheels(outWheels1: out var WLH2, outWheels2: out var WRH2, afterMeasurement: true, datumBased: 1);
+            List<Axle> LHRef = DbHandler.Instance.GetAxlesAndWheels(leftWheels: out var WLH1, rightWheels: out var WRH1, isAfter: false, frameNumber: 1);
+            List<Axle> RHRef = DbHandler.Instance.GetAxlesAndWheels(leftWheels: out var WLH2, rightWheels: out var WRH2, isAfter: true, frameNumber: 1);
 
             Wheel reference;
             // The after-measurement wheels are chosen when the first left wheel of that set has
             // runout. This check is made for both steer sides.
-            if (WLH2 != null && WLH2.Count > 0 && WLH2[0].ToeRunout != Wheel.NO_VALUE)
+            if (WLH2 != null && WLH2.Count > 0 && WLH2[0].ToeRunout != DbHandler.NoValue)
             {
                 if (_rightSteer)
                 {
@@ -336,7 +334,7 @@ namespace CALVENIA.itrack2
             _runoutReference = reference.ToeRunout;
             _referenceSavedDistance = reference.FrontDistance;
 
-            if (WLH2 != null && WLH2.Count > 0 && WLH2[0].Toe != Wheel.NO_VALUE)
+            if (WLH2 != null && WLH2.Count > 0 && WLH2[0].Toe != DbHandler.NoValue)
             {
                 _totalToeReference = RHRef[0].TotalToe;
             }
@@ -357,9 +355,9 @@ namespace CALVENIA.itrack2
                     break;
             }
 
-            // Any twin steer value above Axle.NO_VALUE counts as stored. In that case this run is
+            // Any twin steer value above DbHandler.NoValue counts as stored. In that case this run is
             // an after-adjustment measurement, and Save writes to the after-measurement records.
-            MeasureMode = LHCurrent.TwinSteer > Axle.NO_VALUE ? Global.MeasurementMode.After_Adjustement : Global.MeasurementMode.Before_Adjustement;
+            MeasureMode = LHCurrent.TwinSteer > DbHandler.NoValue ? Global.MeasurementMode.After_Adjustement : Global.MeasurementMode.Before_Adjustement;
 
             // NaN until the first toe reading arrives in MeasureLive.
             _toeReference = double.NaN;
@@ -529,8 +527,8 @@ namespace CALVENIA.itrack2
 
                 if (_rightSteer)
                 {
-                    _toeCurrent = ItrackMath.GetCompensatedToe(leftValue, _runoutCurrent, Global.CenterLine, negateValue: false);
-                    _toeReference = ItrackMath.GetCompensatedToe(rightValue, _runoutReference, Global.CenterLine, negateValue: true);
+                    _toeCurrent = ItrackMath.GetCompensatedToe(leftValue, _runoutCurrent, Global.CenterLine, rightSide: false);
+                    _toeReference = ItrackMath.GetCompensatedToe(rightValue, _runoutReference, Global.CenterLine, rightSide: true);
 
                     _rightReferenceToe = _toeReference;
                     _leftReferenceToe = _totalToeReference - _rightReferenceToe;
@@ -540,8 +538,8 @@ namespace CALVENIA.itrack2
                 }
                 else
                 {
-                    _toeReference = ItrackMath.GetCompensatedToe(leftValue, _runoutReference, Global.CenterLine, negateValue: false);
-                    _toeCurrent = ItrackMath.GetCompensatedToe(rightValue, _runoutCurrent, Global.CenterLine, negateValue: true);
+                    _toeReference = ItrackMath.GetCompensatedToe(leftValue, _runoutReference, Global.CenterLine, rightSide: false);
+                    _toeCurrent = ItrackMath.GetCompensatedToe(rightValue, _runoutCurrent, Global.CenterLine, rightSide: true);
 
                     _leftReferenceToe = _toeReference;
                     _rightReferenceToe = _totalToeReference - _leftReferenceToe;
@@ -564,7 +562,7 @@ namespace CALVENIA.itrack2
             // false.
             bool? twinSteerOutOfRange = null;
 
-            if (_axleCriteriaCurrent.MinTwinSteerParallelism > Axle.NO_VALUE && _axleCriteriaCurrent.MaxTwinSteerParallelism > Axle.NO_VALUE)
+            if (_axleCriteriaCurrent.MinTwinSteerParallelism > DbHandler.NoValue && _axleCriteriaCurrent.MaxTwinSteerParallelism > DbHandler.NoValue)
             {
                 twinSteerOutOfRange = _twinSteer > _axleCriteriaCurrent.MinTwinSteerParallelism && _twinSteer < _axleCriteriaCurrent.MaxTwinSteerParallelism;
             }
@@ -603,7 +601,7 @@ namespace CALVENIA.itrack2
             // The record set written to follows the mode fixed in Activate. Before-adjustment runs
             // overwrite the first measurement, and after-adjustment runs overwrite the second.
             bool saveAfter = MeasureMode == Global.MeasurementMode.After_Adjustement;
-            var axle = DbHandler.Instance.GetAxlesAndWheels(outWheels1: out var leftWheels, outWheels2: out var rightWheels, afterMeasurement: saveAfter, datumBased: 1).First();
+            var axle = DbHandler.Instance.GetAxlesAndWheels(leftWheels: out var leftWheels, rightWheels: out var rightWheels, isAfter: saveAfter, frameNumber: 1).First();
 
 
             leftWheels[0].Toe = _leftReferenceToe;
@@ -612,10 +610,10 @@ namespace CALVENIA.itrack2
             DbHandler.Instance.SaveWheels(axle.AxleId, leftWheels[0], rightWheels[0]);
             DbHandler.Instance.SaveAxle(axle.AxleId, axle);
 
-            Axle secAxle = DbHandler.Instance.GetCurrentAxle(afterMeasurement: saveAfter);
+            Axle secAxle = DbHandler.Instance.GetCurrentAxle(isAfter: saveAfter);
             // The datumBased argument follows the same before/after choice as the axle.
-            Wheel secLeft = DbHandler.Instance.GetCurrentWheel(reference: false, datumBased: saveAfter);
-            Wheel secRight = DbHandler.Instance.GetCurrentWheel(reference: true, datumBased: saveAfter);
+            Wheel secLeft = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: saveAfter);
+            Wheel secRight = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: saveAfter);
 
             secLeft.Toe = _leftCurrentToe;
             secRight.Toe = _rightCurrentToe;

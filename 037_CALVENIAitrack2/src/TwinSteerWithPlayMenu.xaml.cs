@@ -747,7 +747,7 @@ namespace CALVENIA.itrack2
 
 
 
-            Global.HelpSystemService.SetBookmark(HomeBase.Interfaces.ItrackIIBookMark.TWINSTEER_PLAY);
+            Global.HelpSystemService.SetBookmark(HomeBase.Interfaces.ItrackIIBookMark.MeasureTwinSteerPlay);
 
             _rightSteer = Persistance.DbHandler.Instance.IsRightHandDrive();
             _referenceMeasureAxle = new MeasuredAxle();
@@ -1119,7 +1119,7 @@ namespace CALVENIA.itrack2
 
         public void TurnSteeringWheel(bool turn)
         {
-            Scene = turn ? ResourcePlayers.TwinSteerContainer.SceneEnum.TurnInEffect : ResourcePlayers.TwinSteerContainer.SceneEnum.TurnOutEffect;
+            Scene = turn ? ResourcePlayers.TwinSteerContainer.SceneEnum.SteerangleTurn : ResourcePlayers.TwinSteerContainer.SceneEnum.SteerangleHold;
         }
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {

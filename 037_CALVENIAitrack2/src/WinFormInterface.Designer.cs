@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Forms;
 using CALVENIA.Communication;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Interfaces.FrequencyControler;
 using CALVENIA.Plugins.Enums;
 using CALVENIA.Utilities;
 using CALVENIA.itrack2.Properties;
@@ -84,7 +83,7 @@ namespace CALVENIA.itrack2
         public IPluginGraphics Graphic => this;
         public Bitmap Image => Resources.JT691B_perspektiv_32x32;
         public Bitmap Image64 => Resources.JT731_perspektiv_256x256;
-        public Color TileColor => Windows8Color.GetColor(Windows8Color.Windows8Colors.Emerald);
+        public Color TileColor => Windows8Color.GetColor(Windows8Color.Windows8Colors.Green);
         #endregion IPluginGraphics
 
         #region IPluginHomeBase

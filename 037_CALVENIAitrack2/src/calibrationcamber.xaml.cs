@@ -6,7 +6,6 @@ using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.itrack2.Interfaces;
 using System.ComponentModel;
 using CALVENIA.itrack2.CalibrationData;
-using CALVENIA.itrack2.Persistance.DbModels;
 using CALVENIA.itrack2.Persistance;
 using System.Windows.Threading;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
@@ -22,7 +21,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for CalibrationCamber.xaml
     /// </summary>
-    public partial class CalibrationCamber : IView, INotifyPropertyChanged
+    public partial class CalibrationCamber : Interfaces.IView, INotifyPropertyChanged
     {
         private double _oldValue;
         private int _counterApprovedValue;
@@ -383,7 +382,7 @@ namespace CALVENIA.itrack2
 
         public void Activate()
         {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.CalibrationCamber);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.CalibrateCamber);
             _ec = new EventControl();
             _ec.OnButton += Ec_OnButton;
             _ec.OnRequest += Ec_OnRequest;

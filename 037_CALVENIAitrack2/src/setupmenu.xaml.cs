@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Interfaces.FrequencyControler;
 using CALVENIA.itrack2.Interfaces;
 using System.Runtime.Versioning;
 
@@ -12,7 +11,7 @@ namespace CALVENIA.itrack2
     /// <summary>
     /// Interaction logic for SetupMenu.xaml
     /// </summary>
-    public partial class SetupMenu : UserControl, IView, INotifyPropertyChanged
+    public partial class SetupMenu : UserControl, Interfaces.IView, INotifyPropertyChanged
     {
         public object Translation => Global.LanguageService.Translate;
         public IHomeBaseConfiguration HomeBaseConfiguration => Global.HomeBaseConfiguration;

@@ -1,7 +1,6 @@
 namespace CALVENIA.itrack2.Extensions
 {
     using CALVENIA.HomeBase.cs;
-    using CALVENIA.Utilities.SimpleMessageClasses;
     using System.Collections.Generic;
     using CALVENIA.itrack2.Persistance;
 

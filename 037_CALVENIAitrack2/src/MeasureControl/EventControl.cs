@@ -104,7 +104,7 @@ namespace CALVENIA.itrack2.MeasureControl
         {
             // Write-only: every assignment sends a new size request to both sides, even when the
             // value is unchanged.
-            set => Request(new RequestModelScaleSize(EcSide.Both, value ? RequestModelScaleSize.Size.b40X40 : RequestModelScaleSize.Size.b72X46));
+            set => Request(new RequestModelScaleSize(EcSide.Both, value ? RequestModelScaleSize.Size.Small : RequestModelScaleSize.Size.Normal));
         }
 
         public bool ScalesIsReversed { set; get; } = false;
@@ -121,6 +121,19 @@ namespace CALVENIA.itrack2.MeasureControl
         {
             Global.CommunicationHead[0].SimTimerInterval = interval;
             Global.CommunicationHead[1].SimTimerInterval = interval;
+        }
+
+        /// <summary>
+        /// Demo mode: the simulated head of the unit answers a button press, standing at the
+        /// given axle.
+        /// </summary>
+        public void SimulateButtonPressed(int axleNo = 0, int unit = 0)
+        {
+            var head = Global.CommunicationHead[unit];
+            if (!head.Simulator)
+                return;
+            head.SimAxleNo = axleNo;
+            head.SendMessage(CALVENIA.Communication.BluetoothCommunication.JBC_Command.PUSH_BUTTON);
         }
 
         private void UpdateScales(EcSide side, bool frontOk, bool rearOk)

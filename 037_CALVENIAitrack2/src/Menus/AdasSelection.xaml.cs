@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using CALVENIA.itrack2.Classes;
 using CALVENIA.itrack2.Interfaces;
 using CALVENIA.Metadata;
 using CALVENIA.WPFUtilities;
 using CALVENIA.WPFUtilities.MVVMBase;
 using CALVENIA.WPFUtilities.Annotations;
+using JetBrains.Annotations;
 using Stateless;
 using System.Diagnostics;
 using System.Windows.Controls;
@@ -211,7 +211,7 @@ namespace CALVENIA.itrack2.Menus
         #region Implement IView
         public void Activate()
         {
-            Global.HelpSystemService.SetBookmark(CALVENIA.HomeBase.Interfaces.ItrackIIBookMark.meas_adas_select_adas);
+            Global.HelpSystemService.SetBookmark(CALVENIA.HomeBase.Interfaces.ItrackIIBookMark.ADAS);
             // Visibility is read again from the current equipment on each activation, and borders
             // are cleared so an earlier choice does not carry over.
             foreach (var i in _selectModelDict.Values)

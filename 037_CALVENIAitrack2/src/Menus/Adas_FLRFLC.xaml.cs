@@ -6,12 +6,10 @@ using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Persistance;
 using CALVENIA.itrack2.ResourcePlayers;
-using CALVENIA.itrack2.WorkflowData;
 using CALVENIA.CamAligner.VehicleModelData;
 using CALVENIA.Math;
 using CALVENIA.Utilities;
 using CALVENIA.WPFUtilities;
-using ModTrack.Reports;
 using Stateless;
 using System;
 using System.Collections.Generic;
@@ -25,7 +23,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using CALVENIA.itrack2.Helper;
 using CALVENIA.itrack2.dialogs;
 
 namespace CALVENIA.itrack2.Menus
@@ -33,7 +30,7 @@ namespace CALVENIA.itrack2.Menus
     /// <summary>
     /// Interaction logic for Adas_FLRFLC.xaml
     /// </summary>
-    public partial class Adas_FLRFLC : UserControl, IView, INotifyPropertyChanged, IDataErrorInfo
+    public partial class Adas_FLRFLC : UserControl, Interfaces.IView, INotifyPropertyChanged, IDataErrorInfo
     {
         public enum Trigger
         {
@@ -1497,7 +1494,7 @@ namespace CALVENIA.itrack2.Menus
         // --------------Methods
         public void Activate()
         {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.ADASStepfnk);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.FLR_FLC);
             // _orderDetail must be set first, because InitAnimateFiles and InitValues read
             // UseScalesOnVehicle, and InitValues fires Init.
             _orderDetail = DbHandler.Instance.CurrentOrderDetail;
@@ -1534,7 +1531,7 @@ namespace CALVENIA.itrack2.Menus
 
             switch (DbHandler.Instance.GetVehicleType())
             {
-                case (int)VehicleTypes.c_Bus:
+                case (int)VehicleTypes.Bus:
                     Vehicle = AdasFLRFLCHtmlContainer.VehicleType.Bus;
                     IsTruck = false;
                     IsBus = !IsTruck;
@@ -1586,13 +1583,13 @@ namespace CALVENIA.itrack2.Menus
             _thrustLine = 0.0;
 
             List<FrameCriteria> criteria = DbHandler.Instance.GetCriteriaFrames();
-            IEnumerable<Axle> axles = DbHandler.Instance.GetAxles(false, criteria[(int)CriteriaNumber.CriteriaIn].FrameNumber);
+            IEnumerable<Axle> axles = DbHandler.Instance.GetAxles(false, criteria[0].FrameNumber);
             if (axles != null)
             {
                 // The first axle by number that is driven, tag or Trs provides the thrust line.
                 // Mixing | and || gives the same result for bools. With no such axle, the thrust
                 // line stays 0.0.
-                Axle Axel = axles.Where(x => (x.Driven) | (x.AxleType == (int)AType.Tag) || x.AxleType == (int)AType.Trs).OrderBy(x => x.AxleNumber).FirstOrDefault();
+                Axle Axel = axles.Where(x => (x.Driven) | (x.AxleType == (int)AxleTypes.TagAxle) || x.AxleType == (int)AxleTypes.Tridem).OrderBy(x => x.AxleNumber).FirstOrDefault();
                 if (Axel != null)
                 {
                     _thrustLine = Axel.OutOfSquare;

@@ -5,16 +5,12 @@ using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Plugins;
 using CALVENIA.Math;
-using CALVENIA.Utilities.DialogUtilities;
 using CALVENIA.itrack2.dialogs;
 using CALVENIA.itrack2.Interfaces;
-using CALVENIA.itrack2.MakeUp;
 using CALVENIA.itrack2.MeasureControl;
 using CALVENIA.itrack2.MeasureControl.RequestModels;
 using CALVENIA.itrack2.Persistance;
-using CALVENIA.itrack2.Persistance.Models.SQLContainer;
 using CALVENIA.itrack2.ResourcePlayers;
-using CALVENIA.itrack2.TrackViz;
 using CALVENIA.WPFUtilities;
 using Microsoft.CSharp.RuntimeBinder;
 using Stateless;
@@ -37,7 +33,7 @@ namespace CALVENIA.itrack2.Menus
     /// <summary>
     /// Interaction logic for Adas_FLSLPOS.xaml
     /// </summary>
-    public partial class Adas_FLSLPOS : UserControl, IView, INotifyPropertyChanged
+    public partial class Adas_FLSLPOS : UserControl, Interfaces.IView, INotifyPropertyChanged
     {
         #region " Constructors and Destructors "
         public Adas_FLSLPOS()
@@ -294,8 +290,8 @@ namespace CALVENIA.itrack2.Menus
             }
         }
 
-        VehicleType _Vehicle;
-        public VehicleType Vehicle
+        AdasFLSLPOSHtmlContainer.VehicleType _Vehicle;
+        public AdasFLSLPOSHtmlContainer.VehicleType Vehicle
         {
             get
             {
@@ -1298,7 +1294,7 @@ namespace CALVENIA.itrack2.Menus
         /// </summary>
         public void Activate()
         {
-            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.Adas);
+            Global.HelpSystemService.SetBookmark(ItrackIIBookMark.FLS_LPOS);
 
             _orderDetail = DbHandler.Instance.CurrentOrderDetail;
 
@@ -1338,13 +1334,13 @@ namespace CALVENIA.itrack2.Menus
             _rightFrontDistance = wheelRight.FrontDistance; //Used to calculate offset compensation and set the absolut moved distance of the front axle.
             if ((VehicleTypes)DbHandler.Instance.GetVehicleType() == VehicleTypes.Bus)
             {
-                Vehicle = VehicleType.Bus;
+                Vehicle = AdasFLSLPOSHtmlContainer.VehicleType.Bus;
                 IsTruck = false;
                 IsBus = !IsTruck;
             }
             else
             {
-                Vehicle = VehicleType.Truck;
+                Vehicle = AdasFLSLPOSHtmlContainer.VehicleType.Truck;
                 IsBus = false;
                 IsTruck = !IsBus;
             }

@@ -340,8 +340,8 @@ namespace CALVENIA.itrack2.Menus
             // toe shows no parallelism value.
             if (DbHandler.Instance.FrameHasParallelism(frameCriteria.FrameNumber))
             {
-                Frame frameBefore = DbHandler.Instance.GetCurrentFrameWithId(false, frameCriteria.FrameNumber);
-                Frame frameAfter = DbHandler.Instance.GetCurrentFrameWithId(true, frameCriteria.FrameNumber);
+                HomeBase.cs.Frame frameBefore = DbHandler.Instance.GetCurrentFrameWithId(false, frameCriteria.FrameNumber);
+                HomeBase.cs.Frame frameAfter = DbHandler.Instance.GetCurrentFrameWithId(true, frameCriteria.FrameNumber);
                 if (axleCriteria.AxleType >= 2)
                 {
                     if (frameBefore != null)

@@ -134,7 +134,7 @@ namespace CALVENIA.itrack2.Menus
             {
                 // Find returns null when nothing matches, and Remove(null) then returns false, so
                 // a new wheel is simply added.
-                if (_wheelValues[(saveSide, afterRoll)].Remove(_wheelValues[(saveSide, afterRoll)].Find(x => Math.Abs(_currentWheelMeasurement.FrontDistance - x.FrontDistance) < 0.2)))
+                if (_wheelValues[(saveSide, afterRoll)].Remove(_wheelValues[(saveSide, afterRoll)].Find(x => System.Math.Abs(_currentWheelMeasurement.FrontDistance - x.FrontDistance) < 0.2)))
                 {
                     // item replaced
                     result.DataReplaced = true;

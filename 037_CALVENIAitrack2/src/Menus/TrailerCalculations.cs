@@ -218,7 +218,7 @@ namespace CALVENIA.itrack2.Menus
             axle.OutOfSquare = (rightWheel.Toe - leftWheel.Toe) / 2.0D;
             axle.TotalToe = rightWheel.Toe + leftWheel.Toe;
 
-            if (axle.AxleType == AxleType.Steering)
+            if (axle.AxleType == (int)AxleTypes.Steering)
             {
                 if (singleSided)
                 {
@@ -335,13 +335,13 @@ namespace CALVENIA.itrack2.Menus
                     // but ignored here.
                     switch(axles[i].AxleType)
                     {
-                        case AxleType.Trailer1Steer:
-                        case AxleType.Trailer1StraightAxle:
-                        case AxleType.Trailer2StraightAxle:
-                        case AxleType.Trailer3StraightAxle:
-                        case AxleType.Trailer4StraightAxle:
-                        case AxleType.Trailer5StraightAxle:
-                        case AxleType.Trailer6StraightAxle:
+                        case (int)AxleTypes.Trailer1Steer:
+                        case (int)AxleTypes.Trailer1StraightAxle:
+                        case (int)AxleTypes.Trailer2StraightAxle:
+                        case (int)AxleTypes.Trailer3StraightAxle:
+                        case (int)AxleTypes.Trailer4StraightAxle:
+                        case (int)AxleTypes.Trailer5StraightAxle:
+                        case (int)AxleTypes.Trailer6StraightAxle:
                             outOfSquare.Add(axles[i].OutOfSquare);
                             break;
                     }
@@ -355,13 +355,13 @@ namespace CALVENIA.itrack2.Menus
 
                     switch (axles[i].AxleType)
                     {
-                        case AxleType.Trailer1Steer:
-                        case AxleType.Trailer1StraightAxle:
-                        case AxleType.Trailer2StraightAxle:
-                        case AxleType.Trailer3StraightAxle:
-                        case AxleType.Trailer4StraightAxle:
-                        case AxleType.Trailer5StraightAxle:
-                        case AxleType.Trailer6StraightAxle:
+                        case (int)AxleTypes.Trailer1Steer:
+                        case (int)AxleTypes.Trailer1StraightAxle:
+                        case (int)AxleTypes.Trailer2StraightAxle:
+                        case (int)AxleTypes.Trailer3StraightAxle:
+                        case (int)AxleTypes.Trailer4StraightAxle:
+                        case (int)AxleTypes.Trailer5StraightAxle:
+                        case (int)AxleTypes.Trailer6StraightAxle:
                             outOfSquare.Add(axles[i].OutOfSquare);
                             break;
                     }

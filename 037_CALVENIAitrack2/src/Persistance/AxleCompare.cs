@@ -7,14 +7,11 @@ using System.Windows;
 using System.Collections;
 
 using NORVEDEX.Logging.Core;
-using CALVENIA.HomeBase.cs.BaseClasses;
 
 using CALVENIA.Utilities;
 
-using CALVENIA.Utilities.Metadata;
 
 
-using CALVENIA.Utilities.XmlIdHandler;
 using System.Xml.XPath;
 
 namespace CALVENIA.itrack2.Persistance

@@ -79,7 +79,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
 
             HtmlContainer.Url = "Html/AdasSingleboard/ADAS Torronix Canvas.html";
             // Waits for the page to finish loading before scripts are run against it.
-            HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.OnLoadFinished;
+            HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
             IsVisibleChanged += VisibilityChanged;
 
             HtmlContainer.JsEventReceived += OnJsEventReceived;

@@ -26,7 +26,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
                 this.HtmlContainer.Url = "Html/AdasSingleboard/ADAS Torronix Canvas.html";
                 // Script calls wait until the document has loaded, so the page's functions exist
                 // before they are called.
-                this.HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.DocumentLoaded;
+                this.HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.PAGE_LOAD;
 
                 // The visibility and JS handlers are attached before Activate loads the page, so
                 // no event from the first load is missed.

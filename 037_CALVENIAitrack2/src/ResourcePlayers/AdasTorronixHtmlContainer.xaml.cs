@@ -301,7 +301,7 @@ namespace CALVENIA.itrack2.ResourcePlayers {
 				HtmlContainer.Url = "Html/AdasTorronix/ADAS Torronix Canvas.html";
 				// Scripts are expected to run only after navigation completes; values set before
 				// that depend on the container's handling.
-				HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.Navigation;
+				HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
 				// Property values set while hidden are replayed through Update once visible, but
 				// only the scene is; rotation, distances, arrows and height are not re-sent.
 				this.IsVisibleChanged += VisibilityChanged;

@@ -43,7 +43,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
                 HtmlContainer.Url = "Html/AlignVehicle/Align vehicle.html";
                 // Assembly, path and wait condition are set before LoadHtml is called, so the load
                 // uses them.
-                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.Loaded;
+                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.PAGE_LOAD;
 
                 // Each time the panel becomes visible the current scene is sent again, so a scene
                 // set while hidden still reaches the page.

@@ -54,7 +54,7 @@ namespace CALVENIA.itrack2.ResourcePlayers {
 				// Resources are taken from the assembly holding RollHtmlContainer.
 				HtmlContainer.ResourceAssembly = Assembly.GetAssembly(typeof(RollHtmlContainer));
 				HtmlContainer.Url = "Html/AlignArticulatedBus/Articulated_bus.html";
-				HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.Navigation;
+				HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
 				this.IsVisibleChanged += VisibilityChanged;
 				HtmlContainer.LoadHtml();
 			}

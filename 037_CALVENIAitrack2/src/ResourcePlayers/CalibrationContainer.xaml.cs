@@ -41,7 +41,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
             {
                 HtmlContainer.ResourceAssembly = System.Reflection.Assembly.GetAssembly(typeof(CalibrationContainer));
                 HtmlContainer.Url = "Html/Calibration/Calibration.html";
-                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.Loaded;
+                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.PAGE_LOAD;
 
                 IsVisibleChanged += VisibilityChanged;
                 HtmlContainer.LoadHtml();

@@ -18,7 +18,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
                 HtmlContainer.Url = "Html/MobileTargetScales/Mobile target scales.html";
                 // LoadHtml is told to wait for the requestNavigating event. The script calls that
                 // follow depend on the page being far enough along to accept them.
-                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.requestNavigating;
+                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
                 HtmlContainer.LoadHtml();
 
                 // Puts the page in the setup scene at start, matching the MobileScene default of

@@ -48,7 +48,7 @@ namespace CALVENIA.itrack2.ResourcePlayers {
 				// Resources come from the assembly holding RollHtmlContainer.
 				HtmlContainer.ResourceAssembly = Assembly.GetAssembly(typeof(RollHtmlContainer));
 				HtmlContainer.Url = "Html/OffsetToolTruckBus/Offset_tool_truck_bus.html";
-				HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.Navigation;
+				HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
 				this.IsVisibleChanged += VisibilityChanged;
 				HtmlContainer.LoadHtml();
 			}

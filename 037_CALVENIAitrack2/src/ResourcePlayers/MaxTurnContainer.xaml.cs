@@ -35,7 +35,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
                 // MaxTurnContainer.
                 HtmlContainer.ResourceAssembly = System.Reflection.Assembly.GetAssembly(typeof(TurnAnglesContainer));
                 HtmlContainer.Url = "Html/MaxTurn/MaxTurn.html";
-                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.ReadyOrFallback;
+                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.CREATEJS_FRAMEWORK_READY;
                 // Becoming visible resends only the scene. Wheel values are not resent until one
                 // of them changes.
                 this.IsVisibleChanged += VisibilityChanged;

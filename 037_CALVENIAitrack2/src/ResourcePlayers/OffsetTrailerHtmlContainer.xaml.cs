@@ -36,7 +36,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
                 // uses them. Design mode skips all of this.
                 HtmlContainer.ResourceAssembly = Assembly.GetAssembly(typeof(OffsetTrailerHtmlContainer));
                 HtmlContainer.Url = "Html/OffsetToolTrailer/Offset_tool_trailer.html";
-                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.Loaded;
+                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.PAGE_LOAD;
 
                 // Becoming visible resends only the scene. Value, IsOk and Arrow are sent only
                 // when one of them changes.

@@ -19,7 +19,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
             {
                 HtmlContainer.ResourceAssembly = System.Reflection.Assembly.GetAssembly(typeof(PressButtonHtmlContainer));
                 HtmlContainer.Url = "Html/PressButton/Pressbutton.html";
-                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.Complete;
+                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
                 this.IsVisibleChanged += VisibilityChanged;
                 HtmlContainer.LoadHtml();
             }

@@ -38,7 +38,7 @@ public partial class RollHtmlContainer : UserControl
 
         HtmlContainer.ResourceAssembly = Assembly.GetAssembly(typeof(RollHtmlContainer));
         HtmlContainer.Url = "Html/Roll/Roll.html";
-        HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PageLoad;
+        HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
         this.IsVisibleChanged += this.VisibilityChanged;
         HtmlContainer.LoadHtml();
     }

@@ -101,7 +101,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
             HtmlContainer.Url = "Html/Runout/Runout AM10.html";
 
             // Set Waiting type
-            HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.BrowserNavigationComplete;
+            HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.PAGE_LOAD;
 
             // Model Visibility Changed
             IsVisibleChanged += VisibilityChanged;

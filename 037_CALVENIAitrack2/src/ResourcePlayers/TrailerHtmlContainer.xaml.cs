@@ -48,7 +48,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
             {
                 HtmlContainer.ResourceAssembly = System.Reflection.Assembly.GetAssembly(typeof(TrailerHtmlContainer));
                 HtmlContainer.Url = "Html/Trailer/Trailer bar.html";
-                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.ReadyOrFallback;
+                HtmlContainer.WaitFor = WPFUtilities.HtmlContainer.HtmlContainer.LoadedEvents.CREATEJS_FRAMEWORK_READY;
                 // Scene and values can change while the control is hidden, so becoming visible
                 // pushes them to the page again.
                 this.IsVisibleChanged += VisibilityChanged;

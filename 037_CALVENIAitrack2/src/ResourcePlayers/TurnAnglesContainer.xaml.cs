@@ -61,7 +61,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
             {
                 HtmlContainer.ResourceAssembly = Assembly.GetAssembly(typeof(TurnAnglesContainer));
                 HtmlContainer.Url = "Html/TurnAngles/Turn angles.html";
-                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.LoadCompleted;
+                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
                 // Becoming visible sends only the scene again. Indicator, wheels and value are not
                 // sent again.
                 IsVisibleChanged += VisibilityChanged;

@@ -57,7 +57,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
             {
                 HtmlContainer.ResourceAssembly = Assembly.GetAssembly(typeof(TwinSteerContainer));
                 HtmlContainer.Url = "Html/Twinsteer/Twinsteer play.html";
-                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.LoadCompleted;
+                HtmlContainer.WaitFor = HtmlContainer.LoadedEvents.PAGE_LOAD;
                 // When the control becomes visible again, the scene is sent again. Values, wheel
                 // angle and steer angle are not sent again.
                 IsVisibleChanged += VisibilityChanged;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Windows.Markup;
 
 namespace CALVENIA.itrack2.Views;
 
@@ -13,8 +14,12 @@ namespace CALVENIA.itrack2.Views;
 /// </summary>
 /// <remarks>Initializes a new instance of the itracking view by initializing the settings from the HomeBase configuration
 /// and registering the UI updating event.</remarks>
+[ContentProperty(nameof(MainContent))]
 public class ViewBase : Control
 {
+	// The template is the default style in Themes/Generic.xaml.
+	static ViewBase() => DefaultStyleKeyProperty.OverrideMetadata(typeof(ViewBase), new FrameworkPropertyMetadata(typeof(ViewBase)));
+
 	/// <summary>
 	/// Here `{Binding RelativeSource=RelativeSource Self,Path=MeasureMode}` should be written in xaml when this control is instantiated<br/>
 	/// this is because Measure_Mode is par of the Control hierarchy.

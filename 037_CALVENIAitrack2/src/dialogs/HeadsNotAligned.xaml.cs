@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using CALVENIA.Metadata.ItrackResources;
 using CALVENIA.WPFUtilities;
-using Language = CALVENIA.itrack2.Global.LanguageService;
 
 namespace CALVENIA.itrack2.dialogs;
 

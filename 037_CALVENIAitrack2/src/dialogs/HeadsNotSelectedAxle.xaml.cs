@@ -1,7 +1,5 @@
 using System.Windows;
-using CALVENIA.Metadata.ItrackResources;
 using CALVENIA.WPFUtilities;
-using Language = CALVENIA.itrack2.Global.LanguageService;
 
 namespace CALVENIA.itrack2.dialogs;
 
