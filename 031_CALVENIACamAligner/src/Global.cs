@@ -23,7 +23,8 @@ namespace CALVENIA.CamAligner
 
         public enum RunMode
         {
-            Debug, Release
+            Debug, Release, Test,
+            Development = Debug, Production = Release
         }
 
         public static CALVENIA.HomeBase.Interfaces.ILanguageService LanguageService;

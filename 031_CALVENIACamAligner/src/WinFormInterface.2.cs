@@ -13,7 +13,7 @@ using System.Windows.Forms.Integration;
 
 namespace CALVENIA.CamAligner
 {
-    public class WinFormInterface : UserControl, IPluginClient, ILicensedPlugin
+    public class WinFormInterface : UserControl, IPluginClient, ILicensedPlugin, IPluginGraphics
     {
         private IPluginView _currentView;
         // ReSharper disable once InconsistentNaming
@@ -170,15 +170,18 @@ namespace CALVENIA.CamAligner
 
                 switch (value)
                 {
-                    // Started and Stopped need SetView to have been called first. Only Running
-                    // tolerates a missing view.
+                    // HomeBase sets Running when it builds the plug-in's panel and Paused when it
+                    // disposes it. Both need SetView to have been called first. Only Debugging,
+                    // which HomeBase sets when the panel is shown, tolerates a missing view.
                     case PluginState.Started:
+                    case PluginState.Running:
                         _currentView.StartView();
                         break;
                     case PluginState.Stopped:
+                    case PluginState.Paused:
                         _currentView.StopView();
                         break;
-                    case PluginState.Running:
+                    case PluginState.Debugging:
                         _currentView?.UpdateView();
                         break;
                 }

@@ -11,6 +11,8 @@ using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.WPFUtilities;
 using CALVENIA.WPFUtilities.MVVMBase;
 using Stateless;
+using ICommand = System.Windows.Input.ICommand;
+using RunModeEnum = CALVENIA.CamAligner.Global.RunMode;
 
 namespace CALVENIA.CamAligner.Pages
 {
@@ -179,9 +181,21 @@ namespace CALVENIA.CamAligner.Pages
 					Console.WriteLine($"Ignored {trigger} in {state}");
 					break;
 				default:
-					Global.Logger.Log(Level.Notice, $"Ignored {trigger} in {state}");
+					Global.Logger.Log(Level.Information, $"Ignored {trigger} in {state}");
 					break;
 			}
+		}
+		/// <summary>
+		/// After each transition the screen follows the machine again: a preview ends, and the step
+		/// indicator moves on when the new state is one of the steps.
+		/// </summary>
+		private void OnStateChange(StateMachine<TState, TTrigger>.Transition transition)
+		{
+			ViewState = transition.Destination;
+			if (StateIsStep(transition.Destination))
+				CurrentStepName = transition.Destination.ToString();
+			NotifyPropertyChanged(nameof(InstructionText));
+			NotifyPropertyChanged(nameof(IsPreviewing));
 		}
 		protected virtual void SetHtmlPreview(TState viewState)
 		{

@@ -1,7 +1,6 @@
-using CALVENIA.CamAligner.Navigation;
 using System.Windows.Input;
 using System.ComponentModel;
-using CALVENIA.CamAligner.Global;
+using static CALVENIA.CamAligner.Global;
 using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 
@@ -19,7 +18,7 @@ namespace CALVENIA.CamAligner.Pages
         /// Read once when each view model is built, so every view model keeps the command the
         /// switcher held at that moment.
         /// </summary>
-        public ICommand SwitchCommand { get; } = Navigation.Switcher.SwitchCommand;
+        public ICommand SwitchCommand { get; } = Switcher.SwitchCommand;
 
         public abstract Task ActivateAsync();
         public abstract Task DeActivateAsync();

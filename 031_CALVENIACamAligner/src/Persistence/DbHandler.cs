@@ -10,6 +10,7 @@ using CALVENIA.WPFUtilities;
 using CALVENIA.WPFUtilities.Annotations;
 
 namespace CALVENIA.CamAligner.Persistence;
+using Math = System.Math;
 public class DbHandler : IDbHandler, INotifyPropertyChanged
 {
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using CallaRio.CameraController.Controller.Enums;
+using static CALVENIA.CamAligner.Global;
 
 namespace CALVENIA.CamAligner.Pages.RadarCalib
 {

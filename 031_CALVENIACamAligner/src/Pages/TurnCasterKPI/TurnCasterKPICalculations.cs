@@ -12,6 +12,7 @@ using CallaRio.CameraController.Math.Extensions;
 
 namespace CALVENIA.CamAligner.Pages.TurnCasterKPI
 {
+    using Math = System.Math;
     public class TurnCasterKPICalculations
     {
         private class MaxTurnSettings

@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace CALVENIA.CamAligner.Persistence.Measure
 {
+    using Math = System.Math;
 	/// <summary>
 	/// Static helpers that write derived values (parallelism, twin steer, out-of-square, steerbox,
 	/// total toe) back onto the frames and axles passed in. NaN marks a value that was not

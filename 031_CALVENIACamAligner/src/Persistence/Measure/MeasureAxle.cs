@@ -133,7 +133,7 @@ public class MeasureAxle : IMeasureAxle, INotifyPropertyChanged
                 db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue,
                 db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue,
                 db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue,
-                db.NoValue, (int)db.NoValue, (int)db.NoValue, (int)db.NoValue,
+                (int)db.NoValue, (int)db.NoValue, (int)db.NoValue,
                 db.NoValue, db.NoValue, db.NoValue);
             
             Global.PluginHost.DataLayer.Wheels.Add(_axle.AxleId,
@@ -141,7 +141,7 @@ public class MeasureAxle : IMeasureAxle, INotifyPropertyChanged
                 db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue,
                 db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue,
                 db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue, db.NoValue,
-                db.NoValue, (int)db.NoValue, (int)db.NoValue, (int)db.NoValue,
+                (int)db.NoValue, (int)db.NoValue, (int)db.NoValue,
                 db.NoValue, db.NoValue, db.NoValue);
             
             wheels = Global.PluginHost.DataLayer.Wheels.FindWheels(_axle.AxleId);

@@ -10,7 +10,7 @@ using CALVENIA.HomeBase.cs;
 using CALVENIA.WPFUtilities;
 using CALVENIA.WPFUtilities.Annotations;
 using CALVENIA.WPFUtilities.MVVMBase;
-using CALVENIA.WPFUtilities.ModelView;
+using CamAlignerRunMode = CALVENIA.CamAligner.Global.RunMode;
 
 
 namespace CALVENIA.CamAligner.Persistence.Measure

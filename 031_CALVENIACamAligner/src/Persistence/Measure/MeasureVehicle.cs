@@ -8,10 +8,8 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using CALVENIA.CamAligner.Persistence.Criteria;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.Cars;
 using CALVENIA.WPFUtilities.Annotations;
 using CALVENIA.WPFUtilities.MVVMBase;
-using CALVENIA.WPFUtilities.ModelView;
 using Frame = CALVENIA.HomeBase.cs.Frame;
 
 
@@ -186,7 +184,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
           Global.PluginHost.DataLayer.Frames.Add(_orderDetailId,
             (int)FrameState.Before, index++, (int)Criteria.FrameType,
             dbHandler.NoValue, (int)dbHandler.NoValue,
-            (int)dbHandler.NoValue, dbHandler.NoValue, (int)dbHandler.NoValue,
+            (int)dbHandler.NoValue, dbHandler.NoValue,
             (int)dbHandler.NoValue, (int)dbHandler.NoValue,
             (int)dbHandler.NoValue, (int)dbHandler.NoValue,
             (int)dbHandler.NoValue,(int)dbHandler.NoValue, false, false);
@@ -208,7 +206,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
           Global.PluginHost.DataLayer.Frames.Add(_orderDetailId, (int)FrameState.After,
             index++, (int)Criteria.FrameType,
             dbHandler.NoValue, (int)dbHandler.NoValue,
-            (int)dbHandler.NoValue, dbHandler.NoValue, (int)dbHandler.NoValue,
+            (int)dbHandler.NoValue, dbHandler.NoValue,
             (int)dbHandler.NoValue, (int)dbHandler.NoValue,
             (int)dbHandler.NoValue, (int)dbHandler.NoValue,
             (int)dbHandler.NoValue, (int)dbHandler.NoValue, false, false);

@@ -8,7 +8,6 @@ using CALVENIA.HomeBase.cs;
 using CALVENIA.Types;
 using CALVENIA.WPFUtilities.Annotations;
 using CALVENIA.WPFUtilities.MVVMBase;
-using CALVENIA.WPFUtilities.ModelView;
 
 namespace CALVENIA.CamAligner.Persistence.Measure
 {
