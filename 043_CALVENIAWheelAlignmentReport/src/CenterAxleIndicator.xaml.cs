@@ -11,13 +11,13 @@ namespace CALVENIA.WheelAlignmentReport
     {
         #region AxleType
         /// <summary>
-        /// Unknown is the not-yet-set state; Update draws nothing while the type is still Unknown.
+        /// None is the not-yet-set state; Update draws nothing while the type is still None.
         /// </summary>
         public static readonly DependencyProperty AxleTypeProperty = DependencyProperty.Register(
             "AxleType",
             typeof(Axle.EnumAxleType),
             typeof(CenterAxleIndicator),
-            new PropertyMetadata(Axle.EnumAxleType.Unknown, AxleTypeChanged));
+            new PropertyMetadata(Axle.EnumAxleType.None, AxleTypeChanged));
 
         public Axle.EnumAxleType AxleType
         {
@@ -88,7 +88,7 @@ namespace CALVENIA.WheelAlignmentReport
 
         private void Update()
         {
-            if (this.AxleType == Axle.EnumAxleType.Unknown)
+            if (this.AxleType == Axle.EnumAxleType.None)
                 return;
             if (double.IsNegativeInfinity(this.LeftRightToe.left) &&
                 double.IsNegativeInfinity(this.LeftRightToe.right))

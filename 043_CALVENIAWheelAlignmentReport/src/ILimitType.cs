@@ -1,16 +1,7 @@
+using CALVENIA.Types;
+
 namespace CALVENIA.WheelAlignmentReport
 {
-    public enum EnumLimitType
-    {
-        /// <summary>
-        /// None is zero, so an unset limit type reads as None.
-        /// </summary>
-        None = 0,
-        Equal,
-        Over,
-        Under
-    }
-
     public interface ILimitType
     {
         string ToString();

@@ -1,5 +1,6 @@
 using System;
 using CALVENIA.Math;
+using CALVENIA.Types;
 
 namespace CALVENIA.WheelAlignmentReport
 {
@@ -18,15 +19,15 @@ namespace CALVENIA.WheelAlignmentReport
         public string Max => _max;
         private bool _twoDecimalsOnDegree = false;
         /// <param name="limit">0: min, 1: max</param>
-        public LimitAngle(double? value, System.ValueTuple<double?, double?> limit, AngleUnit? unit, bool twoDecimalsOnDegree = true)
+        public LimitAngle(double? value, System.ValueTuple<double?, double?> limit = default, AngleUnit? unit = null, bool isIndicated = true)
         {
             // A missing value becomes NaN, so Valid is false and LimitType is None.
             _value = value ?? System.Double.NaN;
             _unit = unit;
             _limit = limit;
-            _twoDecimalsOnDegree = twoDecimalsOnDegree;
+            _twoDecimalsOnDegree = isIndicated;
             // Limits are formatted once here and never with two decimals, whatever
-            // twoDecimalsOnDegree says.
+            // isIndicated says.
             _min = Angle.Format(limit.Item1 ?? System.Double.NaN, _unit, false);
             _max = Angle.Format(limit.Item2 ?? System.Double.NaN, _unit, false);
         }

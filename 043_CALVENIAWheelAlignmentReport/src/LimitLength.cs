@@ -1,4 +1,5 @@
 using CALVENIA.Math;
+using CALVENIA.Types;
 
 namespace CALVENIA.WheelAlignmentReport
 {

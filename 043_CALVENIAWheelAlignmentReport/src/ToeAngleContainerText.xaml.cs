@@ -1,4 +1,3 @@
-using CALVENIA.Metadata.ToolTips.BaseTypes;
 using System.Windows;
 using System.Windows.Controls;
 

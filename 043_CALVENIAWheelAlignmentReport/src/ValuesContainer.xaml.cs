@@ -1,4 +1,4 @@
-using CALVENIA.Metadata.ToolTips.BaseTypes;
+using CALVENIA.Types;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

@@ -1,6 +1,6 @@
-using CALVENIA.Metadata.ToolTips.BaseTypes;
 using System;
 using System.Linq;
+using CALVENIA.Types;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

@@ -5,6 +5,7 @@ using CALVENIA.Math;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using VectorAxle;
+using Axle = VectorAxle.Axle;
 
 namespace CALVENIA.WheelAlignmentReport
 {
@@ -19,7 +20,7 @@ namespace CALVENIA.WheelAlignmentReport
             set;
         }
 
-        public WheelAlignmentContentModel(Type t, int axleIndex, AxleCriteria criteriaAxle, Axle before, Axle after) : base(t)
+        public WheelAlignmentContentModel(Type t, int axleIndex, AxleCriteria criteriaAxle, CALVENIA.HomeBase.cs.Axle before, CALVENIA.HomeBase.cs.Axle after) : base(t)
         {
             IOrderSubject s = Global.OrderSubject;
             IHomeBaseConfiguration c = Global.HomeBaseConfiguration;
@@ -47,10 +48,10 @@ namespace CALVENIA.WheelAlignmentReport
             {
                 // A driven non-steering rear axle is reported under its driving variant. When it
                 // is not driven, goto default keeps the raw criteria type.
-                case Axle.EnumAxleType.POSTERIOR_NON_STEERING:
+                case Axle.EnumAxleType.NonSteering:
                     if (criteriaAxle.Driven)
                     {
-                        AxleType = Axle.EnumAxleType.POSTERIOR_NON_STEERING_DRIVING;
+                        AxleType = Axle.EnumAxleType.NonSteeringDriven;
                         break;
                     }
                     else
@@ -59,10 +60,10 @@ namespace CALVENIA.WheelAlignmentReport
                     }
                 // Same remapping as the rear axle: the driving variant applies only when Driven is
                 // set.
-                case Axle.EnumAxleType.EXTRA_NON_STEERING:
+                case Axle.EnumAxleType.NonSteeringSingleWheel:
                     if (criteriaAxle.Driven)
                     {
-                        AxleType = Axle.EnumAxleType.EXTRA_NON_STEERING_DRIVING;
+                        AxleType = Axle.EnumAxleType.NonSteeringSingleWheelDriven;
                         break;
                     }
                     else
@@ -147,13 +148,12 @@ namespace CALVENIA.WheelAlignmentReport
             // report it.
             switch (AxleType)
             {
-                case Axle.EnumAxleType.SECONDARY_STEERING:
-                case Axle.EnumAxleType.PRIMARY_STEERING:
-                case Axle.EnumAxleType.POSTERIOR_STEERING:
-                case Axle.EnumAxleType.EXTRA_STEERING:
-                case Axle.EnumAxleType.AUTOPILOT:
-                case Axle.EnumAxleType.PERIPHERAL:
-                case Axle.EnumAxleType.TANDEM_STEERING:
+                case Axle.EnumAxleType.SecondarySteering:
+                case Axle.EnumAxleType.PrimarySteering:
+                case Axle.EnumAxleType.IndependentPrimarySteering:
+                case Axle.EnumAxleType.IndependentSecondarySteering:
+                case Axle.EnumAxleType.PrimarySteeringDriven:
+                case Axle.EnumAxleType.SecondarySteeringDriven:
                     ParallelismBefore = LimitAngle.Empty;
                     ParallelismAfter = LimitAngle.Empty;
                     break;

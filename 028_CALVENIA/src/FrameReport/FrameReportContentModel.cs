@@ -1,7 +1,5 @@
-using CALVENIA.Homebase.Reports.Interfaces;
 using CALVENIA.Homebase.Reports.Models;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.Utility;
 using VehicleRender = CALVENIA.WPFUtilities.CustomControls.VehicleRender;
 using Calculations = CallaRio.CameraController.Adapter.Calculations;
 using System;
@@ -166,7 +164,7 @@ namespace CALVENIA.FrameReport
         /// </summary>
         public bool HasNoValue(double value)
         {
-            return Math.Abs(value - NoValueValue) < NoValueTolerance;
+            return System.Math.Abs(value - NoValueValue) < NoValueTolerance;
         }
         #endregion
     }

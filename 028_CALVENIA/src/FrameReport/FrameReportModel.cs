@@ -1,7 +1,6 @@
 using CALVENIA.CommonReport;
 using CALVENIA.Homebase.Reports.Models;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.Utility;
 
 namespace CALVENIA.FrameReport
 {

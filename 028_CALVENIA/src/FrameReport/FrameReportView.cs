@@ -1,5 +1,4 @@
 using CALVENIA.CommonReport;
-using CALVENIA.Homebase.Reports.Interfaces;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Plugins.Enums;
 using System;
