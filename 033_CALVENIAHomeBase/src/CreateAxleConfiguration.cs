@@ -1554,7 +1554,7 @@ namespace CALVENIA.HomeBase
             title24.VisibleTitle = true;
             title24.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title24);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.CreateAxleConfiguration_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.CreateAxleConfiguration_LanguageChanged);
             this.Load += new System.EventHandler(this.FormVehicleCriteriaNew_Load);
             this.groupBoxSteering.ResumeLayout(false);
             this.panel3.ResumeLayout(false);

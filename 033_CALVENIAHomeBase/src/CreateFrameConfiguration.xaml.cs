@@ -100,7 +100,7 @@ namespace CALVENIA.HomeBase
                     this.cabTowerLength = cab;
                     this.throatLength = throat;
                 }
-                if (this.frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YFrame)
+                if (this.frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YShaped)
                 {
                     this.throatLength = throat;
                 }
@@ -282,14 +282,14 @@ namespace CALVENIA.HomeBase
         /// </summary>
         private void HideShowButtonBasedOnFrameType()
         {
-            if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.StraightFrame)
+            if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.Straight)
             {
                 this.textBoxCabTowerLength.Visibility = Visibility.Hidden;
                 this.textBoxThroatLength.Visibility = Visibility.Hidden;
                 this.textBlockCabTowerLength.Visibility = Visibility.Hidden;
                 this.textBlockThroatLength.Visibility = Visibility.Hidden;
             }
-            if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YFrame)
+            if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YShaped)
             {
                 this.textBoxCabTowerLength.Visibility = Visibility.Hidden;
                 this.textBlockCabTowerLength.Visibility = Visibility.Hidden;
@@ -326,7 +326,7 @@ namespace CALVENIA.HomeBase
                 {
                     return;
                 }
-                else if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YFrame && vehicleLength < frameConfiguration.ThroatLength)
+                else if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YShaped && vehicleLength < frameConfiguration.ThroatLength)
                 {
                     return;
 
@@ -451,7 +451,7 @@ namespace CALVENIA.HomeBase
 
         private void buttonStraightFrame_Click(object sender, RoutedEventArgs e)
         {
-            frameConfiguration.FrameType = CALVENIA.HomeBase.cs.FrameType.StraightFrame;
+            frameConfiguration.FrameType = CALVENIA.HomeBase.cs.FrameType.Straight;
             // The large negative value marks the length as unused. It keeps sums such as cab +
             // throat far below any frame length, so the length checks in NewVehicleLength and
             // ChangeThroatLength never block on it.
@@ -472,7 +472,7 @@ namespace CALVENIA.HomeBase
 
         private void buttonYFrame_Click(object sender, RoutedEventArgs e)
         {
-            frameConfiguration.FrameType = CALVENIA.HomeBase.cs.FrameType.YFrame;
+            frameConfiguration.FrameType = CALVENIA.HomeBase.cs.FrameType.YShaped;
             // A Y frame has no cab tower. Its throat is clamped below to at least 1 m.
             frameConfiguration.CabTowerLength = -100000;
             cabTowerLength = -100000;
@@ -502,7 +502,7 @@ namespace CALVENIA.HomeBase
                 {
                     name = name + "-B" + frameConfiguration.CabTowerLength.ToString() + "-C" + frameConfiguration.ThroatLength;
                 }
-                else if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YFrame)
+                else if (frameConfiguration.FrameType == CALVENIA.HomeBase.cs.FrameType.YShaped)
                 {
                     name = name + "-C" + frameConfiguration.ThroatLength;
                 }

@@ -340,7 +340,7 @@ namespace CALVENIA.HomeBase
             this.Load += new System.EventHandler(this.AboutForm_Load);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormAbout_KeyUp);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormAbout_KeyDown);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormAbout_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormAbout_LanguageChanged);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.visualExtender1)).EndInit();
             this.ResumeLayout(false);
@@ -370,7 +370,7 @@ namespace CALVENIA.HomeBase
 				listComponents.Items.Add(assemblyName.Name).SubItems.Add(assemblyName.Version.ToString());
 			}
 
-			Interfaces.IPluginService pluginService = Services.ServiceManager.Services.GetService(typeof(Interfaces.IPluginService)) as Interfaces.IPluginService;
+			Interfaces.IPluginService pluginService = Services.ServiceManager.Services.Service<Interfaces.IPluginService>() as Interfaces.IPluginService;
 			// Only plugins that implement IPluginHomeBase are listed, under their full type name.
 			foreach(object obj in pluginService.LoadedPlugins)
 			{

@@ -868,7 +868,7 @@ namespace CALVENIA.HomeBase
             title1.VisibleTitle = true;
             title1.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title1);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormAxelAngleDisabled_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormAxelAngleDisabled_LanguageChanged);
             ((System.ComponentModel.ISupportInitialize)(this.visualExtender1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbTwinSteer)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).EndInit();

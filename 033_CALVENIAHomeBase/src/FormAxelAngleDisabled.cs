@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Calvenia.Utilities;
-using Calvenia.Math;
 using CALVENIA.Math;
+using CALVENIA.HomeBase.Data;
 
 namespace CALVENIA.HomeBase
 {
@@ -90,7 +89,7 @@ namespace CALVENIA.HomeBase
         {
             // The result is stored in a field, but only this method reads it.
             iconfigurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService) 
-                CALVENIA.HomeBase.Services.ServiceManager.Services.GetService(typeof(CALVENIA.HomeBase.Interfaces.IConfigurationService));
+                CALVENIA.HomeBase.Services.ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
             
             // These settings replace the units set in the designer, including Radian on the caster
             // maximum boxes. All four toe boxes share UnitTOE, whichever pair is visible.

@@ -885,7 +885,7 @@ namespace CALVENIA.HomeBase
             title1.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title1);
             this.Load += new System.EventHandler(this.FormAxleAngles_Load);
-            this.LanguageChanged += new LanguageChangedEventHandler(this.FormAxleAngles_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormAxleAngles_LanguageChanged);
             ((System.ComponentModel.ISupportInitialize)(this.pbToeCenter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox9)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).EndInit();

@@ -1,3 +1,4 @@
+using CALVENIA.HomeBase.Data;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -172,7 +173,7 @@ namespace CALVENIA.HomeBase
         /// </summary>
         private void SetDisplayUnit()
         {
-            iconfigurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService)ServiceManager.Services.GetService(typeof(CALVENIA.HomeBase.Interfaces.IConfigurationService));
+            iconfigurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService)ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
             angleBoxToeCenterPointMin.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitTOE;
             angleBoxToeCenterPointMax.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitTOE;
             angleBoxTwinsteerMin.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitTOE;
@@ -310,7 +311,7 @@ namespace CALVENIA.HomeBase
                         // max 1.5 gives "Maximum lower than minimum", and min 2.0 with max 2.0
                         // gives "Maximum is the same as Minimum", so a range must have positive
                         // width.
-                        if (this.angleBoxToeCenterPointMax.AngleValue < this.angleBoxToeCenterPointMin.AngleValue)
+                        if (this.angleBoxToeCenterPointMax.AngleValue.MillimetersPerMeter < this.angleBoxToeCenterPointMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxToeCenterPointMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxToeCenterPointMax, -5);
@@ -318,7 +319,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxToeCenterPointMax.AngleValue == angleBoxToeCenterPointMin.AngleValue)
+                            if (angleBoxToeCenterPointMax.AngleValue.MillimetersPerMeter == angleBoxToeCenterPointMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxToeCenterPointMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxToeCenterPointMax, -5);
@@ -367,7 +368,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxTwinsteerMin.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxTwinSteerMax.AngleValue < this.angleBoxTwinsteerMin.AngleValue)
+                        if (this.angleBoxTwinSteerMax.AngleValue.MillimetersPerMeter < this.angleBoxTwinsteerMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxTwinSteerMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxTwinSteerMax, -5);
@@ -375,7 +376,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxTwinSteerMax.AngleValue == angleBoxTwinsteerMin.AngleValue)
+                            if (angleBoxTwinSteerMax.AngleValue.MillimetersPerMeter == angleBoxTwinsteerMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxTwinSteerMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxTwinSteerMax, -5);
@@ -422,7 +423,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxCasterLeftMin.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxCasterLeftMax.AngleValue < this.angleBoxCasterLeftMin.AngleValue)
+                        if (this.angleBoxCasterLeftMax.AngleValue.MillimetersPerMeter < this.angleBoxCasterLeftMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxCasterLeftMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxCasterLeftMax, -5);
@@ -430,7 +431,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxCasterLeftMax.AngleValue == angleBoxCasterLeftMin.AngleValue)
+                            if (angleBoxCasterLeftMax.AngleValue.MillimetersPerMeter == angleBoxCasterLeftMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxCasterLeftMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxCasterLeftMax, -5);
@@ -476,7 +477,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxCasterRightMin.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxCasterRightMax.AngleValue < this.angleBoxCasterRightMin.AngleValue)
+                        if (this.angleBoxCasterRightMax.AngleValue.MillimetersPerMeter < this.angleBoxCasterRightMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxCasterRightMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxCasterRightMax, -5);
@@ -484,7 +485,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxCasterRightMax.AngleValue == angleBoxCasterRightMin.AngleValue)
+                            if (angleBoxCasterRightMax.AngleValue.MillimetersPerMeter == angleBoxCasterRightMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxCasterRightMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxCasterRightMax, -5);
@@ -531,7 +532,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxKPILeftMin.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxKPILeftMax.AngleValue < this.angleBoxKPILeftMin.AngleValue)
+                        if (this.angleBoxKPILeftMax.AngleValue.MillimetersPerMeter < this.angleBoxKPILeftMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxKPILeftMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxKPILeftMax, -5);
@@ -539,7 +540,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxKPILeftMax.AngleValue == angleBoxKPILeftMin.AngleValue)
+                            if (angleBoxKPILeftMax.AngleValue.MillimetersPerMeter == angleBoxKPILeftMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxKPILeftMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxKPILeftMax, -5);
@@ -586,7 +587,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxKPIRightMin.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxKPIRightMax.AngleValue < this.angleBoxKPIRightMin.AngleValue)
+                        if (this.angleBoxKPIRightMax.AngleValue.MillimetersPerMeter < this.angleBoxKPIRightMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxKPIRightMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxKPIRightMax, -5);
@@ -594,7 +595,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxKPIRightMax.AngleValue == angleBoxKPIRightMin.AngleValue)
+                            if (angleBoxKPIRightMax.AngleValue.MillimetersPerMeter == angleBoxKPIRightMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxKPIRightMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxKPIRightMax, -5);
@@ -641,7 +642,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxTOOTLeft20Min.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxTOOTLeft20Max.AngleValue < this.angleBoxTOOTLeft20Min.AngleValue)
+                        if (this.angleBoxTOOTLeft20Max.AngleValue.MillimetersPerMeter < this.angleBoxTOOTLeft20Min.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxTOOTLeft20Max, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxTOOTLeft20Max, -5);
@@ -649,7 +650,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (this.angleBoxTOOTLeft20Max.AngleValue == this.angleBoxTOOTLeft20Min.AngleValue)
+                            if (this.angleBoxTOOTLeft20Max.AngleValue.MillimetersPerMeter == this.angleBoxTOOTLeft20Min.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxTOOTLeft20Max, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxTOOTLeft20Max, -5);
@@ -697,7 +698,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxTOOTRight20Min.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxTOOTRight20Max.AngleValue < this.angleBoxTOOTRight20Min.AngleValue)
+                        if (this.angleBoxTOOTRight20Max.AngleValue.MillimetersPerMeter < this.angleBoxTOOTRight20Min.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxTOOTRight20Max, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxTOOTRight20Max, -5);
@@ -705,7 +706,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxTOOTRight20Max.AngleValue == angleBoxTOOTRight20Min.AngleValue)
+                            if (angleBoxTOOTRight20Max.AngleValue.MillimetersPerMeter == angleBoxTOOTRight20Min.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxTOOTRight20Max, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxTOOTRight20Max, -5);
@@ -752,7 +753,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxMaxTurnLeftMin.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxMaxTurnLeftMax.AngleValue < this.angleBoxMaxTurnLeftMin.AngleValue)
+                        if (this.angleBoxMaxTurnLeftMax.AngleValue.MillimetersPerMeter < this.angleBoxMaxTurnLeftMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxMaxTurnLeftMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxMaxTurnLeftMax, -5);
@@ -760,7 +761,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxMaxTurnLeftMax.AngleValue == angleBoxMaxTurnLeftMin.AngleValue)
+                            if (angleBoxMaxTurnLeftMax.AngleValue.MillimetersPerMeter == angleBoxMaxTurnLeftMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxMaxTurnLeftMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxMaxTurnLeftMax, -5);
@@ -806,7 +807,7 @@ namespace CALVENIA.HomeBase
                 {
                     if (angleBoxMaxTurnRightMin.AngleValue.MillimetersPerMeter != NoValue)
                     {
-                        if (this.angleBoxMaxTurnRightMax.AngleValue < this.angleBoxMaxTurnRightMin.AngleValue)
+                        if (this.angleBoxMaxTurnRightMax.AngleValue.MillimetersPerMeter < this.angleBoxMaxTurnRightMin.AngleValue.MillimetersPerMeter)
                         {
                             errorProvider1.SetIconAlignment(angleBoxMaxTurnRightMax, ErrorIconAlignment.MiddleRight);
                             errorProvider1.SetIconPadding(angleBoxMaxTurnRightMax, -5);
@@ -814,7 +815,7 @@ namespace CALVENIA.HomeBase
                             returnValue = false;
                         }
                         else
-                            if (angleBoxMaxTurnRightMax.AngleValue == angleBoxMaxTurnRightMin.AngleValue)
+                            if (angleBoxMaxTurnRightMax.AngleValue.MillimetersPerMeter == angleBoxMaxTurnRightMin.AngleValue.MillimetersPerMeter)
                             {
                                 errorProvider1.SetIconAlignment(angleBoxMaxTurnRightMax, ErrorIconAlignment.MiddleRight);
                                 errorProvider1.SetIconPadding(angleBoxMaxTurnRightMax, -5);

@@ -1,6 +1,6 @@
 namespace CALVENIA.HomeBase
 {
-    using CALVENIA.HomeBase.FrameListView;
+    using CALVENIA.HomeBase.Controls;
     using System.Windows.Forms;
 
     /// <summary>
@@ -43,7 +43,7 @@ namespace CALVENIA.HomeBase
             /// that reads these fields should treat that value as unset rather than as a
             /// measurement.
             /// </summary>
-            private CALVENIA.HomeBase.cs.AxleCriteria _axleCriteria = new CALVENIA.HomeBase.cs.AxleCriteria(0, 0, "", "", "", "", 0, 0, false, 0.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, false, -100000.0, -100000.0);
+            private CALVENIA.HomeBase.cs.AxleCriteria _axleCriteria = new CALVENIA.HomeBase.cs.AxleCriteria(0, 0, "", "", "", "", 0, 0, false, 0.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, -100000.0, false, -100000.0, -100000.0);
             /// <summary>
             /// The left and right wheel defaults are identical except for the boolean in the fifth
             /// argument, which is false here and true for the right wheel.

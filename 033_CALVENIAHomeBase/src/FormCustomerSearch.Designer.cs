@@ -764,7 +764,7 @@ namespace CALVENIA.HomeBase
             title1.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title1);
             this.Load += new System.EventHandler(this.FormCustomerSearch_Load);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormCustomerSearch_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormCustomerSearch_LanguageChanged);
             ((System.ComponentModel.ISupportInitialize)(this.visualExtender1)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel4.ResumeLayout(false);

@@ -39,7 +39,7 @@ namespace CALVENIA.HomeBase
             // The service is looked up once here. LoadData and SaveData use it without a null
             // check.
             _iconfigurationService =
-                (IConfigurationService)ServiceManager.Services.GetService(typeof(IConfigurationService));
+                (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
         }
         /// <summary>
         /// Clean up any resources being used.

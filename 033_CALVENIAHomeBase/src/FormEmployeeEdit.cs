@@ -651,7 +651,7 @@ namespace CALVENIA.HomeBase
             formTitle.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, formTitle);
             this.Load += new System.EventHandler(this.FormEditEmployee_Load);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormEmployeeEdit_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormEmployeeEdit_LanguageChanged);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderFullName)).EndInit();

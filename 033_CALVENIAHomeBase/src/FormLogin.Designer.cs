@@ -336,7 +336,7 @@ namespace CALVENIA.HomeBase {
             this.TopMost = true;
             this.Load += new System.EventHandler(this.FormLogin_Load);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.FormLogin_Closing);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormLogin_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormLogin_LanguageChanged);
             ((System.ComponentModel.ISupportInitialize)(this.timerFade)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.visualExtender1)).EndInit();
             this.ResumeLayout(false);

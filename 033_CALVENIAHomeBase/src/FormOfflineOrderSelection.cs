@@ -12,8 +12,7 @@ namespace CALVENIA.HomeBase
 	/// for offline operation
 	/// </summary>
 	public class FormOfflineOrderSelection : 
-		FormBase,
-		CALVENIA.HomeBase.Interfaces.IOrderSubject
+		FormBase
 	{
 		//	First we have all of the controls displayed
 		//{{BEGIN
@@ -340,7 +339,7 @@ namespace CALVENIA.HomeBase
 			this.visualExtender1.SetTitle(this, title1);
 			this.Load += new System.EventHandler(this.FormOfflineOrderSelection_Load);
 			this.VisibleChanged += new System.EventHandler(this.FormOfflineOrderSelection_VisibleChanged);
-			this.LanguageChanged += new LanguageChangedEventHandler(this.FormOfflineOrderSelection_LanguageChanged);
+			this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormOfflineOrderSelection_LanguageChanged);
 			this.panel1.ResumeLayout(false);
 			this.panel3.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.dataViewOrders)).EndInit();

@@ -795,28 +795,27 @@ namespace CALVENIA.HomeBase
 		{
 			// This is kept as the last work type used. Its value is 1 until the first save.
 			_lastSelectedWorkType = Convert.ToInt32(comboBoxTaskType.SelectedValue);
-			((CALVENIA.HomeBase.cs.IOrderDetails)_orderSubject).Add(
-				Convert.ToInt32(_orderSubject.CurrentOrderItem["OrderId"]),
-				Convert.ToDecimal(textBoxPrice.Text.Trim()),
-				Convert.ToInt32(comboBoxTaskType.SelectedValue),
-				0, /* VehicleId */
-				Convert.ToInt32(comboBoxVehicleDefinition.SelectedValue),
-				Convert.ToInt32(comboBoxAssignedTo.SelectedValue),
-				DateTime.Now,
-				DateTime.Now,
-				textBoxComment.Text.Trim(), 
-				textBoxTitle.Text.Trim(),
-				comboBoxPriority.SelectedIndex);
+			((CALVENIA.HomeBase.cs.IOrderDetails)_orderSubject).Add(new CALVENIA.HomeBase.cs.OrderDetail {
+				OrderId = Convert.ToInt32(_orderSubject.CurrentOrderItem["OrderId"]),
+				Price = Convert.ToDecimal(textBoxPrice.Text.Trim()),
+				WorkType = Convert.ToInt32(comboBoxTaskType.SelectedValue),
+				VehicleCriteriaId = Convert.ToInt32(comboBoxVehicleDefinition.SelectedValue),
+				EmployeeId = Convert.ToInt32(comboBoxAssignedTo.SelectedValue),
+				StartDate = DateTime.Now,
+				EndDate = DateTime.Now,
+				Comment = textBoxComment.Text.Trim(), 
+				Title = textBoxTitle.Text.Trim(),
+				PriorityId = comboBoxPriority.SelectedIndex });
 		}
 
 		private void FormOrderDetailNew_Load(object sender, System.EventArgs e)
 		{
 			_vehiclesCriteriaSource = new System.Data.DataView(_orderSubject.dsOrders.VehiclesCriteria);
 			_vehiclesCriteriaSource.Sort = "VehicleCriteriaId";
-			// Rows whose Status equals SetToParentCategory are left out of the vehicle definition
+			// Rows whose Status equals History (the copies kept with orders) are left out of the vehicle definition
 			// list, so they cannot be picked for a new task.
 			_vehiclesCriteriaSource.RowFilter = "Status <> " + Convert.ToInt32(
-				CALVENIA.HomeBase.cs.VehiclesCriteriaStatusType.SetToParentCategory).ToString();
+				CALVENIA.HomeBase.cs.VehiclesCriteriaStatusType.History).ToString();
 
 			// This must run after the view is built, because LoadData binds the vehicle definition
 			// combo to _vehiclesCriteriaSource.

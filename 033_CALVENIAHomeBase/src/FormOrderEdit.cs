@@ -1046,7 +1046,7 @@ namespace CALVENIA.HomeBase
             title3.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title3);
             this.Load += new System.EventHandler(this.FormOrderEdit_Load);
-            this.LanguageChanged += new CALVENIA.Utilities.LanguageChangedEventHandler(this.FormOrderEdit_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormOrderEdit_LanguageChanged);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
@@ -1227,7 +1227,7 @@ namespace CALVENIA.HomeBase
             // Connect the 'New Customer' button to the command
             ButtonCommander.Connect(buttonNewCustomer, _orderSubject.CmdMgr.CommandCustomerNew);
             // Set up the data update event
-            _orderSubject.SelectedCustomerChanged +=new HomeBase.Data.OrderSubject.SelectedCustomerEventHandler(_orderSubject_SelectedCustomerChanged);
+            _orderSubject.SelectedCustomerChanged +=new EventHandler(_orderSubject_SelectedCustomerChanged);
         }
 
         /// <summary>

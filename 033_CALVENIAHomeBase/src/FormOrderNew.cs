@@ -92,7 +92,7 @@ namespace CALVENIA.HomeBase   {
 			AddTableStyle();
 
 			// Configuration Service
-			_iconfigurationService = (IConfigurationService)ServiceManager.Services.GetService(typeof(IConfigurationService));
+			_iconfigurationService = (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
 		}
 
 		public FormOrderNew(Form owner, string currentPluginString)
@@ -1162,7 +1162,7 @@ namespace CALVENIA.HomeBase   {
 			this.Load += new System.EventHandler(this.FormOrderNew_Load);
 			this.Activated += new System.EventHandler(this.FormOrderNew_Activated);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormOrderNew_Closing);
-			this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormOrderNew_LanguageChanged);
+			this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormOrderNew_LanguageChanged);
 			((System.ComponentModel.ISupportInitialize)(this.visualExtender1)).EndInit();
 			this.panel3.ResumeLayout(false);
 			this.panel4.ResumeLayout(false);
@@ -1341,7 +1341,7 @@ namespace CALVENIA.HomeBase   {
 			#region VEHICLE CRITERIA
 			if (_iconfigurationService == null)
 			{
-				_iconfigurationService = (IConfigurationService)ServiceManager.Services.GetService(typeof(IConfigurationService));
+				_iconfigurationService = (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
 			}
 
 			bool autoCompletion = _iconfigurationService.HomeBaseConfiguration.AutoCompletion;

@@ -451,8 +451,8 @@ namespace CALVENIA.HomeBase
                 this.listView1.BeginUpdate();
                 this.listView1.Items.Clear();
 
-                IPluginService pluginService = (IPluginService)(ServiceManager.Services.GetService(typeof(IPluginService)));
-                ArrayList pluginList = pluginService.GetPluginsOfType(typeof(ILicensedPlugin), false);
+                IPluginService pluginService = (IPluginService)(ServiceManager.Services.Service<IPluginService>());
+                var pluginList = pluginService.GetPluginsOfType(typeof(ILicensedPlugin), false);
 
                 foreach (object o in pluginList)
                 {
@@ -464,7 +464,7 @@ namespace CALVENIA.HomeBase
                         for (int counter = 0; counter < plugin.Licenses.Length; counter++)
                         {
                             LicenseCriteria lc = plugin.Licenses[counter];
-                            LicenseInformation li = Utils.LicenseManager.CheckLicens(lc);
+                            LicenseInformation li = Utils.LicenseManager.CheckLicense(lc);
                             // Strips the "CALVENIA" text from the caption wherever it occurs, e.g.
                             // "CALVENIA Reports" becomes " Reports" with a leading space.
                             ListViewItem lvi = this.listView1.Items.Add(lc.Caption.Replace("CALVENIA", ""));
@@ -479,31 +479,31 @@ namespace CALVENIA.HomeBase
                             // A status not listed here leaves the column empty.
                             switch (li.Status)
                             {
-                                case LicensStatusType.Unknown://Unknown
+                                case LicenseStatusType.Unknown://Unknown
                                     str = Strings.Unknown;
                                     break;
-                                case LicensStatusType.Invalid:
+                                case LicenseStatusType.Invalid:
                                     str = Strings.Invalid;
                                     break;
-                                case LicensStatusType.ProductInvalid:
+                                case LicenseStatusType.ProductInvalid:
                                     str = Strings.ProductInvalid;
                                     break;
-                                case LicensStatusType.VersionInvalid:
+                                case LicenseStatusType.VersionInvalid:
                                     str = Strings.VersionInvalid;
                                     break;
-                                case LicensStatusType.Demo:
+                                case LicenseStatusType.Demo:
                                     str = Strings.Demo;
                                     break;
-                                case LicensStatusType.Volatile:
+                                case LicenseStatusType.Volatile:
                                     str = Strings.Volatile;
                                     break;
-                                case LicensStatusType.Permanent:
+                                case LicenseStatusType.Permanent:
                                     str = Strings.Permanent;
                                     break;
-                                case LicensStatusType.Expired:
+                                case LicenseStatusType.Expired:
                                     str = Strings.Expired;
                                     break;
-                                case LicensStatusType.Tampered:
+                                case LicenseStatusType.Tampered:
                                     str = Strings.Tampered;
                                     break;
                             }
@@ -567,31 +567,31 @@ namespace CALVENIA.HomeBase
             bool isChecked = false;
             switch (LicensInfo.Status)
             {
-                case LicensStatusType.Unknown://Unknown
+                case LicenseStatusType.Unknown://Unknown
                     isChecked = true;
                     break;
-                case LicensStatusType.Invalid:
+                case LicenseStatusType.Invalid:
                     isChecked = true;
                     break;
-                case LicensStatusType.ProductInvalid:
+                case LicenseStatusType.ProductInvalid:
                     isChecked = false;
                     break;
-                case LicensStatusType.VersionInvalid:
+                case LicenseStatusType.VersionInvalid:
                     isChecked = false;
                     break;
-                case LicensStatusType.Demo:
+                case LicenseStatusType.Demo:
                     isChecked = true;
                     break;
-                case LicensStatusType.Volatile:
+                case LicenseStatusType.Volatile:
                     isChecked = false;
                     break;
-                case LicensStatusType.Permanent:
+                case LicenseStatusType.Permanent:
                     isChecked = false;
                     break;
-                case LicensStatusType.Expired:
+                case LicenseStatusType.Expired:
                     isChecked = true;
                     break;
-                case LicensStatusType.Tampered:
+                case LicenseStatusType.Tampered:
                     isChecked = false;
                     break;
             }
@@ -641,7 +641,7 @@ namespace CALVENIA.HomeBase
                         this.registrationProcess.StartInfo.Domain = "CALVENIA.HomeBase";
 
                         // language configuration
-                        IConfigurationService configService = (IConfigurationService)ServiceManager.Services.GetService(typeof(IConfigurationService));
+                        IConfigurationService configService = (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
                         // The culture name is the only argument, so RegisterLicense starts in the
                         // same language as this application.
                         this.registrationProcess.StartInfo.Arguments = configService.HomeBaseConfiguration.CultureName;

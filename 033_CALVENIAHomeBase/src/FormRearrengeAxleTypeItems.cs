@@ -6,6 +6,8 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Xml.Schema;
 using CALVENIA.HomeBase.Controls;
+using CALVENIA.HomeBase.Data;
+using AxleList = CALVENIA.HomeBase.Data.AxleList;
 
 
 namespace CALVENIA.HomeBase

@@ -74,7 +74,7 @@ namespace CALVENIA.HomeBase
         }
 
         private IConfigurationService _iconfigurationService =
-            (IConfigurationService)ServiceManager.Services.GetService(typeof(IConfigurationService));
+            (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
         private CALVENIA.HomeBase.cs.VehicleCriteria _newVehicleCriteria;
         private VehicleTypeList _vehicleTypeList;
 

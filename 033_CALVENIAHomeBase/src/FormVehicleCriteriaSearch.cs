@@ -609,7 +609,7 @@ namespace CALVENIA.HomeBase {
             title1.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title1);
             this.Load += new System.EventHandler(this.FormVehicleCriteriaSearch_Load);
-            this.LanguageChanged += new CALVENIA.HomeBase.FormBase.LanguageChangedEventHandler(this.FormVehicleCriteriaSearch_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormVehicleCriteriaSearch_LanguageChanged);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.groupBoxSteering.ResumeLayout(false);
@@ -628,7 +628,7 @@ namespace CALVENIA.HomeBase {
         void FormVehicleCriteriaSearch_Load(object sender, EventArgs e) {
             _dataView = new DataView(_orderSubject.dsOrders.Tables["VehiclesCriteria"], "", "", DataViewRowState.CurrentRows);
             if (_iconfigurationService == null) {
-                _iconfigurationService = (IConfigurationService)ServiceManager.Services.GetService(typeof(IConfigurationService));
+                _iconfigurationService = (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
             }
             string[] regions = _iconfigurationService.HomeBaseConfiguration.Regions.Split(Convert.ToChar(","));
             int count = 0;

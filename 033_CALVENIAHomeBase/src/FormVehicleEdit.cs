@@ -1050,7 +1050,7 @@ namespace CALVENIA.HomeBase {
             title2.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title2);
             this.Load += new System.EventHandler(this.FormVehicleEdit_Load);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormVehicleEdit_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormVehicleEdit_LanguageChanged);
             this.panel3.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
@@ -1150,7 +1150,7 @@ namespace CALVENIA.HomeBase {
 			if(_iconfigurationService == null)
 			{
 				_iconfigurationService 
-					= (CALVENIA.HomeBase.Interfaces.IConfigurationService)CALVENIA.HomeBase.Services.ServiceManager.Services.GetService(typeof(CALVENIA.HomeBase.Interfaces.IConfigurationService));
+					= (CALVENIA.HomeBase.Interfaces.IConfigurationService)CALVENIA.HomeBase.Services.ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
 			}
 
 			#region Region filter vehicle configurations

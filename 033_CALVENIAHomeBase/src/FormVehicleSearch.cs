@@ -655,7 +655,7 @@ namespace CALVENIA.HomeBase
             title1.VisibleTitleStrip = true;
             this.visualExtender1.SetTitle(this, title1);
             this.Load += new System.EventHandler(this.FormVehicleSearch_Load);
-            this.LanguageChanged += new CALVENIA.HomeBase.LanguageChangedEventHandler(this.FormVehicleSearch_LanguageChanged);
+            this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormVehicleSearch_LanguageChanged);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.groupBoxSteering.ResumeLayout(false);

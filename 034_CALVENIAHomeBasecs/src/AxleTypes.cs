@@ -95,6 +95,17 @@ namespace CALVENIA.HomeBase.cs
         // number; the others, which no HomeBase axle configuration holds, have numbers of their own.
         NonSteered = NonSteering, TagFree = TagAxle, TagSteerDriver = SecondarySteering, BackSteer = RearSteer,
         BasicSteered = 100, TagSteerTruck, TagSteerTrailer, TagSteerFree, TagSteerFreeGroup,
-        TagSteerDriverGroup, DriveDrive, TagDriveDriver, TagDriveTrailer, TagDriveFree
+        TagSteerDriverGroup, DriveDrive, TagDriveDriver, TagDriveTrailer, TagDriveFree,
+
+        // More of the camera aligner's names (its pages, axle pictures and animations): kinds no HomeBase
+        // axle configuration holds, numbered on from 110. Its switches list several of them together.
+        AVA_RightSteered_Trailer = 110, Balanced, BearLift, Cam, CenterAxle, DUAL_FRONT, DUAL_REAR, DriveAxleSingles,
+        DriveAxleSinglesTall, DriveAxleTag, DriveAxleTri, FRONT, Frame, FrameBack, FrontAxle, FrontLeft,
+        FrontRight, LIFT, LIFT_DOLLY, LiftLoadbearer, LiftSteeerd, Loadbearer, PRIMARY_REAR_STEERING,
+        REAR, REAR_4WS, RIGID, RanForce500, Rear, RearLeft, RearRight, RigidDouble, RigidSingle, RigidTag,
+        SINGLE_STEERING, SteeredAxle, SteeringWithDualTrak, SteeringWithInclinometer, SteeringWithMicroTrak,
+        SteeringWithSingleTrak, SteeringWithUniTrak, Stub, TAG_DOLLY, TRAILINGARM, TRAILINGARM_DOLLY,
+        TagDualTire, Tagger, ThreeAxlePusher, TrailerDriven, TrailerFrontAxle, TrailerNonDriven, TrailerSteeredAxle,
+        TrailerTag, TrailerTridem1, TrailerTridem2, TruckSteerBox
     }
 }

@@ -14,6 +14,15 @@ namespace CALVENIA.HomeBase.cs
         None = Unknown,
         Vehicle = Frame,
         Parking = Axle,
-        Thrust = Axle
+        Thrust = Axle,
+        TowedAxleRef = Axle,
+
+        // The camera aligner's other references: the floor, a manual reference, the bevel-gear
+        // (Kegelrad) axle, the top of the axle and a stub axle.
+        Floor = 3,
+        Manuel = 4,
+        Kegelrad = 5,
+        AxleTop = 6,
+        Stub = 7
     }
 }

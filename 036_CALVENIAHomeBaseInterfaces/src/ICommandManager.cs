@@ -24,6 +24,39 @@ namespace CALVENIA.HomeBase.Interfaces
         ICommand CommandViewDefinitions { get; set; }
         ICommand CommandContinue { get; set; }
 
+        // Commands of the older Windows Forms screens.
+        ICommand CommandCreateAxleConfiguration { get; set; }
+        ICommand CommandCustomerDelete { get; set; }
+        ICommand CommandCustomerEdit { get; set; }
+        ICommand CommandCustomerNew { get; set; }
+        ICommand CommandDefaultSettings { get; set; }
+        ICommand CommandEmployeeDelete { get; set; }
+        ICommand CommandEmployeeEdit { get; set; }
+        ICommand CommandEmployeeNew { get; set; }
+        ICommand CommandFrameConfigurationDelete { get; set; }
+        ICommand CommandFrameConfigurationEdit { get; set; }
+        ICommand CommandFrameConfigurationNew { get; set; }
+        ICommand CommandIxranoStart { get; set; }
+        ICommand CommandManufacturerEdit { get; set; }
+        ICommand CommandManufacturerNew { get; set; }
+        ICommand CommandOrderDelete { get; set; }
+        ICommand CommandOrderDetailDelete { get; set; }
+        ICommand CommandOrderDetailEdit { get; set; }
+        ICommand CommandOrderDetailNew { get; set; }
+        ICommand CommandOrderEdit { get; set; }
+        ICommand CommandOrderTreeViewSortByCustomer { get; set; }
+        ICommand CommandOrderTreeViewSortByOrder { get; set; }
+        ICommand CommandOrderTreeViewSortByTask { get; set; }
+        ICommand CommandOrderTreeViewSortByVehicles { get; set; }
+        ICommand CommandPluginUpdate { get; set; }
+        ICommand CommandSetDefaultData { get; set; }
+        ICommand CommandVehicleCriteriaEdit { get; set; }
+        ICommand CommandVehicleCriteriaNew { get; set; }
+        ICommand CommandVehicleDelete { get; set; }
+        ICommand CommandVehicleEdit { get; set; }
+        ICommand CommandVehicleNew { get; set; }
+        ICommand CommandVehiclesCriteriaDelete { get; set; }
+
         // Methods ------------------------------------------------------------
         /// <summary>
         /// Adds a Command to the Command Manager.

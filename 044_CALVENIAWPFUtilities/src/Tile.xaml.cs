@@ -24,6 +24,9 @@ namespace CALVENIA.WPFUtilities
         public static DependencyProperty ShowProperty = DependencyProperty.Register(nameof(Show), typeof(bool), typeof(Tile),
             new PropertyMetadata(true, new PropertyChangedCallback(ShowPropertyChanged)));
         public static readonly DependencyProperty CaptionVisibilityProperty = DependencyProperty.Register(nameof(CaptionVisibility), typeof(Visibility), typeof(Tile));
+        public static readonly DependencyProperty GlyphProperty = DependencyProperty.Register(nameof(Glyph), typeof(string), typeof(Tile));
+        public static readonly DependencyProperty BackgroundColorProperty = DependencyProperty.Register(nameof(BackgroundColor), typeof(Brush), typeof(Tile),
+            new PropertyMetadata(null, (d, e) => ((Tile)d).Background = (Brush)e.NewValue));
 
         public event EventHandler Click;
 
@@ -45,6 +48,21 @@ namespace CALVENIA.WPFUtilities
                 // relies on the visibility change to zero its column.
                 tile.Visibility = show ? Visibility.Visible : Visibility.Hidden;
             }
+        }
+
+        /// <summary>
+        /// A symbol-font character shown in place of the icon.
+        /// </summary>
+        public string Glyph
+        {
+            get { return (string)GetValue(GlyphProperty); }
+            set { SetValue(GlyphProperty, value); }
+        }
+
+        public Brush BackgroundColor
+        {
+            get { return (Brush)GetValue(BackgroundColorProperty); }
+            set { SetValue(BackgroundColorProperty, value); }
         }
 
         public ImageSource Icon

@@ -1,4 +1,5 @@
 using System;
+using CALVENIA.HomeBase.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CALVENIA.HomeBase.Properties;

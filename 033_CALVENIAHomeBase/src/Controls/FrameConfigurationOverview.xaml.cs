@@ -12,6 +12,7 @@ using System.Windows.Shapes;
 using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
 using FrameType = CALVENIA.HomeBase.cs.FrameType;
+using FrameMemberType = CALVENIA.WPFUtilities.FrameMemberType;
 
 namespace CALVENIA.HomeBase.Controls
 {

@@ -1,4 +1,5 @@
 using System;
+using CALVENIA.HomeBase.Data;
 using System.Windows.Forms;
 
 namespace CALVENIA.HomeBase.Controls

@@ -62,35 +62,35 @@ namespace CALVENIA.HomeBase.Controls
         /// </summary>
         private void buttonOrder_Click(object sender, RoutedEventArgs e)
         {
-            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.OrderNav);
+            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.Navigator_Order);
             _model.Header = NavigatorTabControlViewModel.NavigatorRadioButton.Orders;
             calveniaTreeView.ChangeView(NodeTypes.Order);
         }
 
         private void buttonVehicle_Click(object sender, RoutedEventArgs e)
         {
-            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.UnitNav);
+            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.Navigator_Vehicle);
             _model.Header = NavigatorTabControlViewModel.NavigatorRadioButton.Vehicle;
             calveniaTreeView.ChangeView(NodeTypes.Vehicle);
         }
 
         private void buttonEmployee_Click(object sender, RoutedEventArgs e)
         {
-            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.EmployeeNav);
+            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.Navigator_Employee);
             _model.Header = NavigatorTabControlViewModel.NavigatorRadioButton.Employee;
             calveniaTreeView.ChangeView(NodeTypes.Employee);
         }
 
         private void buttonCustomer_Click(object sender, RoutedEventArgs e)
         {
-            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.CustomerNav);
+            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.Navigator_Customer);
             _model.Header = NavigatorTabControlViewModel.NavigatorRadioButton.Customer;
             calveniaTreeView.ChangeView(NodeTypes.Customer);
         }
 
         private void buttonDeletedOrder_Click(object sender, RoutedEventArgs e)
         {
-            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.DeletedOrderNav);
+            ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.HomebaseBookMark.Navigator_DeletedOrder);
             _model.Header = NavigatorTabControlViewModel.NavigatorRadioButton.DeletedOrders;
             calveniaTreeView.ChangeView(NodeTypes.DeletedOrder);
         }

@@ -1,6 +1,4 @@
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.Classes;
-using CALVENIA.HomeBase.cs.File_Setttings;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using System;

@@ -1,4 +1,3 @@
-using Prism.Ioc;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using CALVENIA.HomeBase.Controls.ControlViewModels;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Services.ServiceManager;
+using CALVENIA.HomeBase.Services;
 using MessageBox = CALVENIA.WPFUtilities.MessageBox;
 
 namespace CALVENIA.HomeBase.Controls

@@ -15,6 +15,7 @@ using System.Windows.Input;
 using CALVENIA.HomeBase.Controls.ControlViewModels;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Data;
+using FrameType = CALVENIA.HomeBase.Data.FrameType;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.Utilities;
@@ -1171,7 +1172,7 @@ namespace CALVENIA.HomeBase.Controls
                         {
                             RegNumber = NewVehicleVin,
                             VehicleId = 1,
-                            VehicleType = (int)VehicleTypes.Passenger,
+                            VehicleType = (int)VehicleTypes.Car,
                             VIN = string.Empty
                         };
                     }
@@ -1186,7 +1187,7 @@ namespace CALVENIA.HomeBase.Controls
 
                 if (IsCombinedVehicle == Visibility.Visible)
                 {
-                    return new Vehicle { VehicleId = 1, RegNumber = string.Empty, VehicleType = (int)VehicleTypes.Passenger, VIN = string.Empty };
+                    return new Vehicle { VehicleId = 1, RegNumber = string.Empty, VehicleType = (int)VehicleTypes.Car, VIN = string.Empty };
                 }
                 return new Vehicle { VehicleId = 1, RegNumber = string.Empty, VehicleType = (int)_navigationParent.SelectedVehicleType, VIN = string.Empty };
             }
@@ -1552,11 +1553,11 @@ namespace CALVENIA.HomeBase.Controls
                         
                         switch (steerboxMeasureType)
                         {
-                                case SteerboxMeasureType.Double:
+                                case SteerboxMeasureType.DoubleSidedSteeringbox:
                                     return true;
-                                case SteerboxMeasureType.Single:
+                                case SteerboxMeasureType.SingleSidedSteeringbox:
                                     return false;
-                                case SteerboxMeasureType.DefaultDifference:
+                                case SteerboxMeasureType.BasedOnAxleType:
                                     return !(tmpAxleType == AxleTypes.ToeFrontAxle);
                                 default:
                                     return true;

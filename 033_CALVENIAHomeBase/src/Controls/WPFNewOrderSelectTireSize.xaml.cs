@@ -12,7 +12,7 @@ namespace CALVENIA.HomeBase.Controls
     /// <summary>
     /// Interaction logic for WPFNewOrderSelectTireSize.xaml
     /// </summary>
-    public partial class WPFNewOrderSelectTireSize : UserControl, INavigableChildren, INavigableSave
+    public partial class WPFNewOrderSelectTireSize : UserControl, INavigable, INavigableChildren, INavigableSave
     {
         NewOrderNavigationViewModel _navigationParent;
         readonly List<INavigable> _childFlow = new List<INavigable>();

@@ -254,37 +254,37 @@ namespace CALVENIA.HomeBase.Controls
              */
             if (CombinedCheckbox.IsEnabled)
             {
-                // Combined and Separate each add two models, one with original false and one with
-                // original true, both sharing one checkbox.
-                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Combined, original: false, isVisible: CombinedCheckbox.IsChecked.GetValueOrDefault()));
-                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Combined, original: true, isVisible: CombinedCheckbox.IsChecked.GetValueOrDefault()));
+                // Combined and Separate each add two models, one with steering false and one with
+                // steering true, both sharing one checkbox.
+                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Combined, steering: false, display: CombinedCheckbox.IsChecked.GetValueOrDefault()), out _);
+                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Combined, steering: true, display: CombinedCheckbox.IsChecked.GetValueOrDefault()), out _);
             }
 
             if (SeparateCheckbox.IsEnabled)
             {
-                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Individual, original: false, isVisible: SeparateCheckbox.IsChecked.GetValueOrDefault()));
-                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Individual, original: true, isVisible: SeparateCheckbox.IsChecked.GetValueOrDefault()));
+                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Individual, steering: false, display: SeparateCheckbox.IsChecked.GetValueOrDefault()), out _);
+                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Individual, steering: true, display: SeparateCheckbox.IsChecked.GetValueOrDefault()), out _);
             }
 
             if (TextCheckbox.IsEnabled) // Detail
             {
-                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Detail, original: false, isVisible: TextCheckbox.IsChecked.GetValueOrDefault()));
+                _bookletModel.AddReport(new Reports.WheelAlignment.WheelAlignmentReportModel(header, footer, ReportTypes.Detail, steering: false, display: TextCheckbox.IsChecked.GetValueOrDefault()), out _);
             }
 
             if (FrameCheckbox.IsEnabled)
             {
-                _bookletModel.AddReport(new Reports.WheelAlignment.FrameReportModel(header, footer, isVisible: FrameCheckbox.IsChecked.GetValueOrDefault()));
+                _bookletModel.AddReport(new Reports.WheelAlignment.FrameReportModel(header, footer, display: FrameCheckbox.IsChecked.GetValueOrDefault()), out _);
             }
 
             if (TireCheckbox.IsEnabled)
             {
-                _bookletModel.AddReport(new Reports.TireReport.TireReportModel(header, footer, isVisible: TireCheckbox.IsChecked.GetValueOrDefault()));
+                _bookletModel.AddReport(new Reports.TireReport.TireReportModel(header, footer, display: TireCheckbox.IsChecked.GetValueOrDefault()), out _);
             }
 
             // Details and Calibration are always added, even when their checkbox is disabled, so
             // ToggleVisibility for them always finds a report.
-            _bookletModel.AddReport(new Reports.DetailsReport.DetailsReportModel(header, footer, isVisible: CommentsCheckbox.IsChecked.GetValueOrDefault()));
-            _bookletModel.AddReport(new Reports.Calibration.CalibrationReportModel(header, footer, isVisible: CalibrationCheckbox.IsChecked.GetValueOrDefault()));
+            _bookletModel.AddReport(new Reports.DetailsReport.DetailsReportModel(header, footer, display: CommentsCheckbox.IsChecked.GetValueOrDefault()), out _);
+            _bookletModel.AddReport(new Reports.Calibration.CalibrationReportModel(header, footer, display: CalibrationCheckbox.IsChecked.GetValueOrDefault()), out _);
         }
 
         /// <summary>
@@ -382,12 +382,21 @@ namespace CALVENIA.HomeBase.Controls
 
 
         #region *** Checkbox ***
+        /// <summary>
+        /// Shows or hides every report of the type; Combined and Separate each have two.
+        /// </summary>
+        private void ToggleVisibility(ReportTypes reportType, bool show)
+        {
+            foreach (ReportModel report in _bookletModel.Reports.Where(r => r.ReportType == reportType))
+                ReportViewer.ToggleVisibility(report, show);
+        }
+
         private void CombinedCheckbox_Changed(object sender, RoutedEventArgs e)
         {
             // Show
             if (_ignore_checkboxes)
                 return;
-            ReportViewer.ToggleVisibility(ReportTypes.Combined, CombinedCheckbox.IsChecked.GetValueOrDefault());
+            ToggleVisibility(ReportTypes.Combined, CombinedCheckbox.IsChecked.GetValueOrDefault());
         }
 
         private void SeparateCheckbox_Changed(object sender, RoutedEventArgs e)
@@ -395,7 +404,7 @@ namespace CALVENIA.HomeBase.Controls
             // Show
             if (_ignore_checkboxes)
                 return;
-            ReportViewer.ToggleVisibility(ReportTypes.Individual, SeparateCheckbox.IsChecked.GetValueOrDefault());
+            ToggleVisibility(ReportTypes.Individual, SeparateCheckbox.IsChecked.GetValueOrDefault());
         }
 
         private void TextCheckbox_Changed(object sender, RoutedEventArgs e)
@@ -403,7 +412,7 @@ namespace CALVENIA.HomeBase.Controls
             // Show
             if (_ignore_checkboxes)
                 return;
-            ReportViewer.ToggleVisibility(ReportTypes.Detail, TextCheckbox.IsChecked.GetValueOrDefault());
+            ToggleVisibility(ReportTypes.Detail, TextCheckbox.IsChecked.GetValueOrDefault());
         }
 
         private void FrameCheckbox_Changed(object sender, RoutedEventArgs e)
@@ -411,7 +420,7 @@ namespace CALVENIA.HomeBase.Controls
             // Show
             if (_ignore_checkboxes)
                 return;
-            ReportViewer.ToggleVisibility(ReportTypes.Frame, FrameCheckbox.IsChecked.GetValueOrDefault());
+            ToggleVisibility(ReportTypes.Frame, FrameCheckbox.IsChecked.GetValueOrDefault());
         }
 
         private void TireCheckbox_Changed(object sender, RoutedEventArgs e)
@@ -419,7 +428,7 @@ namespace CALVENIA.HomeBase.Controls
             // Show
             if (_ignore_checkboxes)
                 return;
-            ReportViewer.ToggleVisibility(ReportTypes.Tire, TireCheckbox.IsChecked.GetValueOrDefault());
+            ToggleVisibility(ReportTypes.Tire, TireCheckbox.IsChecked.GetValueOrDefault());
         }
 
         private void CommentsCheckbox_Changed(object sender, RoutedEventArgs e)
@@ -427,7 +436,7 @@ namespace CALVENIA.HomeBase.Controls
             // Show
             if (_ignore_checkboxes)
                 return;
-            ReportViewer.ToggleVisibility(ReportTypes.Comments, CommentsCheckbox.IsChecked.GetValueOrDefault());
+            ToggleVisibility(ReportTypes.Comments, CommentsCheckbox.IsChecked.GetValueOrDefault());
         }
 
         private void CalibrationCheckbox_Changed(object sender, RoutedEventArgs e)
@@ -435,7 +444,7 @@ namespace CALVENIA.HomeBase.Controls
             // Show
             if (_ignore_checkboxes)
                 return;
-            ReportViewer.ToggleVisibility(ReportTypes.Calibration, CalibrationCheckbox.IsChecked.GetValueOrDefault());
+            ToggleVisibility(ReportTypes.Calibration, CalibrationCheckbox.IsChecked.GetValueOrDefault());
         }
         #endregion
 

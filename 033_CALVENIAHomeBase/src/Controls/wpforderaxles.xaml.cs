@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.cs.Comparers;
+using Frame = CALVENIA.HomeBase.cs.Frame;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using VectorAxleList;

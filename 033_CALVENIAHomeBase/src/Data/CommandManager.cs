@@ -52,6 +52,38 @@ public class CommandManager : ICommandManager
     public ICommand CommandContinue { get; set; }
     public ICommand CommandTogglePlugin { get; set; }
 
+    // Commands of the older Windows Forms screens.
+    public ICommand CommandCreateAxleConfiguration { get; set; }
+    public ICommand CommandCustomerDelete { get; set; }
+    public ICommand CommandCustomerEdit { get; set; }
+    public ICommand CommandCustomerNew { get; set; }
+    public ICommand CommandDefaultSettings { get; set; }
+    public ICommand CommandEmployeeDelete { get; set; }
+    public ICommand CommandEmployeeEdit { get; set; }
+    public ICommand CommandEmployeeNew { get; set; }
+    public ICommand CommandFrameConfigurationDelete { get; set; }
+    public ICommand CommandFrameConfigurationEdit { get; set; }
+    public ICommand CommandFrameConfigurationNew { get; set; }
+    public ICommand CommandIxranoStart { get; set; }
+    public ICommand CommandManufacturerEdit { get; set; }
+    public ICommand CommandManufacturerNew { get; set; }
+    public ICommand CommandOrderDelete { get; set; }
+    public ICommand CommandOrderDetailDelete { get; set; }
+    public ICommand CommandOrderDetailEdit { get; set; }
+    public ICommand CommandOrderDetailNew { get; set; }
+    public ICommand CommandOrderEdit { get; set; }
+    public ICommand CommandOrderTreeViewSortByCustomer { get; set; }
+    public ICommand CommandOrderTreeViewSortByOrder { get; set; }
+    public ICommand CommandOrderTreeViewSortByTask { get; set; }
+    public ICommand CommandOrderTreeViewSortByVehicles { get; set; }
+    public ICommand CommandPluginUpdate { get; set; }
+    public ICommand CommandSetDefaultData { get; set; }
+    public ICommand CommandVehicleCriteriaEdit { get; set; }
+    public ICommand CommandVehicleCriteriaNew { get; set; }
+    public ICommand CommandVehicleDelete { get; set; }
+    public ICommand CommandVehicleEdit { get; set; }
+    public ICommand CommandVehicleNew { get; set; }
+
     #endregion
 
     /// <summary>

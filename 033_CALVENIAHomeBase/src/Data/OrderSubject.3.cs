@@ -517,6 +517,12 @@ namespace CALVENIA.HomeBase.Data
       set;
     }
 
+    public bool AutoScreenSwitchEnable
+    {
+      get { return _autoScreenSwitchEnable; }
+      set { _autoScreenSwitchEnable = value; }
+    }
+
     public bool SelectedRightHandSteering
     {
       get

@@ -35,7 +35,7 @@ namespace CALVENIA.HomeBase.Data
 	/// </summary>
 	public class FrameConfiguration
 	{
-		public FrameConfiguration(double frameLength, double cabTowerLength, double throatLength, FrameType frameType,
+		public FrameConfiguration(double frameLength, double cabTowerLength, double throatLength, cs.FrameType frameType,
 			System.Collections.Generic.List<VehicleFrameComponentHelper> frameComponents)
 		{
 			this.FrameLength = frameLength;
@@ -52,7 +52,7 @@ namespace CALVENIA.HomeBase.Data
 		public double FrameLength { get; set; }
 		public double CabTowerLength { get; set; }
 		public double ThroatLength { get; set; }
-		public FrameType FrameType { get; set; }
+		public cs.FrameType FrameType { get; set; }
 		public System.Collections.Generic.List<VehicleFrameComponentHelper> FrameComponents { get; set; }
 	}
 }

@@ -409,7 +409,7 @@ namespace CALVENIA.HomeBase.Panes
             // The theme follows the application style. Any other style keeps the theme set in
             // InitializeComponent.
             if (_iconfigurationService == null)
-                _iconfigurationService = (IConfigurationService)CALVENIA.HomeBase.Services.ServiceManager.Services.GetService(typeof(IConfigurationService));
+                _iconfigurationService = (IConfigurationService)CALVENIA.HomeBase.Services.ServiceManager.Services.Service<IConfigurationService>();
 
             if (_iconfigurationService.HomeBaseConfiguration.HomeBaseStyle == HomeBaseStyleType.Default_Microsoft)
                 navigator1._Theme = NavigatorTheme.VisualStudio;
@@ -436,8 +436,7 @@ namespace CALVENIA.HomeBase.Panes
             Imagelist.AddEmbeddedResource("CALVENIA.HomeBase.icons._24x24.copy.png", imageListButtons);
 
             // Register observer with change supplier on ResourceService
-            _resourceService = (IResourceService)ServiceManager.Services.GetService(
-                                typeof(IResourceService));
+            _resourceService = (IResourceService)ServiceManager.Services.Service<IResourceService>();
             _resourceService.LanguageChanged +=
                 new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(_resourceService_LanguageChanged);
 

@@ -5,8 +5,6 @@ using CALVENIA.HomeBase.Services;
 using CALVENIA.Utilities;
 using CALVENIA.WPFUtilities;
 using System.Windows.Controls;
-using CALVENIA.HomeBase.cs.Util;
-using CALVENIA.HomeBase.cs.ImageHandling;
 
 namespace CALVENIA.HomeBase.Reports
 {

@@ -11,8 +11,8 @@ namespace CALVENIA.HomeBase.Views
 	/// <summary>
 	/// Implements the UI for the Synchronization configuration
 	/// </summary>
-	[CALVENIA.Plugins.Views.ViewDescriptionAttribute("ViewConfigSynchronizing")]
-	public class ViewConfigSynchronizing : CALVENIA.HomeBase.ViewBase
+	[ViewDescription("ViewConfigSynchronizing")]
+	public class ViewConfigSynchronizing : ViewBase
 	{
 		private PureComponents.EntrySet.Extenders.VisualExtender.VisualExtender visualExtender1;
 		private System.Windows.Forms.Panel panel2;
@@ -553,7 +553,7 @@ namespace CALVENIA.HomeBase.Views
 		/// <summary>
 		/// Load the data
 		/// </summary>
-		public override void LoadData()
+		protected override void LoadData()
 		{
 			// While set, the CheckedChanged and SelectedIndexChanged handlers skip marking the
 			// view as changed, so filling the controls from the configuration does not enable
@@ -566,7 +566,7 @@ namespace CALVENIA.HomeBase.Views
 			{
 				// The configuration service and its HomeBaseConfiguration are fetched once and
 				// reused by SaveData, which writes through the same object.
-				_iconfigurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService)CALVENIA.HomeBase.Services.ServiceManager.Services.GetService(typeof(CALVENIA.HomeBase.Interfaces.IConfigurationService));
+				_iconfigurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService)CALVENIA.HomeBase.Services.ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
 				_iHomeBaseConfiguration = _iconfigurationService.HomeBaseConfiguration;
 			}
 
@@ -574,7 +574,7 @@ namespace CALVENIA.HomeBase.Views
 			// and selection instead of adding the ports again.
 			if (_portManagerService == null)
 			{
-				_portManagerService = (CALVENIA.SerialInterface.IPortManagerService)CALVENIA.HomeBase.Services.ServiceManager.Services.GetService(typeof(CALVENIA.SerialInterface.IPortManagerService));
+				_portManagerService = (CALVENIA.SerialInterface.IPortManagerService)CALVENIA.HomeBase.Services.ServiceManager.Services.Service<CALVENIA.SerialInterface.IPortManagerService>();
 				string[] s = _portManagerService.GetPorts();
 				int index = -1;
 				foreach (string c in s)

@@ -5,6 +5,7 @@ using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.Math;
 using CALVENIA.HomeBase.Resources;
+using UnitType = CALVENIA.HomeBase.Controls.Settings.UnitType;
 
 namespace CALVENIA.HomeBase.Views
 {
@@ -185,7 +186,7 @@ namespace CALVENIA.HomeBase.Views
         /// <summary>
         /// Load Data
         /// </summary>
-        public override void LoadData()
+        protected override void LoadData()
         {
             // Set before any DataSource or SelectedValue assignment, because binding a list and
             // restoring the stored unit both raise SelectedIndexChanged; without the flag, loading
@@ -241,8 +242,7 @@ namespace CALVENIA.HomeBase.Views
             // on this and does nothing until LoadData has run.
             if (_iconfigurationService == null)
             {
-                _iconfigurationService = (IConfigurationService)ServiceManager.Services.GetService(
-                    typeof(IConfigurationService));
+                _iconfigurationService = (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
                 _iHomeBaseConfiguration = _iconfigurationService.HomeBaseConfiguration;
             }
 

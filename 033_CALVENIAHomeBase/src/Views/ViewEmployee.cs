@@ -656,7 +656,7 @@ namespace CALVENIA.HomeBase.Views
             _commanderDelete = ButtonCommander.Connect(buttonDelete,
                 _orderSubject.CmdMgr.CommandEmployeeDelete);
         }
-        public override void LoadData()
+        protected override void LoadData()
         {
             // With no employee selected, the view closes itself and returns early, so the labels
             // keep whatever they showed before.

@@ -91,12 +91,12 @@ namespace CALVENIA.HomeBase.Views
             LoadBackgroundImages();
 
 
-			_portManager = (IPortManagerService)ServiceManager.Services.GetService(typeof(IPortManagerService));
+			_portManager = (IPortManagerService)ServiceManager.Services.Service<IPortManagerService>();
 			_serialPort = (ISerialPort2)_portManager.GetPort(this, "SerialPort1");
 
             if (_configurationService == null)
             {
-                _configurationService = (Interfaces.IConfigurationService)ServiceManager.Services.GetService(typeof(Interfaces.IConfigurationService));
+                _configurationService = (Interfaces.IConfigurationService)ServiceManager.Services.Service<Interfaces.IConfigurationService>();
             }
 
             _comPort = _configurationService.HomeBaseConfiguration.SerialPort1;
@@ -709,7 +709,7 @@ namespace CALVENIA.HomeBase.Views
             textBoxNumber.Focus();
 		}
 
-        public override void LoadData()
+        protected override void LoadData()
         {
         }
 

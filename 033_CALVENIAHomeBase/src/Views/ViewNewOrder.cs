@@ -41,7 +41,7 @@ namespace CALVENIA.HomeBase.Views
         {
             // The help bookmark is set before the content is built, so help opened from this
             // screen points at the new-order topic.
-            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.OrderNew);
+            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.NewOrder);
             // A new navigation view is built on every load, so it always receives the current
             // order subject.
             elementHost1.Child = new NewOrderNavigationView(_orderSubject);

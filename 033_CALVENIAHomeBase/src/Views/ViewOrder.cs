@@ -481,7 +481,7 @@ namespace CALVENIA.HomeBase.Views
         private void buttonOpenMeasurement_Click(object sender, EventArgs e)
         {
             CALVENIA.HomeBase.Interfaces.IPluginService pluginService;
-            if ((pluginService = (CALVENIA.HomeBase.Services.ServiceManager.Services.GetService(typeof(CALVENIA.HomeBase.Interfaces.IPluginService)) as CALVENIA.HomeBase.Interfaces.IPluginService)) != null)
+            if ((pluginService = (CALVENIA.HomeBase.Services.ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IPluginService>() as CALVENIA.HomeBase.Interfaces.IPluginService)) != null)
             {
                 // Open measurement for this order
                 try

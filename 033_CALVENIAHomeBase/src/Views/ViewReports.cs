@@ -26,7 +26,7 @@ namespace CALVENIA.HomeBase.Views
             //Form for the Reports
             this.BackgroundColor =
  System.Drawing.Color.White;
-            this.PanelCaptionColor = Windows8Color.GetColor(Windows8Color.Windows8Colors.BlueTurquoise);
+            this.PanelCaptionColor = Windows8Color.GetColor(Windows8Color.Windows8Colors.Blue);
             this.CaptionVisible = false;
 
             

@@ -129,7 +129,7 @@ namespace CALVENIA.HomeBase.Views
 #endregion
 
 #region Methods
-        public override void LoadData()
+        protected override void LoadData()
         {
             // With no task selected, the centre panel view is closed and the method returns before
             // any label is touched, because every later line reads fields of the current task.

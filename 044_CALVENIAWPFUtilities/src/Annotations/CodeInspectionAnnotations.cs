@@ -52,3 +52,24 @@ namespace CALVENIA.WPFUtilities.Annotations
         UpdatedContent = 6
     }
 }
+
+namespace CALVENIA.WPFUtilities.Annotations
+{
+    using System;
+
+    /// <summary>
+    /// Marks the range a parameter, field or property must stay in (for code inspection only).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = true)]
+    public sealed class ValueRangeAttribute : Attribute
+    {
+        public ValueRangeAttribute(long minValue, long maxValue)
+        {
+            MinValue = minValue;
+            MaxValue = maxValue;
+        }
+
+        public long MinValue { get; }
+        public long MaxValue { get; }
+    }
+}

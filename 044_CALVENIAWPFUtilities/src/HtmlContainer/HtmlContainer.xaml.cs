@@ -41,7 +41,14 @@ namespace CALVENIA.WPFUtilities.HtmlContainer
             /// <summary>
             /// Framework must stand loaded
             /// </summary>
-            CREATEJS_FRAMEWORK_READY = 1
+            CREATEJS_FRAMEWORK_READY = 1,
+            // The page load under the names the camera aligner's containers use
+            Loaded = PAGE_LOAD,
+            DomContentLoaded = PAGE_LOAD,
+            DocumentCompleted = PAGE_LOAD,
+            DocumentReady = PAGE_LOAD,
+            NavigationCompleted = PAGE_LOAD,
+            PageContentLoaded = PAGE_LOAD
         }
 
         private readonly ScriptedMethodsBoundObject _jsEventListener = new ScriptedMethodsBoundObject();

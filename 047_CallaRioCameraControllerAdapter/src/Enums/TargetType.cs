@@ -5,7 +5,7 @@ namespace CallaRio.CameraController.Adapter.Enums
     /// one byte. The second set of names is the one the newer callers use for the same values.
     /// </summary>
     [System.Flags]
-    public enum TargetType : byte
+    public enum TargetType
     {
         NONE = 0,
         FRONT_LEFT_OVER = 0x01,
@@ -26,6 +26,20 @@ namespace CallaRio.CameraController.Adapter.Enums
         LeftRear = REAR_LEFT_OVER | REAR_LEFT_UNDER,
         RightRear = REAR_RIGHT_OVER | REAR_RIGHT_UNDER,
         AllFour = ALL,
-        All = ALL
+        All = ALL,
+        NoTarget = NONE,
+        // The ADAS flows name the front targets near and the rear ones far, and the single
+        // over/under target of a side by its height.
+        LeftNear = LeftFront,
+        LeftFar = LeftRear,
+        RightNear = RightFront,
+        RightFar = RightRear,
+        LeftUpFront = FRONT_LEFT_OVER,
+        RightUpFront = FRONT_RIGHT_OVER,
+        LeftDownRear = REAR_LEFT_UNDER,
+        RightDownRear = REAR_RIGHT_UNDER,
+
+        // The ACC target holder on the radar stand: a type of its own, outside the camera's byte.
+        TargetHolder = 0x100
     }
 }

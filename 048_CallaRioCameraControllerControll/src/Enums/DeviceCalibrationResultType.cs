@@ -12,5 +12,12 @@ namespace CallaRio.CameraController.Controller.Enums
         Failed = 2,
         BadStartValue = 3,
         NotSet = -1,
+        InProgress = 4,
+
+        OK = Success,
+        FAILED = Failed,
+        OFFLIMIT = BadStartValue,
+        INPROGRESS = InProgress,
+        UNKNOWN = NotSet,
     }
 }

@@ -3,12 +3,12 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace CALVENIA.WelsaZa
+namespace CALVENIA.HomeBase
 {
 	/// <summary>
 	/// Summary description for FormPasswordEdit.
 	/// </summary>
-	public class FormPasswordEdit : FormBase, CALVENIA.WelsaZa.Interfaces.IObserver
+	public class FormPasswordEdit : FormBase, CALVENIA.HomeBase.Interfaces.IObserver
 	{
 		private System.Windows.Forms.Button buttonCancel;
 		private System.Windows.Forms.Button buttonOK;
@@ -310,7 +310,7 @@ namespace CALVENIA.WelsaZa
 			title1.VisibleTitleStrip = false;
 			this.visualExtender1.SetTitle(this, title1);
 			this.TopMost = true;
-			this.LanguageChanged += new CALVENIA.WelsaZa.LanguageChangedEventHandler(this.FormPasswordEdit_LanguageChanged);
+			this.LanguageChanged += new CALVENIA.HomeBase.Interfaces.LanguageChangedEventHandler(this.FormPasswordEdit_LanguageChanged);
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.visualExtender1)).EndInit();
 			this.ResumeLayout(false);
@@ -373,11 +373,11 @@ namespace CALVENIA.WelsaZa
 		{
 			// Replaces the designer's fixed English captions with strings for the selected
 			// language.
-			this.Text = CALVENIA.WelsaZa.Resources.Strings.Dialog_ChangePassword;
-			visualExtender1.GetCaption(textBoxNewPassword).Text = CALVENIA.WelsaZa.Resources.Strings.Dialog_ChangePasswordLabelNewPassword;
-			visualExtender1.GetCaption(textBoxVerifyPassword).Text = CALVENIA.WelsaZa.Resources.Strings.Dialog_ChangePasswordLabelVerifyPassword;
-			buttonOK.Text = CALVENIA.WelsaZa.Resources.Strings.Dialog_ChangePasswordButtonOK;
-			buttonCancel.Text = CALVENIA.WelsaZa.Resources.Strings.Dialog_ChangePasswordButtonCancel;
+			this.Text = CALVENIA.HomeBase.Resources.Strings.Dialog_ChangePassword;
+			visualExtender1.GetCaption(textBoxNewPassword).Text = CALVENIA.HomeBase.Resources.Strings.Dialog_ChangePasswordLabelNewPassword;
+			visualExtender1.GetCaption(textBoxVerifyPassword).Text = CALVENIA.HomeBase.Resources.Strings.Dialog_ChangePasswordLabelVerifyPassword;
+			buttonOK.Text = CALVENIA.HomeBase.Resources.Strings.Dialog_ChangePasswordButtonOK;
+			buttonCancel.Text = CALVENIA.HomeBase.Resources.Strings.Dialog_ChangePasswordButtonCancel;
 		}
 	}
 }

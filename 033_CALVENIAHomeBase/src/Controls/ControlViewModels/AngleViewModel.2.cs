@@ -1,7 +1,6 @@
 using System.Windows;
 using CALVENIA.WPFUtilities;
 using System.Windows.Threading;
-using CALVENIA.HomeBase.ModelUpdater;
 
 namespace CALVENIA.HomeBase.Controls.ControlViewModels
 {

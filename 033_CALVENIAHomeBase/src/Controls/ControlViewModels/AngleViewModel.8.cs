@@ -34,56 +34,13 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
     #region Properties
 
-    #region AngleUnit
-
-    private AngleUnit? _angleUnit;
-
-    public AngleUnit? AngleUnit
-    {
-      get { return _angleUnit; }
-      set
-      {
-        // Nothing is raised when the unit is unchanged; a new unit also raises the caption, value
-        // and abbreviation names because the shown text depends on the unit.
-        if (_angleUnit != value)
-        {
-          _angleUnit = value;
-          OnPropertyChanged("AngleUnit");
-          OnPropertyChanged("AngleCaption");
-          OnPropertyChanged("AngleValue");
-          OnPropertyChanged("AngleUnitAbreviation");
-        }
-      }
-    }
-
-    #endregion //AngleUnit
-
-    #region AngleValue
-
-    private double? _angleValue;
-
-    public double? AngleValue
-    {
-      get { return _angleValue; }
-      set
-      {
-        if (_angleValue != value)
-        {
-          _angleValue = value;
-          OnPropertyChanged("AngleValue");
-        }
-      }
-    }
-
-    #endregion //AngleValue
-
     #region AngleUnitAbreviation
 
     public string AngleUnitAbreviation
     {
       get
       {
-        // A null or unlisted unit gives an empty abbreviation, so the caption then ends in a bare
+        // An unlisted unit gives an empty abbreviation, so the caption then ends in a bare
         // space.
         switch (AngleUnit)
         {
@@ -105,45 +62,12 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
     /// </summary>
     public string AngleCaption
     {
-      // A null value still yields " " plus the abbreviation; numbers use the current culture's
+      // Numbers use the current culture's
       // decimal separator. This property is not raised when AngleValue alone changes.
-      get { return AngleValue?.ToString(CultureInfo.CurrentCulture) + " " + AngleUnitAbreviation; }
+      get { return AngleValue.ToString(CultureInfo.CurrentCulture) + " " + AngleUnitAbreviation; }
     }
 
     #endregion //AngleCaption
-
-    #region IsMin
-
-    private bool? _isMin;
-
-    public bool? IsMin
-    {
-      get { return _isMin; }
-      set
-      {
-        if (_isMin != value)
-        {
-          _isMin = value;
-          OnPropertyChanged("IsMin");
-        }
-      }
-    }
-
-    #endregion //IsMin
-
-    #region SisterAngle
-
-    private AngleViewModel _sisterAngle;
-
-    public AngleViewModel SisterAngle
-    {
-      get => _sisterAngle;
-      // A plain link to the paired limit, with no change notification and no back link set on the
-      // partner.
-      set => _sisterAngle = value;
-    }
-
-    #endregion //SisterAngle
 
     #endregion //Properties
   }

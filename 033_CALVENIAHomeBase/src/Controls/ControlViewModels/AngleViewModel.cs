@@ -1,4 +1,4 @@
-using CALVENIA.HomeBase.Services.ServiceManager;
+using CALVENIA.HomeBase.Services;
 using CALVENIA.Math;
 using CALVENIA.WPFUtilities;
 using System;
@@ -28,14 +28,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         double _radians = -100;
         #endregion
 
-        public AngleViewModel()
-        {
-            Radians = -100;
-        }
-
         #region Properties
-        private double Radians { get; set; }
-        public string SecondUnit { get; set; }             
 
         #region First Unit and Second Unit are for angle units dd:mmss and DMS
 
@@ -44,10 +37,6 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
         bool? _isMin = null;
 
-        /// <summary>
-        /// Language
-        /// </summary>
-        object Language = Services.ServiceManager.Services.Service<ILanguageService>().Translate;
 
         #endregion
 

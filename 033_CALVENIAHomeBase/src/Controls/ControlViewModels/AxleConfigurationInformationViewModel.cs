@@ -5,6 +5,7 @@ using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.WPFUtilities;
 using CALVENIA.WPFUtilities.Annotations;
+using JetBrains.Annotations;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

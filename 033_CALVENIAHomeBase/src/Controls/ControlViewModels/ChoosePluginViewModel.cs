@@ -14,6 +14,8 @@ using CALVENIA.HomeBase.Utils;
 using CALVENIA.HomeBase.Views;
 using CALVENIA.Plugins;
 using CALVENIA.WPFUtilities;
+using Windows8Color = CALVENIA.Utilities.Windows8Color;
+using Command = CALVENIA.WPFUtilities.Command;
 using Microsoft.Win32.SafeHandles;
 
 namespace CALVENIA.HomeBase.Controls.ControlViewModels

@@ -13,12 +13,16 @@ using System.Windows.Controls;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Controls.ControlInterfaces;
 using CALVENIA.HomeBase.Data;
+using FrameType = CALVENIA.HomeBase.Data.FrameType;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Utils;
+using LicenseManager = CALVENIA.HomeBase.Utils.LicenseManager;
 using CALVENIA.Plugins.Enums;
 using CALVENIA.WPFUtilities;
+using Command = CALVENIA.WPFUtilities.Command;
 using CALVENIA.WPFUtilities.Annotations;
+using JetBrains.Annotations;
 
 using MessageBox = CALVENIA.WPFUtilities.MessageBox;
 

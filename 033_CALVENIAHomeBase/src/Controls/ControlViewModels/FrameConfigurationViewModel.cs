@@ -6,7 +6,6 @@ using System.Windows;
 using CALVENIA.HomeBase.Data;
 using CALVENIA.WPFUtilities;
 using System.Collections.ObjectModel;
-using CALVENIA.HomeBase.Utilities;
 using System.Runtime.CompilerServices;
 using CALVENIA.HomeBase.cs;
 using FrameType = CALVENIA.HomeBase.cs.FrameType;
@@ -61,12 +60,12 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             ThroatLengthText = 1.ToString();
 
             //Initial frame type...
-            FrameType = cs.FrameType.CombinedFrame;
+            FrameType = cs.FrameType.Combined;
             ShowDistanceLines = true;
 
-            CommandSetCombinedFrame = new Command(() => FrameType = cs.FrameType.CombinedFrame);
-            CommandSetYShapedFrame = new Command(() => FrameType = cs.FrameType.YShapedFrame);
-            CommandSetStraightFrame = new Command(() => FrameType = cs.FrameType.StraightFrame);
+            CommandSetCombinedFrame = new Command(() => FrameType = cs.FrameType.Combined);
+            CommandSetYShapedFrame = new Command(() => FrameType = cs.FrameType.YShaped);
+            CommandSetStraightFrame = new Command(() => FrameType = cs.FrameType.Straight);
             CommandRemoveFrameMember = new Command(RemoveFrameMember);
             CommandAddFrameMember = new Command(AddFrameMember);
 
@@ -228,13 +227,13 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         private bool DoesTotalLengthFitCabThroat(double total)
         {
             //No need to do any validation if it is a straight frame.
-            if(FrameType != FrameType.StraightFrame)
+            if(FrameType != FrameType.Straight)
             {
                 //Add cab tower length if it is a combined frame...
                 double cabThroat = ThroatLength;
                 // The combined frame needs room for both the cab tower and the throat. The
                 // Y-shaped frame needs room for the throat only.
-                if(FrameType == FrameType.CombinedFrame)
+                if(FrameType == FrameType.Combined)
                 {
                     cabThroat += CabTowerLength; 
                 }
@@ -491,7 +490,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             double space = ((FrameWidth - width * 2) / 2.0);
             switch (useFrameType)
             {
-                case FrameType.CombinedFrame:
+                case FrameType.Combined:
                     //Point A
                     points.Add(new Point(FrameMargin, FrameStrokeThickness / 2.0));
                     //Point B
@@ -509,14 +508,14 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     //Point H
                     points.Add(new Point(FrameMargin + space + (width * 2) + space, FrameStrokeThickness / 2.0));
                     break;
-                case FrameType.StraightFrame:
+                case FrameType.Straight:
                     points.Add(new Point(FrameMargin + space, FrameStrokeThickness / 2.0));
                     points.Add(new Point(FrameMargin + space, FrameHeight - ((FrameStrokeThickness / 2f))));
 
                     points.Add(new Point(FrameMargin + space + (width * 2), FrameHeight - ((FrameStrokeThickness / 2f))));
                     points.Add(new Point(FrameMargin + space + (width * 2), FrameStrokeThickness / 2.0));
                     break;
-                case FrameType.YShapedFrame:
+                case FrameType.YShaped:
 
                     //Point A
                     points.Add(new Point(FrameMargin, FrameStrokeThickness / 2.0));
@@ -875,7 +874,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
         private void CheckSelectedDragFrameMemberInsideThroat(double value)
         {
-            if (SelectedDragAxle is DragFrameMember && (FrameType == FrameType.CombinedFrame || FrameType == FrameType.YShapedFrame))
+            if (SelectedDragAxle is DragFrameMember && (FrameType == FrameType.Combined || FrameType == FrameType.YShaped))
             {
                 if (DragObjectMovingDown)
                 {
@@ -889,7 +888,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     DragFrameMemberActualDistance = (value - 4 + (MeterInPixel / 2.0)) / MeterInPixel;
                 }
 
-                if (FrameType == FrameType.CombinedFrame)
+                if (FrameType == FrameType.Combined)
                 {
                     // On a combined frame, the throat spans from the cab tower end to the cab
                     // tower plus throat, both ends included.
@@ -902,7 +901,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         IsOverThroat = false;
                     }
                 }
-                if (FrameType == FrameType.YShapedFrame)
+                if (FrameType == FrameType.YShaped)
                 {
                     if (DragFrameMemberActualDistance <= ThroatLength)
                     {
@@ -922,18 +921,18 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
         private void CheckSelectedDragFrameMemberWidth(double value)
         {
-            if (FrameType != FrameType.StraightFrame)
+            if (FrameType != FrameType.Straight)
             {
                 if (SelectedDragAxle is DragFrameMember)
                 {
                     DragFrameMember frameMember = SelectedDragAxle as DragFrameMember;
-                    if (FrameType == FrameType.CombinedFrame)
+                    if (FrameType == FrameType.Combined)
                     {
                         // Narrow only past the throat end. Before that, the member spans the wider
                         // front section.
                         frameMember.IsSmal = DragFrameMemberActualDistance > CabTowerLength + ThroatLength;
                     }
-                    if (FrameType == FrameType.YShapedFrame)
+                    if (FrameType == FrameType.YShaped)
                     {
                         frameMember.IsSmal = DragFrameMemberActualDistance > ThroatLength;
                     }
@@ -983,7 +982,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         /// </summary>
         public Boolean DragObjectMovingDown { get; set; }
 
-        FrameType frameType = FrameType.CombinedFrame;
+        FrameType frameType = FrameType.Combined;
         /// <summary>
         /// Handles movments an resizing based off the type of frame requested
         /// </summary>
@@ -994,7 +993,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             {
                 frameType = value;
 
-                if (frameType == FrameType.CombinedFrame)
+                if (frameType == FrameType.Combined)
                 {
                     ShowBInfo = true;
                     ShowCInfo = true;
@@ -1003,14 +1002,14 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     CabTowerHeight = CabTowerLength * MeterInPixel;
                     ThroatHeight = ThroatLength * MeterInPixel;
                 }
-                if (frameType == FrameType.YShapedFrame)
+                if (frameType == FrameType.YShaped)
                 {
                     ShowBInfo = false;
                     ShowCInfo = true;
                     CabTowerHeight = 0;
                     ThroatHeight = ThroatLength * MeterInPixel;
                 }
-                if (frameType == FrameType.StraightFrame)
+                if (frameType == FrameType.Straight)
                 {
                     ShowBInfo = false;
                     ShowCInfo = false;
@@ -1041,10 +1040,10 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             {
                 case FrameType.None:
                     break;
-                case FrameType.StraightFrame:
+                case FrameType.Straight:
                     frameMember.IsSmal = true;
                     break;
-                case FrameType.YShapedFrame:
+                case FrameType.YShaped:
                     frameMember.IsSmal = true;
                     //Member is in the Width of the truck
                     if (frameMember.Distance < ThroatLength)
@@ -1052,7 +1051,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         IsOverThroat = true;
                     }
                     break;
-                case FrameType.CombinedFrame:
+                case FrameType.Combined:
                     // On a combined frame, members within the cab tower are wide and members past
                     // the throat are narrow. Members inside the throat keep their width and set
                     // IsOverThroat.
@@ -1161,7 +1160,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     // Created on first read with a 3 m combined frame and 1 m cab tower and
                     // throat. Every read outside loading then overwrites these values from the
                     // editor.
-                    _frameConfiguration = new FrameConfiguration(3, 1, 1, FrameType.CombinedFrame, new List<VehicleFrameComponentHelper>());
+                    _frameConfiguration = new FrameConfiguration(3, 1, 1, FrameType.Combined, new List<VehicleFrameComponentHelper>());
                 }
 
                 //Ignore because values are new.
@@ -1247,11 +1246,11 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     // member gives "CombinedFrame-A5-B1-C1-X1".
                     frameConfigurationName = $"{_frameConfiguration.FrameType.ToString()}-A{_frameConfiguration.FrameLength.ToString()}";
 
-                    if (_frameConfiguration.FrameType == FrameType.CombinedFrame)
+                    if (_frameConfiguration.FrameType == FrameType.Combined)
                     {
                         frameConfigurationName += $"-B{_frameConfiguration.CabTowerLength.ToString()}-C{_frameConfiguration.ThroatLength.ToString()}";
                     }
-                    if (_frameConfiguration.FrameType == FrameType.YShapedFrame)
+                    if (_frameConfiguration.FrameType == FrameType.YShaped)
                     {
                         frameConfigurationName += $"-C{_frameConfiguration.ThroatLength.ToString()}";
                     }
@@ -1330,17 +1329,17 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 YOffset = 50
             };
 
-            if (FrameType == FrameType.StraightFrame)
+            if (FrameType == FrameType.Straight)
             {
                 add.IsSmal = true;
             }
-            if (FrameType == FrameType.YShapedFrame)
+            if (FrameType == FrameType.YShaped)
             {
                 // A Y-shaped frame puts the new member at the throat's end, in the narrow section.
                 add.YOffset = ThroatHeight;
                 add.IsSmal = true;
             }
-            if (FrameType == FrameType.CombinedFrame)
+            if (FrameType == FrameType.Combined)
             {
                 // Compared in pixels: 100 px is one meter at the default scale. A cab tower
                 // shorter than that places the new member below the throat, narrowed.

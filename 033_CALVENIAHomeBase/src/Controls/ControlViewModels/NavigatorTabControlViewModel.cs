@@ -7,7 +7,19 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 {
 	public class NavigatorTabControlViewModel : INotifyPropertyChanged
 	{
-		private int _header;
+		/// <summary>
+		/// The navigator's buttons; Header names the one last chosen.
+		/// </summary>
+		public enum NavigatorRadioButton
+		{
+			Orders,
+			Customer,
+			Vehicle,
+			Employee,
+			DeletedOrders
+		}
+
+		private NavigatorRadioButton _header;
 
 		/// <summary>
 		/// Fetched once in the constructor, so the same translation object is used for this view
@@ -34,7 +46,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}
 
-		public int Header
+		public NavigatorRadioButton Header
 		{
 			get => _header;
 			set

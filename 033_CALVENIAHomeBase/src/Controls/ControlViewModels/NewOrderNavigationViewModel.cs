@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using System.Text.RegularExpressions;
-using WPFAddTireSize;
 using CALVENIA.HomeBase.ds;
 
 namespace CALVENIA.HomeBase.Controls.ControlViewModels
@@ -227,7 +226,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             {
                 if (iPluginClient.Name == "Cam-Aligner")
                 {
-                    ServiceManager.Services.Service<IHelpSystem>().SetBookmark(CamAlignerBookMark.OrderCreate);
+                    ServiceManager.Services.Service<IHelpSystem>().SetBookmark(CamAlignerBookMark.NewOrder);
                     // Cam-Aligner drops the tire size step and the i-track checklist, and adds its
                     // own checklist only when ShowChecklist is set.
                     _flow.RemoveAll(x => x is WPFNewOrderSelectTireSize || x is WPFITrackChecklistBeforeMeas);
@@ -241,7 +240,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 }
                 if (iPluginClient.Name == "i-track2")
                 {
-                    ServiceManager.Services.Service<IHelpSystem>().SetBookmark(ItrackIIBookMark.LeftTab);
+                    ServiceManager.Services.Service<IHelpSystem>().SetBookmark(ItrackIIBookMark.NewOrder);
                     if (!_flow.OfType<WPFNewOrderSelectTireSize>().Any())
                     {
                         // Tire size goes in at index 2. A checklist inserted afterwards at index 1
@@ -259,7 +258,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 }
                 if (iPluginClient.Name == "TireManagement")
                 {
-                    ServiceManager.Services.Service<IHelpSystem>().SetBookmark(TireManagerBookMark.Index);
+                    ServiceManager.Services.Service<IHelpSystem>().SetBookmark(TireManagerBookMark.NewOrder);
                     _flow.RemoveAll(x => x is WPFITrackChecklistBeforeMeas || x is WPFCamAlignerChecklistBeforeMeas);
                     if (!_flow.OfType<WPFNewOrderSelectTireSize>().Any())
                     {
@@ -514,7 +513,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             {
                 if (_pluginViewChangeModel == null)
                 {
-                    return VehicleTypes.PassengerCar;
+                    return VehicleTypes.Car;
                 }
 
                 IPluginClient client = _pluginViewChangeModel.Client;
@@ -529,7 +528,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     return
                        (VehicleTypes)ServiceManager.Services.Service<IConfigurationService>()
                                                     .HomeBaseConfiguration.VehicleSettingiTrack;
-                return VehicleTypes.PassengerCar;
+                return VehicleTypes.Car;
             }
             set
             {

@@ -6,6 +6,7 @@ using System.IO;
 using System.Xml.Serialization;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Data;
+using FrameType = CALVENIA.HomeBase.Data.FrameType;
 using CALVENIA.WPFUtilities;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Controls.ControlInterfaces;

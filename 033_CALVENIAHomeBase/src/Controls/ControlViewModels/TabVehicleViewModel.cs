@@ -1,6 +1,7 @@
 using CALVENIA.HomeBase.Constants;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Data;
+using FrameType = CALVENIA.HomeBase.Data.FrameType;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.WPFUtilities;

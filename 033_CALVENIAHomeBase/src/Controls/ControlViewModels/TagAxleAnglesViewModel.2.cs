@@ -1,6 +1,5 @@
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Data;
-using CALVENIA.HomeBase.Publishers;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.Math;
 using CALVENIA.WPFUtilities;

@@ -6,9 +6,8 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using CALVENIA.HomeBase.Controls.ControlViewModels;
 using CALVENIA.HomeBase.Data;
-using CALVENIA.HomeBase.Data.ValueObject;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Services.ServiceManager;
+using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Views.ViewModels;
 using CALVENIA.HomeBase.Utils;
 using CALVENIA.Plugins.Enums;
@@ -52,7 +51,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViews
 		{
 			InitializeComponent();
 			var pluginService = ServiceManager.Services.Service<IPluginService>();
-			_plugins = pluginService.GetPluginsOfType(typeof(ILicensedPlugin)).Cast<ILicensedPlugin>().ToList();
+			_plugins = pluginService.GetPluginsOfType(typeof(ILicensedPlugin), false).Cast<ILicensedPlugin>().ToList();
 
 			_buttonStyle = TryFindResource("buttonContextMenu") as Style;
 

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Services.ServiceManager;
+using CALVENIA.HomeBase.Services;
 
 namespace CALVENIA.HomeBase.Controls.Settings
 {

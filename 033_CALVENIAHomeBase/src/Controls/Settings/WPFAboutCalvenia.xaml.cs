@@ -116,7 +116,7 @@ namespace CALVENIA.HomeBase.Controls.Settings
             // visible for the new state and visible for the old.
             if (((e.NewValue as bool?) ?? false) && !((e.OldValue as bool?) ?? true))
             {
-                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.SettingsAboutCalvenia);
+                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.About);
             }
         }
         #endregion

@@ -3,7 +3,6 @@ using System.Windows;
 using System.IO;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
-using CALVENIA.HomeBase.Userinterface;
 using System.Windows.Data;
 using CALVENIA.HomeBase.Windows.Login;
 using System.Windows.Media.Imaging;
@@ -134,7 +133,7 @@ namespace CALVENIA.HomeBase.Controls.Settings
             // Sets the help bookmark only when the page becomes visible after having been hidden.
             if (((e.NewValue as bool?) ?? false) && !((e.OldValue as bool?) ?? true))
             {
-                ServiceManager.Services.Service<IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.SettingsCustomization);
+                ServiceManager.Services.Service<IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.Customization);
             }
         }
         #endregion

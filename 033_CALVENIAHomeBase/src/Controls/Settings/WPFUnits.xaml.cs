@@ -95,7 +95,7 @@ namespace CALVENIA.HomeBase.Controls.Settings {
 			// Sets the help bookmark only when the control goes from hidden to visible, not when
 			// it is hidden.
 			if (e.NewValue is bool value && e.OldValue is bool oldValue && value && oldValue == false)
-				ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.ConfigurationSettings);
+				ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.Units);
 		}
 
 

@@ -6,7 +6,6 @@ using CALVENIA.HomeBase.Services;
 using CALVENIA.Homebase.Reports.Models;
 using CALVENIA.Plugins;
 using CALVENIA.Plugins.Enums;
-using CALVENIA.Utilities.Collections;
 using CALVENIA.WPFUtilities;
 using System;
 using System.Collections.Generic;
@@ -132,6 +131,7 @@ namespace CALVENIA.HomeBase.Reports.Calibration
                     switch (view.Functionality)
                     {
                         case PluginFunctionality.CalibrationTest:
+                        case PluginFunctionality.CamAligner: // the camera aligner's (031) view
                             cams = view.GetCalibrations(tcSerialNums.ToArray());
                             break;
                         case PluginFunctionality.LaserCalibrationTest:

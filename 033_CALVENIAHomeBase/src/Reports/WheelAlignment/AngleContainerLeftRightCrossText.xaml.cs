@@ -34,29 +34,29 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
         /// change what this class shows.
         /// </summary>
         public static readonly DependencyProperty LeftValueBeforeProperty =
-            DependencyProperty.Register("LeftValueBefore", typeof(CALVENIA.WPFUtilities.ILimitType),
+            DependencyProperty.Register("LeftValueBefore", typeof(ILimitType),
                 typeof(AngleContainerLeftRightCrossText),
                 new PropertyMetadata(null, LeftValueBeforeChanged));
 
         public static readonly DependencyProperty LeftValueAfterProperty =
-            DependencyProperty.Register("LeftValueAfter", typeof(CALVENIA.WPFUtilities.ILimitType),
+            DependencyProperty.Register("LeftValueAfter", typeof(ILimitType),
                 typeof(AngleContainerLeftRightCrossText), new PropertyMetadata(null));
 
         public static readonly DependencyProperty RightValueBeforeProperty =
-            DependencyProperty.Register("RightValueBefore", typeof(CALVENIA.WPFUtilities.ILimitType),
+            DependencyProperty.Register("RightValueBefore", typeof(ILimitType),
                 typeof(AngleContainerLeftRightCrossText),
                 new PropertyMetadata(null, RightValueBeforeChanged));
 
         public static readonly DependencyProperty RightValueAfterProperty =
-            DependencyProperty.Register("RightValueAfter", typeof(CALVENIA.WPFUtilities.ILimitType),
+            DependencyProperty.Register("RightValueAfter", typeof(ILimitType),
                 typeof(AngleContainerLeftRightCrossText), new PropertyMetadata(null));
 
         public static readonly DependencyProperty CrossValueBeforeProperty =
-            DependencyProperty.Register("CrossValueBefore", typeof(CALVENIA.WPFUtilities.ILimitType),
+            DependencyProperty.Register("CrossValueBefore", typeof(ILimitType),
                 typeof(AngleContainerLeftRightCrossText), new PropertyMetadata(null));
 
         public static readonly DependencyProperty CrossValueAfterProperty =
-            DependencyProperty.Register("CrossValueAfter", typeof(CALVENIA.WPFUtilities.ILimitType),
+            DependencyProperty.Register("CrossValueAfter", typeof(ILimitType),
                 typeof(AngleContainerLeftRightCrossText), new PropertyMetadata(null));
 
         public static DependencyProperty ShowCrossValueProperty =
@@ -113,7 +113,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
             // A null new value does not match the pattern, so clearing the property leaves
             // visibility as it was.
             if (d is CALVENIA.HomeBase.Reports.WheelAlignment.AngleContainerLeftRightCrossText vc &&
-                e.NewValue is CALVENIA.WPFUtilities.ILimitType valObj)
+                e.NewValue is ILimitType valObj)
 
             {
                 // Invoke runs the delegate on the control's dispatcher thread and waits for it to
@@ -136,19 +136,19 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
 
 
-        public CALVENIA.WPFUtilities.ILimitType LeftValueBefore
+        public ILimitType LeftValueBefore
 
         {
-            get { return (CALVENIA.WPFUtilities.ILimitType)GetValue(LeftValueBeforeProperty); }
+            get { return (ILimitType)GetValue(LeftValueBeforeProperty); }
             set { SetValue(LeftValueBeforeProperty, value); }
         }
 
 
 
-        public CALVENIA.WPFUtilities.ILimitType LeftValueAfter
+        public ILimitType LeftValueAfter
 
         {
-            get { return (CALVENIA.WPFUtilities.ILimitType)GetValue(LeftValueAfterProperty); }
+            get { return (ILimitType)GetValue(LeftValueAfterProperty); }
 
             set { SetValue(LeftValueAfterProperty, value); }
         }
@@ -168,7 +168,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
         {
 
             if (d is CALVENIA.HomeBase.Reports.WheelAlignment.AngleContainerLeftRightCrossText vc &&
-                e.NewValue is CALVENIA.WPFUtilities.ILimitType valObj)
+                e.NewValue is ILimitType valObj)
 
             {
                 vc.Dispatcher.Invoke(() =>
@@ -187,19 +187,19 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
 
 
-        public CALVENIA.WPFUtilities.ILimitType RightValueBefore
+        public ILimitType RightValueBefore
 
         {
-            get { return (CALVENIA.WPFUtilities.ILimitType)GetValue(RightValueBeforeProperty); }
+            get { return (ILimitType)GetValue(RightValueBeforeProperty); }
             set { SetValue(RightValueBeforeProperty, value); }
         }
 
 
 
-        public CALVENIA.WPFUtilities.ILimitType RightValueAfter
+        public ILimitType RightValueAfter
 
         {
-            get { return (CALVENIA.WPFUtilities.ILimitType)GetValue(RightValueAfterProperty); }
+            get { return (ILimitType)GetValue(RightValueAfterProperty); }
 
             set { SetValue(RightValueAfterProperty, value); }
         }
@@ -212,19 +212,19 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
 
 
-        public CALVENIA.WPFUtilities.ILimitType CrossValueBefore
+        public ILimitType CrossValueBefore
 
         {
-            get { return (CALVENIA.WPFUtilities.ILimitType)GetValue(CrossValueBeforeProperty); }
+            get { return (ILimitType)GetValue(CrossValueBeforeProperty); }
             set { SetValue(CrossValueBeforeProperty, value); }
         }
 
 
 
-        public CALVENIA.WPFUtilities.ILimitType CrossValueAfter
+        public ILimitType CrossValueAfter
 
         {
-            get { return (CALVENIA.WPFUtilities.ILimitType)GetValue(CrossValueAfterProperty); }
+            get { return (ILimitType)GetValue(CrossValueAfterProperty); }
             set { SetValue(CrossValueAfterProperty, value); }
         }
 

@@ -18,7 +18,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
         /// type is assigned.
         /// </summary>
         public static readonly DependencyProperty AxleTypeProperty =
-            DependencyProperty.Register("AxleType", typeof(VectorAxle.Axle.EnumAxleType), typeof(CenterAxleIndicator), new PropertyMetadata(VectorAxle.Axle.EnumAxleType.Handicapped , AxleTypeChanged));
+            DependencyProperty.Register("AxleType", typeof(VectorAxle.Axle.EnumAxleType), typeof(CenterAxleIndicator), new PropertyMetadata(VectorAxle.Axle.EnumAxleType.None , AxleTypeChanged));
         private static void AxleTypeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is CenterAxleIndicator c
@@ -58,7 +58,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
         /// </summary>
         private void Update()
         {
-            if (AxleType != VectorAxle.Axle.EnumAxleType.Handicapped)
+            if (AxleType != VectorAxle.Axle.EnumAxleType.None)
             {
                 if (!(double.IsNegativeInfinity(LeftRightToe.Item1) && double.IsNegativeInfinity(LeftRightToe.Item2)))
                 {

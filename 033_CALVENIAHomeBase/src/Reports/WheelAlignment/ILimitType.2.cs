@@ -17,7 +17,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
     /// <summary>
     /// Identifies the state of a measuered property in comparison to its <see cref="IWheelSpec"/> counterpart.
     /// </summary>
-    public interface ILimitType
+    public partial interface ILimitType
     {
         /// <summary>
         /// Displays the meaning of the <see cref="LimitType"/>. If it is Empty, then an empty string will be returned.
@@ -25,13 +25,5 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
         /// </summary>
         /// <returns>The string that represents the value of <see cref="LimitType"/>.</returns>
         string ToString();
-        EnumLimitType LimitType { get; }
-        /// <summary>
-        /// Valid, Min and Max are reported separately from LimitType, and Min and Max are strings.
-        /// </summary>
-        bool Valid { get; }
-        double Value { get; }
-        string Min { get; }
-        string Max { get; }
     }
 }

@@ -5,7 +5,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
     /// <summary>
     /// Defines a generic limit type
     /// </summary>
-    public interface ILimitType
+    public partial interface ILimitType
     {
         /// <summary>
         /// The value of the measurement

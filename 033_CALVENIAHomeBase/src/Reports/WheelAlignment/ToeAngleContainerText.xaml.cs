@@ -71,13 +71,13 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
         /// </summary>
         public static readonly DependencyProperty LeftValueBeforeProperty =
 
-            DependencyProperty.Register("LeftValueBefore", typeof(WPFUtilities.ILimitType),
+            DependencyProperty.Register("LeftValueBefore", typeof(ILimitType),
                 typeof(ToeAngleContainerText),
                 new PropertyMetadata(null, LeftValueBeforeChanged));
 
         public static readonly DependencyProperty LeftValueAfterProperty =
 
-            DependencyProperty.Register("LeftValueAfter", typeof(WPFUtilities.ILimitType),
+            DependencyProperty.Register("LeftValueAfter", typeof(ILimitType),
                 typeof(ToeAngleContainerText),
                 new PropertyMetadata(null));
 
@@ -93,7 +93,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
         {
             if (d is ToeAngleContainerText vc &&
-                e.NewValue is WPFUtilities.ILimitType valObj)
+                e.NewValue is ILimitType valObj)
 
             {
                 // Invoke runs on the control's dispatcher and blocks until visibility is set.
@@ -114,19 +114,19 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
 
 
-        public WPFUtilities.ILimitType LeftValueBefore
+        public ILimitType LeftValueBefore
 
         {
-            get { return (WPFUtilities.ILimitType)GetValue(LeftValueBeforeProperty); }
+            get { return (ILimitType)GetValue(LeftValueBeforeProperty); }
             set { SetValue(LeftValueBeforeProperty, value); }
         }
 
 
 
-        public WPFUtilities.ILimitType LeftValueAfter
+        public ILimitType LeftValueAfter
 
         {
-            get { return (WPFUtilities.ILimitType)GetValue(LeftValueAfterProperty); }
+            get { return (ILimitType)GetValue(LeftValueAfterProperty); }
 
             set { SetValue(LeftValueAfterProperty, value); }
         }
@@ -139,13 +139,13 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
         public static readonly DependencyProperty RightValueBeforeProperty =
 
-            DependencyProperty.Register("RightValueBefore", typeof(WPFUtilities.ILimitType),
+            DependencyProperty.Register("RightValueBefore", typeof(ILimitType),
                 typeof(ToeAngleContainerText),
                 new PropertyMetadata(null, RightValueBeforeChanged));
 
         public static readonly DependencyProperty RightValueAfterProperty =
 
-            DependencyProperty.Register("RightValueAfter", typeof(WPFUtilities.ILimitType),
+            DependencyProperty.Register("RightValueAfter", typeof(ILimitType),
                 typeof(ToeAngleContainerText),
                 new PropertyMetadata(null));
 
@@ -157,7 +157,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
         {
             if (d is ToeAngleContainerText vc &&
-                e.NewValue is WPFUtilities.ILimitType valObj)
+                e.NewValue is ILimitType valObj)
 
             {
                 vc.Dispatcher.Invoke(() =>
@@ -176,19 +176,19 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
 
 
-        public WPFUtilities.ILimitType RightValueBefore
+        public ILimitType RightValueBefore
 
         {
-            get { return (WPFUtilities.ILimitType)GetValue(RightValueBeforeProperty); }
+            get { return (ILimitType)GetValue(RightValueBeforeProperty); }
             set { SetValue(RightValueBeforeProperty, value); }
         }
 
 
 
-        public WPFUtilities.ILimitType RightValueAfter
+        public ILimitType RightValueAfter
 
         {
-            get { return (WPFUtilities.ILimitType)GetValue(RightValueAfterProperty); }
+            get { return (ILimitType)GetValue(RightValueAfterProperty); }
 
             set { SetValue(RightValueAfterProperty, value); }
         }
@@ -203,13 +203,13 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
         /// </summary>
         public static readonly DependencyProperty TotalToeBeforeProperty =
 
-            DependencyProperty.Register("TotalToeBefore", typeof(WPFUtilities.ILimitType),
+            DependencyProperty.Register("TotalToeBefore", typeof(ILimitType),
                 typeof(ToeAngleContainerText),
                 new PropertyMetadata(null,TotalToeBeforeChanged));
 
         public static readonly DependencyProperty TotalToeAfterProperty =
 
-            DependencyProperty.Register("TotalToeAfter", typeof(WPFUtilities.ILimitType),
+            DependencyProperty.Register("TotalToeAfter", typeof(ILimitType),
                 typeof(ToeAngleContainerText),
                 new PropertyMetadata(null));
 
@@ -221,7 +221,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
         {
             if (d is ToeAngleContainerText vc &&
-                e.NewValue is WPFUtilities.ILimitType valObj)
+                e.NewValue is ILimitType valObj)
 
             {
                 vc.Dispatcher.Invoke(() =>
@@ -240,19 +240,19 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
 
 
-        public WPFUtilities.ILimitType TotalToeBefore
+        public ILimitType TotalToeBefore
 
         {
-            get { return (WPFUtilities.ILimitType)GetValue(TotalToeBeforeProperty); }
+            get { return (ILimitType)GetValue(TotalToeBeforeProperty); }
             set { SetValue(TotalToeBeforeProperty, value); }
         }
 
 
 
-        public WPFUtilities.ILimitType TotalToeAfter
+        public ILimitType TotalToeAfter
 
         {
-            get { return (WPFUtilities.ILimitType)GetValue(TotalToeAfterProperty); }
+            get { return (ILimitType)GetValue(TotalToeAfterProperty); }
 
             set { SetValue(TotalToeAfterProperty, value); }
         }

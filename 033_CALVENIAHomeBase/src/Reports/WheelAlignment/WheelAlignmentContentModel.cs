@@ -4,7 +4,7 @@ using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.Math;
 using System;
-using VectorAxle.Axle;
+using static VectorAxle.Axle;
 
 namespace CALVENIA.HomeBase.Reports.WheelAlignment
 {
@@ -34,20 +34,20 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
             switch (criteriaAxle.AxleType)
             {
                 // A non-driven front axle keeps the type cast straight from the criteria value.
-                case (int)EnumAxleType.Front:
+                case (int)EnumAxleType.PrimarySteering:
                     if (criteriaAxle.Driven)
                     {
-                        AxleType = EnumAxleType.DrivenFront;
+                        AxleType = EnumAxleType.PrimarySteeringDriven;
                     }
                     else
                     {
                         AxleType = (EnumAxleType)criteriaAxle.AxleType;
                     }
                     break;
-                case (int)EnumAxleType.Tag:
+                case (int)EnumAxleType.TagAxle:
                     if (criteriaAxle.Driven)
                     {
-                        AxleType = EnumAxleType.DrivenTag;
+                        AxleType = EnumAxleType.NonSteeringDriven;
                     }
                     else
                     {
@@ -129,13 +129,9 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
             // Parallelism
             switch (AxleType)
             {
-                // Trailer, dolly and undefined axles show no parallelism. Every other axle type
+                // Undefined axles show no parallelism. Every other axle type
                 // uses the frame's parallelism against the frame criteria limits.
-                case EnumAxleType.Undefined:
-                case EnumAxleType.Trailer:
-                case EnumAxleType.TrailerSteer:
-                case EnumAxleType.TrailerLift:
-                case EnumAxleType.Dolly:
+                case EnumAxleType.None:
                     ParallelismBefore = LimitAngle.Empty;
                     ParallelismAfter = LimitAngle.Empty;
                     break;

@@ -10,7 +10,7 @@ using CALVENIA.HomeBase.Controls;
 using CALVENIA.HomeBase.Controls.ControlViewModels;
 using CALVENIA.HomeBase.Data;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Services.ServiceManager;
+using CALVENIA.HomeBase.Services;
 using CALVENIA.WPFUtilities;
 
 namespace CALVENIA.HomeBase.Views.ViewModels
@@ -312,7 +312,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 vehicleCriteria.CabTowerLength = SelectedFrameConfiguration!.CabTowerLength;
                 vehicleCriteria.ThroatLength = SelectedFrameConfiguration.ThroatLength;
                 vehicleCriteria.CabTowerLength = SelectedFrameConfiguration.CabTowerLength;
-                vehicleCriteria.FrameType = SelectedFrameConfiguration.FrameType;
+                vehicleCriteria.FrameType = (int)SelectedFrameConfiguration.FrameType;
                 vehicleCriteria.Length = SelectedFrameConfiguration.FrameLength;
                 subject.VehiclesCriteria.Update(vehicleCriteria);
 

@@ -32,7 +32,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 
         public event EventHandler HasSelectedDataChanged;
 
-        public object Language => _languageService.Translate;
+        public dynamic Language => _languageService.Translate;
 
         protected bool active = false;
 		protected bool hasData = true;
@@ -53,6 +53,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         public IEnumerable<INavigable> NavigableChildren
 		{
 			get => children;
+			set { }
         }
 
         public virtual bool Active

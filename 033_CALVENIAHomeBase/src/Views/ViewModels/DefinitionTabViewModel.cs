@@ -114,13 +114,13 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 switch (_selectedTab)
                 {
                     case DefinitionAxleConfigurationViewModel _:
-                        ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Axle_Configuration);
+                        ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Definitions_Axle);
                         break;
                     case DefinitionTireTabViewModel _:
-                        ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Create_Tire);
+                        ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Definitions_Tire);
                         break;
                     case DefinitionModelConfigurationViewModel _:
-                        ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Create_Model);
+                        ServiceManager.Services.Service<IHelpSystem>().SetBookmark(HomebaseBookMark.Definitions_Model);
                         break;
                 }
             }

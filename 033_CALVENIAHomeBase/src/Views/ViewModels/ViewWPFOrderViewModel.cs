@@ -22,7 +22,6 @@ namespace CALVENIA.HomeBase.Views.ViewModels
     /// </summary>
     internal class ViewWPFOrderViewModel : ViewWPFBase, INotifyDataErrorInfo
     {
-        public event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
 
         #region Fields
         

@@ -11,7 +11,7 @@ namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender
     /// </summary>
     public class FrameRenderModel
     {
-        public FrameRenderModel(List<FramePoint> framePoints, double frameLength, FrameDataModel frameData, double scalesDistance, string title, bool showTrueVerticalBend = false)
+        public FrameRenderModel(List<FramePoint> framePoints, double frameLength, FrameDataModel frameData, double scalesDistance, string title, bool showTrueVerticalBend = false, bool effectsOff = false)
         {
             FramePoints = framePoints;
             FrameLength = frameLength;
@@ -19,6 +19,7 @@ namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender
             ScalesDistance = scalesDistance;
             Title = title;
             ShowTrueVerticalBend = showTrueVerticalBend;
+            EffectsOff = effectsOff;
         }
 
         public List<FramePoint> FramePoints { get; }
@@ -31,6 +32,9 @@ namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender
 
         public string Title { get; }
 
-        public bool ShowTrueVerticalBend { get; }
+        public bool ShowTrueVerticalBend { get; set; }
+
+        /// <summary>Draw without lighting effects.</summary>
+        public bool EffectsOff { get; }
     }
 }

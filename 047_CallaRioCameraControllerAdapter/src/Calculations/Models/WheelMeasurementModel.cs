@@ -61,15 +61,4 @@ namespace CallaRio.CameraController.Adapter.Calculations.Models
 
         public override string ToString() => Description;
     }
-
-    public enum TurnCalculationResult
-    {
-        Success,
-        IncorrectData,
-        UnknownFailure,
-        NoTurnData,
-        InternalError,
-
-        Ok = Success
-    }
 }

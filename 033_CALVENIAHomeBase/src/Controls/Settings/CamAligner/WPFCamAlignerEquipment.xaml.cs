@@ -29,7 +29,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.CamAligner
             // visible, sets the equipment bookmark.
             if (e.OldValue is bool && (bool)e.OldValue && e.NewValue is bool && !(bool)e.NewValue) return;
 
-            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.CamAlignerEquipment);
+            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.CamAligner_Equipment);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.HomeBase.Services.ServiceManager;
+using CALVENIA.HomeBase.Services;
 using CALVENIA.Math;
 using CALVENIA.Utilities;
 
@@ -67,7 +67,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.CamAligner
 
             // This runs on every visibility change, including when the page is hidden, not only
             // when it is shown.
-            Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.CamAlignerWorkflowSettings);
+            Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.CamAligner_WorkFlow);
         }
     }
 }

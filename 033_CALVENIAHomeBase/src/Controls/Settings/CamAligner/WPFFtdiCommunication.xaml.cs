@@ -12,6 +12,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.CamAligner
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
+    using ICommand = System.Windows.Input.ICommand;
     using CallaRio.CameraController.Adapter.Enums;
     using CallaRio.CameraController.Controller.Api;
     using CallaRio.CameraController.Controller.Enums;
@@ -310,7 +311,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.CamAligner
             }
 
             // This runs on both show and hide.
-            Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.CameraAlignerPairing);
+            Services.ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.CamAligner_Communication);
         }
 
         private void DeviceInitialize()

@@ -29,7 +29,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.ITrack
             // Sets the help bookmark only when the page becomes visible.
             if (e.NewValue is bool newValue && e.OldValue is bool oldValue && newValue && !oldValue)
             {
-                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.Workflow);
+                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.ItrackII_WorkFlow);
             }
         }
     }

@@ -52,7 +52,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.TireManager
                         InflationTreadDepthBox.Text = CALVENIA.HomeBase.Services.ServiceManager.Services.Service<Interfaces.IConfigurationService>().HomeBaseConfiguration.InflationWarningTreadDepth.ToString();
                     }
                 }
-                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.TireManagerWorkflow);
+                ServiceManager.Services.Service<Interfaces.IHelpSystem>().SetBookmark(Interfaces.SettingsBookMark.TireManager_WorkFlow);
             }
         }
     }

@@ -228,7 +228,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.TireManager
             bool newValue = (bool)e.NewValue;
             bool oldValue = (bool)e.OldValue;
             // The bookmark is set on both show and hide.
-            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.TireReader);
+            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.TireManager_Calibration);
         }
 
 

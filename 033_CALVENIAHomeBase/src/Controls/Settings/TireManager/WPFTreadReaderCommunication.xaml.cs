@@ -160,7 +160,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.TireManager
             // hide.
             if (!(e.NewValue is bool) || !(e.OldValue is bool))
                 return;
-            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.TreadReaderCommunication);
+            ServiceManager.Services.Service<IHelpSystem>().SetBookmark(SettingsBookMark.TireManager_Communication);
             
         }
     }

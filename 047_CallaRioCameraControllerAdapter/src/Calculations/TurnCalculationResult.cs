@@ -1,0 +1,13 @@
+namespace CallaRio.CameraController.Adapter.Calculations
+{
+    public enum TurnCalculationResult
+    {
+        Success,
+        IncorrectData,
+        UnknownFailure,
+        NoTurnData,
+        InternalError,
+
+        Ok = Success
+    }
+}
