@@ -8,13 +8,6 @@ namespace CallaRio.CameraController.Controller.Enums
         Camera,
         Inclinometer,
         Unknown,
-        Server,
-        // The frame measurement camera and the radar adapter keep calibrations of their own.
-        FishEyeCamera,
-        RadarAdapter,
-
-        CAMERA = Camera,
-        TCCamera = Camera,
-        Vision = Camera
+        Server
     }
 }
