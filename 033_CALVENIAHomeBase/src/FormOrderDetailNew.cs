@@ -812,8 +812,8 @@ namespace CALVENIA.HomeBase
 		{
 			_vehiclesCriteriaSource = new System.Data.DataView(_orderSubject.dsOrders.VehiclesCriteria);
 			_vehiclesCriteriaSource.Sort = "VehicleCriteriaId";
-			// Rows whose Status equals History (the copies kept with orders) are left out of the vehicle definition
-			// list, so they cannot be picked for a new task.
+			// Rows whose Status equals History (the copies kept with orders) are left out of the
+			// vehicle definition list, so they cannot be picked for a new task.
 			_vehiclesCriteriaSource.RowFilter = "Status <> " + Convert.ToInt32(
 				CALVENIA.HomeBase.cs.VehiclesCriteriaStatusType.History).ToString();
 

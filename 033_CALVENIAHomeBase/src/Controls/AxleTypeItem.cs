@@ -1,5 +1,4 @@
 using System;
-using CALVENIA.HomeBase.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CALVENIA.HomeBase.Properties;

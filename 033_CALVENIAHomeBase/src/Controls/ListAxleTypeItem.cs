@@ -1,5 +1,4 @@
 using System;
-using CALVENIA.HomeBase.Data;
 using System.Windows.Forms;
 
 namespace CALVENIA.HomeBase.Controls
