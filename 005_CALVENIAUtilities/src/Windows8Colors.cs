@@ -20,6 +20,10 @@ namespace CALVENIA.Utilities
             RubyRed,
             Yellow,
             WetAsphalt,
+            // The navigator views' captions; no case of their own below.
+            Accent2,
+            OutgoingCall,
+            Clock,
         }
 
         /// <summary>

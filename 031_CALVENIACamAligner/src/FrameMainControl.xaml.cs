@@ -15,6 +15,7 @@ using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Controller;
 using CallaRio.CameraController.Controller.Enums;
 using DeviceType = CallaRio.CameraController.Controller.Enums.DeviceType;
+using MessageBox = CALVENIA.WPFUtilities.MessageBox;
 
 namespace CALVENIA.CamAligner
 {
@@ -82,7 +83,7 @@ namespace CALVENIA.CamAligner
 
             // A NaN ScaleDist on the frame before measurement means no dimensions are set yet, so
             // the dimensions page opens first; otherwise the main frame page opens.
-            _ = Switcher.Switch(double.IsNaN(currentOrder.Vehicle.CurrentFrameBefore.ScaleDist) ? "frameDimensions" : "frameMain");
+            Switcher.Switch(double.IsNaN(currentOrder.Vehicle.CurrentFrameBefore.ScaleDist) ? "frameDimensions" : "frameMain");
             _deviceService ??= Global.TCDeviceService;
             // StopView removes these handlers. Calling StartView twice without StopView adds them
             // twice and the warning logic runs twice per event.
@@ -109,7 +110,7 @@ namespace CALVENIA.CamAligner
             {
                 // Moves back to the same start page that StartView picks, so the next open starts
                 // in a matching state.
-                _ = Switcher.Switch(double.IsNaN(currentOrder.Vehicle.CurrentFrameBefore.ScaleDist) ? "frameDimensions" : "frameMain");
+                Switcher.Switch(double.IsNaN(currentOrder.Vehicle.CurrentFrameBefore.ScaleDist) ? "frameDimensions" : "frameMain");
             }
         }
 

@@ -17,7 +17,6 @@ using CALVENIA.CamAligner.Pages.ToeCamberRoll;
 using CALVENIA.CamAligner.Pages.ToeCamber;
 using CALVENIA.CamAligner.Pages.TurnCasterKPI;
 using CALVENIA.HomeBase.Interfaces;
-using CALVENIA.WPFUtilities.Models;
 using CALVENIA.Plugins.Enums;
 using CALVENIA.Math;
 using System;
@@ -29,7 +28,6 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media;
 using CallaRio.CameraController.Adapter.Enums;
-using CallaRio.CameraController.Controller.Interfaces;
 using CallaRio.CameraController.Math.Extensions;
 using CallaRio.CameraController.Controller.Enums;
 using MessageBox = CALVENIA.WPFUtilities.MessageBox;
@@ -150,7 +148,7 @@ namespace CALVENIA.CamAligner
 
             // Only camera calibrations whose formatted serial number is in ids are returned. An
             // empty ids array gives an empty list.
-            foreach (var o in CalibrationData.CalibrationDataHandler.GetCalibrations(DeviceType.CAMERA)
+            foreach (var o in CalibrationData.CalibrationDataHandler.GetCalibrations(DeviceType.Camera)
                                              .ToList()
                                              .Where(x => ids.Contains(x.FormattedSerialNumber)).ToList())
             {
@@ -173,7 +171,7 @@ namespace CALVENIA.CamAligner
         /// </summary>
         private void DeviceService_ServerConnected(object sender, int e)
         {
-            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CAMERAWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY))
+            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CameraWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY))
                 if (_serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
                     Dispatcher.InvokeAsync(() =>
                  {
@@ -186,7 +184,7 @@ namespace CALVENIA.CamAligner
             // Skips the box if a server other than a camera wheel or path display is still
             // connected. It also skips if the box is already visible, so at most one is shown at a
             // time.
-            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CAMERAWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY) || _serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
+            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CameraWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY) || _serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
                 return;
 
             Dispatcher.InvokeAsync(() =>

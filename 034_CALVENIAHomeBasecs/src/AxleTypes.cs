@@ -106,6 +106,12 @@ namespace CALVENIA.HomeBase.cs
         SINGLE_STEERING, SteeredAxle, SteeringWithDualTrak, SteeringWithInclinometer, SteeringWithMicroTrak,
         SteeringWithSingleTrak, SteeringWithUniTrak, Stub, TAG_DOLLY, TRAILINGARM, TRAILINGARM_DOLLY,
         TagDualTire, Tagger, ThreeAxlePusher, TrailerDriven, TrailerFrontAxle, TrailerNonDriven, TrailerSteeredAxle,
-        TrailerTag, TrailerTridem1, TrailerTridem2, TruckSteerBox
+        TrailerTag, TrailerTridem1, TrailerTridem2, TruckSteerBox,
+
+        // HomeBase's new order wizard: the frame and coupling markers of its axle list, its other axle kinds and the
+        // kinds of older configuration files it converts.
+        FrameStart, DollyStart, Coupling, FeederLift, PusherAxle, DoubleDriveAxle, FusionXL, XLTracking, Fusion,
+        // The twin-steer positions HomeBase's import of an old camera-aligner database names.
+        AXLE_FIRST_IN_TWIN_STEER, AXLE_SECOND_IN_TWIN_STEER, AXLE_THIRD_IN_TWIN_STEER, AXLE_FORTH_IN_TWIN_STEER
     }
 }

@@ -24,7 +24,11 @@ namespace CALVENIA.HomeBase.cs
 		None,
 		YShaped,
 		Straight,
-		Combined
+		Combined,
+		// HomeBase's frame definitions: a frame of one axle, a tag frame (no cab tower) and a pusher frame (neither length).
+		SingleAxle,
+		Tag,
+		Pusher
 	};
 
 	/// <summary>

@@ -10,6 +10,8 @@ namespace CALVENIA.HomeBase.cs
         Closed = 2,
         Offline = 3,
         Deleted = 4,
+        // Set aside: the navigator shows it with its own icon.
+        Hold = 5,
 
         // Other names callers use for the same values.
         OrderOpen = Open,

@@ -15,7 +15,6 @@ namespace CALVENIA.HomeBase.cs
         Vehicle = Frame,
         Parking = Axle,
         Thrust = Axle,
-        TowedAxleRef = Axle,
 
         // The camera aligner's other references: the floor, a manual reference, the bevel-gear
         // (Kegelrad) axle, the top of the axle and a stub axle.

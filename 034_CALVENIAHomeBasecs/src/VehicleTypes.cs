@@ -19,13 +19,9 @@ namespace CALVENIA.HomeBase.cs
         // The camera aligner's (031) kinds that none of the above is: a car, and a vehicle of two frames.
         Car = 9,
         TwoAxleVehicle = 10,
-
-        // Other names the camera aligner's pages use for the same kinds.
-        Passenger = Car,
-        Lorry = Truck,
-        Coach = Bus,
-        Pickup = Van,
-        HeavyCvWithStandardEcu = Bus,
-        TruckTractor = Articulated
+        // The new order wizard's other tabs.
+        Thrust = 11,
+        CompleteVehicle = 12,
+        Tag = 13
     }
 }

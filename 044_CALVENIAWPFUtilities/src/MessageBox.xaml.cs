@@ -12,7 +12,7 @@ namespace CALVENIA.WPFUtilities
     /// </summary>
     public partial class MessageBox : Window
     {
-        public MessageBox(string header, object message, string firstButton, string secondButton)
+        public MessageBox(string header, object message, string firstButton, string secondButton = null)
         {
             InitializeComponent();
             Title = header;

@@ -32,6 +32,10 @@ namespace CALVENIA.WPFUtilities
         /// <summary>
         /// Node is a Vehicle Configuration
         /// </summary>
-        VehicleConfiguration
+        VehicleConfiguration,
+        /// <summary>
+        /// Node is a closed order
+        /// </summary>
+        ClosedOrder
     }
 }

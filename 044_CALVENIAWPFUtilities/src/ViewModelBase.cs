@@ -52,5 +52,13 @@ namespace CALVENIA.WPFUtilities
             if (errors.Count == 0) _errors.Remove(propertyName);
             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
         }
+
+        public void ClearErrors()
+        {
+            var properties = _errors.Keys.ToList();
+            _errors.Clear();
+            foreach (var propertyName in properties)
+                ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+        }
     }
 }

@@ -1,4 +1,3 @@
-using CALVENIA.CamAligner.Dialogs;
 using CALVENIA.HomeBase.cs;
 using System;
 using System.Windows;

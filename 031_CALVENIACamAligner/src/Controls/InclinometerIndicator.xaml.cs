@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Controller.Enums;
-using CallaRio.CameraController.Controller.Interfaces;
 using CallaRio.CameraController.Math.Core;
 using CallaRio.CameraController.Math.Core.Structs;
 

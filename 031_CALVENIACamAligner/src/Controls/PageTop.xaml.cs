@@ -53,7 +53,7 @@ namespace CALVENIA.CamAligner.Controls
                 RightDisplay.Visibility = ShowCameras ? Visibility.Visible : Visibility.Collapsed;
                 Cameras = Global.TCDeviceService
                     .GetConnectedRemoteDevices()
-                    .Where(x => x.Value == DeviceType.TCCamera)
+                    .Where(x => x.Value == DeviceType.Camera)
                     .ToList();
                 // Drop frames left over from the previous visit before new messages arrive.
                 LeftDisplay.SegmentImageCoordinatesFactory = null;

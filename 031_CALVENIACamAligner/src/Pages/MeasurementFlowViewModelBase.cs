@@ -11,7 +11,6 @@ using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.WPFUtilities;
 using CALVENIA.WPFUtilities.MVVMBase;
 using Stateless;
-using ICommand = System.Windows.Input.ICommand;
 using RunModeEnum = CALVENIA.CamAligner.Global.RunMode;
 
 namespace CALVENIA.CamAligner.Pages

@@ -8,7 +8,7 @@ namespace CALVENIA.CamAligner.Pages
 {
     public abstract class ViewModelBasePage : INotifyPropertyChanged
     {
-        public object Language => LanguageService.Translate;
+        public dynamic Language => LanguageService.Translate;
 
         public event PropertyChangedEventHandler PropertyChanged;
         public void NotifyPropertyChanged([CallerMemberName] string propertyName = "") =>

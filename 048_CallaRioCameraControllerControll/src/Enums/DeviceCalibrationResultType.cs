@@ -13,11 +13,5 @@ namespace CallaRio.CameraController.Controller.Enums
         BadStartValue = 3,
         NotSet = -1,
         InProgress = 4,
-
-        OK = Success,
-        FAILED = Failed,
-        OFFLIMIT = BadStartValue,
-        INPROGRESS = InProgress,
-        UNKNOWN = NotSet,
     }
 }

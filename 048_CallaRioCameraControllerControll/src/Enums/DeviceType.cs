@@ -8,6 +8,9 @@ namespace CallaRio.CameraController.Controller.Enums
         Camera,
         Inclinometer,
         Unknown,
-        Server
+        Server,
+        // The frame measurement camera and the radar adapter keep calibrations of their own.
+        FishEyeCamera,
+        RadarAdapter
     }
 }

@@ -2,9 +2,9 @@ using System;
 using System.Reflection;
 using System.Windows;
 using CALVENIA.WPFUtilities.HtmlContainer;
-using Math = System.Math;
 
 namespace CALVENIA.CamAligner.HtmlContainerUtils.AccLdwsMan {
+    using Math = System.Math;
     public partial class AccLdwsManHtmlContainer {  // Internal code
         /// <summary>
         /// Configures the container before Activate, which loads the page at the end of

@@ -44,7 +44,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.AdasBraritia
 
         public static AdasBraritiaHtmlAction LevelUnit()
         {
-            return new AdasBraritiaHtmlAction(AdasBraritiaViewMode.LevelUnit, VehicleTypes.Passenger, string.Empty);
+            return new AdasBraritiaHtmlAction(AdasBraritiaViewMode.LevelUnit, VehicleTypes.Car, string.Empty);
         }
 
         public static AdasBraritiaHtmlAction MeasureTarget(VehicleTypes vehicleType, Side side, CameraTarget targetPosition)
@@ -54,12 +54,12 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.AdasBraritia
 
         public static AdasBraritiaHtmlAction AdjustAngle(double currentAngle, bool ok)
         {
-            return new AdasBraritiaHtmlAction(AdasBraritiaViewMode.AdjustAngle, VehicleTypes.Passenger, currentAngle, ok.ToString().ToLower());
+            return new AdasBraritiaHtmlAction(AdasBraritiaViewMode.AdjustAngle, VehicleTypes.Car, currentAngle, ok.ToString().ToLower());
         }
 
         public static AdasBraritiaHtmlAction AdjustHorizontal(double currentPosition)
         {
-            return new AdasBraritiaHtmlAction(AdasBraritiaViewMode.AdjustHorizontal, VehicleTypes.Passenger, ClosestHalf(currentPosition));
+            return new AdasBraritiaHtmlAction(AdasBraritiaViewMode.AdjustHorizontal, VehicleTypes.Car, ClosestHalf(currentPosition));
         }
 
         private static string ToDistanceText(int distance, string unit)

@@ -99,11 +99,11 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.AdasBraritia
         {
             switch (vehicleTypes)
             {
-                case VehicleTypes.HeavyCvWithStandardEcu:
+                case VehicleTypes.Bus:
                     return "bus";
                 case VehicleTypes.Truck:
                     return "truck";
-                case VehicleTypes.TruckTractor:
+                case VehicleTypes.Articulated:
                     return "truck";
                 default:
                     return string.Empty;

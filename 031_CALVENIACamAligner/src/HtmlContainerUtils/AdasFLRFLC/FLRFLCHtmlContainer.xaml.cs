@@ -1,6 +1,5 @@
 using CALVENIA.CamAligner.VehicleModelData;
 using CALVENIA.WPFUtilities;
-using CALVENIA.WPFUtilities.ColorUtils;
 using CALVENIA.WPFUtilities.HtmlContainer;
 using System;
 using System.Linq;
@@ -8,6 +7,8 @@ using System.Reflection;
 using CallaRio.CameraController.Adapter.Enums;
 
 namespace CALVENIA.CamAligner.HtmlContainerUtils.AdasFLRFLC {
+    using Math = System.Math;
+
   /// <summary>
   /// Immutable description of one page update. Instances come only from the factories, which fix
   /// the argument order the JavaScript function for each mode receives.

@@ -1,4 +1,3 @@
-using CALVENIA.CamAligner.Controls.PassFailScreen;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.WPFUtilities.HtmlContainer;
 using System;

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using CALVENIA.CamAligner.Controls.PassFailScreen;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.WPFUtilities.Annotations;
 using CALVENIA.WPFUtilities.HtmlContainer;

@@ -1,9 +1,10 @@
 using System;
-using CALVENIA.CamAligner.AxleTypes.Factories;
 using CALVENIA.CamAligner.VehicleModelData;
 
 namespace CALVENIA.CamAligner.HtmlContainerUtils.Radar_Calib
 {
+    using Math = System.Math;
+
     public class RadarCalibHtmlAction
     {
         public RadarCalibViewMode ViewMode { get; }

@@ -1,5 +1,4 @@
 using CALVENIA.WPFUtilities;
-using CALVENIA.WPFUtilities.ColorUtils;
 using CALVENIA.WPFUtilities.HtmlContainer;
 using System.Reflection;
 

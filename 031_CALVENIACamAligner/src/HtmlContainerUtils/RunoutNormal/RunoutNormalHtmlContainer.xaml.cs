@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using CALVENIA.CamAligner.Controls.PassFailScreen;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.WPFUtilities.HtmlContainer;
 using CallaRio.CameraController.Adapter.Enums;

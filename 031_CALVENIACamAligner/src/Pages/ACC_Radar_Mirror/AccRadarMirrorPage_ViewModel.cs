@@ -8,10 +8,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using CALVENIA.CamAligner.HtmlContainerUtils.ACC_Radar_Mirror;
-using CALVENIA.CamAligner.Persistence.Vehicle;
 using CALVENIA.CamAligner.Properties;
 using CALVENIA.CamAligner.Sound;
-using CALVENIA.CamAligner.Utilities;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.WPFUtilities;
 using Stateless;
@@ -22,6 +20,8 @@ using CallaRio.CameraController.Controller.Api;
 
 namespace CALVENIA.CamAligner.Pages.ACC_Radar_Mirror
 {
+    using Math = System.Math;
+
     public class AccRadarMirrorPage_ViewModel : MeasurementFlowViewModelBase<AccRadarMirrorPage_ViewModel.States, AccRadarMirrorPage_ViewModel.Trigger>
     {
         internal static Dictionary<string, int>? ConversionValues;

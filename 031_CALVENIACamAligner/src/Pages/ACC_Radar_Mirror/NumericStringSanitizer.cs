@@ -5,6 +5,8 @@ using CALVENIA.WPFUtilities.Annotations;
 
 namespace CALVENIA.CamAligner.Pages.ACC_Radar_Mirror
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Backs a text box with a double: StringValue keeps the sanitized typed text and Value holds
     /// the parsed number.

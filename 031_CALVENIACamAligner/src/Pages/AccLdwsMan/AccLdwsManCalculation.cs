@@ -4,6 +4,8 @@ using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Math.Core.Structs;
 
 namespace CALVENIA.CamAligner.Pages.AccLdwsMan {
+    using Math = System.Math;
+
 	public class AccLdwsManCalculation {
 		private double StartLeftAngleRadians { get; }
 		private double StartLeftOffsetMeters { get; }

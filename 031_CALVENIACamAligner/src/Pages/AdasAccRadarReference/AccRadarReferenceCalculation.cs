@@ -7,6 +7,8 @@ using CallaRio.CameraController.Math.Extensions;
 
 namespace CALVENIA.CamAligner.Pages.AdasAccRadarReference
 {
+    using Math = System.Math;
+
   internal class AccRadarReferenceCalculation
   {
     // Distance from target measuring point to point where wheels were aligned (middle of target holder axis) 

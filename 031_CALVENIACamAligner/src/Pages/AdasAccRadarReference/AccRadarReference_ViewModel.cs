@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using CALVENIA.CamAligner.HtmlContainerUtils.AdasAccRadarReference;
 using CALVENIA.CamAligner.Persistence.Measure;
-using CALVENIA.CamAligner.Utils;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Metadata;
 using CALVENIA.Utilities;
@@ -16,10 +15,11 @@ using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Adapter.Models;
 using CallaRio.CameraController.Controller.Api;
-using CallaRio.CameraController.Controller.Utils;
 using CallaRio.CameraController.Math.Extensions;
 
 namespace CALVENIA.CamAligner.Pages.AdasAccRadarReference;
+
+using Math = System.Math;
 
 public class AccRadarReference_ViewModel : MeasurementFlowViewModelBase<AccRadarReference_ViewModel.State,
     AccRadarReference_ViewModel.Trigger>

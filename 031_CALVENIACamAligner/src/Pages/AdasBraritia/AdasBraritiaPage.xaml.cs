@@ -1,9 +1,5 @@
-using CALVENIA.CamAligner.Controls.Simple;
 using CALVENIA.CamAligner.Interfaces;
 using CALVENIA.CamAligner.Pages.AdasBraritia;
-using CALVENIA.CamAligner.Pages.ProjectConfiguration;
-using CALVENIA.CamAligner.Pages.TechnicalData;
-using CALVENIA.Utilities.Functions;
 using System;
 using System.Windows.Controls;
 

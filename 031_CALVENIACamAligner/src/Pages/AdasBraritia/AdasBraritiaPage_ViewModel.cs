@@ -1,13 +1,10 @@
-using CALVENIA.Camaligner.ClientLogic.Services;
 using CALVENIA.CamAligner.HtmlContainerUtils;
 using CALVENIA.CamAligner.HtmlContainerUtils.AdasBraritia;
-using CALVENIA.CamAligner.Persistence.Constants;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.CamAligner.Sound;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.WPFUtilities.MVVMBase;
-using CALVENIA.WPFUtilities.Services.HtmlHandler;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +13,6 @@ using System.Windows.Input;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Controller.Api;
-using CallaRio.CameraController.Controller.Api.CameraConfiguration;
 using CallaRio.CameraController.Math.Extensions;
 using static CALVENIA.CamAligner.HtmlContainerUtils.AdasBraritia.AdasBraritiaHtmlAction;
 

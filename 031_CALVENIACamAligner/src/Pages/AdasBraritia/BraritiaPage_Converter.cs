@@ -10,6 +10,8 @@ using CallaRio.CameraController.Math.Extensions;
 
 namespace CALVENIA.CamAligner.Pages.AdasBraritia
 {
+    using Math = System.Math;
+
 
   internal class StepNameToStepIndexConverter : IValueConverter
   {

@@ -21,7 +21,6 @@ using CallaRio.CameraController.Adapter.Extensions;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Adapter.Models;
 using CallaRio.CameraController.Controller.Api;
-using CallaRio.CameraController.Controller.Api.CameraConfiguration;
 using CallaRio.CameraController.Math.Extensions;
 
 #pragma warning disable 1591

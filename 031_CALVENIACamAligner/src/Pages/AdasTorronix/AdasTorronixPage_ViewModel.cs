@@ -7,7 +7,6 @@ using CALVENIA.CamAligner.HtmlContainerUtils;
 using CALVENIA.CamAligner.HtmlContainerUtils.AdasTorronix;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.CamAligner.VehicleModelData;
-using CALVENIA.CamAligner.ViewModel;
 using CALVENIA.HomeBase.Interfaces;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Extensions;

@@ -3,6 +3,8 @@ using System.ComponentModel;
 
 namespace CALVENIA.CamAligner.Pages.FloorReference
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Floor tilt readings stored in milliradians, with read-only degree values for display.
     /// </summary>

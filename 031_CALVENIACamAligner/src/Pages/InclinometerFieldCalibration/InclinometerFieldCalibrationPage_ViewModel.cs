@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using CALVENIA.CamAligner.CalibrationData;
-using CALVENIA.CamAligner.Common;
 using CALVENIA.CamAligner.HtmlContainerUtils.InclinometerFieldCalibration;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.WPFUtilities;
@@ -17,7 +16,6 @@ using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Controller.Enums;
-using CallaRio.CameraController.Controller.Extensions;
 using CallaRio.CameraController.Controller.Models;
 // ReSharper disable InvertIf
 

@@ -1,4 +1,3 @@
-using CALVENIA.CamAligner.Core;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.WPFUtilities;
 using Stateless;
@@ -17,6 +16,8 @@ using CallaRio.CameraController.Math.Extensions;
 
 namespace CALVENIA.CamAligner.Pages.MAN_Radar
 {
+    using Math = System.Math;
+
     class MAN_RadarPage_ViewModel : MeasurementFlowViewModelBase<MAN_RadarPage_ViewModel.States, MAN_RadarPage_ViewModel.Trigger>
     {
         private int _cameraId;

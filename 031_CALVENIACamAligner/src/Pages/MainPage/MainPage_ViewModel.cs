@@ -648,10 +648,9 @@ namespace CALVENIA.CamAligner.Pages.MainPage
         {
             var type = Global.DbHandler.CurrentOrder.Vehicle.Criteria.VehicleType;
 
-            if (type == VehicleTypes.Lorry ||
-                type == VehicleTypes.Coach ||
+            if (type == VehicleTypes.Truck ||
                 type == VehicleTypes.Bus ||
-                type == VehicleTypes.Pickup)
+                type == VehicleTypes.Van)
                 return true;
 
             return false;

@@ -6,7 +6,6 @@ using CALVENIA.Math;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Adapter.Utility;
 using CallaRio.CameraController.Math;
-using CallaRio.CameraController.Adapter.Messages.Stringers;
 using CallaRio.CameraController.Adapter.Calculations;
 using CallaRio.CameraController.Adapter.Calculations.Models;
 

@@ -1,6 +1,5 @@
 using CALVENIA.CamAligner.HtmlContainerUtils.TurnCasterKPI;
 using CALVENIA.CamAligner.Persistence.Measure;
-using CALVENIA.CamAligner.Pages.MeasurementFlow;
 using CALVENIA.HomeBase.Interfaces;
 using Stateless;
 using System;
@@ -16,6 +15,8 @@ using CameraDataMessage = CallaRio.CameraController.Adapter.Messages.CameraDataM
 
 namespace CALVENIA.CamAligner.Pages.MaxturnAdjust
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Guided max-turn adjustment step. It configures the cameras, collects target data, and then
     /// watches the wheel yaw. The flow runs Idle → SetupCameras → CollectData → StraightAhead, and

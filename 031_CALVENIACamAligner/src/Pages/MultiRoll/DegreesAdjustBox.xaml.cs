@@ -5,6 +5,8 @@ using System.Windows.Media.Animation;
 
 namespace CALVENIA.CamAligner.Pages.MultiRoll
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Interaction logic for DegreesAdjustBox.xaml
     /// </summary>

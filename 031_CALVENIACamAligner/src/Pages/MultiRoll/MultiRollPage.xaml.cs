@@ -1,5 +1,4 @@
 using CALVENIA.CamAligner.Interfaces;
-using CALVENIA.Utilities.Interaction;
 using System.Windows.Controls;
 namespace CALVENIA.CamAligner.Pages.MultiRoll
 {

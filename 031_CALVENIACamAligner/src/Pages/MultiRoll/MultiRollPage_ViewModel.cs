@@ -11,12 +11,8 @@ using CALVENIA.CamAligner.Pages.MainPage;
 using CALVENIA.CamAligner.Pages.MultiRoll.Models;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.CamAligner.Sound;
-using CALVENIA.CamAligner.Utilities;
-using CALVENIA.CamAligner.Utilities.Login;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.cs;
-using CALVENIA.HomeBase.cs.Common;
-using CALVENIA.HomeBase.cs.Extensions;
 using CALVENIA.Utilities;
 using CallaRio.CameraController.Adapter.Calculations;
 using CallaRio.CameraController.Adapter.Calculations.Models;
@@ -24,30 +20,20 @@ using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Math.Core.Structs;
 using CallaRio.CameraController.Math.Extensions;
-using CallaRio.CameraController.Controller.Api.Events;
 using VectorAxle;
-using CALVENIA.CamAligner.Plugin.CenterView;
 using CALVENIA.CamAligner.Persistence;
-using CALVENIA.CamAligner.EventHandling;
 using System.Collections.ObjectModel;
 using VectorAxleList;
+using Limit = CALVENIA.Utilities.Limit;
+using static VectorAxleList.camAxleList;
 using System.Printing;
-using CALVENIA.CamAligner.Controls.ProblemAreaControl;
 using CallaRio.CameraController.Adapter.Enums;
-using CallaRio.CameraController.Controller.Api.Messages;
-using CallaRio.CameraController.Controller.Api.Enums;
-using Axle;
-using CALVENIA.CamAligner.Controls.ReportCardPage;
-using CALVENIA.CamAligner.UI.LoadingSpinner.ControlAdapters;
-using CALVENIA.CamAligner.Controls.SpecificationSelection;
 using Stateless;
-using CallaRio.CameraController.Math.Core.Structs.Extensions;
-using CALVENIA.HomeBase.cs.Utility;
-using CALVENIA.WPFUtilities.Log;
-using VectorAxleList.camAxleList;
 
 namespace CALVENIA.CamAligner.Pages.MultiRoll
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Page view model for the multi-axle roll measurement. A Stateless machine walks the selected
     /// axles on one side, then the other, then the roll, then the same walk again after the roll.

@@ -1,3 +1,4 @@
+using static CALVENIA.CamAligner.Global;
 using System;
 using System.Linq;
 using CallaRio.CameraController.Adapter.Messages;
@@ -6,6 +7,8 @@ using Vector3D = CallaRio.CameraController.Math.Core.Structs.Vector3D;
 
 namespace CALVENIA.CamAligner.Pages.RadarCalib
 {
+    using Math = System.Math;
+
     internal class AccRadarReferenceCalculation
     {
         private const double RadarAdapterTargetSizeFactor = 0.2;

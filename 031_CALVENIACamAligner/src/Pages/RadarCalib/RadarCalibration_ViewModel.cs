@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using CALVENIA.CamAligner.HtmlContainerUtils.Radar_Calib;
-using CALVENIA.CamAligner.Pages.RadarAdapterCalib;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Utilities;

@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using CALVENIA.CamAligner.CalibrationData;
-using CALVENIA.CamAligner.ModuleProviders.Vectors;
-using CALVENIA.Utilities.Converters.Base;
 using CALVENIA.WPFUtilities.Annotations;
 using CallaRio.CameraController.Controller.Enums;
 using CallaRio.CameraController.Math.Extensions;
@@ -97,11 +95,11 @@ public partial class RadarResultView : UserControl, INotifyPropertyChanged
     private static string GetStatusText(Calibration calibration)
         => calibration.CalibrationResult switch
         {
-            DeviceCalibrationResultType.UNKNOWN
-                or DeviceCalibrationResultType.INPROGRESS
-                or DeviceCalibrationResultType.OK => string.Empty,
-            DeviceCalibrationResultType.FAILED => $"{calibration.CalibrationResult}",
-            DeviceCalibrationResultType.OFFLIMIT => $"{LanguageTranslation.Label_RecalToeCamber}",
+            DeviceCalibrationResultType.NotSet
+                or DeviceCalibrationResultType.InProgress
+                or DeviceCalibrationResultType.Success => string.Empty,
+            DeviceCalibrationResultType.Failed => $"{calibration.CalibrationResult}",
+            DeviceCalibrationResultType.BadStartValue => $"{LanguageTranslation.Label_RecalToeCamber}",
             _ => $"{LanguageTranslation.Label_RecalToeCamber}",
         };
     #endregion

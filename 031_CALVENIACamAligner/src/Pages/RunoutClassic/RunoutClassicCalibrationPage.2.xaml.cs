@@ -1,8 +1,4 @@
-using CALVENIA.CamAligner.Device;
-using CALVENIA.CamAligner.Dialogs;
 using CALVENIA.CamAligner.HtmlContainerUtils.RunoutClassic;
-using CALVENIA.CamAligner.QA;
-using CALVENIA.Utilities.NORVEDEX;
 using Stateless;
 using System;
 using System.Collections.Generic;
@@ -19,6 +15,8 @@ using CallaRio.CameraController.Math.Extensions;
 
 namespace CALVENIA.CamAligner.Pages.RunoutClassic
 {
+    using Math = System.Math;
+
     internal class RunoutClassicCalibrationPage_ViewModel : MeasurementFlowViewModelBase<RunoutClassicCalibrationPage_ViewModel.States, RunoutClassicCalibrationPage_ViewModel.Trigger>
     {
         public enum States
@@ -371,7 +369,7 @@ namespace CALVENIA.CamAligner.Pages.RunoutClassic
 
             // Only Vision devices are affected, and the ids passed in keep their rule.
             var cameraIds = DeviceService.GetConnectedRemoteDevices()
-                .Where(x => x.Value == DeviceType.Vision)
+                .Where(x => x.Value == DeviceType.Camera)
                 .Where(x => !ignoreIds.Contains(x.Key))
                 .Select(x => x.Key).ToArray();
             DeviceService.ApplyCameraConfiguration(cameraRule, cameraIds);

@@ -1,9 +1,6 @@
 using CALVENIA.CamAligner.HtmlContainerUtils;
 using CALVENIA.CamAligner.HtmlContainerUtils.RunoutClassic;
 using CALVENIA.CamAligner.Interfaces;
-using CALVENIA.CamAligner.Pages.Commands;
-using CALVENIA.CamAligner.ViewDialogs;
-using CALVENIA.CamAligner.ViewDialogs.RunoutClassic;
 using CALVENIA.WPFUtilities;
 using System;
 using System.Windows;

@@ -15,6 +15,8 @@ using static CALVENIA.CamAligner.Global;
 
 namespace CALVENIA.CamAligner.Pages.RunoutNormal;
 
+using Math = System.Math;
+
 internal class RunoutNormalCalibrationPage_ViewModel : MeasurementFlowViewModelBase<RunoutNormalCalibrationPage_ViewModel.States, RunoutNormalCalibrationPage_ViewModel.Trigger>
 {
     #region htmlContainerKeys

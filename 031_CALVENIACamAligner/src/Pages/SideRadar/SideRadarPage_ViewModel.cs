@@ -1,3 +1,4 @@
+using static CALVENIA.CamAligner.Global;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -6,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using CALVENIA.CamAligner.HtmlContainerUtils.SideRadar;
 using CALVENIA.CamAligner.Persistence.Measure;
-using CALVENIA.CamAligner.Pages.Core;
 using CALVENIA.CamAligner.Sound;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.WPFUtilities.MVVMBase;

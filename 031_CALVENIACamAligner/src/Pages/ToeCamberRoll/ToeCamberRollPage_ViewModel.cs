@@ -10,7 +10,6 @@ using CALVENIA.CamAligner.HtmlContainerUtils;
 using CALVENIA.CamAligner.HtmlContainerUtils.ToeCamberRoll;
 using CALVENIA.CamAligner.Persistence.Measure;
 using CALVENIA.CamAligner.Sound;
-using CALVENIA.CamAligner.Services;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.Utilities;

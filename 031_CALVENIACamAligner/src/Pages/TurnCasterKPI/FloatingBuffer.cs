@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CALVENIA.CamAligner.Pages.SteerAxleAlignment;
-using CALVENIA.CamAligner.ViewModels;
 using CallaRio.CameraController.Adapter;
-using CallaRio.CameraController.Adapter.Calculations.Calculators;
 using CallaRio.CameraController.Adapter.Calculations.Models;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Math.Core.Structs;
-using CallaRio.CameraController.Math.FitModels;
-using CallaRio.CameraController.Math.Fitter;
 using CallaRio.CameraController.Math.Geometry._3D;
 using NORVEDEX.Logging.Core;
 

@@ -1,17 +1,15 @@
 using NORVEDEX.Logging.Core;
-using CALVENIA.CamAligner.Pages.SteerAxleAlignment;
 using System;
 using CallaRio.CameraController.Adapter;
-using CallaRio.CameraController.Adapter.Calculations.Calculators;
 using CallaRio.CameraController.Adapter.Calculations.Models;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Math.Core.Structs;
-using CallaRio.CameraController.Math.FitModels;
-using CallaRio.CameraController.Math.Fitter;
 using CallaRio.CameraController.Math.Geometry._3D;
 
 namespace CALVENIA.CamAligner.Pages.TurnCasterKPI
 {
+    using Math = System.Math;
+
     class MaxturnConversions
     {
         public static double GetYawOnHorizontalPlane(WheelMeasurementModel raw, TurnCasterKpiModel joint)

@@ -1,18 +1,16 @@
 using NORVEDEX.Logging.Core;
-using CALVENIA.CamAligner.Pages.SteerAxleAlignment;
 using System;
 using System.Linq;
 using CallaRio.CameraController.Adapter;
-using CallaRio.CameraController.Adapter.Calculations.Calculators;
 using CallaRio.CameraController.Adapter.Calculations.Models;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Math.Core.Structs;
-using CallaRio.CameraController.Math.FitModels;
-using CallaRio.CameraController.Math.Fitter;
 using CallaRio.CameraController.Math.Geometry._3D;
 
 namespace CALVENIA.CamAligner.Pages.TurnCasterKPI
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Toe-out on turn for one side. The yaw of one wheel is read at the moment the other wheel
     /// passes ±20°. isLeft picks which wheel's sweep gives that moment.

@@ -11,9 +11,9 @@ namespace CALVENIA.WPFUtilities.CustomControls.VehicleRender
     /// </summary>
     public class FrameRenderModel
     {
-        public FrameRenderModel(List<FramePoint> framePoints, double frameLength, FrameDataModel frameData, double scalesDistance, string title, bool showTrueVerticalBend = false, bool effectsOff = false)
+        public FrameRenderModel(IList<FramePoint> framePoints, double frameLength, FrameDataModel frameData, double scalesDistance, string title, bool showTrueVerticalBend = false, bool effectsOff = false)
         {
-            FramePoints = framePoints;
+            FramePoints = framePoints as List<FramePoint> ?? new List<FramePoint>(framePoints);
             FrameLength = frameLength;
             FrameData = frameData;
             ScalesDistance = scalesDistance;

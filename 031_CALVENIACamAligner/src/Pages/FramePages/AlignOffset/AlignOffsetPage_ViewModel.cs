@@ -16,7 +16,6 @@ using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Math;
 using CALVENIA.Utilities;
 using CALVENIA.WPFUtilities;
-using CALVENIA.WPFUtilities.Helper;
 using Stateless;
 using Stateless.Graph;
 using CallaRio.CameraController.Adapter.Enums;
@@ -25,7 +24,6 @@ using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Math.Core.Structs;
 using System.Windows;
-using CallaRio.CameraController.Math.Core.Enums;
 using System.IO;
 
 namespace CALVENIA.CamAligner.Pages.FramePages.AlignOffset

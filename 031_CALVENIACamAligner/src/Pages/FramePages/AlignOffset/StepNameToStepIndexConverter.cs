@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using CALVENIA.CamAligner.Persistence.Measure;
-using CALVENIA.CamAligner.Persistence.Order;
 using CALVENIA.HomeBase.cs;
 
 namespace CALVENIA.CamAligner.Pages.FramePages.AlignOffset

@@ -23,6 +23,8 @@ using CallaRio.CameraController.Controller.Api;
 
 namespace CALVENIA.CamAligner.Pages.FramePages.Measurement
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Drives the guided frame measurement. Steps 1 to 5 take one clicked camera reading each.
     /// Step6Result turns them into cross-sections, lets the user add live sections and pick

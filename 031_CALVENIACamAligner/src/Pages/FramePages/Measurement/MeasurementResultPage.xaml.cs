@@ -7,6 +7,8 @@ using System.Windows.Input;
 
 namespace CALVENIA.CamAligner.Pages.FramePages.Measurement
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Interaction logic for MeasurementResultPage.xaml
     /// </summary>

@@ -1,4 +1,4 @@
-using VectorAxle.Axle;
+using static VectorAxle.Axle;
 
 namespace CALVENIA.CamAligner.Pages.MultiRoll.Models;
 

@@ -8,6 +8,8 @@ using CALVENIA.WPFUtilities.MVVMBase;
 
 namespace CALVENIA.CamAligner.Pages.FramePages.Measurement.Models
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Viewmodel for a measured point.
     /// </summary>
