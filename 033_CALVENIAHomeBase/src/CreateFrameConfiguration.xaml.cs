@@ -13,6 +13,7 @@ using System.Windows.Shapes;
 using CALVENIA.WPFUtilities;
 using CALVENIA.HomeBase.Controls;
 using CALVENIA.HomeBase.Data;
+using FrameType = CALVENIA.HomeBase.cs.FrameType;
 
 namespace CALVENIA.HomeBase
 {
@@ -554,11 +555,11 @@ namespace CALVENIA.HomeBase
             foreach (VehicleFrameComponent vehicleComponent in this.frameConfigurationOverview1.VehicleFrameComponents)
             {
                 frameConfiguration.FrameComponents.Add(
-                    new VehicleFrameComponentHelper((CALVENIA.HomeBase.cs.AxleTypes)vehicleComponent.AxleCriteria.AxleType,
+                    new VehicleFrameComponentHelper((CALVENIA.HomeBase.cs.AxleTypes)vehicleComponent.AxleType,
                                               vehicleComponent.Distance,
                                               vehicleComponent.IsAxle,
-                                              vehicleComponent.AxleCriteria.Driven,
-                                              vehicleComponent.AxleCriteria.AxleNumber,
+                                              vehicleComponent.Driven,
+                                              vehicleComponent.AxleNumber,
                                               vehicleComponent.FrameNumber)
                     );
             }

@@ -496,16 +496,16 @@ namespace CALVENIA.HomeBase.Controls
             {
                 if (!vehicleFrameComponent.IsAxle)
                 {
-                    // Members behind the cab tower length use the CabTower picture. Members at or
-                    // in front of it use the Throat picture. The same test appears in
+                    // Members behind the cab tower length use the narrow picture. Members at or
+                    // in front of it use the wide picture. The same test appears in
                     // AddFrameMember and MoveCurrentComponent.
                     if ((vehicleFrameComponent.Distance * oneMeterInPixels) > cabTowerLength * oneMeterInPixels)
                     {
-                        vehicleFrameComponent.SetPicture(FrameMemberType.CabTower);
+                        vehicleFrameComponent.SetPicture(FrameMemberType.FrameMemberNarrow);
                     }
                     else
                     {
-                        vehicleFrameComponent.SetPicture(FrameMemberType.Throat);
+                        vehicleFrameComponent.SetPicture(FrameMemberType.FrameMemberWide);
                     }
                 }
 
@@ -705,9 +705,9 @@ namespace CALVENIA.HomeBase.Controls
             vehicleFrameComponent.ShowDistanceText = true;
 
             if ((distance * oneMeterInPixels) > cabTowerLength * oneMeterInPixels)
-                vehicleFrameComponent.SetPicture(FrameMemberType.CabTower);
+                vehicleFrameComponent.SetPicture(FrameMemberType.FrameMemberNarrow);
             else
-                vehicleFrameComponent.SetPicture(FrameMemberType.Throat);
+                vehicleFrameComponent.SetPicture(FrameMemberType.FrameMemberWide);
 
             canvasContainer.Children.Add(vehicleFrameComponent);
 
@@ -1219,9 +1219,9 @@ namespace CALVENIA.HomeBase.Controls
                     vehicleFrameComponent.SetDistance(Canvas.GetTop(vehicleFrameComponent) / (originalOneMeterPixel));
 
                     if ((vehicleFrameComponent.Distance * oneMeterInPixels) > cabTowerLength * oneMeterInPixels)
-                        vehicleFrameComponent.SetPicture(FrameMemberType.CabTower);
+                        vehicleFrameComponent.SetPicture(FrameMemberType.FrameMemberNarrow);
                     else
-                        vehicleFrameComponent.SetPicture(FrameMemberType.Throat);
+                        vehicleFrameComponent.SetPicture(FrameMemberType.FrameMemberWide);
 
                 }
             }

@@ -704,20 +704,20 @@ namespace CALVENIA.HomeBase.Controls
         #endregion
         #region - SetOrderStateIcon
         /// <summary>
-        /// Any state not listed falls back to the same icon as New.
+        /// Any state not listed falls back to the same icon as Open.
         /// </summary>
         private Uri setOrderStateIcon(OrderStateTypes state)
         {
             Uri answer;
             switch (state)
             {
-                case OrderStateTypes.New:
+                case OrderStateTypes.Open:
                     answer = new Uri(@"pack://application:,,,/CALVENIA.WPFUtilities;component/Icons/document_header.png");
                     break;
-                case OrderStateTypes.Checkout:
+                case OrderStateTypes.InProgress:
                     answer = new Uri(@"pack://application:,,,/CALVENIA.WPFUtilities;component/Icons/document_pinned.png");
                     break;
-                case OrderStateTypes.Locked:
+                case OrderStateTypes.Offline:
                     answer = new Uri(@"pack://application:,,,/CALVENIA.WPFUtilities;component/Icons/lock.png");
                     break;
                 case OrderStateTypes.Hold:

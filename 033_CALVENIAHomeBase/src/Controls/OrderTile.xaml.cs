@@ -118,8 +118,7 @@ namespace CALVENIA.HomeBase.Controls
         }
 
         /// <summary>
-        /// Names do not map one to one: eTrainVehicle shows Articulated and eVehicle shows Van. Any
-        /// other value gives an empty string.
+        /// Any other value gives an empty string.
         /// </summary>
         private string VehicleTypeString(VehicleTypes type)
         {
@@ -127,19 +126,19 @@ namespace CALVENIA.HomeBase.Controls
 
             switch (type)
             {
-                case VehicleTypes.eBus:
+                case VehicleTypes.Bus:
                     return services.Bus;
-                case VehicleTypes.eTruck:
+                case VehicleTypes.Truck:
                     return services.Truck;
-                case VehicleTypes.eTrailer:
+                case VehicleTypes.Trailer:
                     return services.Trailer;
-                case VehicleTypes.eSemiTrailer:
+                case VehicleTypes.SemiTrailer:
                     return services.SemiTrailer;
-                case VehicleTypes.eTrainVehicle:
+                case VehicleTypes.Articulated:
                     return services.Articulated;
-                case VehicleTypes.eCombinedVehicle:
+                case VehicleTypes.CombinedVehicle:
                     return services.Combined_Vehicle;
-                case VehicleTypes.eVehicle:
+                case VehicleTypes.Van:
                     return services.Van;
                 default:
                     return "";

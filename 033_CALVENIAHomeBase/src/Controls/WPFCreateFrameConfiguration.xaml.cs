@@ -14,6 +14,7 @@ using CALVENIA.WPFUtilities;
 using System.Windows.Controls.Primitives;
 using System.Xml.Serialization;
 using System.Collections.Generic;
+using FrameType = CALVENIA.HomeBase.cs.FrameType;
 
 #endregion
 
@@ -59,7 +60,7 @@ namespace CALVENIA.HomeBase.Controls
                             frameConfigurationViewModel.AxleConfiguration =
                                 (_navigationParent as NewOrderNavigationViewModel).AxleConfiguration;
                             frameConfigurationViewModel.FrameConfiguration =
-                                new FrameConfiguration(5, 1.0, 1.0, FrameType.SkinnyPinFrame,
+                                new FrameConfiguration(5, 1.0, 1.0, FrameType.Straight,
                                     new List<VehicleFrameComponentHelper>())
                                 {
                                     FileName = string.Empty
@@ -200,7 +201,7 @@ namespace CALVENIA.HomeBase.Controls
                         config.CabTowerLength = -100000.0;
                         config.ThroatLength = -100000.0;
                         break;
-                    case FrameType.SkinnyPinFrame:                                         
+                    case FrameType.Straight:                                         
                         break;
                 }
 
@@ -320,7 +321,7 @@ namespace CALVENIA.HomeBase.Controls
             {
                 var vm = DataContext as FrameConfigurationViewModel;
                 vm.FrameConfiguration = 
-                    new FrameConfiguration(5, 1.0, 1.0, FrameType.SkinnyPinFrame, new List<VehicleFrameComponentHelper>())
+                    new FrameConfiguration(5, 1.0, 1.0, FrameType.Straight, new List<VehicleFrameComponentHelper>())
                     {
                         FileName = string.Empty
                     };

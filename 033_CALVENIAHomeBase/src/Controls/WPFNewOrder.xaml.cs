@@ -227,7 +227,7 @@ namespace CALVENIA.HomeBase.Controls
                     // integer value.
                     foreach (var vehicle in Vehicles)
                     {
-                        if (_navigationParent.SelectedVehicleType == VehicleTypes.TwinPlatform)
+                        if (_navigationParent.SelectedVehicleType == VehicleTypes.CombinedVehicle)
                         {
                             if (vehicle.VehicleType == 1)
                             {
@@ -289,7 +289,7 @@ namespace CALVENIA.HomeBase.Controls
 
                     if (_navigationParent != null)
                     {
-                        IsCombinedVehicle = _navigationParent.SelectedVehicleType == VehicleTypes.TwinPlatform
+                        IsCombinedVehicle = _navigationParent.SelectedVehicleType == VehicleTypes.CombinedVehicle
                             ? System.Windows.Visibility.Visible
                             : Visibility.Collapsed;
                     }
@@ -1313,7 +1313,7 @@ namespace CALVENIA.HomeBase.Controls
             // to in Active.
             tmpVehicleType = (int) _navigationParent.SelectedVehicleType;
 
-            if (_navigationParent.SelectedVehicleType == VehicleTypes.TwinPlatform)
+            if (_navigationParent.SelectedVehicleType == VehicleTypes.CombinedVehicle)
             {
                 tmpVehicleType = 1;
             }
@@ -1480,7 +1480,7 @@ namespace CALVENIA.HomeBase.Controls
                 OrderStr,
                 DateTime.Now, //start
                 DateTime.Now, //Slut
-                Convert.ToInt32(OrderStateTypes.Active),//Fixed
+                Convert.ToInt32(OrderStateTypes.Open),//Fixed
                 newVehicleId,
                 Comments,
                 employeeId,
@@ -1558,7 +1558,7 @@ namespace CALVENIA.HomeBase.Controls
                                 case SteerboxMeasureType.SingleSidedSteeringbox:
                                     return false;
                                 case SteerboxMeasureType.BasedOnAxleType:
-                                    return !(tmpAxleType == AxleTypes.ToeFrontAxle);
+                                    return !(tmpAxleType == AxleTypes.PrimarySteering);
                                 default:
                                     return true;
                         }

@@ -318,8 +318,8 @@ namespace CALVENIA.HomeBase.Data
                     // Get reference axle for old vehicles
                     if (hasDrivenAxle)
                     {
-                        _newFrameBefore.ReferenceAxleNumber = _axleListBefore.Where(axle => axle.AxleType == (int)AxleTypes.AXLE_DRIVEN).Select(axle => axle.AxleNumber).OrderBy(axle => axle).First();
-                        _newFrameAfter.ReferenceAxleNumber = _axleListAfter.Where(axle => axle.AxleType == (int)AxleTypes.AXLE_DRIVEN).Select(axle => axle.AxleNumber).OrderBy(axle => axle).First();
+                        _newFrameBefore.ReferenceAxleNumber = _axleListBefore.Where(axle => axle.AxleType == (int)cs.AxleTypes.NonSteeringDriven).Select(axle => axle.AxleNumber).OrderBy(axle => axle).First();
+                        _newFrameAfter.ReferenceAxleNumber = _axleListAfter.Where(axle => axle.AxleType == (int)cs.AxleTypes.NonSteeringDriven).Select(axle => axle.AxleNumber).OrderBy(axle => axle).First();
                     }
 
                     _newFrameBefore.Parallelism = getParallellism(true);
@@ -437,11 +437,11 @@ namespace CALVENIA.HomeBase.Data
         {
             switch (axleType)
             {
-                case (int)AxleTypes.AXLE_DRIVEN:
-                case (int)AxleTypes.AXLE_STIFF:
-                case (int)AxleTypes.AXLE_TRAILER:
-                case (int)AxleTypes.AXLE_FIRST_IN_TWIN_STEER:
-                case (int)AxleTypes.AXLE_SECOND_IN_TWIN_STEER:
+                case (int)cs.AxleTypes.NonSteeringDriven:
+                case (int)cs.AxleTypes.NonSteering:
+                case (int)cs.AxleTypes.TrailerNonDriven:
+                case (int)cs.AxleTypes.AXLE_FIRST_IN_TWIN_STEER:
+                case (int)cs.AxleTypes.AXLE_SECOND_IN_TWIN_STEER:
                     if (outOfSquare != dbHandler_NoValue)
                     {
                         if (isBefore)
@@ -466,8 +466,8 @@ namespace CALVENIA.HomeBase.Data
             bool retVal = false;
             switch ((cs.AxleTypes)axle.AxleType)
             {
-                case cs.AxleTypes.AXLE_FIRST_STEERED:
-                case cs.AxleTypes.AXLE_TWIN_STEERED:
+                case cs.AxleTypes.PrimarySteering:
+                case cs.AxleTypes.SecondarySteering:
                 case cs.AxleTypes.AXLE_FIRST_IN_TWIN_STEER:
                 case cs.AxleTypes.AXLE_SECOND_IN_TWIN_STEER:
                 case cs.AxleTypes.AXLE_THIRD_IN_TWIN_STEER:
@@ -478,7 +478,7 @@ namespace CALVENIA.HomeBase.Data
                     retVal = false;
                     break;
             }
-            return (retVal && axle.AxleType != (int)cs.AxleTypes.AXLE_FIRST_STEERED);
+            return (retVal && axle.AxleType != (int)cs.AxleTypes.PrimarySteering);
         }
 
         /// <summary>
@@ -489,8 +489,8 @@ namespace CALVENIA.HomeBase.Data
         /// </summary>
         public void CalculateTwinSteer(bool RightSteer)
         {
-            var firstSteeredAxleBefore = _axleListBefore.FirstOrDefault(x => x.AxleType == (int)cs.AxleTypes.AXLE_FIRST_STEERED);
-            var firstSteeredAxleAfter = _axleListAfter.FirstOrDefault(x => x.AxleType == (int)cs.AxleTypes.AXLE_FIRST_STEERED);
+            var firstSteeredAxleBefore = _axleListBefore.FirstOrDefault(x => x.AxleType == (int)cs.AxleTypes.PrimarySteering);
+            var firstSteeredAxleAfter = _axleListAfter.FirstOrDefault(x => x.AxleType == (int)cs.AxleTypes.PrimarySteering);
 
             var twinsteeredAxlesBefore = _axleListBefore.Where(IsTwinsteerAxle).ToList();
             var twinsteeredAxlesAfter = _axleListAfter.Where(IsTwinsteerAxle).ToList();
@@ -879,8 +879,8 @@ namespace CALVENIA.HomeBase.Data
             {
                 OrderId = 0,
                 Price = decimal.Zero,
-                WorkType = (int)WorkTypes.WORK_TYPE_ON_VEHICLE,
-                Status = (int)WorkStatusTypes.NEW,
+                WorkType = (int)cs.OrderDetailWorkType.TruckAlignerWork,
+                Status = (int)cs.OrderDetailStatusType.Open,
                 VehicleCriteriaId = 0,
                 EmployeeId = 1,
                 StartDate = DateTime.Now,
@@ -907,9 +907,9 @@ namespace CALVENIA.HomeBase.Data
                 Name = "",
                 Comment = "",
                 UseCriteria = false,
-                Status = Convert.ToInt32(cs.VehiclesCriteriaStatusType.PUBLISHED),
-                RoadType = Convert.ToInt32(cs.VehicleRoadType.RoadType_Undefined),
-                LoadType = Convert.ToInt32(cs.VehicleLoadType.LoadType_Undefined),
+                Status = Convert.ToInt32(cs.VehiclesCriteriaStatusType.History),
+                RoadType = Convert.ToInt32(cs.VehicleRoadType.Highway),
+                LoadType = Convert.ToInt32(cs.VehicleLoadType.NoLoad),
                 CountriesIsoCode3 = "",
 
                 Manufacturer = "",
@@ -1089,20 +1089,20 @@ namespace CALVENIA.HomeBase.Data
                 switch (vType)
                 {
                     case 0:
-                        return (int)VehicleType.VEHICLE_TYPE_CAR;
+                        return (int)cs.VehicleTypes.Car;
                     case 1:
-                        return (int)VehicleType.VEHICLE_TYPE_TRUCK;
+                        return (int)cs.VehicleTypes.Truck;
                     case 2:
-                        return (int)VehicleType.VEHICLE_TYPE_BUS;
+                        return (int)cs.VehicleTypes.Bus;
                     case 3:
-                        return (int)VehicleType.VEHICLE_TYPE_TRAILER;
+                        return (int)cs.VehicleTypes.Trailer;
                     default:
-                        return (int)VehicleType.VEHICLE_TYPE_TRUCK;
+                        return (int)cs.VehicleTypes.Truck;
                 }
             }
             catch (Exception)
             {
-                return (int)VehicleType.VEHICLE_TYPE_TRUCK;
+                return (int)cs.VehicleTypes.Truck;
             }
         }
 
@@ -1114,12 +1114,12 @@ namespace CALVENIA.HomeBase.Data
         {
             switch (axleType)
             {
-                case "FirstSteered": return (int)AxleTypes.AXLE_FIRST_STEERED;
-                case "Steered": return (int)AxleTypes.AXLE_TWIN_STEERED;
-                case "Driven": return (int)AxleTypes.AXLE_DRIVEN;
-                case "Stiff": return (int)AxleTypes.AXLE_STIFF;
-                case "Trailer": return (int)AxleTypes.AXLE_TRAILER;
-                default: return (int)AxleTypes.AXLE_STIFF;
+                case "FirstSteered": return (int)cs.AxleTypes.PrimarySteering;
+                case "Steered": return (int)cs.AxleTypes.SecondarySteering;
+                case "Driven": return (int)cs.AxleTypes.NonSteeringDriven;
+                case "Stiff": return (int)cs.AxleTypes.NonSteering;
+                case "Trailer": return (int)cs.AxleTypes.TrailerNonDriven;
+                default: return (int)cs.AxleTypes.NonSteering;
             }
         }
 
@@ -1136,11 +1136,11 @@ namespace CALVENIA.HomeBase.Data
             switch (refInt)
             {
                 case 0:
-                    return ReferenceType.REFERENCE_TYPE_VEHICLE;
+                    return ReferenceType.Frame;
                 case 2:
-                    return ReferenceType.REFERENCE_TYPE_VEHICLE_WITH_SCALES;
+                    return ReferenceType.Axle;
                 default:
-                    return ReferenceType.REFERENCE_TYPE_VEHICLE_WITH_SCALES_ON_PATH;
+                    return ReferenceType.Geometric;
             }
         }
 

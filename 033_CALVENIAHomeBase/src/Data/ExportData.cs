@@ -370,8 +370,8 @@ public class ExportData
     {
         switch (axleType)
         {
-            case AxleTypes.AxlePrimarySteeringOn:
-            case AxleTypes.AxlePrimarySteeringOff:
+            case AxleTypes.PrimarySteeringDriven:
+            case AxleTypes.PrimarySteering:
                 return true;
         }
 

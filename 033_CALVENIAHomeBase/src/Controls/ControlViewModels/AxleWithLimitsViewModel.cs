@@ -31,7 +31,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             AxleType = axleType;
             // Drive, steer, tag and lift axles get three pages: toe and camber, then caster and
             // KPI, then turning angles and TOOT. Every other type gets a single page.
-            if (axleType.Type == AxleType.E_AxleType.Drive || axleType.Type == AxleType.E_AxleType.Steer || axleType.Type == AxleType.E_AxleType.Tag || axleType.Type == AxleType.E_AxleType.Lift)
+            if ((cs.AxleTypes)axleType.Type == cs.AxleTypes.Drive || (cs.AxleTypes)axleType.Type == cs.AxleTypes.Steer || (cs.AxleTypes)axleType.Type == cs.AxleTypes.Tag || (cs.AxleTypes)axleType.Type == cs.AxleTypes.NonSteeringLift)
             {
                 _browseAngleInfo.Add(0, new List<AngleInfo>
                     {

@@ -1023,7 +1023,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 return false;
             }
 
-            else if(!AxleTypeCategorization.IsSteeringAxle((AxleTypes) axleType.Type))
+            else if(!AxleTypeCategorization.IsPrimaryOrSecondarySteeringAxle((AxleTypes) axleType.Type))
             {
                 return true;
             }
@@ -1295,7 +1295,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 case(VehicleTypes.Articulated):
                     return s.Articulated;
 
-                case(VehicleTypes.Combined_Vehicle):
+                case(VehicleTypes.CombinedVehicle):
                     return s.Combined_Vehicle;
 
                 case(VehicleTypes.Van):

@@ -38,8 +38,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         internal AxleConfiguration AttachedAxleConfiguration { get; set; } = new AxleConfiguration();
         public AxleConfiguration AxleConfiguration { get; set; } = new AxleConfiguration();
 
-        internal Tire FirstVehicleTire { get; set; } = new Tire();
-        internal Tire SecondVehicleTire { get; set; } = new Tire();
+        internal WPFAddTireSize.Tire FirstVehicleTire { get; set; } = new WPFAddTireSize.Tire();
+        internal WPFAddTireSize.Tire SecondVehicleTire { get; set; } = new WPFAddTireSize.Tire();
         #endregion
 
         #region Constructor

@@ -100,22 +100,22 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         }
 
         /// <summary>
-        /// Only the cam-aligner plugin offers a reference-type choice, and only for Towing and
-        /// SingleVehicle tabs that already have a named configuration. Every other plugin hides the
-        /// choice and forces the Driveline reference.
+        /// Only the cam-aligner plugin offers a reference-type choice, and only for Truck and
+        /// Bus tabs that already have a named configuration. Every other plugin hides the
+        /// choice and forces the Axle reference.
         /// </summary>
         private void SetReferenceTypeParameters()
         {
             if (this._isCamalignerPlugin)
             {
                 this._selectedTab.SelectReferenceTypeVisible =
-                    (this._selectedTab.VehicleType == VehicleTypes.Towing || this._selectedTab.VehicleType == VehicleTypes.SingleVehicle)
+                    (this._selectedTab.VehicleType == VehicleTypes.Truck || this._selectedTab.VehicleType == VehicleTypes.Bus)
                     && !String.IsNullOrEmpty(this._selectedTab.SelectedAxleConfiguration.Name);
             }
             else
             {
                 this._selectedTab.SelectReferenceTypeVisible = false;
-                this._selectedTab.SelectedReferenceType = (int)ReferenceType.Driveline;
+                this._selectedTab.SelectedReferenceType = (int)ReferenceType.Axle;
             }
         }
 
@@ -224,13 +224,13 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             this._allVehicleTabs.Clear();
             this._allVehicleTabs.Add(new TabVehicleViewModel
             {
-                Vehicles = GetItemsByVehicleType(VehicleTypes.Towing),
-                VehicleType = VehicleTypes.Towing,
+                Vehicles = GetItemsByVehicleType(VehicleTypes.Truck),
+                VehicleType = VehicleTypes.Truck,
             });
             this._allVehicleTabs.Add(new TabVehicleViewModel
             {
-                Vehicles = GetItemsByVehicleType(VehicleTypes.DollyOrFifthWheel),
-                VehicleType = VehicleTypes.DollyOrFifthWheel,
+                Vehicles = GetItemsByVehicleType(VehicleTypes.Dolly),
+                VehicleType = VehicleTypes.Dolly,
             });
             this._allVehicleTabs.Add(new TabVehicleViewModel
             {
@@ -239,8 +239,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             });
             this._allVehicleTabs.Add(new TabVehicleViewModel
             {
-                Vehicles = GetItemsByVehicleType(VehicleTypes.SingleVehicle),
-                VehicleType = VehicleTypes.SingleVehicle,
+                Vehicles = GetItemsByVehicleType(VehicleTypes.Bus),
+                VehicleType = VehicleTypes.Bus,
             });
             this._allVehicleTabs.Add(new TabVehicleViewModel
             {
@@ -254,9 +254,9 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             });
             this._allVehicleTabs.Add(new TabCombinedVehicleViewModel
             {
-                Vehicles = GetItemsByVehicleType(VehicleTypes.Towing),
+                Vehicles = GetItemsByVehicleType(VehicleTypes.Truck),
                 AttachedVehicles = GetItemsByVehicleType(VehicleTypes.Trailer),
-                VehicleType = VehicleTypes.Combined
+                VehicleType = VehicleTypes.CombinedVehicle
             });
             this._allVehicleTabs.Add(new TabVehicleViewModel
             {
@@ -282,7 +282,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 this._isCamalignerPlugin = true;
 
                 VehicleTabs = this._allVehicleTabs
-                    .Where(x => x.VehicleType != VehicleTypes.Combined
+                    .Where(x => x.VehicleType != VehicleTypes.CombinedVehicle
                             && x.VehicleType != VehicleTypes.Thrust
                             && x.VehicleType != VehicleTypes.CompleteVehicle)
                     .ToList();
@@ -377,14 +377,14 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         // is involved, gets fresh lists. Other tabs keep the lists they were built
                         // with.
                         this.SelectedTab.Vehicles = GetItemsByVehicleType(this.SelectedTab.VehicleType);
-                        if (this.SelectedTab.VehicleType == VehicleTypes.Towing 
-                            || this.SelectedTab.VehicleType == VehicleTypes.Trailer || this.SelectedTab.VehicleType == VehicleTypes.Combined)
+                        if (this.SelectedTab.VehicleType == VehicleTypes.Truck 
+                            || this.SelectedTab.VehicleType == VehicleTypes.Trailer || this.SelectedTab.VehicleType == VehicleTypes.CombinedVehicle)
                         {
-                            TabVehicleViewModel tab = this.VehicleTabs.Find(x => x.VehicleType == VehicleTypes.Combined);
+                            TabVehicleViewModel tab = this.VehicleTabs.Find(x => x.VehicleType == VehicleTypes.CombinedVehicle);
                             if (tab is TabCombinedVehicleViewModel VM)
                             {
                                 VM.AttachedVehicles = GetItemsByVehicleType(VehicleTypes.Trailer);
-                                VM.Vehicles = GetItemsByVehicleType(VehicleTypes.Towing);
+                                VM.Vehicles = GetItemsByVehicleType(VehicleTypes.Truck);
                             }
                         }
                     }
@@ -556,9 +556,9 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             }
             
             this._newVehicleCriteria.UseCriteria = false;
-            this._newVehicleCriteria.Status = Convert.ToInt32(VehiclesCriteriaStatusType.Disable);
-            this._newVehicleCriteria.RoadType = Convert.ToInt32(VehicleRoadType.Road);
-            this._newVehicleCriteria.LoadType = Convert.ToInt32(VehicleLoadType.Empty);
+            this._newVehicleCriteria.Status = Convert.ToInt32(VehiclesCriteriaStatusType.History);
+            this._newVehicleCriteria.RoadType = Convert.ToInt32(VehicleRoadType.Highway);
+            this._newVehicleCriteria.LoadType = Convert.ToInt32(VehicleLoadType.NoLoad);
             this._newVehicleCriteria.CountriesIsoCode3 = "";
 
             // The new vehicle criteria id is stored on the order subject as the selected vehicle
@@ -585,7 +585,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
                 );
 
-            if (vehicleType == (int)VehicleTypes.Combined)
+            if (vehicleType == (int)VehicleTypes.CombinedVehicle)
             {
                 if (this.SelectedTab is TabCombinedVehicleViewModel VM)
                 {
@@ -593,7 +593,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     this.SaveFrame(framesCriteria, axlesCriteria, wheelsCriteria, vehicleCriteriaId, 2, VM.SelectedAttachedAxleConfiguration);
                 }
             }
-            else if (this.SelectedTab.VehicleType != VehicleTypes.Combined)
+            else if (this.SelectedTab.VehicleType != VehicleTypes.CombinedVehicle)
             {
                 AxleConfiguration axleConfiguration = this.SelectedTab.SelectedAxleConfiguration;
                 this.SaveFrame(framesCriteria, axlesCriteria, wheelsCriteria, vehicleCriteriaId, 1,

@@ -127,8 +127,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     // steer, lift, tag or pusher axle. This set is not the same as the one in
                     // AxleIsReferenceType.
                     bool isReferenceType = (axleTyp.Driven ||
-                                            axleTyp.Type == (int)AxleTypes.DrivingSteerAxle ||
-                                            axleTyp.Type == (int)AxleTypes.LiftAxle ||
+                                            axleTyp.Type == (int)AxleTypes.PrimarySteeringDriven ||
+                                            axleTyp.Type == (int)AxleTypes.NonSteeringLift ||
                                             axleTyp.Type == (int)AxleTypes.Tag) ||
                                             axleTyp.Type == (int)AxleTypes.PusherAxle;
               
@@ -257,9 +257,9 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 {
                     AxleTypes type = (AxleTypes)axle.Type;
                     // Driven steer axles and driven feeder lifts are both listed as
-                    // DrivingSteerAxle, so AxleIsReferenceType treats them alike.
-                    if (type == AxleTypes.SteerAxle && axle.Driven) type = AxleTypes.DrivingSteerAxle;
-                    if (type == AxleTypes.FeederLift && axle.Driven) type = AxleTypes.DrivingSteerAxle;
+                    // PrimarySteeringDriven, so AxleIsReferenceType treats them alike.
+                    if (type == AxleTypes.PrimarySteering && axle.Driven) type = AxleTypes.PrimarySteeringDriven;
+                    if (type == AxleTypes.FeederLift && axle.Driven) type = AxleTypes.PrimarySteeringDriven;
                     var item = new AxleListItem()
                     {
                         AxleIndex = axleIndex++,
@@ -289,13 +289,24 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             }
         }
 
+        /// <summary>
+        /// Marks the frame's first axle that can be the reference as its reference axle.
+        /// </summary>
+        private void FindReferenceAxle(int frameIndex)
+        {
+            AxleListItem item = AxleList.FirstOrDefault(x => x.FrameIndex == frameIndex && AxleIsReferenceType(x.Type));
+            if (item == null) return;
+            item.Reference = true;
+            TempRefAxle[frameIndex] = item.AxleIndex + 1;
+        }
+
         private bool IsTruckOrBus(int vehicleType)
         {
             return vehicleType == (int)VehicleTypes.Truck || vehicleType == (int)VehicleTypes.Bus;
         }
         private bool IsTrailer(int vehicleType)
         {
-            return vehicleType == (int)VehicleTypes.SemiTrailer || vehicleType == (int)VehicleTypes.FullTrailer;
+            return vehicleType == (int)VehicleTypes.SemiTrailer || vehicleType == (int)VehicleTypes.Trailer;
         }
 
         /// <summary>
@@ -306,10 +317,10 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         {
             switch (axleType)
             {
-                case AxleTypes.SteerAxle:
-                case AxleTypes.TrailerAxle:
-                case AxleTypes.DrivingSteerAxle:
-                case AxleTypes.LiftAxle:
+                case AxleTypes.PrimarySteering:
+                case AxleTypes.NonSteering:
+                case AxleTypes.PrimarySteeringDriven:
+                case AxleTypes.NonSteeringLift:
                 case AxleTypes.FeederLift:
                 case AxleTypes.Tag:
                     return true;

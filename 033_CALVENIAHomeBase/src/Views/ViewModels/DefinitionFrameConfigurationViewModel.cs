@@ -39,7 +39,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             SelectedFrameConfiguration = new FrameConfiguration(5,
                 1,
                 1,
-                cs.FrameType.Flatbed,
+                cs.FrameType.Straight,
                 new List<VehicleFrameComponentHelper>()
                 );
             FrameConfigurationViewModel = new FrameConfigurationViewModel()
