@@ -171,7 +171,7 @@ namespace CALVENIA.CamAligner
         /// </summary>
         private void DeviceService_ServerConnected(object sender, int e)
         {
-            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CameraWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY))
+            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CAMERAWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY))
                 if (_serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
                     Dispatcher.InvokeAsync(() =>
                  {
@@ -184,7 +184,7 @@ namespace CALVENIA.CamAligner
             // Skips the box if a server other than a camera wheel or path display is still
             // connected. It also skips if the box is already visible, so at most one is shown at a
             // time.
-            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CameraWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY) || _serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
+            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CAMERAWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY) || _serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
                 return;
 
             Dispatcher.InvokeAsync(() =>

@@ -4,7 +4,7 @@ namespace CALVENIA.HomeBase.cs
     /// Static helpers that sort AxleTypes values into overlapping groups; a value may fall in
     /// several groups, so callers must not treat them as exclusive.
     /// </summary>
-    public class AxleTypeCategorization
+    public static class AxleTypeCategorization
     {
         /// <summary>
         /// True for every type that IsPrimarySteeringAxle or IsSecondarySteeringAxle accepts; keep
@@ -26,7 +26,7 @@ namespace CALVENIA.HomeBase.cs
             }
         }
 
-        public static bool IsPrimarySteeringAxle(AxleTypes axleType)
+        public static bool IsPrimarySteeringAxle(this AxleTypes axleType)
         {
             switch (axleType)
             {
@@ -121,7 +121,7 @@ namespace CALVENIA.HomeBase.cs
         /// <summary>
         /// Any value not listed, including unknown enum values, returns false.
         /// </summary>
-        public static bool IsIndependentAxle(AxleTypes axleType)
+        public static bool IsIndependentAxle(this AxleTypes axleType)
         {
             switch (axleType)
             {

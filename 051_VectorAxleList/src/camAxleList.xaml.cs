@@ -18,7 +18,7 @@ namespace VectorAxleList
         public BrandColor ColorCamera { get; set; }
         public bool RightSteer;
 
-        public enum ClickType { Front, Block, Rear }
+        public enum ClickType { Front, Block, Rear, All }
 
         public event EventHandler MoveFinished;
 

@@ -26,7 +26,7 @@ namespace CALVENIA.CamAligner.Controls
       InitializeComponent();
       // The value mode is set once here. Later redraws from configuration changes re-read the
       // units but do not set the mode again.
-      AxleControl.SetValueMode(ValueModeType.METRIC);
+      AxleControl.SetValueMode(ValueModeType.Before);
       AxleControl.SetShowTwinsteerPlay(false);
       // Configuration changes are followed only while visible. Becoming visible does not redraw by
       // itself, so settings changed while hidden appear at the next configuration change or Data

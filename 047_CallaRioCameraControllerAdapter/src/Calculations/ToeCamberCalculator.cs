@@ -120,7 +120,7 @@ namespace CallaRio.CameraController.Adapter.Calculations
 			return CalculateRelativeToeCamber(calcModel);
 		}
 
-		public static ToeCamberCalculationModel ToToeCamberCalculationModel(CameraDataMessage message)
+		public static ToeCamberCalculationModel ToToeCamberCalculationModel(this CameraDataMessage message)
 		{
 			// Only the first target decides front/rear and side; an empty Targets list fails here
 			// before the vector check below.

@@ -270,7 +270,7 @@ namespace CALVENIA.CamAligner.Pages.AccLdwsMan
             // Only the targets needed for the current wheel step are enabled in the camera rules.
             // Misc and Info stay on so button clicks keep arriving.
             var conf = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(FrontLeft: false, RearLeft: true, FrontRight: true, RearRight: false, Misc: true, Info: true).Build();
+                .WithCameraRuleTargets(false, true, true, false, true, true).Build();
             DeviceService.ApplyCameraConfiguration(conf);
             setHtmlAction(StateMachine.State);
         }
@@ -283,7 +283,7 @@ namespace CALVENIA.CamAligner.Pages.AccLdwsMan
             setHtmlAction(StateMachine.State);
 
             var conf = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(FrontLeft: true, RearLeft: false, FrontRight: true, RearRight: false, Misc: true, Info: true).Build();
+                .WithCameraRuleTargets(true, false, true, false, true, true).Build();
             DeviceService.ApplyCameraConfiguration(conf);
         }
 
@@ -293,7 +293,7 @@ namespace CALVENIA.CamAligner.Pages.AccLdwsMan
             setHtmlAction(StateMachine.State);
 
             var conf = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(FrontLeft: false, RearLeft: true, FrontRight: false, RearRight: true, Misc: true, Info: true).Build();
+                .WithCameraRuleTargets(false, true, false, true, true, true).Build();
             DeviceService.ApplyCameraConfiguration(conf);
         }
 
@@ -303,7 +303,7 @@ namespace CALVENIA.CamAligner.Pages.AccLdwsMan
             setHtmlAction(StateMachine.State);
 
             var conf = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(FrontLeft: true, RearLeft: false, FrontRight: false, RearRight: true, Misc: true, Info: true).Build();
+                .WithCameraRuleTargets(true, false, false, true, true, true).Build();
             DeviceService.ApplyCameraConfiguration(conf);
         }
 
@@ -366,7 +366,7 @@ namespace CALVENIA.CamAligner.Pages.AccLdwsMan
             // All wheel targets are turned off, because the remaining steps are confirmed with
             // button presses only.
             var conf = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(FrontLeft: false, RearLeft: false, FrontRight: false, RearRight: false, Misc: true, Info: true).Build();
+                .WithCameraRuleTargets(false, false, false, false, true, true).Build();
             DeviceService.ApplyCameraConfiguration(conf);
 
             // The start offset is converted from metres to centimetres for display. For example,

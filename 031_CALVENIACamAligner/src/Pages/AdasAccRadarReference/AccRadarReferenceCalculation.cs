@@ -59,7 +59,7 @@ namespace CALVENIA.CamAligner.Pages.AdasAccRadarReference
       return (_parallelismRadians + relative).ToDegreesFromRad();
     }
 
-    public (double va, double ta) CalculateRadarAdapter(CameraDataMessage radarData)
+    public (double x, double y) CalculateRadarAdapter(CameraDataMessage radarData)
     {
       // Exactly two adapter targets are required; otherwise both angles are MaxValue.
       if (radarData.Targets.Length != 2)

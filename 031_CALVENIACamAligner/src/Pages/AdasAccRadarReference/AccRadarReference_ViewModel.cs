@@ -254,10 +254,10 @@ public class AccRadarReference_ViewModel : MeasurementFlowViewModelBase<AccRadar
 
     private void EnterReplaceTarget()
     {
-        DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(false).Build(),
+        DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(false, false, false, false, false, false).Build(),
             _refAxle_ParallelismCameraId);
 
-        DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(true).Build(),
+        DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(true, true, true, true, true, true).Build(),
             _radarStand_ParallelismCameraId);
         IsNextVisible = false;
         SetHtmlAction();
@@ -298,7 +298,7 @@ public class AccRadarReference_ViewModel : MeasurementFlowViewModelBase<AccRadar
 
     private void EnterDistanceSetup()
     {
-        DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(true).Build());
+        DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(true, true, true, true, true, true).Build());
 
         IsNextVisible = false;
         SetHtmlAction();

@@ -359,24 +359,24 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
             DeviceService.ApplyCameraConfiguration(new CameraConfiguration
                 .Builder()
                 .WithCameraRuleTargets(
-                    radarTargetLeftNear: false,
-                    radarTargetLeftFar: true,
-                    radarTargetRightNear: false,
-                    cameraTargetLeftNear: true,
-                    cameraTargetLeftFar: true,
-                    cameraTargetRightNear: true)
+                    false,
+                    true,
+                    false,
+                    true,
+                    true,
+                    true)
                 .Build());
 
             DeviceService.ApplyCameraConfiguration(new CameraConfiguration
                 .Builder()
                 .WithCameraRuleTargets(
-                    radarTargetLeftNear: false,
-                    radarTargetLeftFar: false,
-                    radarTargetRightNear: false,
-                    cameraTargetLeftNear: false,
-                    cameraTargetLeftFar: false,
-                    cameraTargetRightNear: false)
-                .Build(), showTargetChangeSenderId:
+                    false,
+                    false,
+                    false,
+                    false,
+                    false,
+                    false)
+                .Build(),
                 StateMachine.State == State.CameraMeasureRightFar
                 ? _cameraMeasureData!.LeftNear.SenderId
                 : _radarMeasureData!.LeftNear.SenderId);
@@ -391,24 +391,24 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
             DeviceService.ApplyCameraConfiguration(new CameraConfiguration
                 .Builder()
                 .WithCameraRuleTargets(
-                    radarTargetLeftNear: true,
-                    radarTargetLeftFar: false,
-                    radarTargetRightNear: false,
-                    cameraTargetLeftNear: true,
-                    cameraTargetLeftFar: true,
-                    cameraTargetRightNear: true)
+                    true,
+                    false,
+                    false,
+                    true,
+                    true,
+                    true)
                 .Build());
 
             DeviceService.ApplyCameraConfiguration(new CameraConfiguration
                 .Builder()
                 .WithCameraRuleTargets(
-                    radarTargetLeftNear: false,
-                    radarTargetLeftFar: false,
-                    radarTargetRightNear: false,
-                    cameraTargetLeftNear: false,
-                    cameraTargetLeftFar: false,
-                    cameraTargetRightNear: false)
-                .Build(), showTargetChangeSenderId:
+                    false,
+                    false,
+                    false,
+                    false,
+                    false,
+                    false)
+                .Build(),
                 StateMachine.State == State.CameraMeasureRightNear
                 ? _cameraMeasureData!.LeftNear.SenderId
                 : _radarMeasureData!.LeftNear.SenderId);
@@ -423,24 +423,24 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
             DeviceService.ApplyCameraConfiguration(new CameraConfiguration
                 .Builder()
                 .WithCameraRuleTargets(
-                    radarTargetLeftNear: false,
-                    radarTargetLeftFar: false,
-                    radarTargetRightNear: false,
-                    cameraTargetLeftNear: false,
-                    cameraTargetLeftFar: false,
-                    cameraTargetRightNear: false)
+                    false,
+                    false,
+                    false,
+                    false,
+                    false,
+                    false)
                 .Build());
 
             DeviceService.ApplyCameraConfiguration(new CameraConfiguration
                 .Builder()
                 .WithCameraRuleTargets(
-                    radarTargetLeftNear: false,
-                    radarTargetLeftFar: true,
-                    radarTargetRightNear: true,
-                    cameraTargetLeftNear: false,
-                    cameraTargetLeftFar: true,
-                    cameraTargetRightNear: true)
-                .Build(), showTargetChangeSenderId:
+                    false,
+                    true,
+                    true,
+                    false,
+                    true,
+                    true)
+                .Build(),
                 StateMachine.State == State.CameraMeasureLeftFar
                 ? _cameraMeasureData!.LeftNear.SenderId
                 : _radarMeasureData!.LeftNear.SenderId);
@@ -453,12 +453,12 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
             DeviceService.ApplyCameraConfiguration(new CameraConfiguration
                 .Builder()
                 .WithCameraRuleTargets(
-                    radarTargetLeftNear: true,
-                    radarTargetLeftFar: false,
-                    radarTargetRightNear: true,
-                    cameraTargetLeftNear: false,
-                    cameraTargetLeftFar: true,
-                    cameraTargetRightNear: true)
+                    true,
+                    false,
+                    true,
+                    false,
+                    true,
+                    true)
                 .Build());
 
             IsNextEnabled = false;

@@ -22,6 +22,7 @@ using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Adapter.Models;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Math.Extensions;
+using Builder = CallaRio.CameraController.Controller.Api.CameraConfiguration.Builder;
 
 #pragma warning disable 1591
 
@@ -442,7 +443,7 @@ internal class AdasFLRFLC_ViewModel : MeasurementFlowViewModelBase<AdasFLRFLC_Vi
             .Permit(Trigger.Previous, States.Exit)
             .Ignore(Trigger.Next)
             .Ignore(Trigger.Init)
-            .OnEntry<StateMachine<States, Trigger>.Transition>(EnterAdjustAngle);
+            .OnEntry(EnterAdjustAngle);
 
         StateMachine.Configure(States.AdjustHorizontal)
             .Permit(Trigger.Idle, States.Idle)

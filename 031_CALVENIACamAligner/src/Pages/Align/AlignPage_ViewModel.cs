@@ -667,9 +667,9 @@ namespace CALVENIA.CamAligner.Pages.Align
                     _startLeftCamIdAndTarget.Value.IsFront(), 
                     !_startLeftCamIdAndTarget.Value.IsFront(), 
                     true,
-                    canHaveInclinometerRule: false,
-                    doUseMultiTarget: true,
-                    doInvalidateLevel: true)
+                    false,
+                    true,
+                    true)
                 .WithInclinometerFilterSize(10)
                 .Build();
 
@@ -678,9 +678,9 @@ namespace CALVENIA.CamAligner.Pages.Align
                     _startRightCamIdAndTarget.Value.IsFront(), 
                     !_startRightCamIdAndTarget.Value.IsFront(), 
                     false, 
-                    canHaveInclinometerRule: true,
-                    doUseMultiTarget: true,
-                    doInvalidateLevel: true)
+                    true,
+                    true,
+                    true)
                 .WithInclinometerFilterSize(10)
                 .Build();
 

@@ -269,15 +269,15 @@ public class AlignTwinSteerPage_ViewModel : MeasurementFlowViewModelBase<AlignTw
 			// Only the steering-side cameras feed the handlers, so every message describes the
 			// steering-side wheels.
 			case Side.Left:
-				DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleFrontLeft].CameraMessage +=
+				DeviceService.DefaultCameraProxies[DefaultCameraProxy.LeftFrontCamera].CameraMessage +=
 					OnFrontCameraMessage;
-				DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleRearLeft].CameraMessage +=
+				DeviceService.DefaultCameraProxies[DefaultCameraProxy.LeftRearCamera].CameraMessage +=
 					OnRearCameraMessage;
 				break;
 			case Side.Right:
-				DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleFrontRight].CameraMessage +=
+				DeviceService.DefaultCameraProxies[DefaultCameraProxy.RightFrontCamera].CameraMessage +=
 					OnFrontCameraMessage;
-				DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleRearRight].CameraMessage +=
+				DeviceService.DefaultCameraProxies[DefaultCameraProxy.RightRearCamera].CameraMessage +=
 					OnRearCameraMessage;
 				break;
 		}
@@ -311,15 +311,15 @@ public class AlignTwinSteerPage_ViewModel : MeasurementFlowViewModelBase<AlignTw
 	{
 		// All four handlers are removed, not only those on the steering side, because the side may
 		// have changed since subscribing. Removing a handler that was never added has no effect.
-		DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleFrontLeft].CameraMessage -=
+		DeviceService.DefaultCameraProxies[DefaultCameraProxy.LeftFrontCamera].CameraMessage -=
 			OnFrontCameraMessage;
 
-		DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleRearLeft].CameraMessage -=
+		DeviceService.DefaultCameraProxies[DefaultCameraProxy.LeftRearCamera].CameraMessage -=
 			OnRearCameraMessage;
-		DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleFrontRight].CameraMessage -=
+		DeviceService.DefaultCameraProxies[DefaultCameraProxy.RightFrontCamera].CameraMessage -=
 			OnFrontCameraMessage;
 
-		DeviceService.DefaultCameraProxies[DefaultCameraProxy.VehicleRearRight].CameraMessage -=
+		DeviceService.DefaultCameraProxies[DefaultCameraProxy.RightRearCamera].CameraMessage -=
 			OnRearCameraMessage;
 		DeviceService.TargetLost -= OnTargetLost;
 	}
@@ -469,12 +469,12 @@ public class AlignTwinSteerPage_ViewModel : MeasurementFlowViewModelBase<AlignTw
 		// always on.
 		_cameraConfiguration = new CameraConfiguration.Builder()
 			.WithCameraRuleTargets(
-				frontLeft: true,
-				rearLeft: true,
-				frontRight: !_rightHandDrive,
-				rearRight: _rightHandDrive,
-				fifthLeft: true, // just for good measure if the tow bar relies on this data?
-				fifthRight: true
+				true,
+				true,
+				!_rightHandDrive,
+				_rightHandDrive,
+				true, // just for good measure if the tow bar relies on this data?
+				true
 			)
 			.Build();
 

@@ -364,8 +364,8 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
                                                                 .WithCCDOff(false)
                                                                 .WithCameraRuleBeta(-0.17, -0.07)
                                                                 .WithInclinometerRule(true, true, true, true, true,true)
-                                                                .WithInclinometerRuleY(upperBound: 0.5, lowerBound: -0.5)
-                                                                .WithInclinometerRuleX(upperBound: .1, lowerBound: -.1).Build();
+                                                                .WithInclinometerRuleY(max: 0.5, min: -0.5)
+                                                                .WithInclinometerRuleX(max: .1, min: -.1).Build();
                     DeviceService.ApplyCameraConfiguration(configBeforeSwipeUp, camerIds);
                     break;
                 
@@ -377,8 +377,8 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
                                                                        .WithCCDOff(false)
                                                                        .WithCameraRuleBeta(-0.07, 0.07)     
                                                                        .WithInclinometerRule(true, true, true, true, true, true)
-                                                                       .WithInclinometerRuleY(upperBound: 0.5, lowerBound: -0.5)
-                                                                       .WithInclinometerRuleX(upperBound: .1, lowerBound: -.1)
+                                                                       .WithInclinometerRuleY(max: 0.5, min: -0.5)
+                                                                       .WithInclinometerRuleX(max: .1, min: -.1)
                                                                        .WithCameraRuleTarget(_calibrationTarget).Build();
                         DeviceService.ApplyCameraConfiguration(configAfterFirstSweep, camerIds);
                     }
@@ -392,8 +392,8 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
                                                                          .WithCCDOff(false)
                                                                          .WithCameraRuleBeta(0.07, 0.17)
                                                                          .WithInclinometerRule(true, true, true, true, true, true)
-                                                                         .WithInclinometerRuleY(upperBound: 0.5, lowerBound: -0.5)
-                                                                         .WithInclinometerRuleX(upperBound: .1, lowerBound: -.1)
+                                                                         .WithInclinometerRuleY(max: 0.5, min: -0.5)
+                                                                         .WithInclinometerRuleX(max: .1, min: -.1)
                                                                          .WithCameraRuleTarget(_calibrationTarget).Build();
                         DeviceService.ApplyCameraConfiguration(configBeforeSwipeDown, camerIds);
                     }
@@ -408,8 +408,8 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
                                                                           .WithDefaultCameraRule()
                                                                           .WithCameraRuleBeta(-0.025, 0.025)       
                                                                           .WithInclinometerRule(true, true, true, true, true, true)
-                                                                          .WithInclinometerRuleY(upperBound: 0.5, lowerBound: -0.5)
-                                                                          .WithInclinometerRuleX(upperBound: .1, lowerBound: -.1)
+                                                                          .WithInclinometerRuleY(max: 0.5, min: -0.5)
+                                                                          .WithInclinometerRuleX(max: .1, min: -.1)
                                                                           .WithCameraRuleTarget(_calibrationTarget.GetFlipped()).Build();
 
                         DeviceService.ApplyCameraConfiguration(configTurnedUpsideDown, camerIds);

@@ -257,7 +257,7 @@ namespace CALVENIA.CamAligner.Pages.InclinometerFieldCalibration
                 {
                     CameraConfiguration configuration = new CameraConfiguration.Builder().WithDefault()
                                                                                           .WithCCDOff()
-                                                                                          .WithInclinometerRule(anyDown: true, true,
+                                                                                          .WithInclinometerRule(true, true,
                                                                                                                 true, true, true,
                                                                                                                 true)
                                                                                           .WithInclinometerRuleY(0.50, -0.50)
@@ -272,7 +272,7 @@ namespace CALVENIA.CamAligner.Pages.InclinometerFieldCalibration
                     {
                         CameraConfiguration configuration = new CameraConfiguration.Builder().WithDefault()
                                                                                               .WithCCDOff()
-                                                                                              .WithInclinometerRule(anyDown: true, true,
+                                                                                              .WithInclinometerRule(true, true,
                                                                                                                     true, true, true,
                                                                                                                     true)
                                                                                               .WithInclinometerRuleY(0.50,
@@ -291,7 +291,7 @@ namespace CALVENIA.CamAligner.Pages.InclinometerFieldCalibration
                     {
                         CameraConfiguration configuration = new CameraConfiguration.Builder().WithDefault()
                                                                                               .WithCCDOff()
-                                                                                              .WithInclinometerRule(anyDown: true, true,
+                                                                                              .WithInclinometerRule(true, true,
                                                                                                                     true, true, true,
                                                                                                                     true)
                                                                                               .WithInclinometerRuleY(0.50,
@@ -384,7 +384,7 @@ namespace CALVENIA.CamAligner.Pages.InclinometerFieldCalibration
         private void Reset()
         {
             CameraConfiguration configuration = new CameraConfiguration.Builder().WithDefault()
-                                                                                  .WithCameraRuleTargets(anyDown: true, true,
+                                                                                  .WithCameraRuleTargets(true, true,
                                                                                                          true, true, true,
                                                                                                          true)
                                                                                   .Build();
@@ -491,10 +491,10 @@ namespace CALVENIA.CamAligner.Pages.InclinometerFieldCalibration
                 Console.WriteLine(debugString);
             }
 
-            // The stored value is the first ZeroDown entry minus the computed delta. For example,
-            // ZeroDown[0] = 1.20 and Delta = 0.05 give 1.15. Without a valid result the delta is
+            // The stored value is the ZeroDown X entry minus the computed delta. For example,
+            // ZeroDown.X = 1.20 and Delta = 0.05 give 1.15. Without a valid result the delta is
             // taken as 0.0, which gives 1.20.
-            double inclinometerCalibrationValue = PreCalibrationValues.ZeroDown[0] - (result.HasValidValue ? result.Value.InclinometerCalibrationFactor.Delta : 0.0);
+            double inclinometerCalibrationValue = PreCalibrationValues.ZeroDown.X - (result.HasValidValue ? result.Value.InclinometerCalibrationFactor.Delta : 0.0);
 
             var calibration = new CALVENIA.CamAligner.CalibrationData.Calibration
                               {

@@ -492,9 +492,9 @@ namespace CALVENIA.CamAligner.Pages.MAN_Radar
             // remove it, so a restart leaves one handler attached.
             SubscribeToCameraFeed();
             var config = new CameraConfiguration.Builder()
-               .WithCameraRuleTargets(cam1: false, cam2: true, cam3: true, cam4: false,
-               includeInTargetConstellationCreation1: true,
-               includeInTargetConstellationCreation2: true)
+               .WithCameraRuleTargets(false, true, true, false,
+               true,
+               true)
                .Build();
             DeviceService.ApplyCameraConfiguration(config);
         }
@@ -504,9 +504,9 @@ namespace CALVENIA.CamAligner.Pages.MAN_Radar
             // because the entry action receives the message that caused the transition.
             _cameraData[States.RearLeft] = message.ParsedData;
             var config = new CameraConfiguration.Builder()
-                   .WithCameraRuleTargets(cam1: true, cam2: false, cam3: true, cam4: false,
-                   includeInTargetConstellationCreation1: true,
-                   includeInTargetConstellationCreation2: true)
+                   .WithCameraRuleTargets(true, false, true, false,
+                   true,
+                   true)
                    .Build();
             DeviceService.ApplyCameraConfiguration(config);
         }
@@ -514,9 +514,9 @@ namespace CALVENIA.CamAligner.Pages.MAN_Radar
         {
             _cameraData[States.FrontLeft] = message.ParsedData;
             var config = new CameraConfiguration.Builder()
-                   .WithCameraRuleTargets(cam1: false, cam2: true, cam3: false, cam4: true,
-                   includeInTargetConstellationCreation1: true,
-                   includeInTargetConstellationCreation2: true)
+                   .WithCameraRuleTargets(false, true, false, true,
+                   true,
+                   true)
                    .Build();
             DeviceService.ApplyCameraConfiguration(config);
         }
@@ -524,9 +524,9 @@ namespace CALVENIA.CamAligner.Pages.MAN_Radar
         {
             _cameraData[States.RearRight] = message.ParsedData;
             var config = new CameraConfiguration.Builder()
-                   .WithCameraRuleTargets(cam1: true, cam2: false, cam3: false, cam4: true,
-                   includeInTargetConstellationCreation1: true,
-                   includeInTargetConstellationCreation2: true)
+                   .WithCameraRuleTargets(true, false, false, true,
+                   true,
+                   true)
                    .Build();
             DeviceService.ApplyCameraConfiguration(config);
         }
@@ -606,9 +606,9 @@ namespace CALVENIA.CamAligner.Pages.MAN_Radar
             _getContinousValues = false;
             _enableOKButtonWithoutTarget = true;
             var config = new CameraConfiguration.Builder()
-                   .WithCameraRuleTargets(cam1: false, cam2: false, cam3: false, cam4: false,
-                   includeInTargetConstellationCreation1: true,
-                   includeInTargetConstellationCreation2: true)
+                   .WithCameraRuleTargets(false, false, false, false,
+                   true,
+                   true)
                    .Build();
             DeviceService.ApplyCameraConfiguration(config);
         }
@@ -621,9 +621,9 @@ namespace CALVENIA.CamAligner.Pages.MAN_Radar
             _enableOKButtonWithoutTarget = true;
             _ShowSideWaysValues = true;
             var config = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(cam1: false, cam2: false, cam3: false, cam4: false,
-                includeInTargetConstellationCreation1: true,
-                includeInTargetConstellationCreation2: true)
+                .WithCameraRuleTargets(false, false, false, false,
+                true,
+                true)
                 .Build();
             DeviceService.ApplyCameraConfiguration(config);
             SetSideWayValues();

@@ -100,7 +100,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
             foreach (var measuredAxleData in newValues)
             {
                 var newAxle = new VectorAxleList.TCValues();
-                newAxle.SetValueMode(ValueModeType.Aftermeasure);
+                newAxle.SetValueMode(ValueModeType.After);
                 var afterAxle = measuredAxleData.ResultData;
 
                 // Read inside the loop, so each axle uses the unit current at the time it is

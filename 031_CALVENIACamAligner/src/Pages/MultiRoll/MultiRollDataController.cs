@@ -29,7 +29,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
         /// still adds another entry to Results, so Results can hold more entries than there are
         /// stored messages.
         /// </summary>
-        public MultiRollMeasurementResult SaveMessage(CameraDataMessage message, int axleNo, bool isRightSide, camAxleList.ClickType clickType, bool isValid)
+        public MultiRollMeasurementResult SaveMessage(CameraDataMessage message, int axleNo, bool isRightSide, camAxleList.ClickType clickType, bool isValid = true)
         {
             if (!_resultDictionary.TryGetValue(axleNo, out var axleDictionary))
             {

@@ -707,10 +707,10 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                 case States.MeasureRightFront:
                 case States.MeasureLeftFront:
                 case States.AlignCamera:
-                    return ClickType.Target;
+                    return ClickType.Front;
                 case States.MeasureRightRear:
                 case States.MeasureLeftRear:
-                    return ClickType.Sensor;
+                    return ClickType.Rear;
                 default:
                     return ClickType.All;
             }
@@ -909,10 +909,10 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
         /// </summary>
         private Vector3D GetAxleCenterPositionFromRollData(int axleNo, MultiRollDataController rollData)
         {
-            var lt = rollData.GetMessage(axleNo, false, ClickType.Target);
-            var lr = rollData.GetMessage(axleNo, false, ClickType.Sensor);
-            var rt = rollData.GetMessage(axleNo, true, ClickType.Target);
-            var rr = rollData.GetMessage(axleNo, true, ClickType.Sensor);
+            var lt = rollData.GetMessage(axleNo, false, ClickType.Front);
+            var lr = rollData.GetMessage(axleNo, false, ClickType.Rear);
+            var rt = rollData.GetMessage(axleNo, true, ClickType.Front);
+            var rr = rollData.GetMessage(axleNo, true, ClickType.Rear);
             var leftWheel = ToeCamberCalculator.CalculateToeCamber(lt, lr, 0);
             var rightWheel = ToeCamberCalculator.CalculateToeCamber(rt, rr, 0);
 
@@ -926,10 +926,10 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
         /// </summary>
         private double GetIndependentAxleYaw(int axleNo, MultiRollDataController rollData)
         {
-            var lt = rollData.GetMessage(axleNo, false, ClickType.Target);
-            var lr = rollData.GetMessage(axleNo, false, ClickType.Sensor);
-            var rt = rollData.GetMessage(axleNo, true, ClickType.Target);
-            var rr = rollData.GetMessage(axleNo, true, ClickType.Sensor);
+            var lt = rollData.GetMessage(axleNo, false, ClickType.Front);
+            var lr = rollData.GetMessage(axleNo, false, ClickType.Rear);
+            var rt = rollData.GetMessage(axleNo, true, ClickType.Front);
+            var rr = rollData.GetMessage(axleNo, true, ClickType.Rear);
             var leftWheel = ToeCamberCalculator.CalculateToeCamber(lt, lr, 0);
             var rightWheel = ToeCamberCalculator.CalculateToeCamber(rt, rr, 0);
 
@@ -1051,14 +1051,14 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                         continue;
                     }
 
-                    var lt = _preRollDataController.GetMessage(idx, false, ClickType.Target);
-                    var lr = _preRollDataController.GetMessage(idx, false, ClickType.Sensor);
-                    var rt = _preRollDataController.GetMessage(idx, true, ClickType.Target);
-                    var rr = _preRollDataController.GetMessage(idx, true, ClickType.Sensor);
-                    var plt = _postRollDataController.GetMessage(idx, false, ClickType.Target);
-                    var plr = _postRollDataController.GetMessage(idx, false, ClickType.Sensor);
-                    var prt = _postRollDataController.GetMessage(idx, true, ClickType.Target);
-                    var prr = _postRollDataController.GetMessage(idx, true, ClickType.Sensor);
+                    var lt = _preRollDataController.GetMessage(idx, false, ClickType.Front);
+                    var lr = _preRollDataController.GetMessage(idx, false, ClickType.Rear);
+                    var rt = _preRollDataController.GetMessage(idx, true, ClickType.Front);
+                    var rr = _preRollDataController.GetMessage(idx, true, ClickType.Rear);
+                    var plt = _postRollDataController.GetMessage(idx, false, ClickType.Front);
+                    var plr = _postRollDataController.GetMessage(idx, false, ClickType.Rear);
+                    var prt = _postRollDataController.GetMessage(idx, true, ClickType.Front);
+                    var prr = _postRollDataController.GetMessage(idx, true, ClickType.Rear);
                     // The pre-roll and post-roll readings of each wheel feed the roll
                     // compensation. The result is the toe and camber with wheel runout removed.
                     var preLeftWheel = ToeCamberCalculator.CalcToeCamber(lt, lr, null);
@@ -1227,7 +1227,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                 afterValues.Add(double.IsNaN(f.RefOutOfSquare) ? 0 : f.RefOutOfSquare);
             }
             var axleNumber = 0;
-            if (Global.DbHandler.CurrentOrder.ReferenceType == ReferenceType.TowedAxleRef && !_isVan)
+            if (Global.DbHandler.CurrentOrder.ReferenceType == ReferenceType.Axle && !_isVan)
             {
                 for (var i = 0; i < vehicle.FramesBefore.Count; i++)
                 {
@@ -1253,7 +1253,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
             // the saved frame is consistent.
             FrameCalculator.CalculateParallelism(vehicle.CurrentFrameBefore, vehicle.CurrentFrameAfter);
             FrameCalculator.CalculateTwinSteer(vehicle.CurrentFrameBefore, vehicle.CurrentFrameAfter, vehicle.RightHandDrive);    
-            await vehicle.CurrentFrameBefore.SaveAsync();
+            await vehicle.CurrentFrameBefore.SaveAsync(true);
             await StateMachine.FireAsync(Trigger.Next);
         }
         /// <summary>
@@ -1281,7 +1281,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                 afterValues.Add(double.IsNaN(f.RefOutOfSquare) ? 0 : f.RefOutOfSquare);
             }
             var axleNumber = 0;
-            if (Global.DbHandler.CurrentOrder.ReferenceType == ReferenceType.TowedAxleRef && !_isVan)
+            if (Global.DbHandler.CurrentOrder.ReferenceType == ReferenceType.Axle && !_isVan)
             {
                 for (var i = 0; i < vehicle.FramesAfter.Count; i++)
                 {
@@ -1305,7 +1305,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
 
             FrameCalculator.CalculateParallelism(vehicle.CurrentFrameBefore, vehicle.CurrentFrameAfter);
             FrameCalculator.CalculateTwinSteer(vehicle.CurrentFrameBefore, vehicle.CurrentFrameAfter, vehicle.RightHandDrive);    
-            await vehicle.CurrentFrameAfter.SaveAsync();
+            await vehicle.CurrentFrameAfter.SaveAsync(true);
             await StateMachine.FireAsync(Trigger.Next);
         }
 
@@ -1612,7 +1612,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                 new CameraConfiguration.Builder()
                     .WithDefault()
                     .Build());
-            var message = _preRollDataController.GetMessage(CurrentAxle, MeasuringSideRight, ClickType.Target);
+            var message = _preRollDataController.GetMessage(CurrentAxle, MeasuringSideRight, ClickType.Front);
             if (message == null)
             {
                 StateMachine.Fire(Trigger.Idle);
@@ -2244,7 +2244,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                 foreach (var axle in frame.Axles)
                 {
                     var axleInfo = new AxleInfo()
-                        { Type = axle.AxleType, Driven = axle.Driven, FrameNumber = frameNum, WillBeMeasured = SelectedMap[axleNum++] == true};
+                        { Type = (VectorAxle.Axle.EnumAxleType)axle.AxleType, Driven = axle.Driven, FrameNumber = frameNum, WillBeMeasured = SelectedMap[axleNum++] == true};
                     axles.Add(axleInfo);
 
                 }
@@ -2291,7 +2291,7 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                                                     ( !double.IsNaN(f2.LeftWheel.Toe) && !double.IsNaN(f2.RightWheel.Toe) );
                     }
                     
-                    if (a.ReferenceAxle && Global.DbHandler.CurrentOrder.ReferenceType == ReferenceType.TowedAxleRef && !_isVan)
+                    if (a.ReferenceAxle && Global.DbHandler.CurrentOrder.ReferenceType == ReferenceType.Axle && !_isVan)
                     {
                         ReferenceAxle = newAxle;
                     }

@@ -290,7 +290,7 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
 
 		private void EnterTurnUpsideDown()
 		{
-			DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(leftMark: true, rightMark: true, leftSide: true, rightSide: true, top: true, bottom: true).Build());
+			DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(true, true, true, true, true, true).Build());
 			SetHtmlAction();
 		}
 

@@ -14,7 +14,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamber
             InitializeComponent();
             // OnActiveChanged casts DataContext to this type, so any other DataContext breaks
             // activation.
-            this.DataContext = new ViewModels.ToeCamberPage_ViewModel();
+            this.DataContext = new ToeCamberPage_ViewModel();
             ActiveChanged += OnActiveChanged;
         }
 
@@ -39,11 +39,11 @@ namespace CALVENIA.CamAligner.Pages.ToeCamber
         {
             if (wasActivated)
             {
-                await ((ViewModels.ToeCamberPage_ViewModel)DataContext).ActivateAsync();
+                await ((ToeCamberPage_ViewModel)DataContext).ActivateAsync();
             }
             else
             {
-                await ((ViewModels.ToeCamberPage_ViewModel)DataContext).DeActivateAsync();
+                await ((ToeCamberPage_ViewModel)DataContext).DeActivateAsync();
             }
         }
         /// <summary>

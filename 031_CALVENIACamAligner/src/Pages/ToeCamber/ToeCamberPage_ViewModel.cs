@@ -299,11 +299,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamber
 
         private void EnterFrontLeft()
         {
-            // Left camera on the near target for the front-left reading. Clicks are disabled in
-            // the configuration and the gyro is on.
+            // Front and left targets for the front-left reading.
             CameraConfiguration cfg = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(leftCamera: true, rightCamera: false, nearTarget: true, farTarget: false,
-                    disableClick: true, enableGyro: true)
+                .WithCameraRuleTargets(true, false, true, false,
+                    true, true)
                 .Build();
             DeviceService.ApplyCameraConfiguration(cfg);
 
@@ -312,10 +311,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamber
 
         private void EnterRearLeft()
         {
-            // Right camera, near target.
+            // Rear and left targets.
             CameraConfiguration cfg = new CameraConfiguration.Builder()
-                    .WithCameraRuleTargets(leftCamera: false, rightCamera: true, nearTarget: true, farTarget: false,
-                        disableClick: true, enableGyro: true)
+                    .WithCameraRuleTargets(false, true, true, false,
+                        true, true)
                     .Build();
             DeviceService.ApplyCameraConfiguration(cfg);
 
@@ -324,10 +323,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamber
 
         private void EnterFrontRight()
         {
-            // Left camera, far target.
+            // Front and right targets.
             CameraConfiguration cfg = new CameraConfiguration.Builder()
-                    .WithCameraRuleTargets(leftCamera: true, rightCamera: false, nearTarget: false, farTarget: true,
-                        disableClick: true, enableGyro: true)
+                    .WithCameraRuleTargets(true, false, false, true,
+                        true, true)
                     .Build();
             DeviceService.ApplyCameraConfiguration(cfg);
 
@@ -336,10 +335,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamber
 
         private void EnterRearRight()
         {
-            // Right camera, far target.
+            // Rear and right targets.
             CameraConfiguration cfg = new CameraConfiguration.Builder()
-                    .WithCameraRuleTargets(leftCamera: false, rightCamera: true, nearTarget: false, farTarget: true,
-                        disableClick: true, enableGyro: true)
+                    .WithCameraRuleTargets(false, true, false, true,
+                        true, true)
                     .Build();
             DeviceService.ApplyCameraConfiguration(cfg);
 

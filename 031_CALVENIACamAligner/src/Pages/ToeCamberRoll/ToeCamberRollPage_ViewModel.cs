@@ -71,19 +71,19 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         {
             {
                 ToeCamberRollPage_ViewModel.States.LeftRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.LeftFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RightRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RightFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RollVehicle,
@@ -129,19 +129,19 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         {
             {
                 ToeCamberRollPage_ViewModel.States.RightRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RightFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.LeftRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.LeftFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, hasDriversSide: true)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, true)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RollVehicle,
@@ -183,19 +183,19 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         {
             {
                 ToeCamberRollPage_ViewModel.States.LeftFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.LeftRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RightFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RightRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RollVehicle,
@@ -236,19 +236,19 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         {
             {
                 ToeCamberRollPage_ViewModel.States.RightFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Right, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RightRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Right, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.LeftFront,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Far, Side.Left, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.LeftRear,
-                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, hasDriversSide: false)
+                ToeCamberRollHtmlAction.AimCameraAction(CameraTarget.Near, Side.Left, false)
             },
             {
                 ToeCamberRollPage_ViewModel.States.RollVehicle,
@@ -949,10 +949,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         /// </summary>
         private void ClearSessionData()
         {
-            this.WorkingAxleBefore.LeftWheel.TempSessionData = (IMeasureMiscData) null;
-            this.WorkingAxleBefore.RightWheel.TempSessionData = (IMeasureMiscData) null;
-            this.WorkingAxleAfter.LeftWheel.TempSessionData = (IMeasureMiscData) null;
-            this.WorkingAxleAfter.RightWheel.TempSessionData = (IMeasureMiscData) null;
+            this.WorkingAxleBefore.LeftWheel.TempSessionData = (IWheelSessionData) null;
+            this.WorkingAxleBefore.RightWheel.TempSessionData = (IWheelSessionData) null;
+            this.WorkingAxleAfter.LeftWheel.TempSessionData = (IWheelSessionData) null;
+            this.WorkingAxleAfter.RightWheel.TempSessionData = (IWheelSessionData) null;
         }
 
         protected override void SetHtmlPreview(ToeCamberRollPage_ViewModel.States viewState)

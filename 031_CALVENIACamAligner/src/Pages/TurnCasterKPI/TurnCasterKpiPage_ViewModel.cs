@@ -234,7 +234,7 @@ namespace CALVENIA.CamAligner.Pages.TurnCasterKPI
             {
                 Side side = targetData.Target.Side();
                 
-                if (side == Side.left)
+                if (side == Side.Left)
                 {
                     // The first camera seen with a left-side target becomes the left camera for
                     // the whole measurement; Init sets the id back to -1.
@@ -244,7 +244,7 @@ namespace CALVENIA.CamAligner.Pages.TurnCasterKPI
                         Global.Logger.Information($"Maxturn Left CameraId: {_leftCameraId:X6}");
                     }
                 }
-                else if (side == Side.right)
+                else if (side == Side.Right)
                 {
                     if (_rightCameraId == -1)
                     {
