@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Microsoft.Win32.SafeHandles;
 
 namespace CALVENIA.Tests
 {
@@ -9,7 +8,6 @@ namespace CALVENIA.Tests
     /// Mono opens a pty as a serial port only with ptyline.so preloaded (.ci/run builds it).</summary>
     public sealed class Pty : IDisposable
     {
-        [DllImport("libc", SetLastError = true)] static extern int posix_openpt(int flags);
         [DllImport("libc")] static extern int grantpt(int fd);
         [DllImport("libc")] static extern int unlockpt(int fd);
         [DllImport("libc")] static extern IntPtr ptsname(int fd);
@@ -19,11 +17,12 @@ namespace CALVENIA.Tests
 
         public Pty()
         {
-            int fd = posix_openpt(2 | 0x100); // O_RDWR | O_NOCTTY
+            // Opened through FileStream: Mono's FileStream refuses a descriptor it did not open itself.
+            Device = new FileStream("/dev/ptmx", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            int fd = (int)Device.SafeFileHandle.DangerousGetHandle();
             grantpt(fd);
             unlockpt(fd);
             PortName = Marshal.PtrToStringAnsi(ptsname(fd));
-            Device = new FileStream(new SafeFileHandle((IntPtr)fd, true), FileAccess.ReadWrite, 1);
         }
 
         public void Dispose() => Device.Dispose();

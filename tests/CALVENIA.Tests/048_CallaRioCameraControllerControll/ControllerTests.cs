@@ -8,9 +8,11 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.Driver;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Messages;
+using CallaRio.CameraController.Adapter.Modules;
 using CallaRio.CameraController.Adapter.Simulator.Models;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Controller.Enums;
@@ -102,6 +104,25 @@ namespace CALVENIA.Tests.CameraController
             Assert.Equal(2, message.T.Z, 3);
             Assert.Equal(0.01, message.Incl.X, 6);
             Assert.True(message.Incl.KnobUp());
+
+            // The simulator server answers camera requests only (UdpServerDevice), so the test answers the
+            // inclinometer's request (op 20) as its head would, through the remote connector the server made.
+            InclinometerMessage incl = null;
+            EventHandler<InclinometerMessage> onIncl = (s, e) => incl = e;
+            _sim.Api.OnInclinometerMessage += onIncl;
+            var reply = new byte[] { 20, 0, 7, 0, 55, 0, 0, 0, 1, 0, 3, 4, 0, 0, 0 }; // battery 55; raw X 0, Y 1, Z 3
+            reply[14] = reply.Take(14).Aggregate((byte)0, (c, b) => (byte)(c ^ b));
+            Assert.True(_sim.WaitFor(() =>
+            {
+                if (UdpServerDevice.Remotes.TryGetValue(SimulatorFixture.InclId, out var r) && r.ReturnPackageType == (PackageType)20) r.SetData(reply);
+                return incl != null;
+            }));
+            _sim.Api.OnInclinometerMessage -= onIncl;
+            Assert.Equal(SimulatorFixture.InclId, incl.Id);
+            Assert.Equal(new[] { 0.0, 1, 3 }, new[] { incl.ParsedData.Incl.X, incl.ParsedData.Incl.Y, incl.ParsedData.Incl.Z });
+            Assert.Equal(System.Math.Atan(3), incl.ParsedData.Incl.Beta, 6); // horizontal head: pi/2 - atan(Y/Z)
+            Assert.Equal(0, incl.ParsedData.Incl.Camber, 6);
+            Assert.Equal(55, incl.ParsedData.Misc.Batt);
         }
 
         [Fact]
