@@ -1,4 +1,4 @@
-using CALVENIA.HomeBase.Controls;
+using CALVENIA.HomeBase.Controls.Report;
 using System.Drawing.Printing;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Interfaces;

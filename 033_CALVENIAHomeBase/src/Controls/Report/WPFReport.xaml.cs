@@ -67,6 +67,10 @@ namespace CALVENIA.HomeBase.Controls.Report
                     plugins.Add(handler);
                 }
             }
+            // HomeBase's own reports give each kind that no report plug-in brings (details and calibration always).
+            foreach (ReportTypes type in new[] { ReportTypes.Combined, ReportTypes.Separate, ReportTypes.Text, ReportTypes.Frame, ReportTypes.Tire, ReportTypes.Comments, ReportTypes.Calibration })
+                if (!plugins.Any(x => x.ReportType == type))
+                    plugins.Add(new ReportHandler(this, new BuiltInReportView(type)));
 
             // The order of these calls sets the page order of the booklet, because CreateReports
             // walks _reportHandlers front to back. Handlers whose type is none of these seven are
