@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using CALVENIA.Communication.BluetoothCommunication;
 
 namespace CALVENIA.itrack2.MeasureControl
@@ -83,12 +85,13 @@ namespace CALVENIA.itrack2.MeasureControl
             }
             else
             {
-                // A two-scale toe reply carries 'S' or 'M' in the side byte when it answers the
-                // deviation ("FTS") or receiver ("FTM") test.
+                // A factory reply echoes 'F' and gives one value per byte; the deviation ("FTS")
+                // and receiver ("FTM") tests echo "TS" or "TM" after it.
                 byte key = (byte)e.Command;
-                if (e.Command == JBC_Command.FACTORY_TEST && v.Count > 1 && (v[0] == 0x53 || v[0] == 0x4D))
-                    key = (byte)v[0];
-                msg = TakePending(key);
+                if (e.Command == JBC_Command.FACTORY && v.Count > 1 && v[0] == 0x54 && (v[1] == 0x53 || v[1] == 0x4D))
+                    key = (byte)v[1];
+                // A copy for each reply: a Both pipe sends one message to both units.
+                msg = Copy(TakePending(key));
                 if (msg == null)
                     return;
                 msg.IsValid = ok;
@@ -122,8 +125,9 @@ namespace CALVENIA.itrack2.MeasureControl
                         m.FrontScaleOk = frontOk;
                         m.RearScaleOk = rearOk;
                         break;
-                    case DeviationTestMessage m:
-                        m.Deviation = v[1];
+                    case DeviationTestMessage m when v.Count >= 6:
+                        // A float after the echoed "TS", in the byte order of the other readings.
+                        m.Deviation = BitConverter.ToSingle(v.Skip(2).Take(4).Select(b => (byte)b).ToArray(), 0);
                         break;
                     case SerialNumberMessage m:
                         m.Value = (int)v[0];
@@ -161,6 +165,19 @@ namespace CALVENIA.itrack2.MeasureControl
             msg.UnitId = _unitId;
             msg.ReceivedSide = Side;
             OnMessage?.Invoke(this, msg);
+        }
+
+        private static IEcMessage Copy(IEcMessage m)
+        {
+            if (m == null)
+                return null;
+            using (var ms = new MemoryStream())
+            {
+                var formatter = new BinaryFormatter();
+                formatter.Serialize(ms, m);
+                ms.Position = 0;
+                return (IEcMessage)formatter.Deserialize(ms);
+            }
         }
 
         /// <summary>

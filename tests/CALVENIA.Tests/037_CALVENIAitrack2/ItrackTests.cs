@@ -159,6 +159,95 @@ namespace CALVENIA.Tests.Itrack2
             }
             finally { File.Delete("Calibrations.xml"); }
         }
+        /// <summary>
+        /// The diagnose screen's requests on one unit: unit info (serial 'i', version 'V'), the receiver test (toe, then
+        /// "FTM": eight counters after the echoed "TM") and the deviation test (toe, then "FTS": a float after "TS").
+        /// </summary>
+        [Fact]
+        public void Diagnose_UnitInfoReceiverAndDeviationTests()
+        {
+            Global.CommunicationHead = _heads;
+            Global.Laser = _laser;
+            _ec = new EventControl();
+            var results = new List<RequestModelBase>();
+            _ec.OnRequest += (s, e) => results.Add(e);
+
+            _ec.Request(new RequestModelUnitInfo(EcSide.Unit0));
+            Assert.Equal(new byte[] { 0x69, 0x56 }, new[] { Command(0)[5], Command(0)[5] });
+            Reply(0, Data(0x69, new byte[] { 0x12, 0xA1, 0, 0 }));
+            Reply(0, Data(0x56, Encoding.ASCII.GetBytes("2.15")));
+            _ec.Request(new RequestModelReceiverTest(EcSide.Unit0) { TargetValidation = false }, new RequestModelDeviationTest(EcSide.Unit0) { TargetValidation = false });
+            foreach (byte test in new byte[] { 0x4D, 0x53 })
+            {
+                Assert.Equal(0x54, Command(0)[5]);
+                Assert.Equal(new byte[] { 0x46, 0x54, test }, Command(0, 11).Skip(5).Take(3));
+                Reply(0, Data(0x54, new byte[] { 2 }, Float(0.5f)));
+                Reply(0, test == 0x4D ? Data(0x46, new byte[] { 0x54, 0x4D, 200, 180, 150, 120, 210, 190, 160, 130 }) : Data(0x46, new byte[] { 0x54, 0x53 }, Float(0.25f)));
+            }
+
+            Assert.True(SpinWait.SpinUntil(() => results.Count == 3, 5000));
+            var info = (RequestModelUnitInfo)results[0];
+            Assert.Equal(("41234", 2.15.ToString()), (info.Serial, info.Version));
+            var receiver = (RequestModelReceiverTest)results[1];
+            Assert.Equal((EcSide.Right, 0.5, 200, 150, 210, 160), (receiver.Side, receiver.Toe, receiver.TotHitsRightReceiver, receiver.AppBinsRightReceiver, receiver.TotHitsLeftReceiver, receiver.AppBinsLeftReceiver));
+            var deviation = (RequestModelDeviationTest)results[2];
+            Assert.Equal((true, 0.25, EcSide.Right), (deviation.IsValid, deviation.Deviation, deviation.ReceivedSide));
+        }
+
+        /// <summary>
+        /// Demo mode as the set-up screen switches it: the heads simulate on sides 1 and 2, and both sides' toe and
+        /// camber come from the values EventControl.SimSet gives them.
+        /// </summary>
+        [Fact]
+        public void Demo_SimulatedHeadsAnswerBothSides()
+        {
+            Global.CommunicationHead = _heads;
+            Global.Laser = _laser;
+            for (int i = 0; i < 2; i++)
+            {
+                _heads[i].Simulator = true;
+                _heads[i].SimSide = i + 1;
+            }
+            _ec = new EventControl();
+            _ec.SimSet(1.2, -0.3);
+            var results = new List<RequestModelBase>();
+            _ec.OnRequest += (s, e) => results.Add(e);
+
+            _ec.Request(new RequestModelToeCamberBoth());
+
+            Assert.True(SpinWait.SpinUntil(() => results.Count == 1, 5000));
+            var both = (RequestModelToeCamberBoth)results[0];
+            Assert.Equal((1.2, -0.3, 1.2, -0.3), (both.LeftToe, both.LeftCamber, both.RightToe, both.RightCamber));
+            _heads.ToList().ForEach(h => h.Simulator = false);
+        }
+    }
+
+    public class AdasTests
+    {
+        /// <summary>
+        /// ADAS placement: the tiles offered are those the equipment has, and the placement screens list the vehicle
+        /// models (distance, tolerance, height) from the model file in the working directory.
+        /// </summary>
+        [Fact]
+        public void Adas_TilesFromEquipmentAndVehicleModelData()
+        {
+            Global.HomeBaseConfiguration = Host.Of<IHomeBaseConfiguration>(new Dictionary<string, object>
+            {
+                ["Equipment"] = Host.Of<IEquipment>(new Dictionary<string, object> { ["LDWSTorronix"] = true }),
+            });
+            var tiles = new[] { new CALVENIA.itrack2.Menus.AdasSelectModel(CALVENIA.itrack2.Menus.AdasMode.Ldws), new CALVENIA.itrack2.Menus.AdasSelectModel(CALVENIA.itrack2.Menus.AdasMode.FLRFLC) };
+            tiles.ToList().ForEach(t => t.UpdateVisibility());
+            Assert.Equal(new[] { true, false }, tiles.Select(t => t.IsVisible));
+
+            try
+            {
+                File.WriteAllText("CamAligner.VehicleModelData.xml", "<VehicleModelData><Entry Name=\"Bus A\"><Type>Bus</Type><DistanceMm>3000</DistanceMm>"
+                    + "<DistanceToleranceMm>50</DistanceToleranceMm><HeightMm>1200</HeightMm></Entry></VehicleModelData>");
+                var model = Assert.Single(CALVENIA.CamAligner.VehicleModelData.VehicleModelDataHandler.GetVehicleModelDataList());
+                Assert.Equal(("Bus A", 3000, 50, 1200), (model.Name, model.DistanceMm, model.DistanceToleranceMm, model.HeightMm));
+            }
+            finally { File.Delete("CamAligner.VehicleModelData.xml"); }
+        }
     }
 
     public class MeasuringFlowTests
