@@ -110,7 +110,7 @@ namespace CALVENIA.LaserAM
                             }
                             // The handled token is cut out of the controller's buffer so it is not
                             // acted on again when the next data arrives.
-                            controller.SerialData = data.Remove(i, 2);
+                            controller.SerialData = data = data.Remove(i, 2);
                         }
                     }
 				}
@@ -121,7 +121,7 @@ namespace CALVENIA.LaserAM
 						if (data.Substring(i).StartsWith("RIGHT"))
 						{
 							Invoke(new MethodInvoker(() => NextFocus()));
-							controller.SerialData = data.Remove(i, 5);
+							controller.SerialData = data = data.Remove(i, 5);
 						}
 					}
 				}
@@ -133,7 +133,7 @@ namespace CALVENIA.LaserAM
 						if (data.Substring(i).StartsWith("LEFT"))
 						{
 							Invoke(new MethodInvoker(() => PrevFocus()));
-							controller.SerialData = data.Remove(i, 4);
+							controller.SerialData = data = data.Remove(i, 4);
 						}
 					}
 				}

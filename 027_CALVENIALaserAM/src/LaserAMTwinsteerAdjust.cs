@@ -411,13 +411,13 @@ namespace CALVENIA.LaserAM
 				}
 			else
 				{
-				this.OnErrorAdjust();
+				// Raised once the screen is shown: during construction no handler is attached yet.
+				this.Load += (sender, e) => this.OnErrorAdjust();
 				}
 			}
 
 		/// <summary>
-		/// Raised only from SetCurrentTargetValues, when the to-zero values are missing. During
-		/// construction no handler can be attached yet.
+		/// Raised only from SetCurrentTargetValues, when the to-zero values are missing.
 		/// </summary>
 		private void OnErrorAdjust()
 			{

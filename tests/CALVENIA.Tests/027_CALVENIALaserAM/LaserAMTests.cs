@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
@@ -56,17 +58,19 @@ namespace CALVENIA.Tests.LaserAMPlugin
         protected readonly List<PluginStateType> HostStates = new List<PluginStateType>();
         protected readonly Form Window = new Form();
         protected readonly Dictionary<string, object> Configuration = new Dictionary<string, object>();
+        protected readonly Dictionary<string, object> DataLayerValues;
+        protected readonly int FrameCriteriaId;
 
         protected LaserAMOrder(double length = 10, int axleType = 2)
         {
             var criteria = new VehiclesCriteria().Find(1);
             criteria.Length = length;
             new VehiclesCriteria().Update(criteria);
-            int frameCriteriaId = new FramesCriteria().Add(1, 1, 1, -1, "F1", "");
+            int frameCriteriaId = FrameCriteriaId = new FramesCriteria().Add(1, 1, 1, -1, "F1", "");
             new AxlesCriteria().Add(new AxleCriteria { FrameCriteriaId = frameCriteriaId, AxleNumber = 1, AxleType = axleType, DoMeasure = true, MaxTotalToe = 2, MinTotalToe = -2 });
             int orderId = new Orders().Add(1, "X", DateTime.Now, DateTime.Now, 0, 1, "", 1, 0);
             int detailId = new OrderDetails().Add(new OrderDetail { OrderId = orderId, VehicleCriteriaId = 1, Title = "LaserAM", StartDate = DateTime.Today, EndDate = DateTime.Today });
-            var dataLayer = new Dictionary<string, object>
+            var dataLayer = DataLayerValues = new Dictionary<string, object>
             {
                 ["Axles"] = new Axles(), ["Frames"] = new Frames(), ["Wheels"] = new Wheels(), ["Orders"] = new Orders(),
                 ["OrderDetails"] = new OrderDetails(), ["Vehicles"] = new Vehicles(), ["VehiclesCriteria"] = new VehiclesCriteria(),
@@ -114,7 +118,15 @@ namespace CALVENIA.Tests.LaserAMPlugin
             timer.Start();
         }
 
-        protected Axle MeasuredAxle => new Axles().FindAxles(new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId)[0].FrameId)[0];
+        protected void Measure(params int[] frontLeftRearLeftFrontRightRearRight)
+        {
+            Click("btnMeasure");
+            var names = new[] { "FrontLeft", "RearLeft", "FrontRight", "RearRight" };
+            for (int i = 0; i < 4; i++)
+                ((NumericUpDown)Step.Controls.Find("numericUpDown" + names[i], true)[0]).Value = frontLeftRearLeftFrontRightRearRight[i];
+        }
+
+        protected Axle MeasuredAxle => new Axles().FindAxles(new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId)[0].FrameId).Single(a => a.AxleNumber == (int)DataLayerValues["CurrentAxleNumber"]);
 
         public new void Dispose()
         {
@@ -199,27 +211,114 @@ namespace CALVENIA.Tests.LaserAMPlugin
         }
 
         [Fact]
-        public void RemoteTokens_MoveFocusAndFillTheScales()
+        public void RemoteTokens_OnTheConfiguredSerialPort_MoveFocusAndFillTheScales()
         {
-            object controller = typeof(CALVENIA.LaserAM.LaserAM).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plugin);
-            Action<string> receive = data =>
+            using (var pty = new Pty())
             {
-                var buffer = controller.GetType().GetProperty("SerialData");
-                buffer.SetValue(controller, buffer.GetValue(controller) + data);
-                controller.GetType().GetMethod("FireDataReceivedEvent").Invoke(controller, null);
-            };
-            receive("RIGHT");
-            receive("RIGHT");
-            receive("LEFT");
-            Assert.Equal(System.Drawing.Color.Aqua, Find<Button>("btnMeasure").BackColor);
-            receive("DO");
-            var measure = Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
+                Configuration["SerialPort1"] = pty.PortName;
+                Configuration["SerialPort1Baud"] = 9600;
+                MethodInfo bluetooth = typeof(CALVENIA.LaserAM.LaserAM).GetMethod("buttonBluetooth_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
+                object controller = typeof(CALVENIA.LaserAM.LaserAM).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plugin);
+                var port = (SerialPort)controller.GetType().GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+                Assert.Equal(pty.PortName, port.PortName);
+                Action<string> send = tokens =>
+                {
+                    pty.Device.Write(Encoding.ASCII.GetBytes(tokens), 0, tokens.Length);
+                    Assert.True(System.Threading.SpinWait.SpinUntil(() => port.BytesToRead >= tokens.Length, 5000));
+                    // Mono never raises SerialPort.DataReceived: raised here as the driver raises it.
+                    typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new object[] { null });
+                };
+                send("RIGHT");
+                send("RIGHTLEFT");
+                send("RIGHT");
+                Assert.Equal(System.Drawing.Color.Aqua, Find<Button>("btnAdjust").BackColor);
+                send("LEFT");
+                send("DO");
+                var measure = Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
 
-            receive("LF210RR200");
-            receive("RF190LR200");
-            Assert.Equal(new[] { 210m, 200m, 190m, 200m }, new[] { "FrontLeft", "RearRight", "FrontRight", "RearLeft" }.Select(n => ((NumericUpDown)measure.Controls.Find("numericUpDown" + n, true)[0]).Value));
-            receive("EXIT");
-            Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
+                send("LF210RR200");
+                send("RF190LR200");
+                Assert.Equal(new[] { 210m, 200m, 190m, 200m }, new[] { "FrontLeft", "RearRight", "FrontRight", "RearLeft" }.Select(n => ((NumericUpDown)measure.Controls.Find("numericUpDown" + n, true)[0]).Value));
+                send("EXIT");
+                Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
+                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
+                Assert.False(port.IsOpen);
+            }
+        }
+    }
+
+    public class LaserAMTwinsteerTests : LaserAMOrder
+    {
+        /// <summary>Steering axle 1 and second steering axle 2 measured, twin steer opened on axle 2 with
+        /// the scales 1 m and 5 m before the axles (10 m between the scales).</summary>
+        public LaserAMTwinsteerTests() : base(axleType: 0)
+        {
+            new AxlesCriteria().Add(new AxleCriteria { FrameCriteriaId = FrameCriteriaId, AxleNumber = 2, AxleType = 1, DoMeasure = true });
+            foreach (int axle in new[] { 1, 2 })
+            {
+                DataLayerValues["CurrentAxleNumber"] = axle;
+                Plugin.State = PluginState.Paused;
+                Plugin.State = PluginState.Running;
+                Measure(210, 200, 190, 200);
+                Click("btnViewData");
+            }
+        }
+
+        void StartTwinsteer(bool play)
+        {
+            Configuration["MeasureTwinsteerPlay"] = play;
+            Click("buttonTwinsteer");
+            foreach (int distance in new[] { 1, 5 })
+            {
+                ((CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0]).Value = distance;
+                Click("buttonNext");
+            }
+        }
+
+        void Read(int scale) => ((NumericUpDown)Step.Controls.Find("numericUpDownCurrentValue", true)[0]).Value = scale;
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Twinsteer_IsMeasuredAndAdjusted_WithOrWithoutPlayAsConfigured(bool play)
+        {
+            StartTwinsteer(play);
+            // Second axle at zero toe reads 200 + 1 mm/m * 5 m = 205 on the rear scale.
+            if (play)
+            {
+                Assert.IsType<CALVENIA.LaserAM.LaserAMTwinsteer>(Step);
+                Click("buttonNext");
+                Read(195);
+                Click("buttonNext");
+                Click("buttonNext");
+                Read(225);
+                Click("buttonNext");
+            }
+            else
+            {
+                Assert.IsType<CALVENIA.LaserAM.LaserAMTwinsteerWithoutPlay>(Step);
+                Click("buttonNext");
+                Read(195);
+                Click("buttonNext");
+            }
+            Click("btnViewData");
+            Axle axle = MeasuredAxle;
+            Assert.Equal(play ? new[] { -1.0, 6.0 } : new[] { 2.0, -100000 }, new[] { axle.TwinSteer, axle.TwinsteerPlay });
+
+            Click("buttonAdjustTwinsteer");
+            Assert.IsType(play ? typeof(CALVENIA.LaserAM.LaserAMTwinsteerAdjust) : typeof(CALVENIA.LaserAM.LaserAMTwinsteerAdjustWithoutPlay), Step);
+            Assert.Equal(play ? "220" : "205", Step.Controls.Find("labelTargetValue", true)[0].Text);
+        }
+
+        [Fact]
+        public void TwinsteerAdjust_WithNoMeasurement_RaisesItsErrorAndGoesBackToMeasuring()
+        {
+            StartTwinsteer(true);
+            Answer("FormCancel", f => f.DialogResult = DialogResult.Yes);
+            typeof(CALVENIA.LaserAM.LaserAM).GetMethod("buttonAdjustTwinsteer_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Plugin, new object[] { null, EventArgs.Empty });
+            Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
         }
     }
 
@@ -259,9 +358,32 @@ namespace CALVENIA.Tests.LaserAMPlugin
         }
     }
 
-    public class LaserAMSteeringBoxTests : LaserAMOrder
+    public class LaserAMSteeringAxleTests : LaserAMOrder
     {
-        public LaserAMSteeringBoxTests() : base(axleType: 0) { }
+        public LaserAMSteeringAxleTests() : base(axleType: 0) { }
+
+        [Fact]
+        public void SteeringAxleAdjust_ZeroesTheLeftWheelThenTurnsTheRightToTheTarget_SavesTheAdjustedRows()
+        {
+            Measure(210, 200, 200, 200);
+            Click("btnAdjust");
+            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
+            ((CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0]).Value = 3;
+            Click("buttonNext");
+            // Toe zero: the left wheel (toe 1 mm/m) steered to zero reads 200 + 1 * 7 m on the rear scale.
+            Assert.IsType<CALVENIA.LaserAM.LaserAMToeZero>(Step);
+            Assert.Equal("207", Step.Controls.Find("labelTarget", true)[0].Text);
+            ((NumericUpDown)Step.Controls.Find("numericUpDownChangeValue", true)[0]).Value = 207;
+            Click("buttonNext");
+            var adjust = Assert.IsType<CALVENIA.LaserAM.LaserAMAdjust>(Step);
+            Assert.Equal("200", adjust.Controls.Find("textBox_TargetAdjustmentValue", true)[0].Text);
+            ((NumericUpDown)adjust.Controls.Find("numericUpDownCurrentValue", true)[0]).Value = 200;
+            Click("btnViewData");
+
+            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
+            Axle axle = new Axles().FindAxles(adjusted.FrameId)[0];
+            Assert.Equal(new[] { 0.0, 0.0, 0.0 }, new[] { axle.TotalToe }.Concat(new Wheels().FindWheels(axle.AxleId).Select(w => w.Toe)));
+        }
 
         [Fact]
         public void SteeringBoxCentrePoint_IsReadOnTheDriverSideAndSaved()
