@@ -1532,8 +1532,8 @@ namespace CALVENIA.HomeBase.Controls
         }
 
         /// <summary>
-        /// Uses the first primary steering axle found across all frames. Double gives true, Single
-        /// false, DefaultDifference true unless that axle is ToeFrontAxle. With no primary steering
+        /// Uses the first primary steering axle found across all frames. DoubleSidedSteeringbox gives true,
+        /// SingleSidedSteeringbox false, BasedOnAxleType true unless that axle is PrimarySteering. With no primary steering
         /// axle the result is true.
         /// </summary>
         public bool SinglesidedSteerbox()

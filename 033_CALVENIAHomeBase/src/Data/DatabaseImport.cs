@@ -1132,7 +1132,7 @@ namespace CALVENIA.HomeBase.Data
           
             int refInt = Convert.ToInt32(refDouble);
 
-            // Codes 0 and 2 map directly; every other code, including 1, maps to scales on path.
+            // Codes 0 and 2 map directly; every other code, including 1, maps to Geometric.
             switch (refInt)
             {
                 case 0:

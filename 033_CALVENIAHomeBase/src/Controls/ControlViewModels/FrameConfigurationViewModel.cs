@@ -1243,7 +1243,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 if (String.IsNullOrWhiteSpace(_frameConfiguration.FileName) || frameConfigurationName == FileName)
                 {
                     // For example, a 5 m combined frame with 1 m cab tower, 1 m throat and one
-                    // member gives "CombinedFrame-A5-B1-C1-X1".
+                    // member gives "Combined-A5-B1-C1-X1".
                     frameConfigurationName = $"{_frameConfiguration.FrameType.ToString()}-A{_frameConfiguration.FrameLength.ToString()}";
 
                     if (_frameConfiguration.FrameType == FrameType.Combined)
