@@ -94,12 +94,12 @@ namespace CALVENIA.HomeBase.cs
         // The camera aligner's (031) names: a kind HomeBase stores under a type of its own takes that
         // number; the others, which no HomeBase axle configuration holds, have numbers of their own.
         NonSteered = NonSteering, TagFree = TagAxle, TagSteerDriver = SecondarySteering, BackSteer = RearSteer,
-        BasicSteered = 100, TagSteerTruck, TagSteerTrailer, TagSteerFree, TagSteerFreeGroup,
+        BasicSteered = 200, TagSteerTruck, TagSteerTrailer, TagSteerFree, TagSteerFreeGroup,
         TagSteerDriverGroup, DriveDrive, TagDriveDriver, TagDriveTrailer, TagDriveFree,
 
         // More of the camera aligner's names (its pages, axle pictures and animations): kinds no HomeBase
-        // axle configuration holds, numbered on from 110. Its switches list several of them together.
-        AVA_RightSteered_Trailer = 110, Balanced, BearLift, Cam, CenterAxle, DUAL_FRONT, DUAL_REAR, DriveAxleSingles,
+        // axle configuration holds, numbered on from 210. Its switches list several of them together.
+        AVA_RightSteered_Trailer = 210, Balanced, BearLift, Cam, CenterAxle, DUAL_FRONT, DUAL_REAR, DriveAxleSingles,
         DriveAxleSinglesTall, DriveAxleTag, DriveAxleTri, FRONT, Frame, FrameBack, FrontAxle, FrontLeft,
         FrontRight, LIFT, LIFT_DOLLY, LiftLoadbearer, LiftSteeerd, Loadbearer, PRIMARY_REAR_STEERING,
         REAR, REAR_4WS, RIGID, RanForce500, Rear, RearLeft, RearRight, RigidDouble, RigidSingle, RigidTag,

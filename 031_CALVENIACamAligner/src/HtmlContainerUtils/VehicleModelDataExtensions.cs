@@ -3,15 +3,15 @@ using CALVENIA.CamAligner.VehicleModelData;
 namespace CALVENIA.CamAligner.HtmlContainerUtils
 {
     /// <summary>
-    /// Names the ADAS page scripts get for the vehicle model data; as the Braritia page, only truck
-    /// and bus have a drawing, any other type sends an empty string.
+    /// Names the ADAS page scripts get for the vehicle model data, as the i-track ADAS pages send
+    /// them: the bus has its own drawing, any other type shows the truck; the reference in lower case.
     /// </summary>
     public static class VehicleModelDataExtensions
     {
         public static string ToJsString(this VehicleType me) =>
-            me == VehicleType.Truck ? "truck" : me == VehicleType.Bus ? "bus" : string.Empty;
+            me == VehicleType.Bus ? "bus" : "truck";
 
         public static string ToJsString(this DistanceReferenceType me) =>
-            me == DistanceReferenceType.VehicleFront ? "vehicleFront" : "wheelAdapter";
+            me == DistanceReferenceType.VehicleFront ? "vehiclefront" : "wheeladapter";
     }
 }

@@ -194,10 +194,10 @@ namespace CALVENIA.CamAligner.Pages.Align
             // Needs a current order, frame and axle; a null anywhere on this path throws.
             // Assigning through the properties pushes each pair into its gauge.
             var criteriaAxle = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.CurrentAxle.Criteria;
-            this.TotalToeLimits = (criteriaAxle.TotalToeLimit.Minimum, criteriaAxle.TotalToeLimit.Maximum);
-            this.OOSLimits = (criteriaAxle.OutOfSquareLimit.Minimum, criteriaAxle.OutOfSquareLimit.Maximum);
-            this.LeftCamberLimits = (criteriaAxle.LeftWheel.CamberLimit.Minimum, criteriaAxle.LeftWheel.CamberLimit.Maximum);
-            this.RightCamberLimits = (criteriaAxle.RightWheel.CamberLimit.Minimum, criteriaAxle.RightWheel.CamberLimit.Maximum);
+            this.TotalToeLimits = criteriaAxle.TotalToeLimit;
+            this.OOSLimits = criteriaAxle.OutOfSquareLimit;
+            this.LeftCamberLimits = criteriaAxle.LeftWheel.CamberLimit;
+            this.RightCamberLimits = criteriaAxle.RightWheel.CamberLimit;
         }
         #endregion
 
