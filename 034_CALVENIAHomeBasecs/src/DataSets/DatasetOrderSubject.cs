@@ -696,7 +696,7 @@ namespace CALVENIA.HomeBase.cs.DataSets
             public double Width { get => Get<double>("Width"); set => this["Width"] = value; }
             public double AspectRatio { get => Get<double>("AspectRatio"); set => this["AspectRatio"] = value; }
             public int RadialConstructionType { get => Get<int>("RadialConstructionType"); set => this["RadialConstructionType"] = value; }
-            public byte[] PatternImage { get => Get<byte[]>("PatternImage"); set => this["PatternImage"] = value; }
+            public byte[] PatternImage { get => IsNull("PatternImage") ? null : Get<byte[]>("PatternImage"); set => this["PatternImage"] = value; }
             public double PatternInnerCenter { get => Get<double>("PatternInnerCenter"); set => this["PatternInnerCenter"] = value; }
             public short TireType { get => Get<short>("TireType"); set => this["TireType"] = value; }
             public int DiagnosticIssue { get => Get<int>("DiagnosticIssue"); set => this["DiagnosticIssue"] = value; }

@@ -20,10 +20,10 @@ namespace CALVENIA.Tests.TaSync
         public Fake Resources;
         public readonly Form Window = new Form();
 
-        public LoadedTAsync()
+        public LoadedTAsync(IDataLayer data = null, params object[] moreServices)
         {
-            var services = Fake.Of<IServiceManager>(nameof(IResourceService), Fake.Of<IResourceService>(out Resources));
-            var data = Fake.Of<IDataLayer>("HomeBaseData", Fake.Of<IHomeBaseData>("InternalOrderDataSet", Orders), "Synchronizations", Fake.Of<CALVENIA.HomeBase.cs.ISynchronizations>());
+            var services = Fake.Of<IServiceManager>(new object[] { nameof(IResourceService), Fake.Of<IResourceService>(out Resources) }.Concat(moreServices).ToArray());
+            data = data ?? Fake.Of<IDataLayer>("HomeBaseData", Fake.Of<IHomeBaseData>("InternalOrderDataSet", Orders), "Synchronizations", Fake.Of<CALVENIA.HomeBase.cs.ISynchronizations>());
 
             var manager = new PluginManager();
             manager.LoadFromFile(Path.Combine(Path.GetDirectoryName(typeof(LoadedTAsync).Assembly.Location), "CALVENIA.TAsync.dll"), typeof(CALVENIA.Interfaces.IPlugin));

@@ -23,9 +23,10 @@ namespace CALVENIA.Tests.TaSync
         {
             var order = new OrderData { DeviceOrderId = id, OrderString = "W" + id, CustomerName = "Haulage", Cookie = cookie, Status = 2, CreateTime = 132000000000000000 };
             order.Vehicle.RegNumber = "ABC" + id;
+            order.Vehicle.ChassiNumber = order.Vehicle.Manufacturer = order.Vehicle.ModelYear = "";
             var frame = new CALVENIA.TAsync.Frame { FrameNumber = 1 };
             var axle = new CALVENIA.TAsync.Axle { AxleNumber = 1, TotalToe = 0.25 };
-            axle.LeftWheel.Tires.Add(new CALVENIA.TAsync.Tire { TireNumber = 1, Maker = "Tyre", Pressure = 8.5 });
+            axle.LeftWheel.Tires.Add(new CALVENIA.TAsync.Tire { TireNumber = 1, Maker = "Tyre", Model = "", Pressure = 8.5 });
             frame.Axles.Add(axle);
             order.Vehicle.Frames.Add(frame);
             return order;
