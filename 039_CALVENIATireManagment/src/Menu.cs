@@ -61,7 +61,7 @@ namespace CALVENIA.TireManagment
 
 		public TireInfoModel _tireInfoModel = new TireInfoModel();
 		private VectorAxleList.AxleList _axleList = new VectorAxleList.AxleList();
-		public PluginFunctionality Functionality { get; } = PluginFunctionality.TireManager;
+		public PluginFunctionality Functionality { get; } = PluginFunctionality.TireManagement;
 		public IPluginHost PluginHost
 		{
 			get

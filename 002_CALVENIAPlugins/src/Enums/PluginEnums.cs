@@ -51,7 +51,6 @@ namespace CALVENIA.Plugins.Enums
         RunOutCalibration = 1L << 32,
         RunOutNormal = 1L << 33,
         Tire = 1L << 34,
-        TireManager = 1L << 35,
         TireMeasure = 1L << 36,
         ToeCamber = 1L << 37,
         Tool = 1L << 38,

@@ -124,7 +124,7 @@ public static class ToolBarManager
                 tooltip = lang.Itrack2Settings;
                 break;
 
-            case PluginFunctionality.TireManager:
+            case PluginFunctionality.TireManagement:
                 tooltip = lang.TireManagerCaption;
                 break;
 

@@ -16,9 +16,10 @@ using Xunit;
 namespace CALVENIA.Tests.TireManagment
 {
     /// <summary>
-    /// The tyre editor's model on 035's SQLite Tires table, with a host (033 is not built yet) handing over the data
-    /// layer and a translation. The plug-in control, the menu with the scan flow, axle views, converters and
-    /// validation rules are WPF types, which Mono cannot load.
+    /// The tyre editor's model on 035's SQLite Tires table, with a host (033's ServiceManager.Services starts WPF
+    /// services, which Mono cannot load) handing over the data layer and a translation. The plug-in control and
+    /// the menu (vehicle sync, axle navigation, scan flow), the axle overviews, converters, validation rules and
+    /// 040's report content are WPF types or hold them.
     /// </summary>
     public class TireManagerTests : SqliteDatabaseTest
     {
