@@ -441,7 +441,7 @@ namespace CALVENIA.HomeBase.Data
                         TiresAdapter.Update(_dsOrders);
 
                         // Lookup and criteria tables are saved after the order tree, then frame
-                        // points and the driver-assistance tables.
+                        // points, frame members and the driver-assistance tables.
                         SynchronizationsAdapter.Update(_dsOrders);
                         UpdatesAdapter.Update(_dsOrders);
                         PrioritysAdapter.Update(_dsOrders);
@@ -457,6 +457,7 @@ namespace CALVENIA.HomeBase.Data
                         WheelsCriteriaAdapter.Update(_dsOrders);
 
                         FramePointsAdapter.Update(_dsOrders);
+                        using (var frameMembersAdapter = new FrameMembers()) frameMembersAdapter.Update(_dsOrders);
                         // Adas
                         AdasMeasurementsAdapter.Update(_dsOrders);
                         AdasMeasurementValuesAdapter.Update(_dsOrders);

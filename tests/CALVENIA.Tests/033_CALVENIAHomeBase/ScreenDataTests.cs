@@ -68,6 +68,14 @@ namespace CALVENIA.Tests.HomeBaseProgram
             Assert.Null(_os.dsOrders.Orders.FindByOrderId(order));
         }
 
+        // DefinitionFrameConfigurationViewModel.Save: each frame component's distance becomes a frame member of the vehicle.
+        [Fact]
+        public void FrameDefinition_FrameMembersAreSavedToTheDatabase()
+        {
+            _os.FrameMembers.Add(1, 1234.5);
+            Assert.Contains(new CALVENIA.HomeBase.ds.FrameMembers().FindByVehicleCriteria(1), m => m.Distance == 1234.5);
+        }
+
         // WPFOrderComments: shown with the current order's comments, hidden writes them back.
         [Fact]
         public void OrderComments_AreWrittenBackToTheCurrentOrder()
