@@ -63,7 +63,7 @@ namespace CALVENIA.Tests.CamAligner
         }
     }
 
-    public class SimulatedFlowTests : IClassFixture<SimulatorFixture>
+    public partial class SimulatedFlowTests : CamAlignerOrder, IClassFixture<SimulatorFixture>
     {
         private readonly SimulatorFixture _sim;
 
@@ -165,17 +165,7 @@ namespace CALVENIA.Tests.CamAligner
         /// <summary>Hands the inclinometer's next reading to the page.</summary>
         protected InclinometerMessage Deliver()
         {
-            InclinometerMessage incl = null;
-            EventHandler<InclinometerMessage> onIncl = (s, e) => incl = e;
-            _sim.Api.OnInclinometerMessage += onIncl;
-            var reply = new byte[] { 20, 0, 7, 0, 55, 0, 0, 0, 1, 0, 3, 4, 0, 0, 0 };
-            reply[14] = reply.Take(14).Aggregate((byte)0, (c, b) => (byte)(c ^ b));
-            Assert.True(_sim.WaitFor(() =>
-            {
-                if (UdpServerDevice.Remotes.TryGetValue(SimulatorFixture.InclId, out var r) && r.ReturnPackageType == (PackageType)20) r.SetData(reply);
-                return incl != null;
-            }));
-            _sim.Api.OnInclinometerMessage -= onIncl;
+            var incl = AdjustTests.Read(_sim);
             _page?.Invoke(_sim.Api, incl);
             return incl;
         }
@@ -254,7 +244,7 @@ namespace CALVENIA.Tests.CamAligner
     /// The adjust screen with two heads on the simulator (the fixture's on the left front target, a
     /// second one on the right front), their messages handed to the page as the controller raises them.
     /// </summary>
-    public class AdjustTests : CamAlignerOrder, IClassFixture<SimulatorFixture>, IDisposable
+    public partial class AdjustTests : CamAlignerOrder, IClassFixture<SimulatorFixture>, IDisposable
     {
         const int RightCam = 0x10C;
         private readonly SimulatorFixture _sim;

@@ -144,7 +144,7 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
         {
             return deviceType switch
             {
-                DeviceType.Camera => CamerasFileName,
+                DeviceType.Camera or DeviceType.RadarAdapter => CamerasFileName,
                 DeviceType.Inclinometer => InclinometersFileName,
                 _ => throw new ArgumentException("Invalid device type"),
             };
