@@ -5,15 +5,18 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.Driver;
 using CallaRio.CameraController.Adapter.Enums;
+using CallaRio.CameraController.Adapter.Interfaces;
 using CallaRio.CameraController.Adapter.Messages;
 using CallaRio.CameraController.Adapter.Modules;
 using CallaRio.CameraController.Adapter.Simulator.Models;
+using CallaRio.CameraController.Controller;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Controller.Enums;
 using Xunit;
@@ -164,6 +167,63 @@ namespace CALVENIA.Tests.CameraController
             var camber = _sim.Api.CalibrateInclinometer(new InclinometerCalibrationDTO(SimulatorFixture.InclId, level, level), true);
             Assert.Equal(DeviceCalibrationResultType.Success, camber.Value.ResultResultType);
             Assert.Equal(-System.Math.Asin(0.01), camber.Value.InclinometerCalibrationFactor.Delta, 6);
+        }
+
+        private CameraDataMessage Read(TargetType type, double alpha, double beta, double inclX)
+        {
+            lock (_sim.Cam)
+            {
+                _sim.Cam.Targets[0].TargetType = (byte)type;
+                _sim.Cam.Targets[0].Alpha = alpha;
+                _sim.Cam.Targets[0].Beta = beta;
+                _sim.Cam.InclX = inclX;
+            }
+            return _sim.Next(m => m.GotTarget && m.T.Target == type && System.Math.Abs(m.T.Beta - beta) < 1e-6 && System.Math.Abs(m.T.Alfa - alpha) < 1e-6 && System.Math.Abs(m.Incl.X - inclX) < 1e-6);
+        }
+
+        [Fact]
+        public void FieldCalibration_DryRun_RealHead_DeviationOutOfBounds()
+        {
+            // The only step off the program's path: the simulator-paired head gets the name a head on a
+            // radio server gets (Controller.CreateCamera), so its readings are computed and validated.
+            var controller = typeof(ControllerApi).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_sim.Api);
+            var cameras = (IDictionary<int, ITCCamera>)controller.GetType().GetField("_cameras", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+            var description = typeof(RemoteDevice).GetProperty("Description");
+            var camera = cameras[SimulatorFixture.CamId];
+            description.SetValue(camera, "camera");
+            try
+            {
+                var incl = _sim.Api.GetCurrentCameraInclCalibration(SimulatorFixture.CamId).Value;
+                var cam = _sim.Api.GetCurrentCameraCalibration(SimulatorFixture.CamId).Value;
+                // Up and down differ in beta only: rotation factor 0, so DeltaAlfa = (horizontal - upside-down alfa) / 2;
+                // camber is the mean of the up and upside-down inclinometer X (0.01 and -0.01 give 0).
+                var up = Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.1, 0.01);
+                var down = Read(TargetType.FRONT_LEFT_OVER, 0.02, -0.1, 0.01);
+                var horizontal = Read(TargetType.FRONT_LEFT_UNDER, 0.02, 0.05, 0.01);
+                var far = Read(TargetType.FRONT_LEFT_OVER, 0.01, 0.05, -0.01); // DeltaAlfa 0.005 > 0.002
+                var near = Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.05, -0.01);
+
+                var failed = _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, up, down, horizontal, far, incl, cam)).Result.Value;
+                Assert.Equal(DeviceCalibrationResultType.Failed, failed.ResultResultType);
+                Assert.Equal($"AlfaError can not be above {0.002}", failed.Message);
+                Assert.Equal(-0.005, failed.CameraCalibrationFactor.AlfaError, 6);
+
+                var ok = _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, up, down, horizontal, near, incl, cam)).Result.Value;
+                Assert.Equal(DeviceCalibrationResultType.Success, ok.ResultResultType);
+                Assert.Equal(0, ok.CameraCalibrationFactor.DeltaAlfa, 6);
+                Assert.Equal(0, ok.InclinometerCalibrationFactor.Delta, 6);
+            }
+            finally
+            {
+                description.SetValue(camera, "simulated camera");
+                CalibrationController.AlfaHasComparableDeviation = false;
+                lock (_sim.Cam)
+                {
+                    _sim.Cam.Targets[0].Alpha = 0.02;
+                    _sim.Cam.Targets[0].Beta = 0.1;
+                    _sim.Cam.InclX = 0.01;
+                }
+            }
         }
 
         [Fact]
