@@ -88,13 +88,13 @@ namespace CALVENIA.Tests.Communication
             var jbc = new JBC();
             var sim = Simulator(() => jbc.Open("sim1"));
             var got = new List<JBC.OnMessageEventArgs>();
-            jbc.OnMessage += (s, e) => got.Add(e);
+            jbc.OnMessage += (s, e) => { lock (got) got.Add(e); };
 
             Assert.True(jbc.SendMessage(JBC_Command.BATTERY_STATUS));
             Assert.Equal(0x63, Receive(sim, 9)[5]);
             sim.Send(Frame(0x63, 0x63, 85));
 
-            Assert.True(SpinWait.SpinUntil(() => got.Count == 1, 5000));
+            Assert.True(SpinWait.SpinUntil(() => { lock (got) return got.Count == 1; }, 5000)); // the reply is raised on the reader's thread
             Assert.Equal(JBC_Command.Battery, got[0].Command);
             Assert.Equal(85, got[0].Values[0]);
         }
@@ -105,12 +105,12 @@ namespace CALVENIA.Tests.Communication
             var laser = new DistanceLaser();
             var sim = Simulator(() => laser.Open("sim2"));
             var got = new List<DistanceLaser.OnMessageEventArgs>();
-            laser.OnMessage += (s, e) => got.Add(e);
+            laser.OnMessage += (s, e) => { lock (got) got.Add(e); };
 
             Assert.True(laser.SendMessage(LASER_Command.Measure));
             Assert.Equal("S", Encoding.ASCII.GetString(Receive(sim, 1)));
             sim.Send(Encoding.ASCII.GetBytes("31..+0000012345\0"));
-            Assert.True(SpinWait.SpinUntil(() => got.Count == 1, 5000));
+            Assert.True(SpinWait.SpinUntil(() => { lock (got) return got.Count == 1; }, 5000)); // the reply is raised on the reader's thread
             Assert.Equal(LASER_Statuscode.SUCCESS, got[0].Status);
             Assert.Equal(1234.5, got[0].Values[0]);
 
