@@ -4,7 +4,6 @@ using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
 using CALVENIA.CamAligner;
-using CALVENIA.CamAligner.Pages.AlignCaster;
 using CALVENIA.CamAligner.Pages.RadarCalib;
 using CALVENIA.CamAligner.Pages.SteeringWheelInc;
 using CALVENIA.CamAligner.Pages.SteeringWheelSensor;
@@ -33,7 +32,8 @@ namespace CALVENIA.Tests.CamAligner
         internal static InclinometerMessage Read(SimulatorFixture sim, byte x = 0, byte y = 1)
         {
             InclinometerMessage incl = null;
-            EventHandler<InclinometerMessage> onIncl = (s, e) => incl = e;
+            // The reply may be handed over more than once before it is read: only a message with these values counts.
+            EventHandler<InclinometerMessage> onIncl = (s, e) => { if (e.ParsedData.Incl.X == x && e.ParsedData.Incl.Y == y) incl = e; };
             sim.Api.OnInclinometerMessage += onIncl;
             var reply = new byte[] { 20, 0, 7, 0, 55, 0, x, 0, y, 0, 3, 4, 0, 0, 0 };
             reply[14] = reply.Take(14).Aggregate((byte)0, (c, b) => (byte)(c ^ b));
@@ -56,6 +56,53 @@ namespace CALVENIA.Tests.CamAligner
             device["add_CameraMessage"] = (Action<EventHandler<CameraMessage>>)(h => sim.Api.OnCameraMessage += h);
             device["remove_CameraMessage"] = (Action<EventHandler<CameraMessage>>)(h => sim.Api.OnCameraMessage -= h);
             Global.TCDeviceService = Host.Of<ITCDeviceService>(device);
+        }
+
+        /// <summary>
+        /// Steering wheel level: the inclinometer calibration waits for a level stand and stores the
+        /// head's vertical zero through the controller; once adjusting, the steering wheel angle is
+        /// the direction of the inclinometer reading in its X-Y plane.
+        /// </summary>
+        [Fact]
+        public async Task SteeringWheelInc_CalibratesOnALevelStandAndReadsTheWheelAngle()
+        {
+            EventHandler<InclinometerMessage> incl = null;
+            (InclinometerCalibrationDTO, bool) calibrated = default;
+            Use(_sim, new Dictionary<string, object>
+            {
+                ["add_InclinometerMessage"] = (Action<EventHandler<InclinometerMessage>>)(h => incl = h),
+                ["remove_InclinometerMessage"] = (Action<EventHandler<InclinometerMessage>>)(h => incl = null),
+                ["CalibrateInclinometerSteeringWheel"] = (Func<InclinometerCalibrationDTO, bool, ApiParameter<CameraCalibrationResult>>)((c, dry) => { calibrated = (c, dry); return _sim.Api.CalibrateInclinometerSteeringWheel(c, dry); }),
+            }, "SWCalibrationLevelStand", "SWCalibrationPlacement", "Label_CalOk", "SWAttachInclinometer", "Skip", "Label_StoreCalibration", "Button_Next");
+            await Global.DbHandler.LoadAsync(true);
+            var axle = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.CurrentAxle;
+            axle.LeftWheel.Toe = axle.RightWheel.Toe = 0.5;
+            axle.LeftWheel.Camber = axle.RightWheel.Camber = 0.2;
+            var page = new SteeringWheelIncPage_ViewModel();
+            await page.ActivateAsync();
+            try
+            {
+                page.NextCommand.Execute(true);
+                var tilted = Read(_sim, 1, 1);
+                incl(_sim.Api, tilted);
+                Assert.False(page.IsNextEnabled);
+                var level = Read(_sim, 0, 0);
+                incl(_sim.Api, level);
+                Assert.True(page.IsNextEnabled);
+                page.NextCommand.Execute(null);
+                Assert.Equal((SimulatorFixture.InclId, level.ParsedData, false), (calibrated.Item1.Id, calibrated.Item1.TurnedUp, calibrated.Item2));
+                page.NextCommand.Execute(null);
+                page.NextCommand.Execute(null);
+                Assert.True(_sim.WaitFor(() => page.IsRelativeEnabled));
+                page.NextCommand.Execute(AlignState.Relative);
+                Assert.Equal("AdjustAndSave", page.CurrentStepName);
+                incl(_sim.Api, tilted);
+                Assert.Equal(3 * Math.PI / 4 * 1000, page.AfterMeasurement.SteeringWheel, 3);
+            }
+            finally
+            {
+                await page.DeActivateAsync();
+            }
         }
     }
 
