@@ -27,6 +27,7 @@ namespace CallaRio.CameraController.Adapter.Modules
     public abstract class RemoteDevice : IConnectedDevice, IDisposable
     {
         private const int TickMs = 20;
+        private static readonly object DispatchLock = new object();
         private readonly IRemoteDeviceConnector _connector;
         private readonly ConcurrentQueue<WriteE2PackageSendModel> _eepromWrites = new ConcurrentQueue<WriteE2PackageSendModel>();
         private readonly Queue<Vector3D> _inclinometerFilter = new Queue<Vector3D>();
@@ -41,7 +42,9 @@ namespace CallaRio.CameraController.Adapter.Modules
             Logger = logger;
             State = ModuleStateType.INIT_WAIT_EE;
             ModuleVersion = string.Empty;
-            ConnectorAdapter = new ConnectorAdapter(connector, HandlePackage);
+            // Each head polls on its own thread, but the pages keep the heads' latest messages in
+            // plain fields and dictionaries: the heads' replies are handled one at a time.
+            ConnectorAdapter = new ConnectorAdapter(connector, package => { lock (DispatchLock) HandlePackage(package); });
             CamCalib = new CamCalib(new double[19], 0, 0, 0);
             InclCalib = new InclinomterCalib(Matrix4D.Identity, new Vector4D(), Vector3D.Zero, Vector3D.Zero, 0);
             GyroCalib = new GyroCalib();

@@ -4,6 +4,8 @@ using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
 using CALVENIA.CamAligner;
+using CALVENIA.CamAligner.Pages.AdasAccRadarReference;
+using CALVENIA.CamAligner.Pages.AlignCaster;
 using CALVENIA.CamAligner.Pages.RadarCalib;
 using CALVENIA.CamAligner.Pages.SteeringWheelInc;
 using CALVENIA.CamAligner.Pages.SteeringWheelSensor;
@@ -58,6 +60,41 @@ namespace CALVENIA.Tests.CamAligner
             Global.TCDeviceService = Host.Of<ITCDeviceService>(device);
         }
 
+        CameraDataMessage Left(Func<CameraDataMessage, bool> wanted) => _sim.Next(m => m.SenderId == SimulatorFixture.CamId && wanted(m));
+
+        /// <summary>
+        /// Caster adjust: from Next on, each wheel's caster is the current axle's stored caster moved
+        /// by as much as its head's beta has turned; cross caster is left minus right.
+        /// </summary>
+        [Fact]
+        public async Task AlignCaster_CasterFollowsEachHeadsBeta()
+        {
+            Use(_sim, new Dictionary<string, object>(), "CA_Align_HelpTexts_3", "CA_Align_HelpTexts_7");
+            await Global.DbHandler.LoadAsync(true);
+            var axle = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.CurrentAxle;
+            axle.LeftWheel.Caster = 3;
+            axle.RightWheel.Caster = 2.5;
+            double start = Left(m => m.Incl.Y == 0).Incl.Beta;
+            var page = new AlignCasterPage_ViewModel();
+            await page.ActivateAsync();
+            try
+            {
+                Assert.True(_sim.WaitFor(() => page.IsNextButtonEnabled));
+                page.NextCommand.Execute(null);
+                lock (_sim.Cam) _sim.Cam.InclY = 0.1;
+                double turned = (Left(m => Math.Abs(m.Incl.Y - 0.1) < 1e-6).Incl.Beta - start) * 1000;
+                // Cross caster is set last of the three.
+                Assert.True(_sim.WaitFor(() => Math.Abs(page.AfterMeasurement.CrossCaster - 0.5 - turned) < 1e-6));
+                Assert.Equal(3 + turned, page.AfterMeasurement.LeftCaster, 6);
+                Assert.Equal(2.5, page.AfterMeasurement.RightCaster, 6);
+            }
+            finally
+            {
+                lock (_sim.Cam) _sim.Cam.InclY = 0;
+                await page.DeActivateAsync();
+            }
+        }
+
         /// <summary>
         /// Steering wheel level: the inclinometer calibration waits for a level stand and stores the
         /// head's vertical zero through the controller; once adjusting, the steering wheel angle is
@@ -101,6 +138,39 @@ namespace CALVENIA.Tests.CamAligner
             }
             finally
             {
+                await page.DeActivateAsync();
+            }
+        }
+
+        /// <summary>
+        /// Radar reference: the head whose button is pressed stands at the radar, the other at the
+        /// reference axle; the parallelism to adjust is their angle difference (at equal distance the
+        /// reflector offsets cancel) plus the reference axle's left toe and out-of-square.
+        /// </summary>
+        [Fact]
+        public async Task AccRadarReference_ParallelismFromBothHeadsAndTheReferenceAxle()
+        {
+            Use(_sim, new Dictionary<string, object>(), "CA_RadarReference_HelpTexts_8", "CA_RadarReference_HelpTexts_1", "CA_RadarReference_HelpTexts_2");
+            await Global.DbHandler.LoadAsync(true);
+            var reference = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.Axles.First(a => a.ReferenceAxle);
+            reference.OutOfSquare = 1;
+            reference.LeftWheel.Toe = 0.5;
+            lock (_sim.Cam) _sim.Cam.Targets[0].Alpha = 0.02;
+            var page = new AccRadarReference_ViewModel();
+            await page.ActivateAsync();
+            try
+            {
+                page.NextCommand.Execute(null);
+                // The page pairs the heads from the messages it has had: the press comes once it has had both.
+                foreach (int id in new[] { SimulatorFixture.CamId, RightCam, SimulatorFixture.CamId, RightCam }) _sim.Next(m => m.SenderId == id);
+                lock (_right) _right.TopButton = true;
+                Assert.True(_sim.WaitFor(() => page.CurrentStepName == "AdjustParallelism"));
+                lock (_right) { _right.TopButton = false; _right.Targets[0].Alpha = 0.03; }
+                Assert.True(_sim.WaitFor(() => Math.Abs(page.AdjustedParallelismAngleDeg - (0.02 - 0.03 + 0.0015) * 180 / Math.PI) < 1e-6));
+            }
+            finally
+            {
+                lock (_right) _right.Targets[0].Alpha = 0.02;
                 await page.DeActivateAsync();
             }
         }

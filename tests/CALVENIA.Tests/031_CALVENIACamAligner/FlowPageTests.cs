@@ -250,10 +250,12 @@ namespace CALVENIA.Tests.CamAligner
         private readonly SimulatorFixture _sim;
         private readonly CamData _right = new CamData { Index = RightCam, InclX = 0.01, InclZ = 1, Targets = { new SimTarget { Alpha = 0.02, Beta = 0.1, Z = 2, TargetType = (byte)TargetType.FRONT_RIGHT_OVER } } };
         private readonly System.Threading.Timer _timer;
+        private readonly EventHandler<CameraMessage> _fixtureHandlers;
 
         public AdjustTests(SimulatorFixture sim)
         {
             _sim = sim;
+            _fixtureHandlers = sim.Api.OnCameraMessage;
             _sim.Api.SpecifyAsType(RightCam, DeviceType.Camera);
             var serializer = new System.Xml.Serialization.XmlSerializer(typeof(SimData));
             var sender = new System.Net.Sockets.UdpClient();
@@ -270,6 +272,9 @@ namespace CALVENIA.Tests.CamAligner
 
         public new void Dispose()
         {
+            // The caster page lets go of the camera messages only on its exit step, not when it is
+            // left as a test leaves it; the next test's page does not share the controller with it.
+            _sim.Api.OnCameraMessage = _fixtureHandlers;
             _timer.Dispose();
             base.Dispose();
         }

@@ -69,8 +69,15 @@ namespace CALVENIA.Tests.CameraController
         public CameraDataMessage Next(Func<CameraDataMessage, bool> wanted)
         {
             Last = null;
-            Assert.True(WaitFor(() => Last != null && wanted(Last.ParsedData)));
-            return Last.ParsedData;
+            // Taken once: with two heads the next message may already be the other head's.
+            CameraMessage found = null;
+            Assert.True(WaitFor(() =>
+            {
+                var m = Last;
+                if (found == null && m != null && wanted(m.ParsedData)) found = m;
+                return found != null;
+            }));
+            return found.ParsedData;
         }
 
         public void Dispose()
