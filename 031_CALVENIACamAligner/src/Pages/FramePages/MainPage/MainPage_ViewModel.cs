@@ -144,8 +144,9 @@ namespace CALVENIA.CamAligner.Pages.FramePages.MainPage
                 var pair = CreatePointModels(rearPoints);
                 var bundle = new PointsMeasurementPointBundle(pair.Item1, pair.Item2);
 
+                // The front width is kept on group 1, where the measurement page reads it back.
                 var frameInformation = new PointsMeasurementFrameInformation(
-                    rearPoints.First().ScaleValue,
+                    pointsGroupedByFrame[1].First().ScaleValue,
                     frontPoints.First().ScaleValue,
                     currentFrame.ScaleDist
                 );
