@@ -313,7 +313,7 @@ public class AdasTorronixPage_ViewModel : MeasurementFlowViewModelBase<AdasTorro
   private void EnterLeftNear()
   {
     _wantedTargetType = TargetType.LeftRear;
-    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(true, false, true, false, true, true).Build());
+    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(false, true, true, false, true, true).Build());
 
     IsNextEnabled = false;
     IsHtmlContainerActive = true;
@@ -323,7 +323,7 @@ public class AdasTorronixPage_ViewModel : MeasurementFlowViewModelBase<AdasTorro
   private void EnterLeftFar()
   {
     _wantedTargetType = TargetType.LeftFront;
-    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(false, true, true, false, true, true).Build());
+    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(true, false, true, false, true, true).Build());
 
     IsNextEnabled = false;
     IsHtmlContainerActive = true;
@@ -333,7 +333,7 @@ public class AdasTorronixPage_ViewModel : MeasurementFlowViewModelBase<AdasTorro
   private void EnterRightNear()
   {
     _wantedTargetType = TargetType.RightRear;
-    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(true, false, false, true, true, true).Build());
+    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(false, true, false, true, true, true).Build());
 
     IsNextEnabled = false;
     IsHtmlContainerActive = true;
@@ -343,7 +343,7 @@ public class AdasTorronixPage_ViewModel : MeasurementFlowViewModelBase<AdasTorro
   private void EnterRightFar()
   {
     _wantedTargetType = TargetType.RightFront;
-    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(false, true, false, true, true, true).Build());
+    DeviceService.ApplyCameraConfiguration(new CameraConfigurationBuilder().WithDefault().WithCameraRuleTargets(true, false, false, true, true, true).Build());
 
     IsNextEnabled = false;
     IsHtmlContainerActive = true;
