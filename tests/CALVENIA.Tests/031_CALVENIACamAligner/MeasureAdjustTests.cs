@@ -321,6 +321,24 @@ namespace CALVENIA.Tests.CamAligner
             }
         }
 
+        /// <summary>The truck and trailer reference buttons leave the axle selection as the HTML's choice does.</summary>
+        [Fact]
+        public async Task AlignArticulated_ReferenceButtonLeavesTheAxleSelection()
+        {
+            AdjustTests.Use(_sim, new Dictionary<string, object>(), Enumerable.Range(1, 9).Select(i => "CA_ArticulatedVehicle_HelpTexts_" + i).ToArray());
+            var page = new CALVENIA.CamAligner.Pages.AlignArticulated.AlignArticulatedPage_ViewModel();
+            await page.ActivateAsync();
+            try
+            {
+                page.SelectTrailerReferenceCommand.Execute(null);
+                Assert.True(_sim.WaitFor(() => page.CurrentStepName == "Step2MountAndAim"));
+            }
+            finally
+            {
+                await page.DeActivateAsync();
+            }
+        }
+
         /// <summary>
         /// Toe and camber with roll: after the four wheel readings each side's rear target is seen
         /// again once the vehicle has rolled half a wheel turn; toe and camber come from the roll

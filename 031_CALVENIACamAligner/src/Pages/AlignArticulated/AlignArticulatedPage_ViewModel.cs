@@ -424,7 +424,7 @@ namespace CALVENIA.CamAligner.Pages.AlignArticulated
         {
             _selectedAxle = axle;
 
-            await StateMachine.FireAsync(Trigger.Next);
+            await StateMachine.FireAsync(Trigger.AxleSelected);
         }
         #endregion
         #region Implement abstract functions
