@@ -20,6 +20,13 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
 
         public event System.EventHandler<bool> ActiveChanged;
 
+        /// <summary>An axle of the selection list hands itself to its Click, as the list's items expect.</summary>
+        private void AxleItem_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            var item = (WPFUtilities.AxleTypeBase)((System.Windows.FrameworkElement)sender).DataContext;
+            item.Click?.Invoke(item);
+        }
+
         public bool Active
         {
             get => this._active;
