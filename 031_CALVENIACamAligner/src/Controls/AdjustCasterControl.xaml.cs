@@ -18,8 +18,8 @@ namespace CALVENIA.CamAligner.Controls {
     /// The sliders bind one way and are disabled, so these values only move the slider position.
     /// User input never writes back.
     /// </summary>
-    public readonly static DependencyProperty LeftSliderValueProperty = DependencyProperty.Register("LeftSliderValue", typeof(double), typeof(AdjustCasterControl), new PropertyMetadata(null));
-    public readonly static DependencyProperty RightSliderValueProperty = DependencyProperty.Register("RightSliderValue", typeof(double), typeof(AdjustCasterControl), new PropertyMetadata(null));
+    public readonly static DependencyProperty LeftSliderValueProperty = DependencyProperty.Register("LeftSliderValue", typeof(double), typeof(AdjustCasterControl), new PropertyMetadata(0.0));
+    public readonly static DependencyProperty RightSliderValueProperty = DependencyProperty.Register("RightSliderValue", typeof(double), typeof(AdjustCasterControl), new PropertyMetadata(0.0));
     /// <summary>
     /// The registered name is "LeftTextValue", not "LeftText". XAML bindings use this registered
     /// name, so it must stay equal to the CLR property name.
