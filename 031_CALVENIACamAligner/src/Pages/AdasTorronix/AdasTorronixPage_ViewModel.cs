@@ -640,6 +640,7 @@ public class AdasTorronixPage_ViewModel : MeasurementFlowViewModelBase<AdasTorro
     ConversionValues = Enum.GetValues(typeof(States)).Cast<States>().ToDictionary(state => state.ToString(), StateToIndex);
 
     ObservableVehicleModelData = new ObservableCollection<VehicleModelDataEntry>(VehicleModelDataHandler.GetVehicleModelDataList());
+    NotifyPropertyChanged(nameof(ObservableVehicleModelData));
     // Setting this to null before Reset and Init keeps a selection from a previous run from
     // enabling Next.
     SelectedVehicleModelData = null;
