@@ -1256,6 +1256,7 @@ internal class AdasFLRFLC_ViewModel : MeasurementFlowViewModelBase<AdasFLRFLC_Vi
         GetConversionValues();
         ObservableVehicleModelData = new ObservableCollection<VehicleModelDataEntry>(
             VehicleModelDataHandler.GetVehicleModelDataList());
+        NotifyPropertyChanged(nameof(ObservableVehicleModelData));
         SelectedVehicleModelData = null;
         if (Global.CurrentRunMode == Global.RunMode.Debug) 
         {
