@@ -50,13 +50,12 @@ namespace CALVENIA.Tests.CamAligner
             }
         }
 
-        private static object Get(object page, string name) => page.GetType().GetProperty(name).GetValue(page);
         private static void Set(object page, string name, object value) => page.GetType().GetProperty(name).SetValue(page, value);
-        private static void Command(object page, string name, object parameter = null) => ((ICommand)Get(page, name)).Execute(parameter);
-        private static object[] Shown(object page) => ((FLRFLCHtmlAction)Get(page, "HtmlAction")).SecondaryJsFuncArgs;
+        private static void Command(object page, string name, object parameter = null) => ((ICommand)AdjustTests.Get(page, name)).Execute(parameter);
+        private static object[] Shown(object page) => ((FLRFLCHtmlAction)AdjustTests.Get(page, "HtmlAction")).SecondaryJsFuncArgs;
 
         private static void Pick(object page, VehicleType type) =>
-            Set(page, "SelectedVehicleModelData", ((IEnumerable<VehicleModelDataEntry>)Get(page, "ObservableVehicleModelData")).Single(m => m.Type == type));
+            Set(page, "SelectedVehicleModelData", ((IEnumerable<VehicleModelDataEntry>)AdjustTests.Get(page, "ObservableVehicleModelData")).Single(m => m.Type == type));
 
         /// <summary>
         /// FLR/FLC, radar: the model chosen and the radar sensor picked, the radar's height typed in
@@ -75,16 +74,16 @@ namespace CALVENIA.Tests.CamAligner
                 Assert.Equal(new object[] { "FLC", "FLR" }, Shown(page));
                 Set(page, "CameraSensor", false);
                 Command(page, "NextCommand");
-                Assert.Equal("RadarDistance", Get(page, "CurrentStepName"));
+                Assert.Equal("RadarDistance", AdjustTests.Get(page, "CurrentStepName"));
                 Set(page, "FloorToRadarDistance", "1250");
                 Command(page, "NextCommand");
                 Assert.Equal(new object[] { "1000mm", "vehiclefront" }, Shown(page));
                 Command(page, "NextCommand");
                 Command(page, "NextCommand");
-                Assert.Equal(new object[] { "MeasureLeftNear", "left", "near" }, new[] { Get(page, "CurrentStepName") }.Concat(Shown(page)));
+                Assert.Equal(new object[] { "MeasureLeftNear", "left", "near" }, new[] { AdjustTests.Get(page, "CurrentStepName") }.Concat(Shown(page)));
                 Command(page, "PreviewCommand", 12);
                 Assert.Equal(new object[] { "radar", "#005599", "550mm", "fromedge" }, Shown(page));
-                Assert.Equal(VehicleType.Bus, ((FLRFLCHtmlAction)Get(page, "HtmlAction")).VehicleType);
+                Assert.Equal(VehicleType.Bus, ((FLRFLCHtmlAction)AdjustTests.Get(page, "HtmlAction")).VehicleType);
             }
             finally
             {
@@ -102,14 +101,14 @@ namespace CALVENIA.Tests.CamAligner
         {
             var page = await FlrFlcPage(AdasSensorTypes.SensorTypes.FLS_LPOS, double.NaN);
             Pick(page, VehicleType.Truck);
-            Assert.False((bool)Get(page, "IsNextEnabled"));
+            Assert.False((bool)AdjustTests.Get(page, "IsNextEnabled"));
             await page.DeActivateAsync();
 
             page = await FlrFlcPage(AdasSensorTypes.SensorTypes.FLS_LPOS, 1);
             try
             {
                 Pick(page, VehicleType.Truck);
-                Assert.True((bool)Get(page, "IsNextEnabled"));
+                Assert.True((bool)AdjustTests.Get(page, "IsNextEnabled"));
                 Command(page, "NextCommand");
                 Assert.Equal(new object[] { "LPOS", "FLS" }, Shown(page));
                 Set(page, "CameraSensor", true);
@@ -117,7 +116,7 @@ namespace CALVENIA.Tests.CamAligner
                 Assert.Equal(new object[] { "1500 ±50mm", "wheeladapter" }, Shown(page));
                 Command(page, "NextCommand");
                 Command(page, "NextCommand");
-                Assert.Equal("MeasureLeftNear", Get(page, "CurrentStepName"));
+                Assert.Equal("MeasureLeftNear", AdjustTests.Get(page, "CurrentStepName"));
                 Command(page, "PreviewCommand", 11);
                 Assert.Equal(new object[] { "low", "blue", "1050 mm", "frompattern" }, Shown(page));
             }
@@ -125,17 +124,6 @@ namespace CALVENIA.Tests.CamAligner
             {
                 await page.DeActivateAsync();
             }
-        }
-
-        /// <summary>The next message seeing one target at the given angle and distance.</summary>
-        private CameraDataMessage Seen(TargetType target, double alpha, double z)
-        {
-            lock (_sim.Cam)
-            {
-                _sim.Cam.Targets.Clear();
-                _sim.Cam.Targets.Add(new SimTarget { Alpha = alpha, Beta = 0.1, Z = z, TargetType = (byte)target });
-            }
-            return _sim.Next(m => m.GotTarget && m.T.Target == target && System.Math.Abs(m.T.Alfa - alpha) < 1e-6 && System.Math.Abs(m.T.Z - z) < 1e-3);
         }
 
         /// <summary>
@@ -147,10 +135,10 @@ namespace CALVENIA.Tests.CamAligner
         [Fact]
         public void FlrFlcAndBraritia_AngleFromNearAndFarTargets()
         {
-            var near = new[] { Seen(TargetType.FRONT_LEFT_OVER, 0.02, 2), Seen(TargetType.FRONT_RIGHT_OVER, -0.03, 2) };
-            var far = new[] { Seen(TargetType.REAR_LEFT_OVER, 0.05, 4), Seen(TargetType.REAR_RIGHT_OVER, -0.01, 4) };
+            var near = new[] { See(TargetType.FRONT_LEFT_OVER, 0.02, z: 2), See(TargetType.FRONT_RIGHT_OVER, -0.03, z: 2) };
+            var far = new[] { See(TargetType.REAR_LEFT_OVER, 0.05, z: 4), See(TargetType.REAR_RIGHT_OVER, -0.01, z: 4) };
             var calc = new FLRFLCCalculation(near[0], far[0], near[1], far[1]);
-            var turned = new[] { Seen(TargetType.REAR_LEFT_OVER, 0.06, 4), Seen(TargetType.REAR_RIGHT_OVER, 0, 4) };
+            var turned = new[] { See(TargetType.REAR_LEFT_OVER, 0.06, z: 4), See(TargetType.REAR_RIGHT_OVER, 0, z: 4) };
             Assert.Equal(calc.StartAngleRadians + 0.01, calc.AdjustedAngle(turned[0], turned[1]), 6);
 
             var braritia = new BraritiaMeasureData(2) { LeftNear = near[0], LeftFar = far[0], RightNear = near[1], RightFar = far[1] };

@@ -74,16 +74,16 @@ namespace CALVENIA.Tests.CamAligner
             _sim.Api.ActivateCameras();
         }
 
-        /// <summary>The next message that sees the target (with that alpha and camera roll), or none.</summary>
-        private CameraDataMessage See(TargetType? target, double alpha = 0.02, double inclY = 0)
+        /// <summary>The next message that sees the target (with that alpha, camera roll and distance), or none.</summary>
+        private CameraDataMessage See(TargetType? target, double alpha = 0.02, double inclY = 0, double z = 2, double beta = 0.1)
         {
             lock (_sim.Cam)
             {
                 _sim.Cam.InclY = inclY;
                 _sim.Cam.Targets.Clear();
-                if (target != null) _sim.Cam.Targets.Add(new SimTarget { Alpha = alpha, Beta = 0.1, Z = 2, TargetType = (byte)target });
+                if (target != null) _sim.Cam.Targets.Add(new SimTarget { Alpha = alpha, Beta = beta, Z = z, TargetType = (byte)target });
             }
-            return _sim.Next(m => target == null ? !m.GotTarget : m.GotTarget && m.T.Target == target && System.Math.Abs(m.T.Alfa - alpha) < 1e-6 && System.Math.Abs(m.Incl.Y - inclY) < 1e-6);
+            return _sim.Next(m => target == null ? !m.GotTarget : m.GotTarget && m.T.Target == target && System.Math.Abs(m.T.Alfa - alpha) < 1e-6 && System.Math.Abs(m.Incl.Y - inclY) < 1e-6 && System.Math.Abs(m.T.Z - z) < 1e-6);
         }
 
         /// <summary>

@@ -101,15 +101,7 @@ namespace CALVENIA.Tests.CamAligner
         {
             try
             {
-                return seen.Select(t =>
-                {
-                    lock (_sim.Cam)
-                    {
-                        _sim.Cam.Targets.Clear();
-                        _sim.Cam.Targets.Add(new SimTarget { Alpha = t.alpha, Beta = t.beta, Z = t.z, TargetType = (byte)t.target });
-                    }
-                    return _sim.Next(m => m.GotTarget && m.T.Target == t.target && Math.Abs(m.T.Z - t.z) < 1e-6 && Math.Abs(m.T.Alfa - t.alpha) < 1e-6);
-                }).ToArray();
+                return seen.Select(t => See(t.target, t.alpha, z: t.z, beta: t.beta)).ToArray();
             }
             finally
             {

@@ -350,7 +350,7 @@ namespace CALVENIA.Tests.CamAligner
             // The roll beeps (WPF) before it calculates: the page gets its messages from the test.
             var device = new Dictionary<string, object>();
             AdjustTests.Use(_sim, device, "CA_ToeCamberRunOut_HelpTexts_8");
-            device["add_CameraMessage"] = device["remove_CameraMessage"] = (Action<EventHandler<CameraMessage>>)(h => { });
+            NoHandler(device);
             await Global.DbHandler.LoadAsync(true);
             var page = new ToeCamberRollPage_ViewModel();
             object Call(string method, params object[] args) => AdjustTests.Call(page, method, args);
