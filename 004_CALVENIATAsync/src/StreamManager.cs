@@ -149,7 +149,11 @@ namespace CALVENIA.TAsync
         }
           
         // GORD and ORDI replies carry data that may contain CR, so parsing waits for the Ctrl-Z
-        // terminator or a CR-terminated ERROR line.
+        // terminator or a CR-terminated ERROR line, which may already be in this chunk.
+        if (_reciveBuffer.StartsWith("GORD") || _reciveBuffer.StartsWith("ORDI"))
+        {
+          _parserIsInXMLmode = true;
+        }
         if (_parserIsInXMLmode)
         {
           Regex regXMLDataBodyEnd = new Regex("(GORD,OK,(?<device>\\d+),(?<xmldata>.*)\\cZ)|(GORD,ERROR,(?<device>\\d+),(?<error>\\d+)\r)",
@@ -170,13 +174,6 @@ namespace CALVENIA.TAsync
         }
         else
         {
-          // Entering data mode returns at once; the next chunk is checked against the terminator
-          // patterns.
-          if (_reciveBuffer.StartsWith("GORD") || _reciveBuffer.StartsWith("ORDI"))
-          {
-            _parserIsInXMLmode = true;
-            return;
-          }
           // Other replies are parsed once any CR has arrived.
           if (_reciveBuffer.Contains("\x0D"))
           TextParser(_reciveBuffer);
