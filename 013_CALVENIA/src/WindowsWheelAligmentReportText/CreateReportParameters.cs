@@ -957,14 +957,14 @@ namespace CALVENIA.WindowsWheelAligmentReportText
         }
 
         /// <summary>
-        /// This works like FormatData, but in the MillimeterPerMeterTHEIS unit it prints no sign
+        /// This works like FormatData, but in the MillimeterPerMeter unit it prints no sign
         /// for positive values: 1.25 gives "1.3".
         /// </summary>
         private string FormatParallellism(double value, bool showParantheses, CALVENIA.Math.AngleUnit unit, 
           double diameter, int DegreeDecimals = 1)
         {
             string str = string.Empty;
-            if (unit == CALVENIA.Math.AngleUnit.MillimeterPerMeterTHEIS)
+            if (unit == CALVENIA.Math.AngleUnit.MillimeterPerMeter)
             {
                 if (value < -1570 || value > 1570)
                 {
@@ -1216,9 +1216,9 @@ namespace CALVENIA.WindowsWheelAligmentReportText
             // it with 0.
             row.Adjustment = frame.Adjustment;
 
-            row.PrevParallellism = FormatData(frame.Parallelism, true, 
+            row.PrevParallellism = FormatParallellism(frame.Parallelism, true, 
                     configurationService.HomeBaseConfiguration.UnitTOE, wheelDiameter,2);
-                row.Parallellism = FormatData(adjustedFrame.Parallelism, false, 
+                row.Parallellism = FormatParallellism(adjustedFrame.Parallelism, false, 
                     configurationService.HomeBaseConfiguration.UnitTOE, wheelDiameter,2);
             
             

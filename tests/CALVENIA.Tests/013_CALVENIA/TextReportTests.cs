@@ -6,7 +6,7 @@ namespace CALVENIA.Tests.Reports
 {
     public class TextReportTests : WheelAlignmentOrder
     {
-        // With the unit set to mm/m the values print as mm/m (not inch fractions).
+        // With the unit set to mm/m the values print as mm/m (not inch fractions), parallelism unsigned.
         [Fact]
         public void TextReport_GivesTheValuesWithTheirLimits()
         {
@@ -15,6 +15,7 @@ namespace CALVENIA.Tests.Reports
                 new[] { "AxleNumber", "PrevTotalToe", "TotalToe", "MinTotalToe", "MaxTotalToe", "TotalToeColor" }.Select(c => front[c]));
             Assert.Equal(new object[] { "(+0.8)", "+0.2", "-0.5", "+0.5", "Red" },
                 new[] { "PrevCamberLeft", "CamberLeft", "LeftMinCamber", "LeftMaxCamber", "PrevCamberLeftColor" }.Select(c => front[c]));
+            Assert.Equal(new object[] { "(0.0)", "0.0" }, new[] { "PrevParallellism", "Parallellism" }.Select(c => front[c]));
         }
     }
 }
