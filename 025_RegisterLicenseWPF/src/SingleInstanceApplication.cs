@@ -8,7 +8,8 @@ namespace RegisterLicenseWPF
 {
     /// <summary>
     /// Start of RegisterLicense. HomeBase's LicenseManager runs it as "? &lt;criteria file&gt;" and reads the
-    /// exit code as the days left of that licence; any other command line (the culture name, maybe a
+    /// exit code as the days left of that licence, and as "q" or "u" &lt;folder&gt; to register every
+    /// criteria file of the folder without a window; any other command line (the culture name, maybe a
     /// criteria file) shows MainWindow with the criteria file's product selected.
     /// </summary>
     public static class SingleInstanceApplication
@@ -20,6 +21,8 @@ namespace RegisterLicenseWPF
         {
             if (args.Length > 1 && args[0] == "?")
                 return Check(args[1]);
+            if (args.Length > 1 && (args[0] == "q" || args[0] == "u"))
+                return RegisterAll(args[1]);
             return ShowWindow(args);
         }
 
@@ -44,6 +47,26 @@ namespace RegisterLicenseWPF
         {
             LicenseInformation information = LicenseManager.CheckLicens(ReadCriteria(criteriaFile));
             return information != null && information.isValidated && (information.Status == LicenseStatusType.Valid || information.Status == LicenseStatusType.Permanent) ? information.NumberOfDaysLeft : 0;
+        }
+
+        /// <summary>
+        /// Registers each criteria file of the folder as MainWindow registers the selected product; a
+        /// refused registration is passed over, as MainWindow only shows it.
+        /// </summary>
+        private static int RegisterAll(string folder)
+        {
+            foreach (string criteriaFile in Directory.GetFiles(folder))
+            {
+                LicenseCriteria criteria = ReadCriteria(criteriaFile);
+                try
+                {
+                    LicenseManager.Register(criteria);
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return 0;
         }
 
         private static LicenseCriteria ReadCriteria(string fileName)

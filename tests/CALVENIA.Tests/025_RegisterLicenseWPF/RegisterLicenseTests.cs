@@ -24,5 +24,22 @@ namespace CALVENIA.Tests.RegisterLicense
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void SilentMode_RegistersEachCriteriaFileOfTheFolder_WithoutAWindow_AndTheEngineRefuses()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            // Saved as LicenseManager.DoSilentModuleRegistration / RegisterUnknown save each plug-in's criteria.
+            new LicenseCriteria { ProductIdentifier = "itrack", MachineIdPrefix = "j9-1", TrialLength = 30, PrenumerationMaxLength = -1 }.Save(folder);
+            try
+            {
+                Assert.Equal(0, SingleInstanceApplication.Main(new[] { "q", folder }));
+                Assert.Contains("itrack", RegisterLicenseWPF.LicenseManager.GetException.Message);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
