@@ -1,5 +1,15 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Serialization;
+using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
+using CALVENIA.HomeBase.Services.TCDevice;
+using CallaRio.CameraController.Adapter.Enums;
+using CallaRio.CameraController.Adapter.Simulator.Models;
 using Xunit;
 
 namespace CALVENIA.Tests.HomeBaseProgram
@@ -27,6 +37,31 @@ namespace CALVENIA.Tests.HomeBaseProgram
             Assert.Equal(new[] { "EnabledLogin", "ADAS", "EnabledLogin" }, changes);
             Assert.Equal("CALVENIA", service.HomeBaseConfiguration.Brand);
             service.UnloadService();
+        }
+
+        /// <summary>
+        /// Head 1 on the simulator sees one target, as the camera sends it (front left over): the left front
+        /// camera's default proxy passes its messages on.
+        /// </summary>
+        [Fact]
+        public void TCDeviceService_DefaultProxyPassesOnASingleTargetOfItsCorner()
+        {
+            var service = new TCDeviceService();
+            service.InitializeService();
+            int passed = 0;
+            service.DefaultCameraProxies[DefaultCameraProxy.LeftFrontCamera].CameraMessage += (s, e) => passed++;
+            service.ActivateCameras();
+            var cam = new CamData { Index = 1, InclZ = 1, Targets = { new SimTarget { Alpha = 0.02, Beta = 0.1, Z = 2, TargetType = (byte)TargetType.FRONT_LEFT_OVER } } };
+            var writer = new StringWriter();
+            new XmlSerializer(typeof(SimData)).Serialize(writer, new SimData { CamDataList = { cam } });
+            var bytes = Encoding.ASCII.GetBytes(writer.ToString());
+            using (var sender = new UdpClient())
+            using (new Timer(_ => sender.Send(bytes, bytes.Length, new IPEndPoint(IPAddress.Loopback, 2055)), null, 0, 40))
+            {
+                for (int i = 0; i < 400 && passed == 0; i++) Thread.Sleep(50);
+            }
+            service.UnloadService();
+            Assert.NotEqual(0, passed);
         }
     }
 }
