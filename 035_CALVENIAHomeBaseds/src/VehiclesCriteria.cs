@@ -634,6 +634,18 @@ namespace CALVENIA.HomeBase.ds
 								{
 									vehicleCriteria.CountriesIsoCode3 = System.Convert.ToString(sqlDataReader["CountriesIsoCode3"]);
 								}
+								if (sqlDataReader["FrameType"] != System.DBNull.Value)
+								{
+									vehicleCriteria.FrameType = System.Convert.ToInt32(sqlDataReader["FrameType"]);
+								}
+								if (sqlDataReader["CabTowerLength"] != System.DBNull.Value)
+								{
+									vehicleCriteria.CabTowerLength = System.Convert.ToDouble(sqlDataReader["CabTowerLength"]);
+								}
+								if (sqlDataReader["ThroatLength"] != System.DBNull.Value)
+								{
+									vehicleCriteria.ThroatLength = System.Convert.ToDouble(sqlDataReader["ThroatLength"]);
+								}
 							}
 						}
 					}
@@ -706,6 +718,18 @@ namespace CALVENIA.HomeBase.ds
 						if (sqlDataReaderSqLite["CountriesIsoCode3"] != System.DBNull.Value)
 						{
 							vehicleCriteria.CountriesIsoCode3 = System.Convert.ToString(sqlDataReaderSqLite["CountriesIsoCode3"]);
+						}
+						if (sqlDataReaderSqLite["FrameType"] != System.DBNull.Value)
+						{
+							vehicleCriteria.FrameType = System.Convert.ToInt32(sqlDataReaderSqLite["FrameType"]);
+						}
+						if (sqlDataReaderSqLite["CabTowerLength"] != System.DBNull.Value)
+						{
+							vehicleCriteria.CabTowerLength = System.Convert.ToDouble(sqlDataReaderSqLite["CabTowerLength"]);
+						}
+						if (sqlDataReaderSqLite["ThroatLength"] != System.DBNull.Value)
+						{
+							vehicleCriteria.ThroatLength = System.Convert.ToDouble(sqlDataReaderSqLite["ThroatLength"]);
 						}
 					}
 				}

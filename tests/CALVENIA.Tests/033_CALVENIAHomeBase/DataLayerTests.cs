@@ -99,5 +99,21 @@ namespace CALVENIA.Tests.HomeBaseProgram
             Assert.True(otp.ValidateOtp(totp.ComputeTotp(), key));
             Assert.False(otp.ValidateOtp(totp.ComputeTotp(DateTime.UtcNow.AddMinutes(-20)), key));
         }
+
+        [Fact]
+        public void VehicleCriteria_KeepTheirFrameData_ThroughFindAndUpdate()
+        {
+            SQLiteDB.Create();
+            Fill();
+            IVehiclesCriteria criteria = _orderSubject.VehiclesCriteria;
+            int id = criteria.Add(1, 2, false, "Volvo", "FH", "6x2", "", 9.5, true, 0, 0, "SWE", 2, 1.2, 0.8);
+            VehicleCriteria found = criteria.Find(id);
+            found.Name = "6x4";
+            criteria.Update(found);
+
+            _orderSubject.GetCriterias(true);
+            var row = _orderSubject.dsOrders.VehiclesCriteria.FindByVehicleCriteriaId(id);
+            Assert.Equal(new object[] { "6x4", 2, 1.2, 0.8 }, new object[] { row.Name, row.FrameType, row.CabTowerLength, row.ThroatLength });
+        }
     }
 }
