@@ -135,6 +135,7 @@ namespace CALVENIA.HomeBase.Reports.Calibration
                             cams = view.GetCalibrations(tcSerialNums.ToArray());
                             break;
                         case PluginFunctionality.LaserCalibrationTest:
+                        case PluginFunctionality.Projection: // the i-track II's (037) view: the Bluetooth heads
                             lasers = view.GetCalibrations(blueDevices.ToArray());
                             break;
                     }
