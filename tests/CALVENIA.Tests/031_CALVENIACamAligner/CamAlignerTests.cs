@@ -110,6 +110,20 @@ namespace CALVENIA.Tests.CamAligner
             Assert.Equal(0.3, Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.CurrentAxle.RightWheel.Toe);
         }
 
+        /// <summary>
+        /// A van order reopened in a session where the new-order wizard did not run (no pending
+        /// reference axle): its fresh frames load with the first driven axle as reference.
+        /// </summary>
+        [Fact]
+        public async Task VanOrder_OpenedWithoutTheWizard_TakesTheFirstDrivenAxleAsReference()
+        {
+            Vehicle van = OrderSubject.Vehicles.Find(1);
+            van.VehicleType = (int)VehicleTypes.Van;
+            OrderSubject.Vehicles.Update(van);
+            await Global.DbHandler.LoadAsync(true);
+            Assert.Equal(3, Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.ReferenceAxleNumber);
+        }
+
         [Fact]
         public async Task FrameCalculator_DerivesSteerboxTwinSteerParallelismAndTotalToe()
         {

@@ -227,6 +227,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
           // is written to both the before and after frame and then reset to NoValue, so it is
           // applied only once.
           if (framesBefore[0].ReferenceAxleNumber == (int)Global.DbHandler.NoValue &&
+              Global.CommandService.OrderSubject.TempRefAxle.Count > 0 &&
               Global.CommandService.OrderSubject.TempRefAxle[0] != (int)Global.DbHandler.NoValue)
           {
             var frameAfter = framesAfter[0];
@@ -245,6 +246,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
           foreach (Frame frame in framesBefore)
           {
             if (frame.ReferenceAxleNumber == (int)Global.DbHandler.NoValue &&
+                Global.CommandService.OrderSubject.TempRefAxle.Count >= frame.FrameNumber &&
                 Global.CommandService.OrderSubject.TempRefAxle[frame.FrameNumber-1] != (int)Global.DbHandler.NoValue)
             {
               framesAfter[frame.FrameNumber - 1].ReferenceAxleNumber =
