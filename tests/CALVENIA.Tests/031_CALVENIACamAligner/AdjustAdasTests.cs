@@ -8,7 +8,6 @@ using CALVENIA.CamAligner.Pages.AdasAccRadarReference;
 using CALVENIA.CamAligner.Pages.AlignCaster;
 using CALVENIA.CamAligner.Pages.RadarCalib;
 using CALVENIA.CamAligner.Pages.SteeringWheelInc;
-using CALVENIA.CamAligner.Pages.SteeringWheelSensor;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.Tests.CameraController;
 using CallaRio.CameraController.Adapter.CameraPackages.Enums;
@@ -96,6 +95,20 @@ namespace CALVENIA.Tests.CamAligner
         }
 
         /// <summary>
+        /// The AlignState type the Relative and Absolute buttons of the compiled steering wheel page
+        /// send (read from the page's BAML, as WPF cannot load it here).
+        /// </summary>
+        static Type PageAlignState()
+        {
+            var assembly = typeof(SteeringWheelIncPage_ViewModel).Assembly;
+            using (var reader = new System.Resources.ResourceReader(assembly.GetManifestResourceStream("CALVENIA.CamAligner.g.resources")))
+            {
+                reader.GetResourceData("src/pages/steeringwheelinc/steeringwheelincpage.baml", out _, out byte[] baml);
+                return assembly.GetType(System.Text.RegularExpressions.Regex.Match(System.Text.Encoding.UTF8.GetString(baml), @"CALVENIA[\w.]*\.AlignState").Value, true);
+            }
+        }
+
+        /// <summary>
         /// Steering wheel level: the inclinometer calibration waits for a level stand and stores the
         /// head's vertical zero through the controller; once adjusting, the steering wheel angle is
         /// the direction of the inclinometer reading in its X-Y plane.
@@ -131,7 +144,7 @@ namespace CALVENIA.Tests.CamAligner
                 page.NextCommand.Execute(null);
                 page.NextCommand.Execute(null);
                 Assert.True(_sim.WaitFor(() => page.IsRelativeEnabled));
-                page.NextCommand.Execute(AlignState.Relative);
+                page.NextCommand.Execute(Enum.Parse(PageAlignState(), "Relative"));
                 Assert.Equal("AdjustAndSave", page.CurrentStepName);
                 incl(_sim.Api, tilted);
                 Assert.Equal(3 * Math.PI / 4 * 1000, page.AfterMeasurement.SteeringWheel, 3);
