@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using CALVENIA.HomeBase.Controls.ControlViewModels;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.HomeBase.Data;
+using CALVENIA.HomeBase.Views;
 using Xunit;
 
 namespace CALVENIA.Tests.HomeBaseProgram
@@ -13,6 +15,16 @@ namespace CALVENIA.Tests.HomeBaseProgram
     /// </summary>
     public class ScreenTests
     {
+        // Every view name the built screens hand to ViewManager (FormMain's panels, the navigator tree, the order view's
+        // Continue) names a view of the program by ViewManager's own path.
+        [Fact]
+        public void ViewNames_TheScreensActivate_NameViewsOfTheProgram()
+        {
+            string path = (string)typeof(ViewManager).GetField("_assemblyPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (string name in new[] { "StartFlat", "Help", "Settings", "Comments", "Reports", "Continue", "NewOrder", "Navigator", "Definitions", "OrderFlat", "CustomerFlat", "VehicleFlat", "EmployeeFlat", "ChoosePlugin" })
+                Assert.True(typeof(ViewManager).Assembly.GetType(path + name)?.BaseType == typeof(ViewBase), name);
+        }
+
         [Fact]
         public void NewOrderAxleConfigurationInformation_FillsTheConfiguration_AndHidesSteeringForTrailers()
         {
