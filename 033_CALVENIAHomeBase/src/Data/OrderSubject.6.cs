@@ -190,6 +190,8 @@ namespace CALVENIA.HomeBase.Data
             _row.TwinsteerPlay = axle.TwinsteerPlay;
             _row.AxlePlay = axle.AxlePlay;
             _row.Driven = axle.Driven;
+            _row.SteeringWheel = axle.SteeringWheel;
+            _row.Parallelism = axle.Parallelism;
 
             _row.EndEdit();
 
