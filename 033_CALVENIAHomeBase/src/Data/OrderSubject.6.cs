@@ -74,7 +74,9 @@ namespace CALVENIA.HomeBase.Data
                         TwinSteer = _row.TwinSteer,
                         TwinsteerPlay = _row.TwinsteerPlay,
                         AxlePlay = _row.AxlePlay,
-                        Driven = _row.Driven
+                        Driven = _row.Driven,
+                        SteeringWheel = _row.SteeringWheel,
+                        Parallelism = _row.Parallelism
                     };
 
                     alObjs.Add(_axle);

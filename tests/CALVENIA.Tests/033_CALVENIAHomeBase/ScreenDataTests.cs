@@ -55,6 +55,24 @@ namespace CALVENIA.Tests.HomeBaseProgram
             Assert.Equal(order, new CALVENIA.HomeBase.ds.OrderDetails().FindByOrder(order).Single().OrderId);
         }
 
+        // The camera aligner's axle (MeasureAxle over FindAxles, saved by SaveAxle): the steering wheel angle and the
+        // parallelism reach the database and are read back.
+        [Fact]
+        public void SavedAxle_KeepsItsSteeringWheelAndParallelism()
+        {
+            int order = _os.Orders.Add(new Order { OrderStr = "S1", Comments = "", EmployeeId = 1, CustomerId = 1, VehicleId = 1, OrderDate = DateTime.Today, ChangeDate = DateTime.Today });
+            int detail = _os.OrderDetails.Add(new OrderDetail { OrderId = order, WorkType = 2, VehicleCriteriaId = 1, EmployeeId = 1, StartDate = DateTime.Now, EndDate = DateTime.Now, Comment = "", Title = "", PriorityId = 1, SoftwareVersion = "", PluginTitle = "", ReferenceType = ReferenceType.Frame, TireDesignation = "" });
+            int frame = _os.Frames.Add(new Frame { OrderDetailId = detail, FrameNumber = 1 });
+            _os.Axles.Add(frame, 1, 0, -100000, -100000, -100000, -100000, -100000, -100000, -100000, -100000, -100000, -100000, -100000, true, -100000, -100000);
+            Axle axle = _os.Axles.FindAxles(frame).Single();
+            axle.SteeringWheel = 3141.59;
+            axle.Parallelism = 1.5;
+            _os.SaveAxle(axle);
+
+            Axle stored = new CALVENIA.HomeBase.ds.Axles().Find(axle.AxleId), read = _os.Axles.FindAxles(frame).Single();
+            Assert.Equal((3141.59, 1.5, 3141.59, 1.5), (stored.SteeringWheel, stored.Parallelism, read.SteeringWheel, read.Parallelism));
+        }
+
         // The navigator's delete (ViewWPFOrderViewModel.DeleteOrder): first to the deleted orders, then away.
         [Fact]
         public void NavigatorDelete_MovesTheOrderToTheDeletedOrders_AndASecondDeleteRemovesIt()
