@@ -540,9 +540,7 @@ namespace CallaRio.CameraController.Controller
 
             if (connectorUdpSimDevices.Count > 0)
             {
-                // UnionWith changes the set returned by StaticDevicesList, so whether the
-                // connector's own list grows depends on whether that property returns a new set
-                // each time.
+                // UnionWith adds to the set StaticDevicesList keeps, so the connectors see these servers too.
                 connectorDevices.UnionWith(connectorUdpSimDevices);
             }
             

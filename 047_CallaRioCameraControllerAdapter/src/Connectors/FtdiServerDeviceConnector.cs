@@ -13,13 +13,14 @@ namespace CallaRio.CameraController.Adapter.Connectors
 {
     /// <summary>
     /// Serial link to one radio modem through the FTDI driver. It reports Connected once the driver
-    /// lists its device and Disconnected when the device is gone again.
+    /// (or the controller) lists its device and Disconnected when the device is gone again.
     /// </summary>
     public class FtdiServerDeviceConnector : IServerDeviceConnector
     {
         private readonly ILogger _logger;
         private readonly Timer _presenceTimer;
         private bool _present;
+        private static HashSet<FtdiServerDeviceId> _devices = new HashSet<FtdiServerDeviceId>();
 
         public FtdiServerDeviceConnector(FtdiServerDeviceId id, ILogger logger)
         {
@@ -28,8 +29,9 @@ namespace CallaRio.CameraController.Adapter.Connectors
             _presenceTimer = new Timer(CheckPresence, null, 100, 1000);
         }
 
+        // The driver's devices, in a set that is kept: the servers the controller adds to it count as present too.
         public static HashSet<FtdiServerDeviceId> StaticDevicesList =>
-            new HashSet<FtdiServerDeviceId>(Ftdi.Devices.Select(d => new FtdiServerDeviceId(d.Description, d.SerialNumber, d.Id)));
+            _devices = new HashSet<FtdiServerDeviceId>(Ftdi.Devices.Select(d => new FtdiServerDeviceId(d.Description, d.SerialNumber, d.Id)));
 
         public FtdiServerDeviceId Id { get; }
         public FtdiServerDeviceId[] DevicesList => StaticDevicesList.ToArray();
@@ -99,7 +101,7 @@ namespace CallaRio.CameraController.Adapter.Connectors
 
         private void CheckPresence(object state)
         {
-            var present = StaticDevicesList.Contains(Id);
+            var present = _devices.Contains(Id);
             if (present == _present) return;
             _present = present;
             ConnectedChanged?.Invoke(this, present ? ConnectedChangeType.Connected : ConnectedChangeType.Disconnected);

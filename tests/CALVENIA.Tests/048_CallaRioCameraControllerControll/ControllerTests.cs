@@ -10,7 +10,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using CallaRio.CameraController.Adapter.CameraPackages.Enums;
-using CallaRio.CameraController.Adapter.Driver;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Interfaces;
 using CallaRio.CameraController.Adapter.Messages;
@@ -39,8 +38,6 @@ namespace CALVENIA.Tests.CameraController
 
         public SimulatorFixture()
         {
-            // The driver lists the simulator's server, so its connector reports it connected.
-            Ftdi.Devices.Add(("GalbeTro Wireless Simulator", "Sim01", 1));
             Cam.Targets.Add(new SimTarget { Alpha = 0.02, Beta = 0.1, Z = 2, TargetType = (byte)TargetType.FRONT_LEFT_OVER });
             Api = new ControllerApi();
             Api.OnServerConnected += (s, e) => Events.Enqueue("server");
@@ -85,7 +82,6 @@ namespace CALVENIA.Tests.CameraController
             _timer.Dispose();
             Api.Dispose();
             _sender.Dispose();
-            Ftdi.Devices.Clear();
         }
     }
 
