@@ -257,15 +257,7 @@ namespace CALVENIA.Tests.CamAligner
             _sim = sim;
             _fixtureHandlers = sim.Api.OnCameraMessage;
             _sim.Api.SpecifyAsType(RightCam, DeviceType.Camera);
-            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(SimData));
-            var sender = new System.Net.Sockets.UdpClient();
-            _timer = new System.Threading.Timer(_ =>
-            {
-                var writer = new System.IO.StringWriter();
-                lock (_right) serializer.Serialize(writer, new SimData { CamDataList = { _right } });
-                var bytes = System.Text.Encoding.ASCII.GetBytes(writer.ToString());
-                sender.Send(bytes, bytes.Length, new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 2055));
-            }, null, 0, 40);
+            _timer = SimulatorFixture.Feed(_right, _right);
             Assert.True(_sim.WaitFor(() => _sim.Events.Contains($"device {RightCam:X} Camera") && _sim.Events.Contains($"device {SimulatorFixture.CamId:X} Camera")));
             _sim.Api.ActivateCameras();
         }

@@ -1,13 +1,9 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
-using System.Xml.Serialization;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Services.TCDevice;
+using CALVENIA.Tests.CameraController;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Simulator.Models;
 using Xunit;
@@ -52,11 +48,7 @@ namespace CALVENIA.Tests.HomeBaseProgram
             service.DefaultCameraProxies[DefaultCameraProxy.LeftFrontCamera].CameraMessage += (s, e) => passed++;
             service.ActivateCameras();
             var cam = new CamData { Index = 1, InclZ = 1, Targets = { new SimTarget { Alpha = 0.02, Beta = 0.1, Z = 2, TargetType = (byte)TargetType.FRONT_LEFT_OVER } } };
-            var writer = new StringWriter();
-            new XmlSerializer(typeof(SimData)).Serialize(writer, new SimData { CamDataList = { cam } });
-            var bytes = Encoding.ASCII.GetBytes(writer.ToString());
-            using (var sender = new UdpClient())
-            using (new Timer(_ => sender.Send(bytes, bytes.Length, new IPEndPoint(IPAddress.Loopback, 2055)), null, 0, 40))
+            using (SimulatorFixture.Feed(cam, cam))
             {
                 for (int i = 0; i < 400 && passed == 0; i++) Thread.Sleep(50);
             }

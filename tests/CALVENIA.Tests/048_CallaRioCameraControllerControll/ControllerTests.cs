@@ -33,7 +33,6 @@ namespace CALVENIA.Tests.CameraController
         public readonly CamData Cam = new CamData { Index = CamId, Battery = 90, InclX = 0.01, InclZ = 1 };
         public readonly ConcurrentQueue<string> Events = new ConcurrentQueue<string>();
         public volatile CameraMessage Last;
-        private readonly UdpClient _sender = new UdpClient();
         private readonly Timer _timer;
 
         public SimulatorFixture()
@@ -45,13 +44,20 @@ namespace CALVENIA.Tests.CameraController
             Api.OnCameraMessage += (s, e) => Last = e;
             Api.SpecifyAsType(CamId, DeviceType.Camera);
             Api.SpecifyAsType(InclId, DeviceType.Inclinometer);
+            _timer = Feed(Cam, Cam, new CamData { Index = InclId, InclZ = 1 });
+        }
+
+        /// <summary>Sends the heads' data to the simulator server's port every 40 ms, as the simulator program does.</summary>
+        public static Timer Feed(object gate, params CamData[] heads)
+        {
+            var sender = new UdpClient();
             var serializer = new XmlSerializer(typeof(SimData));
-            _timer = new Timer(_ =>
+            return new Timer(_ =>
             {
                 var writer = new StringWriter();
-                lock (Cam) serializer.Serialize(writer, new SimData { CamDataList = { Cam, new CamData { Index = InclId, InclZ = 1 } } });
+                lock (gate) serializer.Serialize(writer, new SimData { CamDataList = heads.ToList() });
                 var bytes = Encoding.ASCII.GetBytes(writer.ToString());
-                _sender.Send(bytes, bytes.Length, new IPEndPoint(IPAddress.Loopback, 2055));
+                sender.Send(bytes, bytes.Length, new IPEndPoint(IPAddress.Loopback, 2055));
             }, null, 0, 40);
         }
 
@@ -81,7 +87,6 @@ namespace CALVENIA.Tests.CameraController
         {
             _timer.Dispose();
             Api.Dispose();
-            _sender.Dispose();
         }
     }
 
