@@ -1,16 +1,23 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.Serialization;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
+using CALVENIA.HomeBase;
 using CALVENIA.HomeBase.Services.Language;
 using CALVENIA.Translation.Properties;
+using CALVENIA.Tests.HomeBaseProgram;
 using Xunit;
 
 namespace CALVENIA.Tests.TranslationResources
 {
+    [Collection("HomeBase windows")]
     public class ResourcesTests
     {
         [Fact]
@@ -18,6 +25,33 @@ namespace CALVENIA.Tests.TranslationResources
         {
             Assert.Equal("Back up database", Resources.BackUpDataBase);
             Assert.Equal("Activation aborted for X.", string.Format(Resources.ActivationAbortedFor, "X"));
+        }
+
+        /// <summary>
+        /// HomeBase's Windows Forms screens read 033's Strings, the plug-ins and reports 041's Resources: a value whose key
+        /// names its place (button, dialog, title, label, popup, header…) gives the text that place shows, not its key in words.
+        /// </summary>
+        [Fact]
+        public void ScreenResources_GiveEachPlaceItsText_NotItsKeyInWords()
+        {
+            using (var login = new FormLogin())
+            {
+                OlderFormsTests.Do(login, "FormLogin_LanguageChanged");
+                Assert.Equal(("OK", "Cancel"), (login.Controls.Find("buttonOK", true)[0].Text, login.Controls.Find("buttonCancel", true)[0].Text));
+            }
+            Assert.Equal("Tire report", Resources.ReportTireTitle);
+
+            string Letters(string text) => new string(text.Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant();
+            var placeKey = new Regex("Button|Dialog|Title|Titel|Label|Lable|ComboBox|CheckBox|Popup|Header|Caption|Toolbar|View|Panel|Question|Menu");
+            var placeWord = new Regex(@"\b(button|dialog|title|titel|label|lable|combo ?box|check ?box|popup|header|caption|toolbar|panel|question)\b", RegexOptions.IgnoreCase);
+            var strings = new ResourceManager("CALVENIA.HomeBase.Resources.Strings", typeof(FormLogin).Assembly);
+            foreach (var manager in new[] { strings, Resources.ResourceManager })
+                foreach (DictionaryEntry entry in manager.GetResourceSet(CultureInfo.InvariantCulture, true, false))
+                {
+                    string key = (string)entry.Key, value = entry.Value as string, letters = Letters(value ?? "");
+                    if (value == null || !placeKey.IsMatch(key)) continue;
+                    Assert.False(Letters(key) == letters || (Letters(key).EndsWith(letters) && placeWord.IsMatch(value)), key + " = " + value);
+                }
         }
 
         /// <summary>
