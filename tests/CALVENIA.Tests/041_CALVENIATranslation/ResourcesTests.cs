@@ -48,9 +48,9 @@ namespace CALVENIA.Tests.TranslationResources
             foreach (var manager in new[] { strings, Resources.ResourceManager })
                 foreach (DictionaryEntry entry in manager.GetResourceSet(CultureInfo.InvariantCulture, true, false))
                 {
-                    string key = (string)entry.Key, value = entry.Value as string, letters = Letters(value ?? "");
-                    if (value == null || !placeKey.IsMatch(key)) continue;
-                    Assert.False(Letters(key) == letters || (Letters(key).EndsWith(letters) && placeWord.IsMatch(value)), key + " = " + value);
+                    if (!(entry.Value is string value) || !placeKey.IsMatch((string)entry.Key)) continue;
+                    string key = Letters((string)entry.Key), text = Letters(value);
+                    Assert.False(key == text || (key.EndsWith(text) && placeWord.IsMatch(value)), entry.Key + " = " + value);
                 }
         }
 
