@@ -70,8 +70,11 @@ namespace CALVENIA.Plugins
 			if(_useShadowCopy)
 			{
 				_domainSetup.ShadowCopyDirectories = System.IO.Path.GetDirectoryName(AssemblyFile);
+				_domain.SetShadowCopyFiles();
+				_domain.SetShadowCopyPath(_domainSetup.ShadowCopyDirectories);
 			}
 			_domainSetup.PrivateBinPath = System.IO.Path.GetDirectoryName(AssemblyFile);
+			_domain.AppendPrivatePath(_domainSetup.PrivateBinPath);
 			
 			try
 			{
