@@ -32,7 +32,7 @@ namespace CALVENIA.WindowsFrameVerticalReport
         CALVENIA.HomeBase.cs.FrameMember[] frameMembers;
 
         //Current hole point values
-        List<FramePoint> measuredFramePoints;
+        List<FramePoint> measuredFramePoints = new List<FramePoint>();
         List<FramePoint> adjustedFramePoints;
 
         //Current frame criteria
@@ -86,7 +86,7 @@ namespace CALVENIA.WindowsFrameVerticalReport
             foreach (Frame frame in measuredFrames)
             {
                 // Only frame number 1 is reported. If several frames share that number, the last
-                // one seen wins; if none has it, the frame and its point list stay null.
+                // one seen wins; if none has it, the frame stays null and its point list stays empty.
                 if (frame.FrameNumber == 1)
                 {
                     measuredFrame = frame;
