@@ -1523,19 +1523,19 @@ namespace CALVENIA.TAsync
 					// Single quotes in the search text are doubled so they stay inside the LIKE
 					// literal; for example, O'Neil becomes O''Neil. The trailing * makes it a
 					// prefix match, so an empty search box matches every order.
-					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + this.textBoxComputerSearch.Text.Replace("'", "''") + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderClosed);
+					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + EscapeLikeValue(this.textBoxComputerSearch.Text) + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderClosed);
 				}
 				else if (comboBoxComputerOrderFilter.SelectedValue != null && (OrderStatusFilterEnum)comboBoxComputerOrderFilter.SelectedValue == OrderStatusFilterEnum.InProgress)
 				{
-					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + this.textBoxComputerSearch.Text.Replace("'", "''") + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderInProgress);
+					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + EscapeLikeValue(this.textBoxComputerSearch.Text) + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderInProgress);
 				}
                 else if (comboBoxComputerOrderFilter.SelectedValue != null && (OrderStatusFilterEnum)comboBoxComputerOrderFilter.SelectedValue == OrderStatusFilterEnum.Open)
 				{
-					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + this.textBoxComputerSearch.Text.Replace("'", "''") + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderOpen);
+					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + EscapeLikeValue(this.textBoxComputerSearch.Text) + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderOpen);
 				}
 				else 
 				{
-					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + this.textBoxComputerSearch.Text.Replace("'", "''") + "*'";
+					_dataViewComputer.RowFilter = "(OrderState = 0 or OrderState = 1 or OrderState = 2) and OrderStr LIKE '" + EscapeLikeValue(this.textBoxComputerSearch.Text) + "*'";
 				}
 				
 				this.listViewComputer.BeginUpdate();
@@ -1826,21 +1826,45 @@ namespace CALVENIA.TAsync
 					// This uses the same quoting and prefix rule as the computer list. The
 					// OrderState restriction is added only for the Open, InProgress and Closed
 					// choices.
-					_dataViewDevice.RowFilter = "OrderStr LIKE '" + this.textBoxDeviceSearch.Text.Replace("'", "''") + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderClosed);
+					_dataViewDevice.RowFilter = "OrderStr LIKE '" + EscapeLikeValue(this.textBoxDeviceSearch.Text) + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderClosed);
 				}
 				else if (comboBoxDeviceOrderFilter.SelectedValue != null && (OrderStatusFilterEnum)comboBoxDeviceOrderFilter.SelectedValue == OrderStatusFilterEnum.InProgress)
 				{
-					_dataViewDevice.RowFilter = "OrderStr LIKE '" + this.textBoxDeviceSearch.Text.Replace("'", "''") + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderInProgress);
+					_dataViewDevice.RowFilter = "OrderStr LIKE '" + EscapeLikeValue(this.textBoxDeviceSearch.Text) + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderInProgress);
 				}
                 else if (comboBoxDeviceOrderFilter.SelectedValue != null && (OrderStatusFilterEnum)comboBoxDeviceOrderFilter.SelectedValue == OrderStatusFilterEnum.Open)
 				{
-                    _dataViewDevice.RowFilter = "OrderStr LIKE '" + this.textBoxDeviceSearch.Text.Replace("'", "''") + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderOpen);
+                    _dataViewDevice.RowFilter = "OrderStr LIKE '" + EscapeLikeValue(this.textBoxDeviceSearch.Text) + "*' AND OrderState = " + Convert.ToInt32(CALVENIA.HomeBase.cs.OrderStateTypes.OrderOpen);
 				}
 				else
 				{
-					_dataViewDevice.RowFilter = "OrderStr LIKE '" + this.textBoxDeviceSearch.Text.Replace("'", "''") + "*'";
+					_dataViewDevice.RowFilter = "OrderStr LIKE '" + EscapeLikeValue(this.textBoxDeviceSearch.Text) + "*'";
 				}	
 			}
+		}
+
+		/// <summary>
+		/// Quotes a search text for use inside a LIKE literal of a row filter.
+		/// </summary>
+		private static string EscapeLikeValue(string value)
+		{
+			StringBuilder sb = new StringBuilder(value.Length);
+			foreach (char c in value)
+			{
+				if (c == '*' || c == '%' || c == '[' || c == ']')
+				{
+					sb.Append('[').Append(c).Append(']');
+				}
+				else if (c == '\'')
+				{
+					sb.Append("''");
+				}
+				else
+				{
+					sb.Append(c);
+				}
+			}
+			return sb.ToString();
 		}
 
 		public void UpdateDeviceListView()
@@ -1966,9 +1990,7 @@ namespace CALVENIA.TAsync
 							dbAxle.Ratio		= axle.Ratio;
 							dbAxle.TwinSteer	= axle.TwinSteer;
 							dbAxle.TwinsteerPlay= axle.TwinsteerPlay;
-							// On this update path the device's AxlePlay is not copied. The fixed
-							// value shown is stored instead.
-							dbAxle.AxlePlay		= -100000;
+							dbAxle.AxlePlay		= axle.AxlePlay;
 							dbAxle.Driven		= axle.Driven;
                             int newAxleId = -1;
 							if (axleCounter < dbAxles.Length)
