@@ -13,10 +13,10 @@ namespace CALVENIA.TAsync
     public class TruckAlignerMessageDeviceIDResponse : TruckAlignerMessageResponse
     {
         /// <summary>
-        /// This OK pattern needs no trailing carriage return. The error text "GDID,ERROR,..." does
+        /// This OK pattern needs the trailing carriage return. The error text "GDID,ERROR,..." does
         /// not match it, because "OK" must come right after "GDID,".
         /// </summary>
-        private static Regex regexMessageDeviceIDResponse = new Regex(@"GDID,OK,(?<device>\d+)", RegexOptions.Compiled);
+        private static Regex regexMessageDeviceIDResponse = new Regex(@"GDID,OK,(?<device>\d+)\r", RegexOptions.Compiled);
         private static Regex regexMessageDeviceIDResponseError = new Regex(@"GDID,ERROR,(?<device>\d+),(?<error>\d+)\r", RegexOptions.Compiled);
 
         #region Constructor
