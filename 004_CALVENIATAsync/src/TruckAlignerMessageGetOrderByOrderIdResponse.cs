@@ -16,7 +16,7 @@ namespace CALVENIA.TAsync
         /// Both alternatives share the "device" group. With IgnoreCase the text "gord,ok" also
         /// matches, but the StartsWith check below is case-sensitive.
         /// </summary>
-        private static Regex regOrderByOrderIdResponse = new Regex("(GORD,OK,(?<device>\\d+),(?<xmldata>.*)\\x1A)|(GORD,ERROR,(?<device>\\d+),(?<error>\\d+)\r)", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace);
+        private static Regex regOrderByOrderIdResponse = new Regex("(GORD,OK,(?<device>\\d+),(?<xmldata>.*)\\x1A)|(GORD,ERROR,(?<device>\\d+),(?<error>\\d+)\\r)", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace);
         #region Constructor
         public TruckAlignerMessageGetOrderByOrderIdResponse() : base(TruckAlignerMessageType.tamGetOrderByOrderIdResponse) { }
         #endregion
