@@ -140,9 +140,9 @@ namespace CALVENIA.TAsync
 
 				for (int i = 1; i < this.intelliComboCompany.Items.Count; i++)
 				{
-					// The name must match m_customer's name exactly. If the match above was only
-					// by trimming, case or similarity, no item may be selected here.
-					if (((Customer)this.intelliComboCompany.Items[i]).CompanyName == this.m_customer.CompanyName)
+					// The name must match the name of the customer found above, which may differ
+					// from m_customer's name by trimming, case or similarity.
+					if (((Customer)this.intelliComboCompany.Items[i]).CompanyName == customerFound.CompanyName)
 					{
 						// Setting SelectedIndex raises SelectedIndexChanged. That handler fills
 						// the text boxes and raises CustomerFoundEvent.
