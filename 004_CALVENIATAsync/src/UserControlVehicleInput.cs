@@ -121,10 +121,6 @@ namespace CALVENIA.TAsync
           }
         }
       }
-      else
-      {
-        this.FoundNoVehicle();
-      }
 
 
 
@@ -184,6 +180,9 @@ namespace CALVENIA.TAsync
       else
         radioButtonLeft.Checked = true;
       
+      if (!foundSimilarVeh)
+        this.FoundNoVehicle();
+
       m_milage = milage;
 
       // A year of 1901 marks "no model year". IsDataValid stores 1 Jan 1901 when the year box is
@@ -1265,6 +1264,7 @@ namespace CALVENIA.TAsync
         textBoxModelYear.Text = m_vehicle.ModelYear.Year.ToString();
       else
         textBoxModelYear.Text = "";
+      comboBoxVehicleType.SelectedValue = Convert.ToInt32(m_vehicle.VehicleType);
       try
       {
         this.Parent.BeginInvoke(new VehicleFoundHandler(VehicleFoundEvent.Invoke), new object[] { this, EventArgs.Empty });
