@@ -30,9 +30,16 @@ namespace CALVENIA.TAsync
 
     public void SetSignal( WatchDog watchDog)
     {
-      // RunWorkerAsync throws if the worker is still busy, so two timeouts that overlap cannot
-      // both start it.
-      _timeOutCheckerWork.RunWorkerAsync(watchDog);
+      // RunWorkerAsync throws if the worker is still busy, so an overlapping timeout is reported
+      // from the thread pool instead.
+      try
+      {
+        _timeOutCheckerWork.RunWorkerAsync(watchDog);
+      }
+      catch (InvalidOperationException)
+      {
+        ThreadPool.QueueUserWorkItem(new WaitCallback(ReportTimeOut), watchDog);
+      }
     }
 
     public void Add(  TruckAlignerMessage msg)
@@ -65,19 +72,19 @@ namespace CALVENIA.TAsync
     /// </summary>
     public void Remove(  TruckAlignerMessage msg)
     {
-      for (int i=0; i<_watchDogs.Count; i++)
+      lock(_watchDogs.SyncRoot)
       {
-        WatchDog watchDog = _watchDogs[i] as WatchDog;
-        if (watchDog.Message.ResponseMessageType == msg.MessageType)
+        for (int i=0; i<_watchDogs.Count; i++)
         {
-          watchDog.Stop();
-          lock(_watchDogs.SyncRoot)
+          WatchDog watchDog = _watchDogs[i] as WatchDog;
+          if (watchDog.Message.ResponseMessageType == msg.MessageType)
           {
+            watchDog.Stop();
             _watchDogs.Remove(watchDog);
             watchDog.Dispose();
             watchDog = null;
+            break;
           }
-          break;
         }
       }
     }
@@ -108,11 +115,19 @@ namespace CALVENIA.TAsync
     /// </summary>
     private void TimeOutCheckerWork( object sender, DoWorkEventArgs doWorkArgs)
     {
-      WatchDog watchDog = doWorkArgs.Argument as WatchDog;
+      ReportTimeOut(doWorkArgs.Argument);
+    }
+
+    private void ReportTimeOut( object state)
+    {
+      WatchDog watchDog = state as WatchDog;
       TruckAlignerMessageError error = new TruckAlignerMessageError();
       error.Message = watchDog.Message;
       error.ErrorMsg = "Time out in command response: " + watchDog.Message.ToString();
-      _watchDogs.Remove(watchDog);
+      lock(_watchDogs.SyncRoot)
+      {
+        _watchDogs.Remove(watchDog);
+      }
       _streamManager.RouteRequest(error);
     }
   }
