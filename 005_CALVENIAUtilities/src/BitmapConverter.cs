@@ -20,7 +20,7 @@ namespace CALVENIA.Utilities
         {
             if (bytes == null) return null;
             
-            using var ms = new MemoryStream(bytes);
+            var ms = new MemoryStream(bytes);
             return new Bitmap(ms);
         }
 
