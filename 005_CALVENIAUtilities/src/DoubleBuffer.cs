@@ -47,7 +47,7 @@ namespace CALVENIA.Utilities
             }
         }
 
-        public bool Filled => !double.IsNaN(GetValue());
+        public bool Filled => !_buffer.Any(double.IsNaN);
 
         public double Min => _buffer.Min();
 
