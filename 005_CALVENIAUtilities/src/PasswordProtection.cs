@@ -18,7 +18,12 @@ namespace CALVENIA.Utilities
         }
         public static string GetSalt()
         {
-            return GenerateRandomNumber(1, 1000000).ToString();
+            var saltBytes = new byte[16];
+            using (var rng = new RNGCryptoServiceProvider())
+            {
+                rng.GetBytes(saltBytes);
+            }
+            return Convert.ToBase64String(saltBytes);
         }
 
         public static string HashString(string textToHash)
