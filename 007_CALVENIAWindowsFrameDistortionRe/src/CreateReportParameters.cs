@@ -241,6 +241,10 @@ namespace CALVENIA.WindowsFrameDistortionReport
         private bool CheckForAdjustedFramePoints()
         {
             bool returnValue = false;
+            if (this.adjustedFramePoints == null)
+            {
+                return returnValue;
+            }
             foreach (FramePoint fp in this.adjustedFramePoints)
             {
                 if (fp.ScaleValue > -1000)
