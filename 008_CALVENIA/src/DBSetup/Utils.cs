@@ -996,10 +996,13 @@ namespace CALVENIA.DBSetup
                         // the default schema of the connection's user.
                         sb.Append(@"GRANT ALL ON " + QuoteName(reader.GetString(0)) + " TO " + QuoteName(user) + "\n\r");
                     }
-                    reader.Close();
                 }
+                reader.Close();
                 command.CommandText = sb.ToString();
-                command.ExecuteScalar();
+                if (sb.Length > 0)
+                {
+                    command.ExecuteScalar();
+                }
                 
                 // The server builds one GRANT EXEC statement per non-system routine, and all of
                 // them are then run as a single batch; the user name is bracket-quoted, then
@@ -1014,11 +1017,14 @@ namespace CALVENIA.DBSetup
                     {
                         sb.Append(reader.GetString(0) + "\n\r");
                     }
-                    reader.Close();
                 }
+                reader.Close();
                 command.CommandText = sb.ToString();
-                // An empty batch, when there are no routines, is still sent to the server.
-                command.ExecuteScalar();
+                // An empty batch, when there are no routines, is not sent to the server.
+                if (sb.Length > 0)
+                {
+                    command.ExecuteScalar();
+                }
                 conn.Close();
             }
             return true;
