@@ -149,7 +149,7 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
                     {
                         if (currentFrame.Parallelism == -100000)
                         {
-                            currentFrame.Parallelism = SetAdjustedParallellValue(allFrames);
+                            currentFrame.Parallelism = SetAdjustedParallellValue(new Frame[] { currentFrame });
                         }
                     }
                     
@@ -464,7 +464,7 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
 
         /// <summary>
         /// This returns the spread between the smallest and largest out-of-square among axles of
-        /// type 2, 8, 3 or 10, in before and after frames that share a frame number. An after value
+        /// type 2, 8, 3 or 10, in the given after frames and the before frames of the same number. An after value
         /// takes the place of the before value for the same axle number. A -100000 value is
         /// skipped, and the last value read is kept. With fewer than two values collected, 0 is
         /// returned.
@@ -476,11 +476,11 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
             double currentAxleOutOfsquare3 = 0;
 
             Frame[] beforeFrames = iPluginHost.DataLayer.Frames.FindFrames(iPluginHost.CurrentOrderDetailId, 0);
-            Frame[] afterFrames = iPluginHost.DataLayer.Frames.FindFrames(iPluginHost.CurrentOrderDetailId, 1);
 
             foreach(Frame frame in beforeFrames){
-                foreach(Frame adjFrame in afterFrames){
+                foreach(Frame adjFrame in frames){
                     if(adjFrame.FrameNumber == frame.FrameNumber){
+                        axlesOutOfsquares.Clear();
                         // Get the axles belonging to this particular frame
                         Axle[] axle = iPluginHost.DataLayer.Axles.FindAxles(frame.FrameId);
                         Axle[] adjAxle =  iPluginHost.DataLayer.Axles.FindAxles(adjFrame.FrameId);
