@@ -187,6 +187,7 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
             set
             {
                 type = value;
+                isIndependent = false;
                 
 
                 switch (type)
@@ -232,8 +233,8 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
 
 
                         drawStage = true;
-                        // isIndependent is set to true here but only cleared by SingleNonSteering,
-                        // so its value carries over between calls on the same instance.
+                        // isIndependent is cleared at the start of every Type change and set to
+                        // true here, so it reflects only the current axle type.
                         isIndependent = true;
 
                         rightKnobImage = Properties.Resource1.IndependentRightKnob;
