@@ -241,11 +241,13 @@ namespace CALVENIA.Homebase.Reports.Utilities
         }
         private static void AddPageForPrintDialog(UserControl page, FixedDocument fixedDocument, System.Printing.PrintCapabilities pc, System.Printing.PrintTicket ticket)
         {
-            // A page left inside a Grid, as AddPageForXpsDoc places it, is taken out first, since
-            // a visual can have only one parent.
+            // A page left inside a Grid, as AddPageForXpsDoc places it, or inside a FixedPage from
+            // an earlier print, is taken out first, since a visual can have only one parent.
             if (page.Parent != null)
                 if (page.Parent is Grid optGrid)
                     optGrid.Children.Remove(page);
+                else if (page.Parent is FixedPage oldFixedPage)
+                    oldFixedPage.Children.Remove(page);
             // Get the available printable area
             var capabilities = pc.PageImageableArea;
 
