@@ -91,13 +91,12 @@ namespace CALVENIA.LaserAMFrame
             AxleTypesCriteria =
                 CriterionBasic.CreateCriterion(HomeBase.cs.DataType.AxleType, 1, 4, BasicHandler.GetInstance().PluginHost.Database);
 
-            // FramePointsCriteria is never updated here, while FramePointForShadowCriteria is
-            // updated twice.
+            // Each criterion is updated once here.
             VehicleLengthCriteria.UpdateCriterion();
             DistControlFlAxleCriteria.UpdateCriterion();
             DistFlStWlCriteria.UpdateCriterion();
             DistStWlTlCriteria.UpdateCriterion();
-            FramePointForShadowCriteria.UpdateCriterion();
+            FramePointsCriteria.UpdateCriterion();
             FramePointForShadowCriteria.UpdateCriterion();
             VehicleTypeCriteria.UpdateCriterion();
             UnitOfMeasurementCriteria.UpdateCriterion();
