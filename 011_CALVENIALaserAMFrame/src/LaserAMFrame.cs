@@ -128,8 +128,8 @@ namespace CALVENIA.LaserAMFrame
             comboBoxItemBoth.Content = both;
             comboBoxItemVertical.Content = vertical;
             comboboxItemTwist.Content = Strings.Twist;
-            // Setting the index can raise SelectionChanged, which calls FrameSummaryVisibility and
-            // reaches into frameSummary. That object exists only if ShowFrameSummary ran above.
+            // Setting the index can raise SelectionChanged, which calls FrameSummaryVisibility; that
+            // does nothing until ShowFrameSummary above has built the summary.
             comboBoxSelectOrientation.SelectedIndex = 0;
 
             // The icon shows the action that is available: when differences are shown, the hide
@@ -191,6 +191,7 @@ namespace CALVENIA.LaserAMFrame
             }
             Panel.SetZIndex(FrameTop, 5);
             Panel.SetZIndex(FrameBottom, 3);
+            buttonVerticalMeasurement.Content = VehicleIcon;
         }
         /// <summary>
         /// Property to access plugin host
@@ -242,6 +243,7 @@ namespace CALVENIA.LaserAMFrame
             frameSummary = new FrameSummary();
             frameSummary.Initialize(controller);
             frameSummary.DisplayScaleValueDifference(toggleScaleValueDifference);
+            navigationStack.Clear();
             // Assigning through the property rather than the field keeps ShowMeasureBorder in
             // step: it is false for the summary and true for every other page.
             CurrentNavigation = frameSummary;
@@ -538,7 +540,10 @@ namespace CALVENIA.LaserAMFrame
             }
             // The new setting reaches only the current page. Pages created later receive it when
             // they are opened.
-            currentNavigation.DisplayScaleValueDifference(toggleScaleValueDifference);
+            if (currentNavigation != null)
+            {
+                currentNavigation.DisplayScaleValueDifference(toggleScaleValueDifference);
+            }
         }
 
         private void comboBoxSelectOrientation_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -550,6 +555,10 @@ namespace CALVENIA.LaserAMFrame
         {
             // Any index outside 0 to 3, including -1 when nothing is selected, falls back to
             // showing both.
+            if (frameSummary == null)
+            {
+                return;
+            }
             switch (index)
             {
                 case 0:
