@@ -118,6 +118,11 @@ namespace CALVENIA.LaserAMFrame
 				if (input != value)
 				{
 					input = value;
+					double parsedValue;
+					if (double.TryParse(value, out parsedValue))
+					{
+						this.permanentValue = parsedValue;
+					}
 					OnPropertyChanged("PermanentValue");
 					ChangePermanentValue(this.permanentValue);
 					DrawLine();
@@ -1227,8 +1232,15 @@ namespace CALVENIA.LaserAMFrame
 					{
 						for (int i = 1; i >= 0; i--)
 						{
-							this.RemoveUserControlFramePoint(this.collectionOfUserControlFramePoint[i].MyFramePoint);
+							UserControlFramePoint permanentItem = this.collectionOfUserControlFramePoint[i];
+							permanentItem.MyFramePoint.IsDrawn = false;
+							this.CanvasScales.Children.Remove(permanentItem);
+							this.guiFramePoints.Remove(permanentItem.MyFramePoint);
+							this.collectionOfUserControlFramePoint.RemoveAt(i);
 						}
+						this.framePointFrontScale = null;
+						this.framePointRearScale = null;
+						this.DrawLine();
 						this.ToggleMovingUCInput = false;
 					}
 					if (!string.IsNullOrWhiteSpace(this.PermanentValue))
