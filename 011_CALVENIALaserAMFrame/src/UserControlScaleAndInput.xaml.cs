@@ -139,6 +139,7 @@ namespace CALVENIA.LaserAMFrame
             // Setting horizontal mode also clears VerticalMode, because the two setters keep each
             // other opposite.
             this.HorizontalMode = true;
+            this.VerticalMode = verticalMode;
             // The vertical arrow tip is the first point of its polyline, moved by half the stroke
             // width. With (10,0) and thickness 2, that is (11, 0).
             this.verticalArrowOffset = new Point(this.polyLineVerticalCenterIndicator.Points[0].X + this.polyLineVerticalCenterIndicator.StrokeThickness / 2, this.polyLineVerticalCenterIndicator.Points[0].Y);
