@@ -197,9 +197,9 @@ namespace CALVENIA.WindowsWheelAligmentReportText
 
                         // Find the Adjusted Wheels
                         this.adjustedLeftWheel = iPluginHost.DataLayer.Wheels.FindWheelByAxleAndSide(
-                                                    measuredAxle.AxleId + 1, false);
+                                                    adjustedAxles[count].AxleId, false);
                         this.adjustedRightWheel = iPluginHost.DataLayer.Wheels.FindWheelByAxleAndSide(
-                                                    measuredAxle.AxleId + 1, true);
+                                                    adjustedAxles[count].AxleId, true);
 
 
                         Axle adjustedAxle = adjustedAxles[count];
