@@ -63,8 +63,14 @@ namespace CALVENIA.BLECommunication
         /// <param name="timeout"></param>
         public void ScanSpecific( string specificDevice, int timeout = 10000)
         {
-            // Unlike StartScan, this does not stop an earlier watcher or clear _foundDevices. Only
-            // adverts whose local name equals specificDevice exactly are acted on.
+            // Like StartScan, this stops an active scan first, which raises ScanDone for it; unlike
+            // StartScan, it does not clear _foundDevices. Only adverts whose local name equals
+            // specificDevice exactly are acted on.
+            if (_leWatcher != null)
+            {
+                StopScan(true);
+            }
+
             _specificDevice = specificDevice;
             _foundSpecificDevice = false;
 
@@ -177,9 +183,10 @@ namespace CALVENIA.BLECommunication
                     StopScan(true);
 
                     JBleDevice newBleDevice = new JBleDevice(name, args.BluetoothAddress, _logger);
-                    // BeginInvoke raises the handlers on a thread-pool thread, so they run outside
+                    // Task.Run raises the handlers on a thread-pool thread, so they run outside
                     // the lock and do not delay the watcher callback.
-                    SpecificDeviceFound?.BeginInvoke(this, newBleDevice, null, null);
+                    var handler = SpecificDeviceFound;
+                    Task.Run(() => handler?.Invoke(this, newBleDevice));
                 }
             }
         }
