@@ -33,8 +33,8 @@ namespace CALVENIA.BLECommunication
         }
 
         /// <summary>
-        /// Returns true on Success even when no matching service came back, leaving _nusService
-        /// null; statuses other than AccessDenied and Unreachable also count as success.
+        /// Returns true only on Success with a matching service in _nusService; every other
+        /// status counts as failure.
         /// </summary>
         private async Task<bool> ObtainServiceAsync()
         {
@@ -51,7 +51,7 @@ namespace CALVENIA.BLECommunication
                         _nusService = service;
                 }
 
-                return true;
+                return _nusService != null;
             }
 
             if (servicesResult.Status == GattCommunicationStatus.AccessDenied)
@@ -66,7 +66,7 @@ namespace CALVENIA.BLECommunication
                 return false;
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -76,8 +76,8 @@ namespace CALVENIA.BLECommunication
         /// </summary>
         private async Task<bool> ObtainServiceCharacteristicsAsync()
         {
-            // When no service was found, _nusService is null and the await of a null task throws,
-            // so a connect without the service ends in an exception rather than false.
+            // ConnectAsync only reaches this after a service was found, so _nusService is set
+            // here.
             GattCharacteristicsResult characteristicsResult =
                 await _nusService?.GetCharacteristicsAsync();
 
