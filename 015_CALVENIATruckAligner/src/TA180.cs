@@ -225,9 +225,11 @@ namespace CALVENIA.TruckAligner
 				} 
 				else 
 				{
-					// Runs without a null check, so deactivating before Initialize has created the
-					// aligner throws NullReferenceException.
-					_truckAligner.Deactivate();
+					// Deactivating before Initialize has created the aligner does nothing.
+					if (_truckAligner != null)
+					{
+						_truckAligner.Deactivate();
+					}
 				}
 			}
 			get{ return _active;}
@@ -241,9 +243,12 @@ namespace CALVENIA.TruckAligner
 			{
 				frame = 1;
 			}
-			// Unlike the order handler, this has no null or active check, so a frame or axle
-			// change before Initialize throws.
-			_truckAligner.ShowAxle(frame,this._dataLayer.CurrentAxleNumber);
+			// Unlike the order handler, this has no active check; a frame or axle change before
+			// Initialize is ignored.
+			if (_truckAligner != null)
+			{
+				_truckAligner.ShowAxle(frame,this._dataLayer.CurrentAxleNumber);
+			}
 
 		}
 		#endregion
@@ -275,7 +280,10 @@ namespace CALVENIA.TruckAligner
 		{
 			// The language is taken from the current thread culture, so it must be set before this
 			// event fires.
-			_truckAligner.SetLanguage(Thread.CurrentThread.CurrentCulture.LCID);
+			if (_truckAligner != null)
+			{
+				_truckAligner.SetLanguage(Thread.CurrentThread.CurrentCulture.LCID);
+			}
 		
 		}
 
