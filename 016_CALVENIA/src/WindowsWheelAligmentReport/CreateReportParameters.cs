@@ -193,16 +193,17 @@ namespace CALVENIA.WindowsWheelAligmentReport
                         measuredRightWheel = iPluginHost.DataLayer.Wheels.FindWheelByAxleAndSide(item.AxleId, true);
 
                         // Stays a default Axle when no adjusted axle has this number. In that case
-                        // adjustedLeftWheel and adjustedRightWheel are not reassigned and still
-                        // hold the wheels from the previous axle, or null on the first axle.
+                        // adjustedLeftWheel and adjustedRightWheel hold no values (-100000).
                         Axle adjustedAxle = new Axle();
+                        adjustedLeftWheel = new Wheel(0, 0, false, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000, -100000, -100000, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d);
+                        adjustedRightWheel = new Wheel(0, 0, true, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000, -100000, -100000, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d, -100000d);
                         foreach (Axle adjustedItem in adjustedAxles)
                         {
                             if (item.AxleNumber == adjustedItem.AxleNumber)
                             {
                                 adjustedAxle = adjustedItem;
-                                // These are fields rather than locals, so they carry over from one
-                                // axle to the next and from one frame to the next.
+                                // These are fields rather than locals; they are reset for each
+                                // axle before this lookup.
                                 adjustedLeftWheel = iPluginHost.DataLayer.Wheels.FindWheelByAxleAndSide(adjustedItem.AxleId, false);
                                 adjustedRightWheel = iPluginHost.DataLayer.Wheels.FindWheelByAxleAndSide(adjustedItem.AxleId, true);
                             }
