@@ -469,9 +469,10 @@ namespace CALVENIA.WindowsWheelAligmentReport
         /// </summary>
         public System.Drawing.Image RotatedImage(AxleTypes type, int leftWheelAngle, int rightWheelAngle, bool driven)
         {
-            // drawKnob is cleared before Type is set because the independent cases turn it back
-            // on. Every other type is then drawn without knobs.
+            // drawKnob and isIndependent are cleared before Type is set because the independent
+            // cases turn them back on. Every other type is then drawn without knobs.
             drawKnob = false;
+            isIndependent = false;
             // driven must be stored before Type is assigned, because the setter chooses its
             // bitmaps from it.
             this.driven = driven;
