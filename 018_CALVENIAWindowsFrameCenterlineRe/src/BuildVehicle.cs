@@ -369,7 +369,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
             vehicleOverview.LayoutTransform = null;
 
             //Rendering the image on a RenderTargetBitmap
-            System.Drawing.Size size = new System.Drawing.Size(this.size.Height, this.size.Width);
+            System.Drawing.Size size = new System.Drawing.Size(this.size.Width, this.size.Height);
             vehicleOverview.Measure(new Size(size.Width, size.Height));
             vehicleOverview.Arrange(new Rect(new Size(size.Width, size.Height)));
 
