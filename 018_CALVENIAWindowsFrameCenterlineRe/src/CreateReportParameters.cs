@@ -32,8 +32,8 @@ namespace CALVENIA.WindowsFrameCenterlineReport
         Frame adjustedFrame;
 
         FrameMember[] frameMembers;
-        List<FramePoint> measuredFramePoints;
-        List<FramePoint> adjustedFramePoints;
+        List<FramePoint> measuredFramePoints = new List<FramePoint>();
+        List<FramePoint> adjustedFramePoints = new List<FramePoint>();
 
         FrameCriteria[] frameCriterias;
         AxleCriteria[] axleCriterias;
@@ -85,7 +85,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
             this.employee = this.pluginHost.DataLayer.Employees.Find(order.EmployeeId);
 
             // Only frame number 1 is used; if there are several, the last one found wins. If there
-            // is none, the point list stays null and the sort below fails.
+            // is none, the point list stays empty.
             foreach (Frame measured in measuredFrames)
             {
                 if (measured.FrameNumber == 1)
@@ -105,6 +105,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
 
             SortFramePoints sortFramePoint = new SortFramePoints();
             measuredFramePoints.Sort(sortFramePoint);
+            adjustedFramePoints.Sort(sortFramePoint);
 
             // A frame type of 0 gets no drawing, so buildVehicle stays null and the first row has
             // no image.
