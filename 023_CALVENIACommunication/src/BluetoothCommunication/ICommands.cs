@@ -29,11 +29,10 @@ namespace CALVENIA.Communication.BluetoothCommunication {
         }
 
         /// <summary>
-        /// There is no type check here, so the operator is chosen at run time from the argument's
-        /// type.
+        /// This is the negation of Eq, so an argument of another type returns true.
         /// </summary>
         public bool Neq(dynamic command) {
-            return command != _data;
+            return !Eq(command);
         }
 
         /// <summary>
@@ -71,7 +70,7 @@ namespace CALVENIA.Communication.BluetoothCommunication {
         }
 
         public bool Neq(dynamic command) {
-            return command != _data;
+            return !Eq(command);
         }
 
         public new string ToString() {
