@@ -362,11 +362,11 @@ namespace CALVENIA.Communication.BluetoothCommunication
     {
       if (smallSize)
       {
-        SendMessage(JBC_Command.FACTORY, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE);
+        SendMessage(JBC_Command.FACTORY, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE);
       }
       else
       {
-        SendMessage(JBC_Command.FACTORY, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE_SET_NORMAL);
+        SendMessage(JBC_Command.FACTORY, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE, JBC_Command.FACTORY_SCALE_SET_NORMAL);
       }
     }
 
@@ -472,7 +472,7 @@ namespace CALVENIA.Communication.BluetoothCommunication
               };
 
               // Check for end | 0xff
-              if (_inBuffer[idx + message.Len - 1] == 0xff)
+              if (message.Len >= 8 && _inBuffer[idx + message.Len - 1] == 0xff)
               {
                 // Layout is AA 55 unit len status data… ch cl FF, so data is len − 8 bytes; a 0x0A
                 // frame yields 2 data bytes.
@@ -696,7 +696,7 @@ namespace CALVENIA.Communication.BluetoothCommunication
               mess[i] = (char)message.Data[i + 1];
             }
             mess[4] = (char)0;
-            double fv = Convert.ToDouble(new string(mess));
+            double fv = Convert.ToDouble(new string(mess), System.Globalization.CultureInfo.InvariantCulture);
             values.Add(fv);
             FireOnMessage(command, message.Error, values);
             break;
@@ -724,6 +724,8 @@ namespace CALVENIA.Communication.BluetoothCommunication
     private void SimSendTimer_Elapsed(object sender, ElapsedEventArgs e)
     {
       _simTimeMutex.WaitOne();
+      try
+      {
       if (_simCommands.Count > 0)
       {
         JBC_Command command = _simCommands[0];
@@ -806,7 +808,11 @@ namespace CALVENIA.Communication.BluetoothCommunication
             break;
         }
       }
-      _simTimeMutex.ReleaseMutex();
+      }
+      finally
+      {
+        _simTimeMutex.ReleaseMutex();
+      }
     }
 
     /// <summary>
