@@ -77,7 +77,7 @@ namespace CALVENIA.LaserAM
 
         public int ScaleValueToRightLargeScale(int scaleValue)
         {
-            double pixelsPerMillimeter = 1.53; 
+            double pixelsPerMillimeter = 1.52; 
             // The result is negative across the 0 to 400 range, so callers must handle the sign.
             return Convert.ToInt32(-609 + (scaleValue * pixelsPerMillimeter));
         }
