@@ -216,9 +216,18 @@ namespace CALVENIA.LaserAM
                     // Get the wheels
                     measuredLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, false);
                     measuredRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, true);
-                    // The rim diameter of the measured left wheel is reused as WheelDiameter for
-                    // every wheel row added later.
-                    wheelDiameter = measuredLeftWheel.RimDiameter;
+                    if (measuredLeftWheel == null)
+                    {
+                        Wheel storedRightWheel = measuredRightWheel;
+                        EmptyWheels();
+                        measuredRightWheel = storedRightWheel ?? measuredRightWheel;
+                    }
+                    else
+                    {
+                        // The rim diameter of the measured left wheel is reused as WheelDiameter for
+                        // every wheel row added later.
+                        wheelDiameter = measuredLeftWheel.RimDiameter;
+                    }
                     
                     // Get the adjusted axles for the proper frame
                     adjustedAxles = iDataLayer.Axles.FindAxles(measuredFrames[0].FrameId + 1);
@@ -235,7 +244,7 @@ namespace CALVENIA.LaserAM
                     // Get the Frame Axle Index is always +1 then measured Axle
                     adjustedFrame = iDataLayer.Frames.Find(measuredFrame.FrameId + 1);
                     adjustedAxle = iDataLayer.Axles.Find(measuredAxle.AxleId + 1);
-                    adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId + 1, false);
+                    adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId + 1, false) ?? (measuredLeftWheel.WheelId == 0 ? adjustedLeftWheel : null);
                     adjustedRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId + 1, true);
                 }
                 else
@@ -348,6 +357,10 @@ namespace CALVENIA.LaserAM
                 {
                     outOfSquareValue = axle.OutOfSquare;
                 }
+                else
+                {
+                    outOfSquareValue = noValue;
+                }
 
                 // Get the adjusted on top
                 foreach( Axle adjusted in adjustedAxles )
@@ -362,7 +375,10 @@ namespace CALVENIA.LaserAM
                     }
                 }
 
-                outOfSquareValues.Add(outOfSquareValue);
+                if (outOfSquareValue != noValue)
+                {
+                    outOfSquareValues.Add(outOfSquareValue);
+                }
             }
 
             // Skip min and max - not enough axles loaded
@@ -718,13 +734,15 @@ namespace CALVENIA.LaserAM
             if (CurrentFrameNumber < 1)
             {
                 iDataLayer.SetFrameAndAxle(1, 1);
+                CurrentFrameNumber = 1;
+                CurrentAxleNumber = 1;
             }
 
             measuredFrames = iDataLayer.Frames.FindFrames(this.iPluginHost.CurrentOrderDetailId, 0);
 
             if (measuredFrames.Length != 0)
             {
-                // This indexes by the CurrentFrameNumber read before any reset above.
+                // This indexes by CurrentFrameNumber after the frame reset above.
                 measuredAxles = iDataLayer.Axles.FindAxles(measuredFrames[CurrentFrameNumber - 1].FrameId);
 
                 //Fill the List with the measured axles
@@ -1636,10 +1654,10 @@ namespace CALVENIA.LaserAM
                         this.noValue,
                         this.noValue);
 
-            // The side lookup is given the new wheel id. If it finds nothing, the wheels of the
-            // axle are searched for that id instead.
-            measuredLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(id, false);
-            adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedId, false);
+            // The side lookup is given the axle id. If it finds nothing, the wheels of the axle
+            // are searched for the new wheel id instead.
+            measuredLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, false);
+            adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, false);
 
             if (measuredLeftWheel == null)
             {
@@ -1939,8 +1957,8 @@ namespace CALVENIA.LaserAM
                     NoValue,
                     NoValue);
 
-                measuredLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(id, false);
-                adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedId, false);
+                measuredLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, false);
+                adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, false);
 
                 if (measuredLeftWheel == null)
                 {
