@@ -64,7 +64,7 @@ namespace CALVENIA.LaserAM
             if ((controller.FrontToRearScaleDistance != 0) && (controller.FrontToRearScaleDistance != controller.NoValue))
             {
                 // Setting Text below raises TextChanged, which moves the slider. A stored value
-                // above the slider maximum would throw there.
+                // above the slider maximum puts the slider at its maximum.
                 totalDistance = controller.FrontToRearScaleDistance;
                 textBoxFrontToRearScaleDistance.Text = controller.FrontToRearScaleDistance.ToString();
             }
@@ -181,7 +181,7 @@ namespace CALVENIA.LaserAM
             if (textBoxFrontToRearScaleDistance.BackColor == System.Drawing.Color.PaleVioletRed) { textBoxFrontToRearScaleDistance.BackColor = System.Drawing.Color.White; }
             // The text can be fractional, so 12.7 moves the slider to 12. The text stays 12.7 and
             // is what gets saved.
-            if (this.IsValid()) { trackBarFrontToRearScaleDistance.Value = (int)this.totalDistance; }
+            if (this.IsValid()) { trackBarFrontToRearScaleDistance.Value = System.Math.Min((int)this.totalDistance, trackBarFrontToRearScaleDistance.Maximum); }
             else { textBoxFrontToRearScaleDistance.BackColor = System.Drawing.Color.PaleVioletRed; }
         }
         
