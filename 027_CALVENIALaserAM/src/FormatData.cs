@@ -172,7 +172,7 @@ namespace CALVENIA.LaserAM
                     }
                 }
             }
-            finalImage = new Bitmap(80, (33 * numOfAxle));
+            finalImage = new Bitmap(80, System.Math.Max(1, 33 * numOfAxle));
 
             using (Graphics g = Graphics.FromImage(finalImage))
             {
