@@ -49,12 +49,12 @@ namespace CALVENIA.LaserAM
         }
 
         /// <summary>
-        /// Raises Value by one Increment unless it is already at Maximum, then always raises
+        /// Raises Value by one Increment, clamped to Maximum, then always raises
         /// DownButtonClicked, even when the value did not move.
         /// </summary>
         public override void DownButton()
         {
-            if (Value == Maximum)
+            if (Value >= Maximum - Increment)
             {
                 Value = Maximum;
             }
@@ -66,12 +66,12 @@ namespace CALVENIA.LaserAM
         }
 
         /// <summary>
-        /// Lowers Value by one Increment unless it is already at Minimum, then always raises
+        /// Lowers Value by one Increment, clamped to Minimum, then always raises
         /// UpButtonClicked, even at the floor.
         /// </summary>
         public override void UpButton()
         {
-            if (Value == Minimum)
+            if (Value <= Minimum + Increment)
             {
                 Value = Minimum;
             }
