@@ -560,7 +560,7 @@ namespace CALVENIA.LaserAM
 
                         //Save the new front values
                         frontLeftScaleValue = Convert.ToDouble(numericUpDownCurrentValue.Value);
-                        rearLeftScaleValue = rearLeftScaleValue - (scaleDifference * milimeterPerMeter);
+                        rearLeftScaleValue = rearLeftScaleValue - (scaleDifference * (controller.FrontToRearScaleDistance - controller.DistanceAxleToFrontScale) / (double)controller.DistanceAxleToFrontScale);
                     }
                     else //El this case we aim for bak scales
                     {
@@ -569,7 +569,7 @@ namespace CALVENIA.LaserAM
 
                         double scaleDifference = Convert.ToInt32(numericUpDownCurrentValue.Value) - rearLeftScaleValue;
                         //Save the new rear values
-                        frontLeftScaleValue = frontLeftScaleValue - (scaleDifference * milimeterPerMeter);
+                        frontLeftScaleValue = frontLeftScaleValue - (scaleDifference * controller.DistanceAxleToFrontScale / (double)(controller.FrontToRearScaleDistance - controller.DistanceAxleToFrontScale));
                         rearLeftScaleValue = Convert.ToDouble(numericUpDownCurrentValue.Value);
                     }
                 }
@@ -584,7 +584,7 @@ namespace CALVENIA.LaserAM
 
                         //Save the new front values
                         frontRightScaleValue = Convert.ToDouble(numericUpDownCurrentValue.Value);
-                        rearRightScaleValue = rearRightScaleValue - (scaleDifference * milimeterPerMeter);
+                        rearRightScaleValue = rearRightScaleValue - (scaleDifference * (controller.FrontToRearScaleDistance - controller.DistanceAxleToFrontScale) / (double)controller.DistanceAxleToFrontScale);
                     }
                     else //El this case we aim for back scales
                     {
@@ -594,7 +594,7 @@ namespace CALVENIA.LaserAM
                         double scaleDifference = Convert.ToInt32(numericUpDownCurrentValue.Value) - rearRightScaleValue;
 
                         //Save the new rear values
-                        frontRightScaleValue = frontRightScaleValue - (scaleDifference * milimeterPerMeter);
+                        frontRightScaleValue = frontRightScaleValue - (scaleDifference * controller.DistanceAxleToFrontScale / (double)(controller.FrontToRearScaleDistance - controller.DistanceAxleToFrontScale));
                         rearRightScaleValue = Convert.ToDouble(numericUpDownCurrentValue.Value);
                     }
                 }
