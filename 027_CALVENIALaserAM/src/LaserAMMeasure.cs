@@ -191,17 +191,19 @@ namespace CALVENIA.LaserAM
                     // corner arrive in one message, the last one wins.
                     for (int i = 0; i < s.Length - 2; ++i)
                     {
-                        if (s.Substring(i).StartsWith("LF"))
+                        if (s.Substring(i).StartsWith("LF") && i + 5 <= s.Length)
                         {
-                            // Convert.ToInt32 throws FormatException if the three characters after
-                            // the code are not digits. The value is also passed to
-                            // NumericUpDown.Value unclamped, and Value throws
-                            // ArgumentOutOfRangeException above the designer Maximum of 400.
-                            int valueLF = Convert.ToInt32(s.Substring(i + 2, 3));
+                            // A token is taken only when all three characters after the code are
+                            // present and parse as a number; otherwise it is left in the buffer.
+                            // The value is clamped to the designer range 0..400 before it is
+                            // passed to NumericUpDown.Value.
+                            int valueLF;
+                            if (!int.TryParse(s.Substring(i + 2, 3), out valueLF))
+                                continue;
                             // DataReceived is raised off the UI thread, so the NumericUpDown is
                             // set through Invoke. Its ValueChanged handler then marks the corner
                             // measured and recalculates, just as keyboard entry does.
-                            this.Invoke(new MethodInvoker(() => numericUpDownFrontLeft.Value = valueLF));
+                            this.Invoke(new MethodInvoker(() => numericUpDownFrontLeft.Value = ValidateNumericInputValue(valueLF)));
                             // Each reading arrives as a two-letter corner code and three digits,
                             // e.g. "LF123" sets the front-left box to 123. The five consumed
                             // characters are removed and written back to controller.SerialData, so
@@ -214,10 +216,12 @@ namespace CALVENIA.LaserAM
                 {
                     for (int i = 0; i < s.Length - 2; ++i)
                     {
-                        if (s.Substring(i).StartsWith("LR"))
+                        if (s.Substring(i).StartsWith("LR") && i + 5 <= s.Length)
                         {
-                            int valueLR = Convert.ToInt32(s.Substring(i + 2, 3));
-                            this.Invoke(new MethodInvoker(() => numericUpDownRearLeft.Value = valueLR));
+                            int valueLR;
+                            if (!int.TryParse(s.Substring(i + 2, 3), out valueLR))
+                                continue;
+                            this.Invoke(new MethodInvoker(() => numericUpDownRearLeft.Value = ValidateNumericInputValue(valueLR)));
                             controller.SerialData = s = s.Remove(i, 5);
                         }
                     }
@@ -226,10 +230,12 @@ namespace CALVENIA.LaserAM
                 {
                     for (int i = 0; i < s.Length - 2; ++i)
                     {
-                        if (s.Substring(i).StartsWith("RF"))
+                        if (s.Substring(i).StartsWith("RF") && i + 5 <= s.Length)
                         {
-                            int valueRF = Convert.ToInt32(s.Substring(i + 2, 3));
-                            this.Invoke(new MethodInvoker(() => numericUpDownFrontRight.Value = valueRF));
+                            int valueRF;
+                            if (!int.TryParse(s.Substring(i + 2, 3), out valueRF))
+                                continue;
+                            this.Invoke(new MethodInvoker(() => numericUpDownFrontRight.Value = ValidateNumericInputValue(valueRF)));
                             controller.SerialData = s = s.Remove(i, 5);
                         }
                     }
@@ -238,10 +244,12 @@ namespace CALVENIA.LaserAM
                 {
                     for (int i = 0; i < s.Length - 2; ++i)
                     {
-                        if (s.Substring(i).StartsWith("RR"))
+                        if (s.Substring(i).StartsWith("RR") && i + 5 <= s.Length)
                         {
-                            int valueRR = Convert.ToInt32(s.Substring(i + 2, 3));
-                            this.Invoke(new MethodInvoker(() => numericUpDownRearRight.Value = valueRR));
+                            int valueRR;
+                            if (!int.TryParse(s.Substring(i + 2, 3), out valueRR))
+                                continue;
+                            this.Invoke(new MethodInvoker(() => numericUpDownRearRight.Value = ValidateNumericInputValue(valueRR)));
                             controller.SerialData = s = s.Remove(i, 5);
                         }
                     }
