@@ -150,10 +150,9 @@ namespace CALVENIA.LaserAM
                                 double dist = controller.VehicleCriteria.Length - controller.MeasuredFrame.ScaleDist;
                                 // criteria front distance - (vehicleCriteria.Length - measuredFrame.Scale distance)
                                 this.FrontScaleToAxleSlider.Value = Convert.ToDecimal(controller.AxleCriteria.FrontDistance - dist);
-                                // In this branch the slider gets FrontDistance - dist, but
-                                // distanceAxleToScale gets dist itself. The two values can differ
-                                // until the slider raises its change event.
-                                distanceAxleToScale = dist;
+                                // In this branch the slider gets FrontDistance - dist, and
+                                // distanceAxleToScale gets the same value.
+                                distanceAxleToScale = controller.AxleCriteria.FrontDistance - dist;
                             }
                             // all others
                             else
