@@ -339,10 +339,9 @@ namespace CALVENIA.LaserAM
             if (numericUpDownCurrentValue.Value < previousNumericValue)
             { wheelPosition = wheelPosition - changeValue; }
 
-            // The angle is the twinsteer target divided by the current left wheel's back distance,
-            // whichever side is being adjusted. A back distance of zero gives infinity or NaN, not
-            // an exception.
-            double y = calc.TwinsteerTarget(zeroWheelValueCurrentAxle, wheelPosition) / controller.CurrentLeftWheel.BackDistance;
+            // The angle is the twinsteer target divided by the back distance of the wheel being
+            // adjusted. A back distance of zero gives infinity or NaN, not an exception.
+            double y = calc.TwinsteerTarget(zeroWheelValueCurrentAxle, wheelPosition) / (controller.VehicleCriteria.RightHandDrive ? measuredBackDistance : controller.CurrentLeftWheel.BackDistance);
             labelTwinsteerPosition.Text = formatData.FormatAngleText(y, false, AngleUnit.Mgrad, controller.NoValue);
 
             // previousNumericValue must be updated after the delta is applied. Otherwise the next
