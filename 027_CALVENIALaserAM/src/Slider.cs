@@ -117,10 +117,10 @@ namespace CALVENIA.LaserAM
         }
 
         /// <summary>
-        /// Drag math works in whole ticks. Offset = oldY - |e.Y| (upward) or oldY + e.Y (downward),
-        /// integer-divided by tickLocationY. Example: oldY 120, e.Y 30, spacing 50 gives 150 / 50 =
-        /// 3, so position 3, which is stored as 2 after the -1 below. The result is clamped to the
-        /// number box range.
+        /// Drag math works in whole ticks: the pointer's height below startLine is rounded to the
+        /// nearest tick. Example: startLine.Y 31, spacing 52 and the axle centred on tick 3 (oldY
+        /// 171), a pointer at e.Y 16 gives (171 + 16 - 31 + 26) / 52 = 3, so the value stays 3. The
+        /// result is clamped to the number box range.
         /// </summary>
         private void pbAxle_MouseMove(object sender, MouseEventArgs e)
         {
@@ -139,13 +139,13 @@ namespace CALVENIA.LaserAM
                     currentTickLocation = Convert.ToInt32(((oldY - ynew) / tickLocationY)) * Convert.ToInt32(tickLocationY);
                 }
 
-                position = currentTickLocation / tickLocationY;
+                position = (oldY + e.Y - startLine.Y + tickLocationY / 2) / tickLocationY;
 
                 if (position < numericUpDownAxleDistance.Minimum)
                 { numericUpDownAxleDistance.Value = numericUpDownAxleDistance.Minimum; }
                 else if (position > numericUpDownAxleDistance.Maximum)
                 { numericUpDownAxleDistance.Value = numericUpDownAxleDistance.Maximum;}
-                else if (position > 0) { numericUpDownAxleDistance.Value = position - 1; }
+                else if (position > 0) { numericUpDownAxleDistance.Value = position; }
                 else { numericUpDownAxleDistance.Value = position; }
 
                 ChangePositionByInvertedNumeric();
