@@ -1,3 +1,4 @@
+using System.Linq;
 using CALVENIA.CommonReport;
 using CALVENIA.Homebase.Reports.Models;
 using CALVENIA.HomeBase.cs;
@@ -9,6 +10,7 @@ namespace CALVENIA.FrameReport
     /// </summary>
     class FrameReportModel : ReportModel
     {
+        private int frameOrderDetailId;
         public FrameReportModel(Homebase.Reports.Models.ReportTypes reportType) : base(reportType)
         {
 
@@ -21,8 +23,14 @@ namespace CALVENIA.FrameReport
 
             var orderSubject = Global.OrderSubject;
             var order = orderSubject.Orders.Find(orderSubject.CurrentOrderId);
-            // Indexes the first detail without a check, so an order with no details throws here.
-            var orderDetail = orderSubject.OrderDetails.FindByOrder(order.OrderId)[0];
+            // Uses the first detail; an order with no details gets no pages.
+            var orderDetail = orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
+            if (orderDetail == null)
+            {
+                this.IsAvailable = false;
+                return;
+            }
+            frameOrderDetailId = orderDetail.OrderDetailId;
             var frames = orderSubject.Frames.FindFrames(orderDetail.OrderDetailId, 0);
             foreach (Frame frame in frames)
             {
@@ -40,9 +48,8 @@ namespace CALVENIA.FrameReport
 
         private bool HasFrameData()
         {
-            // Reads the id from the host's current detail item, which may not match the detail
-            // used in the constructor.
-            var odid = (int)Global.OrderSubject.CurrentOrderDetailItem["OrderDetailId"];
+            // Uses the same detail as the constructor.
+            var odid = frameOrderDetailId;
             var frames = Global.OrderSubject.Frames.FindFrames(odid, 0);
             if (frames == null || frames.Length == 0) return false;
             var points = Global.OrderSubject.FramePoints.FindByFrame(frames[0].FrameId);
