@@ -58,7 +58,7 @@ namespace CALVENIA.Math
         /// </summary>
         private const double ConstKgPerSquareMillimeter = 0.0101971621;
         private const double ConstKgPerSquareCentimeter = 1.019716213;
-        private const double ConstTonnesPerSquareCentimeter = 10.19716;
+        private const double ConstTonnesPerSquareCentimeter = ConstKgPerSquareCentimeter / 1000.0;
         private const double ConstNewtonsPerSquareCentimeter = 10.0;
         /// <summary>
         /// Kept equal to the pascal factor, so N/m² and Pa always give the same number.
