@@ -109,20 +109,20 @@ namespace TreadReader.Helpers
         {
             public static HttpWebResponse Json(string URL, WebHeaderCollection header, string JSON)
             {
-                return HTTP.Post(URL, @"application/json", header, JSON);
+                return HTTP.Post(URL, @"application/json", header, System.Text.Encoding.UTF8.GetBytes(JSON));
             }
 
             public static HttpWebResponse Plain(string URL, WebHeaderCollection header, string data)
             {
-                return HTTP.Post(URL, @"text/html; charset=utf-8", header, data);
+                return HTTP.Post(URL, @"text/html; charset=utf-8", header, System.Text.Encoding.UTF8.GetBytes(data));
             }
 
             public static HttpWebResponse Image(string URL, WebHeaderCollection header, string path)
             {
                 string contType = "";
 
-                var format = Path.GetExtension(path);
-                // The extension comparison is case-sensitive and ".jpeg" is not matched. An
+                var format = Path.GetExtension(path).ToLowerInvariant();
+                // The extension comparison ignores case and ".jpeg" is matched as JPEG. An
                 // unknown extension sends a content type that starts with "; charset=utf-8".
                 if (format.Equals(".png"))
                 {
@@ -130,7 +130,7 @@ namespace TreadReader.Helpers
                 }else if (format.Equals(".gif"))
                 {
                     contType = @"image/gif";
-                }else if (format.Equals(".jpg") )
+                }else if (format.Equals(".jpg") || format.Equals(".jpeg"))
                 {
                     contType = @"image/jpeg";
                 }else if (format.Equals(".svg"))
