@@ -16,7 +16,8 @@ namespace TreadReader.Helpers
         private const string SockSize = @"Packet_Size=";
         private const string SockHeaderEnd = "****SocketP_TCP_Ex->HeaderEnd****";
         /// <summary>
-        /// Must stay equal to the packed header length; the receiver reads in chunks of this size.
+        /// Must stay equal to the packed header length; the receiver reads at most this many header
+        /// bytes.
         /// </summary>
         private const int Header_size = 93;
         public NetworkStream ChannelStream;
@@ -129,11 +130,11 @@ namespace TreadReader.Helpers
                 int n = 0;
                 string buffS = "";
 
-                // Chunks of 93 bytes are read until the size tag and the end tag are both seen.
-                // The `&&` condition stops once sockSize is found, and the break handles the end
+                // Header bytes are read until the size tag and the end tag are both seen.
+                // The loop runs until the end tag is found, and the break handles the end
                 // tag.
                 while (ChannelStream.CanRead
-                       && (sockSize < 0 && sockHeaderEnd < 0))
+                       && sockHeaderEnd < 0)
                 {
                     if (sockSize < 0)
                         sockSize = buffS.IndexOf(SockSize);
@@ -144,9 +145,9 @@ namespace TreadReader.Helpers
                     if (sockHeaderEnd >= 0)
                         break;
 
-                    // Reading 93 bytes at a time may pull in the start of the body. Those bytes
-                    // stay in buffS and are lost to GetProtocolBody.
-                    n = ChannelStream.Read(buff, 0, Header_size);
+                    // Only the bytes still missing from the header are read, so the body stays
+                    // in the stream for GetProtocolBody.
+                    n = ChannelStream.Read(buff, 0, Math.Max(1, Header_size - buffS.Length));
                     if (n <= 0)
                         throw new TimeoutException("NetworkStream.Read returned 0 (closed)");
                     buffS += Encoding.ASCII.GetString(buff, 0, n);
