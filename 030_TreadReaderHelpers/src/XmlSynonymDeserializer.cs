@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
@@ -11,6 +12,9 @@ namespace TreadReader.Helpers
     /// </summary>
     public class XmlSynonymDeserializer : XmlSerializer
     {
+        private static readonly Dictionary<Tuple<Type, string>, XmlSynonymDeserializer> serializerCache =
+            new Dictionary<Tuple<Type, string>, XmlSynonymDeserializer>();
+
         public XmlSynonymDeserializer(Type type) : base(type)
         {
             UnknownElement += new XmlElementEventHandler(SynonymHandler);
@@ -46,7 +50,16 @@ namespace TreadReader.Helpers
             object obj;
             // The element name becomes the root, so the element's own XML deserializes as the
             // member type. Nested synonyms are handled recursively.
-            XmlSynonymDeserializer serializer = new XmlSynonymDeserializer(memberType, new XmlRootAttribute(e.Element.Name));
+            XmlSynonymDeserializer serializer;
+            Tuple<Type, string> key = Tuple.Create(memberType, e.Element.Name);
+            lock (serializerCache)
+            {
+                if (!serializerCache.TryGetValue(key, out serializer))
+                {
+                    serializer = new XmlSynonymDeserializer(memberType, new XmlRootAttribute(e.Element.Name));
+                    serializerCache[key] = serializer;
+                }
+            }
             using (StringReader reader = new StringReader(e.Element.OuterXml))
             {
                 obj = serializer.Deserialize((TextReader)reader);
