@@ -25,7 +25,7 @@ namespace CALVENIA.CamAligner.CalibrationData
             try
             {
                 string fileName = GetDeviceTypeFileName(deviceType);
-                var data = Load(fileName);
+                var data = File.Exists(fileName) ? Deserialize(fileName) : Load(fileName);
 
                 data.Items.Add(calibration);
 
@@ -42,7 +42,7 @@ namespace CALVENIA.CamAligner.CalibrationData
             try
             {
                 string fileName = GetDeviceTypeFileName(deviceType);
-                var data = Load(fileName);
+                var data = File.Exists(fileName) ? Deserialize(fileName) : Load(fileName);
 
                 // Saves only when an item was actually removed.
                 return data.Items.Remove(calibration) && Save(data, fileName);
@@ -61,8 +61,8 @@ namespace CALVENIA.CamAligner.CalibrationData
 
         /// <summary>
         /// A missing file is created empty, so later loads find it. An unreadable file is logged
-        /// and read as empty. An add after that replaces the file's contents with the new item
-        /// alone.
+        /// and read as empty. Add and remove read the file themselves and fail instead of
+        /// rewriting it.
         /// </summary>
         private static CalibrationData Load(string fileName)
         {
