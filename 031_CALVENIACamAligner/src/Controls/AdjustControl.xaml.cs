@@ -27,9 +27,10 @@ namespace CALVENIA.CamAligner.Controls
             RightToeBox.HighValueToLeft = false;
 
             // The InvertSteerBoxValues callback sets SteerboxBox.HighValueToLeft to the negation
-            // of this value, so assigning true here flips the box back to false; read after this
-            // line, SteerboxBox.HighValueToLeft is false, not the true set above.
+            // of this value, but runs only on change, so the box is also set directly here; read
+            // after these lines, SteerboxBox.HighValueToLeft is false, not the true set above.
             InvertSteerBoxValues = SteerboxBox.HighValueToLeft;
+            SteerboxBox.HighValueToLeft = !InvertSteerBoxValues;
 
             this.IsVisibleChanged += AdjustControl_IsVisibleChanged;
         }
