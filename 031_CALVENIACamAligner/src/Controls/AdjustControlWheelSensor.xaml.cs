@@ -26,9 +26,9 @@ namespace CALVENIA.CamAligner.Controls
             LeftCamberBox.HighValueToLeft = false;
             RightCamberBox.HighValueToLeft = true;
 
-            // The DP default is already true, so this assignment raises no change callback, and
-            // the steering box keeps the HighValueToLeft set just above.
-            InvertSteerBoxValues = SteeringWheelBox.HighValueToLeft;
+            // The flag is the inverse of the box direction, so the change callback keeps the
+            // steering box at the HighValueToLeft set just above.
+            InvertSteerBoxValues = !SteeringWheelBox.HighValueToLeft;
 
             IsVisibleChanged += AdjustControl_IsVisibleChanged;
         }
