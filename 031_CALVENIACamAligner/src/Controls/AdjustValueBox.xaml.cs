@@ -219,7 +219,7 @@ namespace CALVENIA.CamAligner.Controls
             }
             _range = limit * 5 / 4.0;
             // The lower bound is set to 0, but in absolute mode the colour check passes any value
-            // below the upper bound anyway.
+            // whose magnitude is below the upper bound anyway.
             _limit = (0.0, limit);
             _useLimit = true;
         }
@@ -230,7 +230,7 @@ namespace CALVENIA.CamAligner.Controls
                 if (_useLimit)
                 {
                     if ((value > _limit.Item1 && value < _limit.Item2) ||
-                                ((UseAbsoluteValues == true) && value < _limit.Item2))
+                                ((UseAbsoluteValues == true) && System.Math.Abs(value) < _limit.Item2))
                     { valueLabel.Foreground = System.Windows.Media.Brushes.Green; }
                     else { valueLabel.Foreground = System.Windows.Media.Brushes.Red; }
                 }
