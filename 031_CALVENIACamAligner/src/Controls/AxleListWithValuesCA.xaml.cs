@@ -294,9 +294,12 @@ namespace CALVENIA.CamAligner.Controls
         {
             var axleIndex = ((VectorAxleList.AxleListWithValuesTC)sender).SelectedAxleIndex;
             // The selection is written back into the Data object directly rather than through the
-            // dependency property, so DataChanged does not fire and the list is not rebuilt. This
-            // throws if Data is null, for example when only Vehicle was bound.
-            Data.SelectedAxleIndex = axleIndex;
+            // dependency property, so DataChanged does not fire and the list is not rebuilt. When
+            // Data is null, for example when only Vehicle was bound, nothing is written back.
+            if (Data is not null)
+            {
+                Data.SelectedAxleIndex = axleIndex;
+            }
             AxleChangedCommand?.Execute(axleIndex);
         }
 
@@ -440,11 +443,18 @@ namespace CALVENIA.CamAligner.Controls
 
         /// <summary>
         /// A unit change needs a full rebuild because values are converted as the rows are added.
-        /// This relies on Data being set and throws if only Vehicle was bound.
+        /// This uses Data when it is set, otherwise the bound Vehicle with the current selection.
         /// </summary>
         private void HomeBaseConfiguration_ConfigurationChanged(object sender, string e)
         {
-            FillData(Data.Vehicle, Data.SelectedAxleIndex);
+            if (Data is not null)
+            {
+                FillData(Data.Vehicle, Data.SelectedAxleIndex);
+            }
+            else if (Vehicle is not null)
+            {
+                FillData(Vehicle, AxleListControl.SelectedAxleIndex);
+            }
         }
     }
 }
