@@ -146,14 +146,14 @@ public partial class InclinometerIndicator
     }
 
     /// <summary>
-    /// Any connected remote device of inclinometer type counts. Green means connected, and also not
+    /// Any connected remote device of inclinometer type counts. Green means connected, and also
     /// within limits whenever error indication is enabled.
     /// </summary>
     private void UpdateInclinometerBackgroundColor()
     {
         bool anyDeviceConnected =
             Global.TCDeviceService.GetConnectedRemoteDevices().Any(x => x.Value == DeviceType.Inclinometer);
-        InclinometerImageBorder.Background = (anyDeviceConnected && (!IndicateErrorWhenOutSideLimits || !_isWithinLimits))
+        InclinometerImageBorder.Background = (anyDeviceConnected && (!IndicateErrorWhenOutSideLimits || _isWithinLimits))
             ? Brushes.LimeGreen
             : Brushes.Red;
     }
