@@ -60,8 +60,8 @@ namespace CALVENIA.CamAligner.Controls
                 RightDisplay.SegmentImageCoordinatesFactory = null;
                 if (Cameras.Count == 0)
                 {
-                    LeftDisplay.CanvasBorderBrush = Brushes.Blue;
-                    RightDisplay.CanvasBorderBrush = Brushes.Blue;
+                    SetLeftDisplayUnconnected();
+                    SetRightDisplayUnconnected();
                 }
                 else
                 {
@@ -76,7 +76,7 @@ namespace CALVENIA.CamAligner.Controls
                     }
                     else
                     {
-                        RightDisplay.CanvasBorderBrush = Brushes.Blue;
+                        SetRightDisplayUnconnected();
                     }
                 }
                 // Each subscription here has a matching removal on hide, so repeated show and hide
@@ -126,13 +126,11 @@ namespace CALVENIA.CamAligner.Controls
                 // A side with no assigned camera is also reset on any disconnect.
                 if (e == _leftPositionData.CameraId || _leftPositionData.CameraId == -1)
                 {
-                    LeftDisplay.CanvasBorderBrush = Brushes.Blue;
-                    LeftDisplay.SegmentImageCoordinatesFactory = null;
+                    SetLeftDisplayUnconnected();
                 }
                 if (e == _rightPositionData.CameraId || _rightPositionData.CameraId == -1)
                 {
-                    RightDisplay.CanvasBorderBrush = Brushes.Blue;
-                    RightDisplay.SegmentImageCoordinatesFactory = null;
+                    SetRightDisplayUnconnected();
                 }
             });
             
