@@ -102,8 +102,11 @@ namespace CALVENIA.CamAligner
         public void StopView()
         {
             IsStarted = false;
-            _deviceService.ServerDisconnected -= DeviceService_ServerDisconnected;
-            _deviceService.ServerConnected -= DeviceService_ServerConnected;
+            if (_deviceService is not null)
+            {
+                _deviceService.ServerDisconnected -= DeviceService_ServerDisconnected;
+                _deviceService.ServerConnected -= DeviceService_ServerConnected;
+            }
             Global.RestartBluetooth();
             var currentOrder = Global.DbHandler.CurrentOrder;
             if (currentOrder is not null)
@@ -168,18 +171,15 @@ namespace CALVENIA.CamAligner
                 return;
             }
 
-            if (_serverDisconnectedMessageBox is not null)
+            // The event may come off the UI thread, so the check and the close go through the
+            // dispatcher.
+            _ = Dispatcher.InvokeAsync(() =>
             {
-                if (_serverDisconnectedMessageBox.IsVisible == true)
+                if (_serverDisconnectedMessageBox is not null && _serverDisconnectedMessageBox.IsVisible == true)
                 {
-                    // The event may come off the UI thread, so the close goes through the
-                    // dispatcher.
-                    _ = Dispatcher.InvokeAsync(() =>
-                    {
-                        _serverDisconnectedMessageBox.Close();
-                    });
+                    _serverDisconnectedMessageBox.Close();
                 }
-            }
+            });
         }
 
         /// <summary>
@@ -195,18 +195,15 @@ namespace CALVENIA.CamAligner
                 return;
             }
 
-            if (_serverDisconnectedMessageBox is not null)
-            {
-                if (_serverDisconnectedMessageBox.IsVisible == true)
-                {
-                    return;
-                }
-            }
-
             // The box is built and shown on the UI thread, modal to the window of the order
             // subject's parent.
             _ = Dispatcher.InvokeAsync(() =>
             {
+                if (_serverDisconnectedMessageBox is not null && _serverDisconnectedMessageBox.IsVisible == true)
+                {
+                    return;
+                }
+
                 var language = Global.LanguageService.Translate;
                 _serverDisconnectedMessageBox = new MessageBox(language.CA_Connection_ServerError_Title, language.CA_Connection_ServerError, "OK", string.Empty);
                 _ = _serverDisconnectedMessageBox.ShowModalDialog(Global.CommandService.OrderSubject.Parent.Handle);
