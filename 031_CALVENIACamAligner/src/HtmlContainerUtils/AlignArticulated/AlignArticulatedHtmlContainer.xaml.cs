@@ -91,7 +91,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.AlignArticulated {
 
         /// <summary>
         /// SelectAxle and setBargraph show their sequences, and MeasureAim1 to MeasureAim3 send aim
-        /// steps "1" to "3". Any other value, Disabled included, throws.
+        /// steps "1" to "3". Disabled is ignored, and any other value throws.
         /// </summary>
         private static void HtmlActionChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
             if (d is not AlignArticulatedHtmlContainer control) return;
@@ -111,6 +111,8 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.AlignArticulated {
                     break;
                 case AlignArticulatedHtmlAction.MeasureAim3:
                     control.Measure("3");
+                    break;
+                case AlignArticulatedHtmlAction.Disabled:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
