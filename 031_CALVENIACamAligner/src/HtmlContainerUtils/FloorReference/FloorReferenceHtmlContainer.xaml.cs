@@ -60,8 +60,8 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.FloorReference {
         {
             if (d is not FloorReferenceHtmlContainer control) return;
             if (e.NewValue is not double val) return;
-            // Set readings only while HtmlAction is MountClinometer or ClickOk, since switchAction
-            // throws for any other action.
+            // Set readings only while HtmlAction is MountClinometer, ClickOk or Disabled, since
+            // switchAction throws for any other action.
             if (!double.IsNaN(val)) control.switchAction();
         }
     }
@@ -113,7 +113,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.FloorReference {
 
         /// <summary>
         /// Shared by the action and reading callbacks and keyed on the current HtmlAction:
-        /// MountClinometer sends "1", ClickOk "2", anything else throws.
+        /// MountClinometer sends "1", ClickOk "2", Disabled sends nothing, anything else throws.
         /// </summary>
         private void switchAction() {
             switch (HtmlAction) {
@@ -122,6 +122,8 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.FloorReference {
                     break;
                 case FloorReferenceHtmlActions.ClickOk:
                     ShowFloorReference("2");
+                    break;
+                case FloorReferenceHtmlActions.Disabled:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
