@@ -49,9 +49,8 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.MultiRoll {
         }
 
         /// <summary>
-        /// LeftFlow sends sequence "1", RightFlow "2" and PressOK "3". Any other value, Disabled
-        /// included, throws; the callback runs only on a change, so the Disabled default never
-        /// reaches it.
+        /// LeftFlow sends sequence "1", RightFlow "2" and PressOK "3". Disabled sends nothing;
+        /// any other value throws.
         /// </summary>
         private static void HtmlActionChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
             if (!(d is MultiRollHtmlContainer control))
@@ -67,6 +66,8 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.MultiRoll {
                     break;
                 case MultiRollHtmlActions.PressOK:
                     control.ShowMultiRoll("3");
+                    break;
+                case MultiRollHtmlActions.Disabled:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
