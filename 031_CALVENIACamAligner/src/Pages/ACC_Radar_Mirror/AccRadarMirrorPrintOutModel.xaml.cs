@@ -28,9 +28,9 @@ namespace CALVENIA.CamAligner.Pages.ACC_Radar_Mirror
             // of loading a missing file.
             if (companyInfo.LogoImagePath != null)
             {
-                // The path goes to Uri unchanged, so the configured logo path has to be absolute.
+                // A relative path is resolved against the working directory, as the existence check does.
                 this.LogoImage.Source = new System.Windows.Media.Imaging.BitmapImage(
-                    new System.Uri(companyInfo.LogoImagePath));
+                    new System.Uri(System.IO.Path.GetFullPath(companyInfo.LogoImagePath)));
             }
 
             this.CompanyNameTextBlock.Text = companyInfo.CompanyName;
@@ -46,8 +46,8 @@ namespace CALVENIA.CamAligner.Pages.ACC_Radar_Mirror
                     this.AlroVanLogoImage.Visibility = System.Windows.Visibility.Collapsed;
                     break;
                 case "galbetro":
-                    this.CalveniaLogoImage.Visibility = System.Windows.Visibility.Visible;
-                    this.GalbeTroLogoImage.Visibility = System.Windows.Visibility.Collapsed;
+                    this.CalveniaLogoImage.Visibility = System.Windows.Visibility.Collapsed;
+                    this.GalbeTroLogoImage.Visibility = System.Windows.Visibility.Visible;
                     this.AlroVanLogoImage.Visibility = System.Windows.Visibility.Collapsed;
                     break;
                 case "alrovan":
