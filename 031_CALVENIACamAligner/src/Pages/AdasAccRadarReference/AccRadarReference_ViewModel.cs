@@ -289,7 +289,7 @@ public class AccRadarReference_ViewModel : MeasurementFlowViewModelBase<AccRadar
         DeviceService.ApplyCameraConfiguration(
             new CameraConfiguration.Builder()
                 .WithCameraRuleTarget(_cameraFeed[_radarStand_ParallelismCameraId].T.Target).Build(),
-            _radarStand_RadarAdapterCameraId);
+            _radarStand_ParallelismCameraId);
         DeviceService.ApplyCameraConfiguration(
             new CameraConfiguration.Builder().WithCameraRuleTarget(_cameraFeed[_refAxle_ParallelismCameraId].T.Target)
                 .Build(), _refAxle_ParallelismCameraId);
