@@ -465,12 +465,12 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
             SetHtmlAction(StateMachine.State);
         }
 
-        private void Reset()
+        private bool Reset()
         {
             // The angle reference comes from the reference axle's out-of-square value. The
             // after-measurement frames are tried first and the before frames are the fallback. If
             // neither has a usable value (missing axle or NaN), the flow is routed straight to
-            // Exit.
+            // Exit and false is returned.
             var referenceAxle = Global.DbHandler.CurrentOrder!.Vehicle.FramesAfter.SelectMany(x => x.Axles).FirstOrDefault(x => x.ReferenceAxle);
 
             if (referenceAxle == null || double.IsNaN(referenceAxle.OutOfSquare))
@@ -480,7 +480,7 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
                 if (referenceAxle == null || double.IsNaN(referenceAxle.OutOfSquare))
                 {
                     StateMachine.Fire(Trigger.PrerequisitesNotMet);
-                    return;
+                    return false;
                 }
             }
 
@@ -502,6 +502,7 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
             }
 
             _currentVehicleType = Global.DbHandler.CurrentOrder.Vehicle.Criteria.VehicleType;
+            return true;
         }
 
         private void EnterSelectMode()
@@ -963,7 +964,11 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
         }
         public override async Task ActivateAsync()
         {
-            Reset();
+            if (!Reset())
+            {
+                return;
+            }
+
             await base.ActivateAsync();
 
             // Snapshot of state name to preview index, taken after base activation and before
