@@ -14,6 +14,7 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
             {
                 _borderThickness = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(IsSelected));
             }
         }
 
