@@ -494,7 +494,7 @@ public class AdasTorronixPage_ViewModel : MeasurementFlowViewModelBase<AdasTorro
   /// A click only counts when the seen target matches the side and direction expected for the
   /// current measure state. This prevents measuring the wrong target in the wrong slot.
   /// </summary>
-  private bool ValidClick(CameraMessage message) => message.ParsedData!.Misc.Clicked && TargetValidation(message.ParsedData.T);
+  private bool ValidClick(CameraMessage message) => message.ParsedData!.Misc.Clicked && message.ParsedData.Misc.ButtonStateChanged && TargetValidation(message.ParsedData.T);
 
   private bool TargetValidation(TargetData target)
   {
