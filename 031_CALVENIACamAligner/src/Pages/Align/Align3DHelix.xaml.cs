@@ -50,6 +50,7 @@ namespace CALVENIA.CamAligner.Pages.Align
             if (_this != null)
             {
                 _this._gaugeLeftToe.UpdateValue((double)e.NewValue, Global.HomeBaseConfiguration.UnitTOE);
+                _this.UpdateOSS();
             }
         }
 
@@ -67,6 +68,7 @@ namespace CALVENIA.CamAligner.Pages.Align
             if (_this != null)
             {
                 _this._gaugeRightToe.UpdateValue((double)e.NewValue, Global.HomeBaseConfiguration.UnitTOE);
+                _this.UpdateOSS();
             }
         }
 
