@@ -93,6 +93,8 @@ namespace CALVENIA.CamAligner.Pages.AlignTwinSteer
                 // TwinSteer is derived from both reference values, so bindings on it must refresh
                 // too.
                 OnPropertyChanged(nameof(TwinSteer));
+                OnPropertyChanged(nameof(PrimaryWithinTolerance));
+                OnPropertyChanged(nameof(CombinedWithinTolerance));
             }
         }
         /// <summary>
@@ -108,6 +110,8 @@ namespace CALVENIA.CamAligner.Pages.AlignTwinSteer
                 _secondarySteeringAxleValue = value;
                 OnPropertyChanged();
                 OnPropertyChanged(nameof(TwinSteer));
+                OnPropertyChanged(nameof(SecondaryWithinTolerance));
+                OnPropertyChanged(nameof(CombinedWithinTolerance));
             }
         }
         private double _secondarySteeringAxleValue = double.NaN;
