@@ -168,6 +168,7 @@ namespace CALVENIA.CamAligner.Pages.FloorReference
                         .Permit(Trigger.Previous, States.Exit)
                         .Ignore(Trigger.Next)
                         .OnEntry(EnterStep1AimCameras)
+                        .OnExit(t => { if (t.Destination != States.Step2Done) StopInclinometer(); })
                 ;
 
             // step 2 //
