@@ -130,6 +130,7 @@ namespace CALVENIA.CamAligner.Pages.FloorReference
                 .Permit(Trigger.ValueReceived, States.Step2Done)
                 .Permit(Trigger.Previous, States.Exit)
                 .Ignore(Trigger.Next)
+                .OnExit(t => { if (t.Trigger != Trigger.ValueReceived) { StopInclinometer(); } })
                 .OnEntry(EnterStep1AimCameras);
 
             StateMachine.Configure(States.Step2Done)
