@@ -768,8 +768,11 @@ namespace CALVENIA.CamAligner.Pages.FramePages.Measurement
                 if (_newReferenceDistances.Count() > 0)
                 {
                     var measuredSection = MeasuredPointPairs.Where(x => x.Distance == _newReferenceDistances.ElementAt(0)).FirstOrDefault();
-                    _newReferenceDistances.RemoveAt(0);
-                    measuredSection.IsReference = true;
+                    if (measuredSection != null)
+                    {
+                        _newReferenceDistances.RemoveAt(0);
+                        measuredSection.IsReference = true;
+                    }
                 }
             }
             else
