@@ -35,7 +35,7 @@ namespace CALVENIA.CamAligner.Pages.FramePages.Measurement.Models
             {
                 // Unparsable text and widths of zero or below are ignored. The previous width
                 // stays and no change is raised.
-                if (!double.TryParse(value, out var d) || d <= 0)
+                if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var d) || d <= 0)
                     return;
                 _frameWidth = d;
                 OnPropertyChanged(nameof(FrameWidth));
