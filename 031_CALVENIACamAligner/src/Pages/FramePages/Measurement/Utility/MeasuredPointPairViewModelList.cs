@@ -227,7 +227,8 @@ namespace CALVENIA.CamAligner.Pages.FramePages.Measurement.Utility
             // The item is read before removal so it can be unsubscribed and sent in the Remove
             // notification with its old index.
             var item = _backingList[index];
-            item.PropertyChanged -= Item_PropertyChanged;
+            if (item != null)
+                item.PropertyChanged -= Item_PropertyChanged;
             _backingList.RemoveAt(index);
             InvokeCollectionChanged(
                 new NotifyCollectionChangedEventArgs(
@@ -247,7 +248,8 @@ namespace CALVENIA.CamAligner.Pages.FramePages.Measurement.Utility
                 // The replaced item is unsubscribed first, so only items currently in the list
                 // forward ModelChanged. A null value is stored without a subscription.
                 var old = _backingList[index];
-                old.PropertyChanged -= Item_PropertyChanged;
+                if (old != null)
+                    old.PropertyChanged -= Item_PropertyChanged;
                 if (value != null)
                     value.PropertyChanged += Item_PropertyChanged;
                 _backingList[index] = value;
