@@ -210,12 +210,14 @@ namespace CALVENIA.CamAligner.Pages.InclinometerFieldCalibration
         }
 
         /// <summary>
-        /// Every incoming message takes over the target id, so the last inclinometer to report is
-        /// the one that gets calibrated.
+        /// The first incoming message sets the target id, and messages from other inclinometers
+        /// are ignored after that.
         /// </summary>
         private void OnInclinometerMessage(object sender, InclinometerMessage e)
         {
             StickToSpecificInclinometer(e);
+            if (e.Id != _inclinometerIdToCalibrate)
+                return;
 
             // A reading is stored only after TakeValue arms this flag. The flag is cleared before
             // firing, so a second message cannot store another reading or fire ButtonPressed
@@ -235,7 +237,8 @@ namespace CALVENIA.CamAligner.Pages.InclinometerFieldCalibration
 
         private void StickToSpecificInclinometer(InclinometerMessage e)
         {
-            _inclinometerIdToCalibrate = e.Id;
+            if (Interlocked.CompareExchange(ref _hasLockedToSpecificInclinometer, 1, 0) == 0)
+                _inclinometerIdToCalibrate = e.Id;
         }
 
         private void ApplyInclinometerSettings()
