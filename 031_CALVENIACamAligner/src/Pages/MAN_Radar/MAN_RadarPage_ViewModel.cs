@@ -416,6 +416,7 @@ namespace CALVENIA.CamAligner.Pages.MAN_Radar
                 .Permit(Trigger.Next, States.MountTheBoard)
                 .Permit(Trigger.ButtonPressedNoTarget, States.MountTheBoard)
                 .Permit(Trigger.Idle, States.Abort)
+                .Ignore(Trigger.ButtonPressedWithTarget)
                 .OnEntry(EnterLevelTheBoard);
 
             StateMachine.Configure(States.MountTheBoard)
