@@ -786,6 +786,7 @@ namespace CALVENIA.CamAligner.Pages.MainPage
             // Each frame adds a header row, 100 for the first frame and 101 for later ones, then
             // its axle rows, then a footer row 102. Row 0 is therefore always a header.
             AxleList.Clear();
+            _currentAxle = null;
 
             int frameIndex = 0;
             foreach (var frame in Global.DbHandler.CurrentOrder.Vehicle.FramesBefore)
