@@ -169,22 +169,28 @@ namespace CALVENIA.CamAligner.Pages.MaxturnAdjust
 
         /// <summary>
         /// Freezes each camera's flash, density and target to the values last seen during
-        /// collection, and sets the inclinometer filter size to 1. This needs at least one message
-        /// with a target from each camera before CollectData is left.
+        /// collection, and sets the inclinometer filter size to 1. A camera that has delivered no
+        /// message with a target before CollectData is left is not reconfigured.
         /// </summary>
         private void ExitCollectData()
         {
-            var config = new CallaRio.CameraController.Controller.Api.CameraConfiguration.Builder().WithFixedFlash(_lastCamMessageLeft.Misc.Flash, (byte)_lastCamMessageLeft.Misc.Density)
-                .WithInclinometerFilterSize(1)
-                .WithCameraRuleTarget(_lastCamMessageLeft.T.Target)
-                .Build();
-            DeviceService.ApplyCameraConfiguration(config, _leftCameraId);
+            if (_lastCamMessageLeft != null)
+            {
+                var config = new CallaRio.CameraController.Controller.Api.CameraConfiguration.Builder().WithFixedFlash(_lastCamMessageLeft.Misc.Flash, (byte)_lastCamMessageLeft.Misc.Density)
+                    .WithInclinometerFilterSize(1)
+                    .WithCameraRuleTarget(_lastCamMessageLeft.T.Target)
+                    .Build();
+                DeviceService.ApplyCameraConfiguration(config, _leftCameraId);
+            }
 
-            config = new CallaRio.CameraController.Controller.Api.CameraConfiguration.Builder().WithFixedFlash(_lastCamMessageRight.Misc.Flash, (byte)_lastCamMessageRight.Misc.Density)
-                .WithInclinometerFilterSize(1)
-                .WithCameraRuleTarget(_lastCamMessageRight.T.Target)
-                .Build();
-            DeviceService.ApplyCameraConfiguration(config, _rightCameraId);
+            if (_lastCamMessageRight != null)
+            {
+                var config = new CallaRio.CameraController.Controller.Api.CameraConfiguration.Builder().WithFixedFlash(_lastCamMessageRight.Misc.Flash, (byte)_lastCamMessageRight.Misc.Density)
+                    .WithInclinometerFilterSize(1)
+                    .WithCameraRuleTarget(_lastCamMessageRight.T.Target)
+                    .Build();
+                DeviceService.ApplyCameraConfiguration(config, _rightCameraId);
+            }
         }
 
         private void EnterIdle() { }
