@@ -158,15 +158,17 @@ namespace CALVENIA.CamAligner.Pages
 		{
 			ViewState = stateToPreview;
 			NotifyPropertyChanged("InstructionText");
+			NotifyPropertyChanged(nameof(IsPreviewing));
 			SetHtmlPreview(stateToPreview);
 		}
 		protected void PreviewStep(object obj)
 		{
-			// Only a boxed int is accepted. The raw index must itself be a defined TState value
-			// before IndexToStates maps it.
+			// Only a boxed int is accepted. The state that IndexToStates maps it to must be a
+			// defined TState value.
 			if (!(obj is int val)) return;
-			if (!Enum.IsDefined(typeof(TState), val)) return;
-			Preview(IndexToStates(val));
+			var state = IndexToStates(val);
+			if (!Enum.IsDefined(typeof(TState), state)) return;
+			Preview(state);
 		}
 		protected virtual bool StateIsStep(TState state)
 		{
