@@ -140,13 +140,13 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
             tmp = EvaluateValue(afterAxle.LeftCamber, afterAxle.BaseAxle.LeftWheel.Criteria.CamberLimit);
             newAxle.SetLeftCamber(false, afterAxle.LeftCamber, tmp, unitCamber);
 
-            tmp = EvaluateValue(afterAxle.RightCamber, afterAxle.BaseAxle.LeftWheel.Criteria.CamberLimit);
+            tmp = EvaluateValue(afterAxle.RightCamber, afterAxle.BaseAxle.RightWheel.Criteria.CamberLimit);
             newAxle.SetRightCamber(false, afterAxle.RightCamber, tmp, unitCamber);
 
             tmp = EvaluateValue(afterAxle.LeftToe, afterAxle.BaseAxle.LeftWheel.Criteria.ToeLimit);
             newAxle.SetLeftToe(false, afterAxle.LeftToe, tmp, unitToe);
 
-            tmp = EvaluateValue(afterAxle.RightToe, afterAxle.BaseAxle.LeftWheel.Criteria.ToeLimit);
+            tmp = EvaluateValue(afterAxle.RightToe, afterAxle.BaseAxle.RightWheel.Criteria.ToeLimit);
             newAxle.SetRightToe(false, afterAxle.RightToe, tmp, unitToe);
 
             tmp = EvaluateValue(afterAxle.TotalToe, afterAxle.BaseAxle.Criteria.TotalToeLimit);
