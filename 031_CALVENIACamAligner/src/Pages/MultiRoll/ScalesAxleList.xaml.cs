@@ -121,11 +121,14 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
         }
                
         /// <summary>
-        /// This is a plain auto-property, not backed by MeasurementResultProperty; results reach
-        /// the axle list only through the dependency property callback, and this getter never
-        /// reflects them.
+        /// Backed by MeasurementResultProperty; results reach the axle list through the
+        /// dependency property callback.
         /// </summary>
-        public MultiRollMeasurementResult MeasurementResult { get; set; }
+        public MultiRollMeasurementResult MeasurementResult
+        {
+            get { return (MultiRollMeasurementResult)this.GetValue(MeasurementResultProperty); }
+            set { this.SetValue(MeasurementResultProperty, value); }
+        }
 
         #endregion
 
