@@ -23,7 +23,7 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
             try
             {
                 var path = GetDeviceTypeFileName(deviceType);
-                var calibrationData = Load(path);
+                var calibrationData = File.Exists(path) ? Deserialize(path) : Load(path);
                 calibrationData.Items.Add(calibration);
                 return Save(calibrationData, path);
             }
@@ -39,9 +39,15 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
             {
                 var path = GetDeviceTypeFileName(deviceType);
                 var calibrationData = Load(path);
-                // Returns false without saving when no item in the loaded list equals the given
+                // Returns false without saving when no item in the loaded list matches the given
                 // one.
-                return calibrationData.Items.Remove(calibration) && Save(calibrationData, path);
+                var index = calibrationData.Items.FindIndex(item => SameCalibration(item, calibration));
+                if (index < 0)
+                {
+                    return false;
+                }
+                calibrationData.Items.RemoveAt(index);
+                return Save(calibrationData, path);
             }
             catch (Exception)
             {
@@ -60,8 +66,8 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
         }
 
         /// <summary>
-        /// A missing file is created empty. An unreadable file yields an empty list but is left on
-        /// disk, so the next Add writes that empty list plus the new record over it.
+        /// A missing file is created empty. An unreadable file yields an empty list and is left on
+        /// disk.
         /// </summary>
         private static RadarCalibrationData Load(string fileName)
         {
@@ -138,6 +144,16 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
                 object calibrationsData = xmlSerializer.Deserialize(streamReader);
                 return (RadarCalibrationData)calibrationsData;
             }
+        }
+
+        private static bool SameCalibration(RadarCalibration a, RadarCalibration b)
+        {
+            var serializer = new XmlSerializer(typeof(RadarCalibration));
+            using var first = new StringWriter();
+            using var second = new StringWriter();
+            serializer.Serialize(first, a);
+            serializer.Serialize(second, b);
+            return first.ToString() == second.ToString();
         }
 
         private static string GetDeviceTypeFileName(DeviceType deviceType)
