@@ -571,8 +571,8 @@ namespace CALVENIA.CamAligner.Pages.SideRadar
             // The reference-axle out-of-square is subtracted on the right side and added on the
             // left. For example, a raw toe of 0.30 with out-of-square 0.10 gives 0.20 on the right
             // and 0.40 on the left. If no reference axle exists in either frame, outOfSquare is
-            // null and .Value throws.
-            BeforeValueToe = IsRight ? toeCamberModel.Toe - outOfSquare.Value : toeCamberModel.Toe + outOfSquare.Value;
+            // null and no out-of-square correction is applied.
+            BeforeValueToe = IsRight ? toeCamberModel.Toe - outOfSquare.GetValueOrDefault() : toeCamberModel.Toe + outOfSquare.GetValueOrDefault();
             BeforeValueCamber = toeCamberModel.Camber;
         }
         
