@@ -584,6 +584,7 @@ namespace CALVENIA.CamAligner.Pages.SteeringWheelInc
     /// </summary>
     private void StartCameras()
     {
+      StopCameras();
       DeviceService.CameraMessage += DeviceServiceOnCameraMessage;
       DeviceService.DeviceDisconnected += DeviceServiceOnDeviceDisconnected;
       DeviceService.InclinometerMessage += DeviceServiceOnInclinometerMessage;
