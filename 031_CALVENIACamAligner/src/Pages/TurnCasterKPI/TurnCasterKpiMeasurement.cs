@@ -18,7 +18,9 @@ namespace CALVENIA.CamAligner.Pages.TurnCasterKPI
         /// </summary>
         private TurnCasterKpiMeasurement(bool isBefore)
         {
-            _axle = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameAfter.CurrentAxle;
+            _axle = isBefore
+                ? Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.CurrentAxle
+                : Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameAfter.CurrentAxle;
             if (_axle is null)
             {
                 var beforeString = isBefore ? "before" : "after";
