@@ -34,8 +34,8 @@ namespace CALVENIA.CamAligner.Persistence.Measure
 
 			// A BasicSteered reference axle uses half its toe difference instead of its stored
 			// OutOfSquare, e.g. right 0.30, left 0.10 gives 0.10.
-			var referenceOosBefore = refAxleBefore.AxleType == AxleTypes.BasicSteered ? (refAxleBefore.RightWheel.Toe - refAxleBefore.LeftWheel.Toe) / 2 : refAxleBefore.OutOfSquare;
-			var referenceOosAfter = refAxleAfter.AxleType == AxleTypes.BasicSteered ? (refAxleAfter.RightWheel.Toe - refAxleAfter.LeftWheel.Toe) / 2 : refAxleAfter.OutOfSquare;
+			var referenceOosBefore = refAxleBefore == null ? double.NaN : refAxleBefore.AxleType == AxleTypes.BasicSteered ? (refAxleBefore.RightWheel.Toe - refAxleBefore.LeftWheel.Toe) / 2 : refAxleBefore.OutOfSquare;
+			var referenceOosAfter = refAxleAfter == null ? double.NaN : refAxleAfter.AxleType == AxleTypes.BasicSteered ? (refAxleAfter.RightWheel.Toe - refAxleAfter.LeftWheel.Toe) / 2 : refAxleAfter.OutOfSquare;
 			// The after value is preferred, and the before value is used when the after one is
 			// NaN. Both passes use this as the thrust offset.
 			var varValidatedReferenceOos = double.IsNaN(referenceOosAfter) ? referenceOosBefore : referenceOosAfter;
