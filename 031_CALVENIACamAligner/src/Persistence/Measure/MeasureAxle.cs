@@ -483,7 +483,7 @@ public class MeasureAxle : IMeasureAxle, INotifyPropertyChanged
     #region Local
 
     /// <summary>
-    /// When the configuration selects a relative reference, this returns the axle's own raw value.
+    /// When the configuration selects a relative reference, this returns the axle's own value.
     /// Otherwise it returns the frame's value. The setter writes both, so either mode reads back
     /// what was set.
     /// </summary>
@@ -493,7 +493,7 @@ public class MeasureAxle : IMeasureAxle, INotifyPropertyChanged
         {
             if (Global.HomeBaseConfiguration.ParallellismRelativeReference)
             {
-                return _axle.Parallelism;
+                return Global.DbHandler.SafeGetValue(_axle.Parallelism);
             }
 
             return _frame.Parallelism;
