@@ -177,6 +177,7 @@ public class MeasureFrame : IMeasureFrame, INotifyPropertyChanged
         }
         
         
+        _axles.Clear();
         var axleIndex = 0;
         foreach (var axle in axles)
         {
@@ -193,6 +194,7 @@ public class MeasureFrame : IMeasureFrame, INotifyPropertyChanged
         }
         
         
+        _framePoints.Clear();
         var framePoints = Global.PluginHost.DataLayer.FramePoints.FindByFrame(_frame.FrameId);
         var hasFrameDataExtra1 = false;
         var hasFrameDataExtra2 = false;
