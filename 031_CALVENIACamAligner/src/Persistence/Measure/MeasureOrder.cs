@@ -130,7 +130,17 @@ namespace CALVENIA.CamAligner.Persistence.Measure
     }
 
 
-    private async void OnLoad() => await LoadAsync();
+    private async void OnLoad()
+    {
+      try
+      {
+        await LoadAsync();
+      }
+      catch (Exception ex)
+      {
+        Global.Logger?.Warning("Could not load order: " + ex.Message);
+      }
+    }
 
     /// <summary>
     /// Each load builds a new MeasureVehicle, so earlier frames are discarded. Criteria must
