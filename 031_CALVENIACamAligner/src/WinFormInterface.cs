@@ -203,8 +203,8 @@ namespace CALVENIA.CamAligner
             set
             {
                 // Assigning the current state is ignored, so Start and Stop are never repeated. A
-                // second UPDATE_VIEW in a row therefore does nothing.
-                if (_pluginState == value) { return; }
+                // second UPDATE_VIEW in a row still refreshes the view.
+                if (_pluginState == value && value != PluginState.UPDATE_VIEW) { return; }
                 switch (value)
                 {
                     case PluginState.STARTED:
