@@ -3,6 +3,7 @@ using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.WPFUtilities;
 using System;
+using System.Linq;
 
 namespace CALVENIA.CommonReport
 {
@@ -48,11 +49,11 @@ namespace CALVENIA.CommonReport
             }
 
             // Only the first detail returned for the current order feeds the footer, and it is
-            // read by index.
-            OrderDetail od = orderSubject.OrderDetails.FindByOrder(orderSubject.CurrentOrderId)[0];
+            // null when the order has no details.
+            OrderDetail od = orderSubject.OrderDetails.FindByOrder(orderSubject.CurrentOrderId).FirstOrDefault();
 
             // A title "Suite" and version "4.2" give "Suite 4.2".
-            Software = od.Title + " " + od.SoftwareVersion;
+            Software = od != null ? od.Title + " " + od.SoftwareVersion : "";
             Database = "";
         }
 
