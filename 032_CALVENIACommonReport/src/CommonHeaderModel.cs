@@ -54,7 +54,7 @@ namespace CALVENIA.CommonReport
             {
                 // The Uri constructor needs an absolute path here, because a relative string is
                 // not accepted.
-                WorkshopLogo = new BitmapImage(new Uri(logo));
+                WorkshopLogo = new BitmapImage(new Uri(Path.GetFullPath(logo)));
             }
 
             // Order Number
