@@ -177,7 +177,7 @@ namespace CALVENIA.HomeBase
 			this.textBoxNewPassword.Size = new System.Drawing.Size(240, 20);
 			this.visualExtender1.SetStyleSource(this.textBoxNewPassword, PureComponents.EntrySet.Extenders.VisualExtender.StyleSource.Hosting);
 			this.textBoxNewPassword.TabIndex = 0;
-			this.textBoxNewPassword.Text = "textBoxNewPassword";
+			this.textBoxNewPassword.Text = "";
 			// 
 			// textBoxVerifyPassword
 			// 
@@ -197,7 +197,7 @@ namespace CALVENIA.HomeBase
 			this.textBoxVerifyPassword.Size = new System.Drawing.Size(240, 20);
 			this.visualExtender1.SetStyleSource(this.textBoxVerifyPassword, PureComponents.EntrySet.Extenders.VisualExtender.StyleSource.Hosting);
 			this.textBoxVerifyPassword.TabIndex = 1;
-			this.textBoxVerifyPassword.Text = "textBoxVerifyPassword";
+			this.textBoxVerifyPassword.Text = "";
 			// 
 			// errorProvider1
 			// 
