@@ -178,7 +178,7 @@ namespace CALVENIA.HomeBase.Controls
 
             _axleNumber = axleNumber;
             _frameNumber = frameNumber;
-            _driven = driven;
+            this.Driven = driven;
 
             UpdateText();
 		}
