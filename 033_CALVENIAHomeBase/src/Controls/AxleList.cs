@@ -368,6 +368,7 @@ namespace CALVENIA.HomeBase.Controls
             // heights.
             object[] aOArray = new object[this.Items.Count];
             this.Items.CopyTo(aOArray, 0);
+            int selectedIndex = this.SelectedIndex;
 
             this.Items.Clear();
             foreach (AxleItem item in aOArray)
@@ -379,6 +380,7 @@ namespace CALVENIA.HomeBase.Controls
             }
 
             this.Items.AddRange(aOArray);
+            this.SelectedIndex = selectedIndex;
             aOArray = null;
 
             this.EndUpdate();
