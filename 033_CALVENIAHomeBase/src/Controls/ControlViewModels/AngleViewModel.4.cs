@@ -15,6 +15,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         private bool ValidateSecondUnitInput(string secondUnit)
         {
             ClearErrors();
+            // The degrees are checked again, so an error in them is not lost by the clearing.
+            ValidateFirstUnitInput(_firstUnit.Trim());
 
             switch (AngleUnit)
             {
