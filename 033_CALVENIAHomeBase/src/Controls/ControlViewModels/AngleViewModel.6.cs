@@ -59,7 +59,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             int floatingPoint = (int)((System.Math.Abs(value) - System.Math.Abs(wholeNumber)) * precision + 0.5);
 
             if (floatingPoint == precision)
-                return (wholeNumber + 1).ToString();
+                return (wholeNumber + (value < 0 ? -1 : 1)).ToString();
 
             // Halving both reduces the fraction, e.g. 32/64 becomes 1/2.
             while(floatingPoint % 2 == 0 && precision % 2 == 0)
