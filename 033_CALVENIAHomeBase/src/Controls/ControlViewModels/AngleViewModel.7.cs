@@ -99,7 +99,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         {
                             double temporaryFractionalValue = numerator / denominator;
                             double temporaryFractionalValueToRadians = System.Math.Round(System.Math.PI * temporaryFractionalValue / 180, 4, MidpointRounding.AwayFromZero);
-                            returnvalue = returnvalue == -100000 ? temporaryFractionalValueToRadians : returnvalue + temporaryFractionalValueToRadians;
+                            returnvalue = returnvalue == -100000 ? temporaryFractionalValueToRadians : (firstUnitParts[0].StartsWith("-") ? returnvalue - temporaryFractionalValueToRadians : returnvalue + temporaryFractionalValueToRadians);
                         }
                     }
                     return returnvalue;
