@@ -128,7 +128,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             }
             else
             {
-                // Single-page layout, with out-of-square formatted in the toe unit in the fourth
+                // Single-page layout, with out-of-square formatted in its own unit in the fourth
                 // slot instead of the steering box entry.
                 _browseAngleInfo.Add(0, new List<AngleInfo>
                     {
@@ -153,8 +153,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         new AngleInfo
                         {
                             AngleIndex = Angles.OOS,
-                            MinValue = Angle.Format(axleType.OutOfSquareMin, toe, false),
-                            MaxValue = Angle.Format(axleType.OutOfSquareMax, toe, false)
+                            MinValue = Angle.Format(axleType.OutOfSquareMin, outOfSqauare, false),
+                            MaxValue = Angle.Format(axleType.OutOfSquareMax, outOfSqauare, false)
                         } });
                 // FifthAngle is set only here, so for the three-page axle types and for
                 // non-parallel axles it stays null and paging never touches it.
