@@ -65,7 +65,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                                                                Windows8Color.GetColor(Windows8Color.Windows8Colors.Yellow).B)),
                 Margin = _margin
             });
-            var a = Assembly.Load("CALVENIA.TireManagment.dll");
+            var a = Assembly.Load("CALVENIA.TireManagment");
             var instance = (IPluginClient)a.CreateInstance("IPluginClient");
             var dummy = a as IPluginClient;
             if (dummy == null)
