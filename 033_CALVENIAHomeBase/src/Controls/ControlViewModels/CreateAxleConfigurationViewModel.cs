@@ -713,7 +713,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 //Ready to continue to create AxleConfiguration?? - Check for an Errors... START
                 if(AxleAngles == null)
                 {
-                    return ValidateFileName() && ValidateAxleConfiguration();
+                    return ValidateAxleConfiguration() && ValidateFileName();
                 }
 
                 else
@@ -742,7 +742,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
                     if(sb.Length <= 0)
                     {
-                        return ValidateFileName() && ValidateAxleConfiguration();
+                        return ValidateAxleConfiguration() && ValidateFileName();
                     }
 
                     else
