@@ -109,7 +109,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         // These checks run only for user edits. While a configuration is loading,
                         // its stored lengths are applied without dialogs.
                         shouldMoveOn = DoesTotalLengthFitCabThroat(result);
-                        shouldMoveOn = IsFrameMemberOrAxleOutsideNewLength(result);
+                        shouldMoveOn = shouldMoveOn && IsFrameMemberOrAxleOutsideNewLength(result);
                     }
                     ValidateNewLength(result);
 
@@ -208,6 +208,10 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         // + 50) / 100 = 4 m, the end of the frame.
                         member.YOffset = (total * MeterInPixel) - (MeterInPixel / 2.0);
                     }
+                    foreach (DragAxle axle in resultAxles.ToList())
+                    {
+                        axle.YOffset = (total * MeterInPixel) - (MeterInPixel / 2.0);
+                    }
                 }
             }
 
@@ -283,7 +287,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         return;
                     }
                     shouldMoveOn = IsInputLessThanOne(result);
-                    shouldMoveOn = DoesCabTowerFit(result);
+                    shouldMoveOn &= DoesCabTowerFit(result);
 
                     //Check for blank or invalid
                     RemoveError(nameof(CabTowerLengthText), Language.NotAValidNumber);
@@ -373,7 +377,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                         return;
                     }
                     shouldMoveOn = IsInputLessThanOne(result, nameof(ThroatLengthText));
-                    shouldMoveOn = DoesThroatFit(result);
+                    shouldMoveOn &= DoesThroatFit(result);
 
                     //Check for blank or invalid
                     RemoveError(nameof(ThroatLengthText), Language.NotAValidNumber);
@@ -386,7 +390,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
                 if (shouldMoveOn)
                 {
-                    _throatLength = result;
+                    ThroatLength = result;
                 }
                 OnPropertyChanged(nameof(ThroatLengthText));
             }
@@ -676,6 +680,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             {
                 _cabTowerLength = value;
                 CabTowerHeight = value * MeterInPixel;
+                UpdatePath(FrameType);
 
                 OnPropertyChanged(nameof(CabTowerLength));
                 CreateName();
@@ -1196,6 +1201,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     // The total is applied before the throat and cab tower, so their fit checks
                     // compare against the loaded total.
                     TotalLengthText = _frameConfiguration.FrameLength.ToString();
+                    CabTowerLength = _frameConfiguration.CabTowerLength;
                     ThroatLengthText = _frameConfiguration.ThroatLength.ToString();
                     CabTowerLengthText = _frameConfiguration.CabTowerLength.ToString();
                     // Set after the lengths so heights and the path are built from the loaded
