@@ -46,13 +46,17 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 			base.SetAxleTypeAngleValues();
 			OutOfSquareMin.AngleValue = AxleType.OutOfSquareMin;
 			OutOfSquareMax.AngleValue = AxleType.OutOfSquareMax;
-			// Parallelism values are loaded only for parallel axle types. Nothing here sets
-			// IsParallell back to false.
+			// Parallelism values are loaded only for parallel axle types. IsParallell follows
+			// the axle type.
 			if (AxleType.IsParallel)
 			{
 				ParallellismMin.AngleValue = AxleType.ParallelismMin;
 				ParallellismMax.AngleValue = AxleType.ParallelismMax;
 				IsParallell = true;
+			}
+			else
+			{
+				IsParallell = false;
 			}
 		}
 
