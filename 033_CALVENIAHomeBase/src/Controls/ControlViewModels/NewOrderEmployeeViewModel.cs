@@ -87,7 +87,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     FirstName = DisplayName, IsAdmin = IsAdmin,
                     LastName = UserName,
                     Password = Password,
-                    Salt = PasswordProtection.GetSalt()
+                    Salt = employeeToEdit.EmployeeId != 1 ? employeeToEdit.Salt : PasswordProtection.GetSalt()
                 };
             }
         }
@@ -111,8 +111,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         }
 
         /// <summary>
-        /// A fresh salt and hash are made on every call. Update still passes the salt stored in the
-        /// snapshot, so the stored salt is not the one the hash was made with.
+        /// A fresh salt and hash are made on every call. Update passes them only when the password
+        /// changed, and otherwise keeps the stored hash and salt from the snapshot.
         /// </summary>
         public void Save()
         {
@@ -133,9 +133,13 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             }
             else if ((HasDataChanged || HasPasswordChanged) && _backupEmployee.EmployeeId != -1)
             {
+                var passwordChanged = HasPasswordChanged;
                 hasDataChanged = false;
                 HasPasswordChanged = false;
-                orderSubjectLocal.Update(_backupEmployee.EmployeeId, UserName.Trim(), DisplayName.Trim(), Convert.ToInt32(EmployeeNumber), hash, _backupEmployee.Salt, IsAdministrator);
+                if (passwordChanged)
+                    orderSubjectLocal.Update(_backupEmployee.EmployeeId, UserName.Trim(), DisplayName.Trim(), Convert.ToInt32(EmployeeNumber), hash, salt, IsAdministrator);
+                else
+                    orderSubjectLocal.Update(_backupEmployee.EmployeeId, UserName.Trim(), DisplayName.Trim(), Convert.ToInt32(EmployeeNumber), _backupEmployee.Password, _backupEmployee.Salt, IsAdministrator);
             }
         }
 
