@@ -361,7 +361,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     tm.ButtonList[1].AxleType.RightSteered = tm.AxleConfiguration.RightSteered;
                 }
             }
-            else if(_flow.IndexOf(CurrentNavigation) == _flow.Count - 1  && CurrentNavigation.GetType() != _flow[_flow.Count - 1].GetType())
+            else if(_flow.Count > 0 && _flow.IndexOf(CurrentNavigation) == _flow.Count - 1  && CurrentNavigation.GetType() != _flow[_flow.Count - 1].GetType())
             {
                 //Back to old navigation and start running the save order for us
                 CurrentNavigation = _flow[_flow.Count - 1];
@@ -429,7 +429,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         {
             // The current flow is pushed under its step before the sub-flow replaces it. An empty
             // sub-flow still pushes an entry, with no step change.
-            if (CurrentNavigation is INavigableChildren navigationChildren)
+            if (CurrentNavigation is INavigableChildren navigationChildren && !_containerDict.ContainsKey(CurrentNavigation))
             {
                 //Save old Flow
                 _containerDict.Add(CurrentNavigation, _flow);
