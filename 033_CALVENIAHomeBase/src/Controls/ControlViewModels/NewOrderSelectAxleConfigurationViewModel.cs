@@ -402,7 +402,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                             {
                                 this._selectedTab.SelectedAxleConfiguration = string.IsNullOrEmpty(this._selectedTab.SelectedAxleConfiguration.Name)
                                     ? this._selectedTab.Vehicles.ElementAt(0) // If the selected configuration has no name then select the 1st one.
-                                    : this._selectedTab.Vehicles.SingleOrDefault(axleConfig => axleConfig.Name == this._selectedTab.SelectedAxleConfiguration.Name);
+                                    : this._selectedTab.Vehicles.FirstOrDefault(axleConfig => axleConfig.Name == this._selectedTab.SelectedAxleConfiguration.Name)
+                                      ?? this._selectedTab.Vehicles.ElementAt(0);
                             }
                         }
                     }
