@@ -90,6 +90,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 else
                 {
                     EditRegNo = true;
+                    VehicleId = 1;
                     New();
                 }
             }
