@@ -89,9 +89,6 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 VIN = vehicle.VIN;
                 IsRightHandDrive = vehicle.RightHandDrive;
                 SelectedVehicleType = vehicle.VehicleType;
-                // The configured steering side replaces the vehicle's own RightHandDrive value set
-                // a few lines earlier.
-                IsRightHandDrive = ServiceManager.Services.Service<IConfigurationService>().HomeBaseConfiguration.SteeringIsOnRightSide;
                 SelectedVehicleType = vehicle.VehicleType;
                 VehicleId = vehicle.VehicleId;
                 EditRegNo = true;
