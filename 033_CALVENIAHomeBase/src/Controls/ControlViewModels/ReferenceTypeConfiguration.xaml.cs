@@ -259,10 +259,11 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                                         _selectedAxleConfiguration.Frames[frameno].Axles.ElementAt(axle.AxleNo - i).Type) && SetRef == false)
                                     {
                                         AxleType tempAxleType = _selectedAxleConfiguration.Frames[frameno].Axles.ElementAt(axle.AxleNo - i);
-                                        // Indexes AxleList directly by AxleNo, so the position
-                                        // found depends on the marker items inserted before the
-                                        // axles.
-                                        AxleList.ElementAt(tempAxleType.AxleNo).Reference = true;
+                                        // Looks the axle up in AxleList by frame and axle index,
+                                        // so the marker items inserted before the axles are
+                                        // skipped.
+                                        AxleList.First(x => x.FrameIndex == frameno && x.AxleIndex == axle.AxleNo - i &&
+                                            AxleIsReferenceType(x.Type)).Reference = true;
                                         TempRefAxle = tempAxleType.AxleNo;
                                         SetRef = true;
                                     }
