@@ -51,7 +51,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             {
                 // The old frame-1 axles are removed before the base setter runs, which is expected
                 // to repopulate through PopulateAxleList.
-                if (base.SelectedAxleConfiguration != null)
+                if (base.SelectedAxleConfiguration != null && value != null && base.SelectedAxleConfiguration != value)
                 {
                     var _axles = Axles.Where(a => a.FrameNumber == 1);
                     for (int i = _axles.Count() - 1; i >= 0; --i)
