@@ -97,13 +97,17 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             #endregion OutOfSquare
 
             #region Parallellism
-            // Parallelism limits are loaded only for parallel axles. IsParallell is never set back
-            // to false here, so it keeps its value from an earlier axle.
+            // Parallelism limits are loaded only for parallel axles. IsParallell is set back
+            // to false for an axle without parallelism.
             if (AxleType.IsParallel)
             {
                 ParallellismMin.AngleValue = AxleType.ParallelismMin;
                 ParallellismMax.AngleValue = AxleType.ParallelismMax;
                 IsParallell = true;
+            }
+            else
+            {
+                IsParallell = false;
             }
             #endregion Parallellism
 
