@@ -73,14 +73,11 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             base.SetAxleTypeAngleValues();
             OutOfSquareMin.AngleValue = AxleType.OutOfSquareMin;
             OutOfSquareMax.AngleValue = AxleType.OutOfSquareMax;
-            // The parallelism limits are loaded only for parallel axles. Otherwise both angles
-            // keep their previous values, and IsParallell is not set back to false.
-            if (AxleType.IsParallel)
-            {
-                ParallellismMin.AngleValue = AxleType.ParallelismMin;
-                ParallellismMax.AngleValue = AxleType.ParallelismMax;
-                IsParallell = true;
-            }
+            // The parallelism limits are loaded for every axle type, and IsParallell follows the
+            // axle type.
+            ParallellismMin.AngleValue = AxleType.ParallelismMin;
+            ParallellismMax.AngleValue = AxleType.ParallelismMax;
+            IsParallell = AxleType.IsParallel;
             TwinsteerMax.AngleValue = AxleType.TwinSteerMax;
             TwinsteerMin.AngleValue = AxleType.TwinSteerMin;
         }
