@@ -128,9 +128,8 @@ namespace CALVENIA.HomeBase.Controls
             InitializeComponent();
 
             // Without this the frame path, drawn on top, would swallow the mouse-down events that
-            // start a drag. The setting applies only to this initial Path. AddVehicleImage
-            // replaces the Path and does not set the flag again, so the later frame path stays
-            // hit-test visible.
+            // start a drag. The setting applies to this initial Path. AddVehicleImage
+            // replaces the Path and sets the flag again on each new one.
             vehiclePath.IsHitTestVisible = false;
         }
 
@@ -786,8 +785,7 @@ namespace CALVENIA.HomeBase.Controls
             double componentWidthCalculate = (canvasContainer.Height / vehicleLengthInMeters) * widthRatio;
 
             // If the frame plus half a component width would pass the right edge, the frame is
-            // redrawn narrower. The redraw always uses the Combined drawing, whatever the frame
-            // type.
+            // redrawn narrower. The redraw uses the drawing for the current frame type.
             if ((canvasContainer.Width / 2 + vehiclePath.DesiredSize.Width / 2 + componentWidthCalculate / 2) > canvasContainer.Width)
             {
                 //Got at this longer lengths and going to figure out if grows and this will readjust the we sizes
@@ -795,7 +793,12 @@ namespace CALVENIA.HomeBase.Controls
 
                 canvasContainer.Children.Remove(vehiclePath);
 
-                vehiclePath = util.DrawCombinedVehicle(vehicleLengthPixles, vehicleLengthInMeters, cabTowerLength, throatLength, oneMeterInPixels, widthRatio);
+                if (frameConfiguration.FrameType == FrameType.Combined)
+                    vehiclePath = util.DrawCombinedVehicle(vehicleLengthPixles, vehicleLengthInMeters, cabTowerLength, throatLength, oneMeterInPixels, widthRatio);
+                if (frameConfiguration.FrameType == FrameType.Straight)
+                    vehiclePath = util.DrawStraightVehicle(vehicleLengthPixles, vehicleLengthInMeters, oneMeterInPixels, widthRatio);
+                if (frameConfiguration.FrameType == FrameType.YShaped)
+                    vehiclePath = util.DrawYShapedVehicle(vehicleLengthPixles, vehicleLengthInMeters, throatLength, oneMeterInPixels, widthRatio);
 
                 canvasContainer.Children.Add(vehiclePath);
 
@@ -817,6 +820,7 @@ namespace CALVENIA.HomeBase.Controls
                 offsetCompnents = oneMeterInPixels;
             }
 
+            vehiclePath.IsHitTestVisible = false;
             Canvas.SetLeft(vehiclePath, offsetVehiclePath);
             Canvas.SetTop(vehiclePath, topOffset);
 
@@ -1216,7 +1220,7 @@ namespace CALVENIA.HomeBase.Controls
                 {
                     // A frame member's distance is measured from its top edge. Its picture is
                     // updated immediately so it changes as it crosses the cab tower boundary.
-                    vehicleFrameComponent.SetDistance(Canvas.GetTop(vehicleFrameComponent) / (originalOneMeterPixel));
+                    vehicleFrameComponent.SetDistance((Canvas.GetTop(vehicleFrameComponent) - topOffset) / (originalOneMeterPixel));
 
                     if ((vehicleFrameComponent.Distance * oneMeterInPixels) > cabTowerLength * oneMeterInPixels)
                         vehicleFrameComponent.SetPicture(FrameMemberType.FrameMemberNarrow);
