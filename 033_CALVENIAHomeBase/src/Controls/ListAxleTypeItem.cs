@@ -18,9 +18,9 @@ namespace CALVENIA.HomeBase.Controls
             // A null list adds no rows, and rows from earlier calls are never removed.
             if (axleList != null)
             {
-                axleList.ListAxleType.Reverse();
-                foreach (AxleType type in axleList.ListAxleType)
+                for (int i = axleList.ListAxleType.Count - 1; i >= 0; i--)
                 {
+                    AxleType type = (AxleType)axleList.ListAxleType[i];
                     item = new AxleTypeItem();
                     item.SetAxleType(type, index);
                     // With height 45, row 2 gets y = 2 * 45 + 2 = 92; Dock Top then takes over
