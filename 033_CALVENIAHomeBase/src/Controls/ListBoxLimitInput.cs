@@ -350,7 +350,7 @@ namespace CALVENIA.HomeBase.Controls
 
             if (direction == "up")
             {
-                if (SelectedLimitsItem - 1 < 0)
+                if (SelectedLimitsItem - 1 < 0 || SelectedLimitsItem > limitItems.Count - 1)
                     return;
                 
                 InputLimitsItem swapUp = limitItems[SelectedLimitsItem];
@@ -391,7 +391,7 @@ namespace CALVENIA.HomeBase.Controls
 
             // Taken after the swap, so it reflects the new positions.
             int currentParallellAxleIndex = CurrentParallellAxleIndex();
-            AxleType parallellAT = new AxleType();
+            AxleType parallellAT = null;
             
             if (direction == "down")
             {
@@ -443,11 +443,14 @@ namespace CALVENIA.HomeBase.Controls
                         
             lastIndexOfParallelAxle = LastParallellAxle();
             
-            AxleType axleType2 = limitItems[lastIndexOfParallelAxle].UnsavedAngleValues;
+            if (parallellAT != null)
+            {
+                AxleType axleType2 = limitItems[lastIndexOfParallelAxle].UnsavedAngleValues;
 
-            axleType2.ParallelismMin = parallellAT.ParallelismMin;
-            axleType2.ParallelismMax = parallellAT.ParallelismMax;
-            limitItems[lastIndexOfParallelAxle].SetAxleType(axleType2);
+                axleType2.ParallelismMin = parallellAT.ParallelismMin;
+                axleType2.ParallelismMax = parallellAT.ParallelismMax;
+                limitItems[lastIndexOfParallelAxle].SetAxleType(axleType2);
+            }
 
             // Uses the updated SelectedLimitsItem, so the highlight follows the moved row.
             MarkItem();
