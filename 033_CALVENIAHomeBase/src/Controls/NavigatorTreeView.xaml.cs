@@ -120,9 +120,8 @@ namespace CALVENIA.HomeBase.Controls
             }
         }
         /// <summary>
-        /// An order change outside the two order lists rebuilds the vehicle list even when
-        /// customers or employees are shown. _nodeTypes is left unchanged, so OrderClearsFilter
-        /// still uses the current type's rule against vehicle rows.
+        /// An order change outside the two order lists rebuilds the vehicle or customer list that
+        /// is shown, since each vehicle and customer lists its child orders.
         /// </summary>
         private void _orderSubject_OnOrderDataChanged(object sender, EventArgs e)
         {
@@ -131,10 +130,15 @@ namespace CALVENIA.HomeBase.Controls
                 FilterTable(_orderSubject.dsOrders.Orders.DefaultView);
                 AddOrderRows();
             }
-            else
+            else if (_nodeTypes == NodeTypes.Vehicle)
             {
                 FilterTable(_orderSubject.dsOrders.Vehicles.DefaultView);
                 AddVehicles();
+            }
+            else if (_nodeTypes == NodeTypes.Customer)
+            {
+                FilterTable(_orderSubject.dsOrders.Customers.DefaultView);
+                AddCustomers();
             }
         }
         #endregion
@@ -628,14 +632,14 @@ namespace CALVENIA.HomeBase.Controls
         private void textBoxSearch_KeyDown(object sender, KeyEventArgs e)
         {
             string searchText = EscapeFilterValue(textBoxSearch.Text);
+            _currentChapter = 0;
             switch (_nodeTypes)
             {
                 case NodeTypes.Order:
                     _orderSubject.dsOrders.Orders.DefaultView.RowFilter = "OrderStr LIKE'" + searchText + "%' AND OrderState <> " + ((int)OrderStateTypes.Closed).ToString();
                     FilterTable(_orderSubject.dsOrders.Orders.DefaultView);
-                    // Only the open-order branch resets the page. In the other branches
-                    // _currentChapter stays as it was, and a narrower result with fewer pages
-                    // could put it past the end of _chapters.
+                    // The page is reset before the switch in every branch, so a narrower result
+                    // with fewer pages cannot put it past the end of _chapters.
                     if (_currentChapter > 0)
                     {
                         _currentChapter = 0;
