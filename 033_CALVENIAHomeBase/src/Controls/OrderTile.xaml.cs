@@ -43,9 +43,9 @@ namespace CALVENIA.HomeBase.Controls
 
             // Only current rows match, so deleted rows are ignored. An id with no row gives an
             // empty array, which the labels below show as an empty string.
-            DataRow[] drCustomers = _orderSubject.dsOrders.Customers.Select("CustomerId=" + _orderSubject.CurrentOrderItem["CustomerId"], "", DataViewRowState.CurrentRows);
-            DataRow[] drVehicles = _orderSubject.dsOrders.Vehicles.Select("VehicleId=" + _orderSubject.CurrentOrderItem["VehicleId"], "", DataViewRowState.CurrentRows);
-            DataRow[] drEmployee = _orderSubject.dsOrders.Employees.Select("EmployeeId=" + _orderSubject.CurrentOrderItem["EmployeeId"], "", DataViewRowState.CurrentRows);
+            DataRow[] drCustomers = _orderSubject.CurrentOrderItem["CustomerId"] is DBNull ? new DataRow[0] : _orderSubject.dsOrders.Customers.Select("CustomerId=" + _orderSubject.CurrentOrderItem["CustomerId"], "", DataViewRowState.CurrentRows);
+            DataRow[] drVehicles = _orderSubject.CurrentOrderItem["VehicleId"] is DBNull ? new DataRow[0] : _orderSubject.dsOrders.Vehicles.Select("VehicleId=" + _orderSubject.CurrentOrderItem["VehicleId"], "", DataViewRowState.CurrentRows);
+            DataRow[] drEmployee = _orderSubject.CurrentOrderItem["EmployeeId"] is DBNull ? new DataRow[0] : _orderSubject.dsOrders.Employees.Select("EmployeeId=" + _orderSubject.CurrentOrderItem["EmployeeId"], "", DataViewRowState.CurrentRows);
 
             #region Order Data
 
