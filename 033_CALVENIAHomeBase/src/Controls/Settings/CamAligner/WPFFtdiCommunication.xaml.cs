@@ -58,6 +58,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.CamAligner
                 if (_isSetChannelButtonEnabled == value) return;
                 _isSetChannelButtonEnabled = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(IsSearchButtonEnabled));
             }
         }
 
@@ -76,6 +77,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.CamAligner
                 if (value == _searching) return;
                 _searching = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(IsSearchButtonEnabled));
             }
         }
 
@@ -236,6 +238,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.CamAligner
             OnPropertyChanged(nameof(ServerType));
             OnPropertyChanged(nameof(ServerChannel));
             OnPropertyChanged(nameof(ServerChannelText));
+            OnPropertyChanged(nameof(IsSearchButtonEnabled));
         }
 
         private void UpdateServer()
