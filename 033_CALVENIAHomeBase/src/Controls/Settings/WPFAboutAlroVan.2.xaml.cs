@@ -95,6 +95,7 @@ namespace CALVENIA.HomeBase.Controls.Settings
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.StackTrace);
+                        MessageBox.Show(ex.Message + " (" + saveFileDialog1.FileName + ")");
                         // Shouldn't be an issue...
                     }
                 }
