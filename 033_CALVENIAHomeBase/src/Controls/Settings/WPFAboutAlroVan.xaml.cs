@@ -100,9 +100,9 @@ namespace CALVENIA.HomeBase.Controls.Settings
 
                 try
                 {
-                    // The two-argument File.Copy does not overwrite an existing file. Any failure
-                    // goes only to the console.
-                    File.Copy(CreateSQLiteDB.SQLiteDB.GetSqlFileLocation(), dlg.FileName);
+                    // File.Copy overwrites an existing file, which the dialog has already
+                    // confirmed. Any failure goes only to the console.
+                    File.Copy(CreateSQLiteDB.SQLiteDB.GetSqlFileLocation(), dlg.FileName, true);
                 }
                 catch (Exception ex)
                 {
