@@ -77,8 +77,9 @@ namespace CALVENIA.HomeBase.Controls.Settings
                 }
                 catch (Exception exc)
                 {
-                    // A failed copy is only written to the console; the user gets no message.
+                    // A failed copy is written to the console and shown to the user.
                     Console.WriteLine(exc.StackTrace);
+                    System.Windows.MessageBox.Show(exc.Message + " (" + dialog.FileName + ")");
                 }
             }
         }
