@@ -120,7 +120,7 @@ namespace CALVENIA.HomeBase.Controls.Settings
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.StackTrace);
-                        // Shouldn't be an issue...
+                        MessageBox.Show(ex.Message + " (" + saveFileDialog1.FileName + ")");
                     }
                 }
             }
