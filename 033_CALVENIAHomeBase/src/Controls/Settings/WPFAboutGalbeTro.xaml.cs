@@ -114,13 +114,14 @@ namespace CALVENIA.HomeBase.Controls.Settings
 
                 try
                 {
-                    // The two-argument File.Copy does not overwrite an existing file. Any failure
-                    // goes only to the console.
-                    File.Copy(CreateSQLiteDB.SQLiteDB.GetSqlFileLocation(), dlg.FileName);
+                    // The save dialog has already asked before replacing an existing file, so the
+                    // copy overwrites it. Any failure is shown to the user.
+                    File.Copy(CreateSQLiteDB.SQLiteDB.GetSqlFileLocation(), dlg.FileName, true);
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.StackTrace);
+                    MessageBox.Show(String.Format("{0} ({1})", ex.Message, dlg.FileName));
                 }
 
             }
