@@ -134,14 +134,19 @@ namespace CALVENIA.HomeBase.Controls
                         if (textBoxDMDegree.Text != null && textBoxDMDegree.Text.Length > 0)
                         {
                             // The degree part must be a whole number, so "1.5" is marked red. The
-                            // minute text is not checked on this path; it goes straight to
-                            // ParseDms.
+                            // minute text must be a whole number of magnitude below 60.
                             if (int.TryParse(textBoxDMDegree.Text, out intAngle))
                             {
                                 textBoxDMDegree.Background = Brushes.White;
                                 textboxDMMinute.Background = Brushes.White;
                                 if (textboxDMMinute.Text != null && textboxDMMinute.Text.Length > 0)
                                 {
+                                    int minutes;
+                                    if (!int.TryParse(textboxDMMinute.Text, out minutes) || System.Math.Abs(minutes) >= 60)
+                                    {
+                                        textboxDMMinute.Background = Brushes.Red;
+                                        return Angle.FromMillimetersPerMeter(_noValue);
+                                    }
                                     // Builds a text such as "2°30'00\" from the box contents and
                                     // the label characters, with seconds fixed at zero.
                                     return Angle.ParseDms(textBoxDMDegree.Text + labelDMDegree.Content + textboxDMMinute.Text + labelDMMinute.Content + "00\\");
@@ -268,8 +273,11 @@ namespace CALVENIA.HomeBase.Controls
                 }
                 else
                 {
-                    // Only the millimetre box is cleared here, whichever unit is shown.
+                    // All boxes are cleared here, whichever unit is shown.
                     textBoxMM.Text = "";
+                    textBoxDMDegree.Text = "";
+                    textboxDMMinute.Text = "";
+                    texBoxDDegrees.Text = "";
                 }
             }
         }
