@@ -76,7 +76,7 @@ public partial class WPFCreateModelConfiguration : UserControl, INavigable, INav
         {
             foreach (ds.BrandModel model in manufacturer.Models)
             {
-                if (model.Equals(modelName))
+                if (model.Name.Equals(modelName))
                 {
                     WPFUtilities.MessageBox messageBox = new WPFUtilities.MessageBox($"{Language.Label_ModelAlreadyExists}", $"{Language.Label_ModelMustBeUnique}", $"{Language.DialogFormDBConnectButtonOK}", "");
                     messageBox.ShowModalDialog(messageBox.GetHandle(this));
