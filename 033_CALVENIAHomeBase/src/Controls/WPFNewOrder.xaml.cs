@@ -222,7 +222,8 @@ namespace CALVENIA.HomeBase.Controls
                     ObservableCollection<Vehicle> tempVehiclesList = new ObservableCollection<Vehicle>();
                     ObservableCollection<Vehicle> tempAttachedVehiclesList = new ObservableCollection<Vehicle>();
 
-                    // Twin platform sends type 1 to the main list and type 3 to the attached list.
+                    // Twin platform sends type 1 to the main list and types 3 and 2 (the trailer an attached
+                    // vehicle is saved as) to the attached list.
                     // Any other mode keeps only vehicles whose type equals the selected type's
                     // integer value.
                     foreach (var vehicle in Vehicles)
@@ -234,7 +235,7 @@ namespace CALVENIA.HomeBase.Controls
                                 tempVehiclesList.Add(vehicle);
                             }
 
-                            if (vehicle.VehicleType == 3)
+                            if (vehicle.VehicleType == 3 || vehicle.VehicleType == (int) VehicleTypes.Trailer)
                             {
                                 tempAttachedVehiclesList.Add(vehicle);
                             }
@@ -559,7 +560,7 @@ namespace CALVENIA.HomeBase.Controls
                                 new Vehicle
                                 {
                                     VehicleId = 1, RegNumber = value,
-                                    VehicleType = (int) _navigationParent.SelectedVehicleType
+                                    VehicleType = (int) VehicleTypes.Trailer
                                 });
                         }
                         else
@@ -708,7 +709,7 @@ namespace CALVENIA.HomeBase.Controls
                     _attachedVehicles.Clear();
                     foreach (var c in _vehicles)
                     {
-                        if (c.VehicleType == 3)
+                        if (c.VehicleType == 3 || c.VehicleType == (int) VehicleTypes.Trailer)
                             _attachedVehicles.Add(c);
                     }
 
@@ -744,7 +745,7 @@ namespace CALVENIA.HomeBase.Controls
                     _attachedVehicles.Clear();
                     foreach (var c in _vehicles)
                     {
-                        if (c.VehicleType == 3)
+                        if (c.VehicleType == 3 || c.VehicleType == (int) VehicleTypes.Trailer)
                             _attachedVehicles.Add(c);
                     }
 
@@ -788,7 +789,9 @@ namespace CALVENIA.HomeBase.Controls
                             viewModel.ItemToEdit(new Vehicle
                                 {
                                     VehicleId = 1, RegNumber = value,
-                                    VehicleType = (int) _navigationParent.SelectedVehicleType, VIN = string.Empty
+                                    VehicleType = IsCombinedVehicle == Visibility.Visible
+                                        ? (int) VehicleTypes.Truck
+                                        : (int) _navigationParent.SelectedVehicleType, VIN = string.Empty
                                 });
                         }
                         else
