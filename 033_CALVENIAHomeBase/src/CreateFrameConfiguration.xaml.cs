@@ -377,11 +377,10 @@ namespace CALVENIA.HomeBase
         private double ValidateTextToDouble(string textToConvert)
         {
             double convertedValue = 0.0;
-            // Parses with the current culture and does not swap the comma, unlike the property
-            // setters. Failure yields 0.
-            if (Double.TryParse(textToConvert, out convertedValue))
+            // Swaps the comma and parses invariantly, like the property setters. Failure yields 0.
+            if (Double.TryParse(textToConvert.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out convertedValue))
             {
-                convertedValue = Convert.ToDouble(textToConvert);
+                convertedValue = Convert.ToDouble(textToConvert.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             return convertedValue;
         }
@@ -410,7 +409,8 @@ namespace CALVENIA.HomeBase
                
             
                 double i = this.throatLength;
-                if (i != 0 && (i + frameConfiguration.CabTowerLength <= frameConfiguration.FrameLength))
+                if (i != 0 && (i + frameConfiguration.CabTowerLength <= frameConfiguration.FrameLength)
+                    && (frameConfiguration.FrameType != CALVENIA.HomeBase.cs.FrameType.YShaped || i <= frameConfiguration.FrameLength))
                 {
                     frameConfiguration.ThroatLength = i;
                     frameConfigurationOverview1.ChangeConfiguration(frameConfiguration.FrameType, frameConfiguration.FrameLength, frameConfiguration.CabTowerLength, frameConfiguration.ThroatLength);
@@ -547,11 +547,13 @@ namespace CALVENIA.HomeBase
         #region Methods
 
         /// <summary>
-        /// Appends to FrameComponents without clearing it, so each call adds every overview
-        /// component again after any already present.
+        /// Replaces the frame members in FrameComponents with the overview components, so repeated
+        /// calls do not add them again. Axle entries, such as those taken from the laser
+        /// measurement, are not in the overview and are kept.
         /// </summary>
         public FrameConfiguration GetFrameConfiguration()
         {
+            frameConfiguration.FrameComponents.RemoveAll(component => !component.IsAxle);
             foreach (VehicleFrameComponent vehicleComponent in this.frameConfigurationOverview1.VehicleFrameComponents)
             {
                 frameConfiguration.FrameComponents.Add(
