@@ -115,9 +115,9 @@ namespace CALVENIA.HomeBase
                     }
                 }
                 // Edit mode with a changed name deletes the file at the new name even when no
-                // prompt was shown; this runs before the result check, so it also runs after the
+                // prompt was shown; this runs only for an OK result, so it is skipped after the
                 // user answered No.
-                if (edit && textBoxName.Text.ToLower() != this._orderSubject.SelectedFrameConfigurationName.ToLower())
+                if (result == DialogResult.OK && edit && textBoxName.Text.ToLower() != this._orderSubject.SelectedFrameConfigurationName.ToLower())
                 {
                     System.IO.File.Delete(fileName);
                 }
