@@ -466,9 +466,9 @@ namespace CALVENIA.HomeBase.Data
             axle.Driven = false;
             axle.Type = 2;
             frame1.Axles.Add(axle);
-            // The same AxleType instance is added to both frames, so a change to the axle through
-            // one frame also shows through the other.
-            frame2.Axles.Add(axle);
+            // Each frame gets its own AxleType instance, so a change to the axle through
+            // one frame does not show through the other.
+            frame2.Axles.Add(new AxleType { AxleNo = 1, Driven = false, Type = 2 });
 
             return configuration;
         }
@@ -496,7 +496,7 @@ namespace CALVENIA.HomeBase.Data
             configuration.VehicleType = 2;
 
             AxleType axle = new AxleType();
-            // Unlike the two- and four-axle trailers, each frame gets its own AxleType instance
+            // As in the two- and four-axle trailers, each frame gets its own AxleType instance
             // here, so editing one frame's axle leaves the other frame unchanged.
             AxleType axle2 = new AxleType();
 
@@ -520,8 +520,8 @@ namespace CALVENIA.HomeBase.Data
         }
 
         /// <summary>
-        /// Each frame lists axles 1 and 2, giving four in total, but both axles are shared
-        /// instances across the two frames.
+        /// Each frame lists axles 1 and 2, giving four in total, and each frame holds its own
+        /// axle instances.
         /// </summary>
         public AxleConfiguration CalveniaTrailer4Axles()
         {
@@ -546,16 +546,16 @@ namespace CALVENIA.HomeBase.Data
             axle.Driven = false;
             axle.Type = 2;
             frame1.Axles.Add(axle);
-            // Shared with frame1; an edit made through either frame shows in both.
-            frame2.Axles.Add(axle);
+            // frame2 gets its own instance; an edit made through one frame does not show in the other.
+            frame2.Axles.Add(new AxleType { AxleNo = 1, Driven = false, Type = 2 });
 
             axle = new AxleType();
             axle.AxleNo = 2;
             axle.Driven = false;
             axle.Type = 2;
             frame1.Axles.Add(axle);
-            // Shared with frame1, the same as axle 1 above.
-            frame2.Axles.Add(axle);
+            // Own instance for frame2, the same as axle 1 above.
+            frame2.Axles.Add(new AxleType { AxleNo = 2, Driven = false, Type = 2 });
 
 
             return configuration;
