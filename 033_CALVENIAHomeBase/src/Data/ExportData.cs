@@ -116,7 +116,7 @@ public class ExportData
 
                     axleData.TotalToe = ReplaceWithNaN(axle.TotalToe);
 
-                    if (IsAxlePrimarySteering((AxleTypes)axle.AxleType))
+                    if (IsAxlePrimarySteering((AxleTypes)axle.AxleType) && wheels.Any())
                     {
                         // Only primary steering axles get a steering-box value; on other axles it
                         // stays 0.
@@ -153,7 +153,7 @@ public class ExportData
 
                     axleData.TotalToe = ReplaceWithNaN(axle.TotalToe);
 
-                    if (IsAxlePrimarySteering((AxleTypes)axle.AxleType))
+                    if (IsAxlePrimarySteering((AxleTypes)axle.AxleType) && wheels.Any())
                     {
                         axleData.ToeCentrePoint = ReplaceWithNaN(wheels.ElementAt(0).ToeCentrePoint);
                     }
