@@ -664,7 +664,7 @@ namespace CALVENIA.HomeBase.Data
                 AxleConfiguration config = new AxleConfiguration();
                 XmlSerializer xml = new XmlSerializer(typeof(AxleConfiguration));
 
-                using (StreamReader sr = new StreamReader(@"Configurations\" + CurrentXmlVehicleCriteriaName + ".xml"))
+                using (StreamReader sr = new StreamReader(@"Configurations\" + currentXmlVehicleCriteriaName + ".xml"))
                 {
                     config = (AxleConfiguration)xml.Deserialize(sr);
                     sr.Close();
