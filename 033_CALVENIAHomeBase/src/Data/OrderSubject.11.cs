@@ -282,7 +282,7 @@ namespace CALVENIA.HomeBase.Data
                 var rows = (from r in this._dsOrders.FrameMembers where r.RowState == DataRowState.Added || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Modified select r).ToArray();
 				if (rows.Length > 0)
 				{
-                    using (var tdata = new Manufacturers()) 
+                    using (var tdata = new ds.FrameMembers()) 
                     { tdata.Update(rows); }
 				}
 			}
