@@ -820,7 +820,8 @@ namespace CALVENIA.HomeBase.Data
 
         // DataView.Find searches the view's sort key. So the order view must be sorted by OrderId
         // for the id to find its row.
-        CurrentOrderItem = value != -1 ? _currentOrderView[_currentOrderView.Find(_currentOrderId.ToString())] : null;
+        int index = value != -1 ? _currentOrderView.Find(_currentOrderId.ToString()) : -1;
+        CurrentOrderItem = index != -1 ? _currentOrderView[index] : null;
       }
     }
 
@@ -963,7 +964,8 @@ namespace CALVENIA.HomeBase.Data
         _currentEmployeeItem = value;
         // The employee is looked up from the row, so the value assigned here is read through its
         // "EmployeeId" column.
-        _employee = Employees.Find(Convert.ToInt32(_currentEmployeeItem["EmployeeId"]));
+        if (_currentEmployeeItem != null)
+          _employee = Employees.Find(Convert.ToInt32(_currentEmployeeItem["EmployeeId"]));
         FireOnEmployeePositionChanged(this, EventArgs.Empty);
       }
     }
