@@ -60,10 +60,12 @@ namespace CALVENIA.HomeBase.Data
                                 _customer = _dscustomer.Find(_order.CustomerId);
                                 _vehicle = _dsvehicle.Find(_order.VehicleId);
                                 // With several detail rows the last one enumerated wins, and with
-                                // none _orderDetail keeps whatever it held before. The same holds
-                                // for _frame, _axle, _frameCriteria and _axleCriteria: nothing
-                                // resets them to null first, so a miss leaves the previous order's
-                                // value in place.
+                                // none _orderDetail is null. The current frame, axle and their
+                                // criteria are reset likewise, so a miss does not keep the previous
+                                // order's ones.
+                                _orderDetail = null;
+                                _frameCriteria = null;
+                                _axleCriteria = null;
                                 foreach (OrderDetail od in orderdetails)
                                 {
                                     // there should be only 1 OrderDetail with given OrderId value,
@@ -75,6 +77,8 @@ namespace CALVENIA.HomeBase.Data
                                     _frames = _dsframe.FindFrames(_orderDetail.OrderDetailId);
                                     if (_frames != null)
                                     {
+                                        _frame = null;
+                                        _axle = null;
                                         foreach (Frame f in _frames)
                                         {
                                             if (f.FrameNumber == CurrentFrameNumber)
@@ -312,14 +316,14 @@ namespace CALVENIA.HomeBase.Data
                     CustomerId = row.CustomerId,
                     OrderStr = row.OrderStr,
                     OrderDate = row.OrderDate,
-                    ChangeDate = row.ChangeDate,
+                    ChangeDate = row.IsChangeDateNull() ? row.OrderDate : row.ChangeDate,
                     OrderState = row.OrderState,
                     VehicleId = row.VehicleId,
                     Comments = row.Comments,
                     EmployeeId = row.EmployeeId,
                     Milage = row.Milage,
-                    Milage2 = row.Milage2,
-                    VehicleId2 = row.VehicleId2
+                    Milage2 = row.IsMilage2Null() ? 0 : row.Milage2,
+                    VehicleId2 = row.IsVehicleId2Null() ? 1 : row.VehicleId2
                 };
 
                 orders.Add(order);
@@ -346,7 +350,7 @@ namespace CALVENIA.HomeBase.Data
                     CustomerId = row.CustomerId,
                     OrderStr = row.OrderStr,
                     OrderDate = row.OrderDate,
-                    ChangeDate = row.ChangeDate,
+                    ChangeDate = row.IsChangeDateNull() ? row.OrderDate : row.ChangeDate,
                     OrderState = row.OrderState,
                     VehicleId = row.VehicleId,
                     Comments = row.Comments,
