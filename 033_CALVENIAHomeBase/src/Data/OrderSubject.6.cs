@@ -389,10 +389,11 @@ namespace CALVENIA.HomeBase.Data
                     TOOTRight = _row.TOOTRight,
                     MaxTurnRight = _row.MaxTurnRight,
                     MaxTurnLeft = _row.MaxTurnLeft,
-                    RimDiameter = _row.RimDiameter,
-                    ToeRunout = _row.ToeRunout,
-                    CamberRunout = _row.CamberRunout
+                    RimDiameter = _row.RimDiameter
                 };
+
+                if (_row["ToeRunout"] != DBNull.Value) w.ToeRunout = _row.ToeRunout;
+                if (_row["CamberRunout"] != DBNull.Value) w.CamberRunout = _row.CamberRunout;
             }
 
             return w;
@@ -440,10 +441,11 @@ namespace CALVENIA.HomeBase.Data
                         TOOTRight = _row.TOOTRight,
                         MaxTurnRight = _row.MaxTurnRight,
                         MaxTurnLeft = _row.MaxTurnLeft,
-                        RimDiameter = _row.RimDiameter,
-                        ToeRunout = _row.ToeRunout,
-                        CamberRunout = _row.CamberRunout
+                        RimDiameter = _row.RimDiameter
                     };
+
+                    if (_row["ToeRunout"] != DBNull.Value) _wheel.ToeRunout = _row.ToeRunout;
+                    if (_row["CamberRunout"] != DBNull.Value) _wheel.CamberRunout = _row.CamberRunout;
 
                     alObjs.Add(_wheel);
                 }
