@@ -446,11 +446,10 @@ namespace CALVENIA.HomeBase.Data
         /// <returns></returns>
         int IFramePoints.Update(DataSet dataSet)
         {
-            // This Update method calls Fill on the adapter, so it reads from the database into the
-            // dataset and sends no changes.
+            // This Update method sends the pending changes in the dataset to the database.
             using (CALVENIA.HomeBase.ds.FramePoints adapter = new CALVENIA.HomeBase.ds.FramePoints())
             {
-                return adapter.Fill(dataSet);
+                return adapter.Update(dataSet);
             }
         }
 
@@ -650,19 +649,16 @@ namespace CALVENIA.HomeBase.Data
         {
             using (CALVENIA.HomeBase.ds.FrameMembers adapter = new CALVENIA.HomeBase.ds.FrameMembers())
             {
-                // This Update method calls Fill, so it loads frame member data into the dataset
-                // rather than writing it back.
-                return adapter.Fill(dataSet);
+                // This Update method writes the pending frame member changes back to the database.
+                return adapter.Update(dataSet);
             }
         }
 
         int IFrameMembers.Fill(DataSet dataSet)
         {
-            // Both Fill overloads use the Frames adapter, not a FrameMembers adapter, so they load
-            // frame data.
-            using (CALVENIA.HomeBase.ds.Frames frames = new CALVENIA.HomeBase.ds.Frames())
+            using (CALVENIA.HomeBase.ds.FrameMembers adapter = new CALVENIA.HomeBase.ds.FrameMembers())
             {
-                return frames.Fill(dataSet);
+                return adapter.Fill(dataSet);
             }
         }
 
