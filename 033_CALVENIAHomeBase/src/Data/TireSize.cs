@@ -19,8 +19,7 @@ namespace CALVENIA.HomeBase.Data
             {
                 // After the first call, Load(false) reuses the set already in memory.
                 Load(false);
-                // If TireSize.xml did not exist at first load, the set has no table and this index
-                // throws.
+                // If TireSize.xml did not exist at first load, the table is present but empty.
                 return _dsTires.Tables[0];
             }
         }
@@ -116,15 +115,19 @@ namespace CALVENIA.HomeBase.Data
                 reload = true;
             }
             if(!reload) return;
-            if (!File.Exists(MyXmLfile)) return;
-            var fileStream = new FileStream(MyXmLfile, FileMode.Open);
-            try
+            if (_dsTires.Tables.Count == 0)
             {
                 var dtTires = _dsTires.Tables.Add("tire");
                 dtTires.Columns.Add("tiresize", typeof(string));
                 dtTires.Columns.Add("overalldiameter", typeof(int));
                 dtTires.Columns.Add("loadedradius", typeof(int));
                 dtTires.Columns.Add("LastUsed", typeof(DateTime));
+            }
+            _dsTires.Clear();
+            if (!File.Exists(MyXmLfile)) return;
+            var fileStream = new FileStream(MyXmLfile, FileMode.Open);
+            try
+            {
                 _dsTires.ReadXml(fileStream);
             }
             catch (Exception exception)
