@@ -249,7 +249,10 @@ namespace CALVENIA.HomeBase
                 //try changing diameter
                 try
                 {
-                    this.Data.Items[SelectedItem].overalldiameter = System.Convert.ToInt32(this.textBoxDiameter.Text);
+                    int diameter = System.Convert.ToInt32(this.textBoxDiameter.Text);
+                    if (diameter != this.Data.Items[SelectedItem].overalldiameter)
+                        this.Data.Items[SelectedItem].loadedradius = diameter / 2;
+                    this.Data.Items[SelectedItem].overalldiameter = diameter;
                 }
                 catch
                 {
