@@ -231,7 +231,7 @@ namespace CALVENIA.HomeBase
             this.angleBoxCasterLeftMax.AutoSize = true;
             this.angleBoxCasterLeftMax.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.angleBoxCasterLeftMax.BackColor = System.Drawing.Color.Transparent;
-            this.angleBoxCasterLeftMax.DisplayUnit = CALVENIA.Math.AngleUnit.Radian;
+            this.angleBoxCasterLeftMax.DisplayUnit = CALVENIA.Math.AngleUnit.Degree;
             this.angleBoxCasterLeftMax.Enabled = false;
             this.angleBoxCasterLeftMax.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.angleBoxCasterLeftMax.Location = new System.Drawing.Point(387, 224);
@@ -471,7 +471,7 @@ namespace CALVENIA.HomeBase
             this.angleBoxCasterRightMax.AutoSize = true;
             this.angleBoxCasterRightMax.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.angleBoxCasterRightMax.BackColor = System.Drawing.Color.Transparent;
-            this.angleBoxCasterRightMax.DisplayUnit = CALVENIA.Math.AngleUnit.Radian;
+            this.angleBoxCasterRightMax.DisplayUnit = CALVENIA.Math.AngleUnit.Degree;
             this.angleBoxCasterRightMax.Enabled = false;
             this.angleBoxCasterRightMax.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.angleBoxCasterRightMax.Location = new System.Drawing.Point(831, 225);
