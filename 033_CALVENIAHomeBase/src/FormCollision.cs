@@ -509,11 +509,20 @@ namespace CALVENIA.HomeBase
 				string sIDColumnName = _CollisionRow.Table.PrimaryKey[0].ColumnName;
 				// This finds the row by its key in the user's own table, so the values listed
 				// below are the user's edited ones.
-				DataRow mydatarow = _CollisionRow.Table.Rows.Find(Convert.ToInt32(_CollisionRow[sIDColumnName].ToString()));
-				for (int ii = 0; ii < mydatarow.ItemArray.Length; ii++)
+				DataRowVersion keyVersion = _CollisionRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+				int iID = Convert.ToInt32(_CollisionRow[sIDColumnName, keyVersion].ToString());
+				if(_CollisionRow.RowState == DataRowState.Deleted)
 				{
-					// Text is appended, giving output such as " ID=5 Name=Axle".
-					this.txtDescription.Text += " " + mydatarow.Table.Columns[ii].ColumnName + "=" + mydatarow[ii, DataRowVersion.Current].ToString();
+					this.txtDescription.Text = "Deleted";
+				}
+				else
+				{
+					DataRow mydatarow = _CollisionRow.Table.Rows.Find(iID);
+					for (int ii = 0; ii < mydatarow.ItemArray.Length; ii++)
+					{
+						// Text is appended, giving output such as " ID=5 Name=Axle".
+						this.txtDescription.Text += " " + mydatarow.Table.Columns[ii].ColumnName + "=" + mydatarow[ii, DataRowVersion.Current].ToString();
+					}
 				}
 
 				// The case labels must match the table names in the dataset. A name not listed
@@ -570,7 +579,7 @@ namespace CALVENIA.HomeBase
 				// dsInDatabase holds only what was just read from the database. A null result
 				// means the row no longer exists there, so it is shown as Deleted and saving is
 				// disabled.
-				DataRow changedData = dsInDatabase.Tables[_CollisionRow.Table.ToString()].Rows.Find(Convert.ToInt32(_CollisionRow[sIDColumnName].ToString()));
+				DataRow changedData = dsInDatabase.Tables[_CollisionRow.Table.ToString()].Rows.Find(iID);
 				if(changedData != null)
 				{
 					this.txtUpdatedSummary.Text = changedData.Table.TableName;
@@ -585,8 +594,8 @@ namespace CALVENIA.HomeBase
 			}
 			catch(DeletedRowInaccessibleException)
 			{
-				// Reading the Current version of a row marked deleted throws this exception. That
-				// case is handled the same way as a row missing from the database.
+				// A row whose values cannot be read is handled the same way as a row missing from
+				// the database.
 				this.txtUpdatedSummary.Text = "Deleted";
 				this.btnSave.Enabled = false;
 			}
