@@ -217,7 +217,7 @@ namespace CALVENIA.HomeBase
 				Filterstring = AddFilterRow(Filterstring, _dataView.Table.Columns["LastName"], _txtLastName);
 				Filterstring = AddFilterRow(Filterstring, _dataView.Table.Columns["Phone"], _txtPhone);
 				Filterstring = AddFilterRow(Filterstring, _dataView.Table.Columns["PostalCode"], _txtPostalCode);
-				Filterstring = AddFilterRow(Filterstring, _dataView.Table.Columns["Phone"], _txtPhone);
+				Filterstring = AddFilterRow(Filterstring, _dataView.Table.Columns["Region"], _txtRegion);
 			}
 			catch
 			{}
