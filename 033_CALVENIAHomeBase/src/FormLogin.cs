@@ -63,7 +63,11 @@ namespace CALVENIA.HomeBase {
                     textBoxUserName.SelectAll();
                     textBoxUserName.Focus();
                 }
-            } catch {
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message,
+                  "Login failed", MessageBoxButtons.OK,
+                  MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                base.DialogResult = DialogResult.None;
             }
             finally {
                 this.Cursor = Cursors.Default;
