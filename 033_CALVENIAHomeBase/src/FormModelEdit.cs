@@ -337,6 +337,11 @@ namespace CALVENIA.HomeBase
                 this.errorProvider1.SetError( this.textBoxModelName, "Name is to long" );
                 this.errorProvider1.SetIconPadding( this.textBoxModelName, 3 );
             }
+            else if( this.textBoxModelName.Text.Trim().Length == 0 )
+            {
+                this.errorProvider1.SetError( this.textBoxModelName, "Name is required" );
+                this.errorProvider1.SetIconPadding( this.textBoxModelName, 3 );
+            }
             else
             {
                 // An empty message clears any earlier error icon from a rejected attempt.
@@ -350,7 +355,7 @@ namespace CALVENIA.HomeBase
         private void SaveData()
         {
             // The trimmed text is saved, matching what validation measured; surrounding spaces are
-            // never stored. An empty name passes validation and is saved as well.
+            // never stored. An empty name does not pass validation and is never saved.
             this._orderSubject.Models.Update( this._modelsId, this._manufacturersId, this.textBoxModelName.Text.Trim() );
 
             // SelectedModel is taken from the current item after the update, so it only shows the
