@@ -386,7 +386,7 @@ namespace CALVENIA.HomeBase
 			}
 			catch(System.Exception se)
 			{
-				string temp = se.Message;
+				System.Windows.Forms.MessageBox.Show(this, se.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 			finally
 			{
