@@ -82,6 +82,11 @@ namespace CALVENIA.HomeBase
                 comboBoxVehicle.DataSource = null;
                 comboBoxEmployee.DataSource = null;
 
+                if (_orderSubject != null)
+                {
+                    _orderSubject.SelectedCustomerChanged -= new EventHandler(_orderSubject_SelectedCustomerChanged);
+                }
+
                 if (components != null)
                 {
 					components.Dispose();
@@ -1079,6 +1084,11 @@ namespace CALVENIA.HomeBase
                     Close();
                 }
                 catch (ConstraintException ex)
+                {
+                    DialogResult = DialogResult.None;
+                    MessageBox.Show(ex.Message);
+                }
+                catch (FormatException ex)
                 {
                     DialogResult = DialogResult.None;
                     MessageBox.Show(ex.Message);
