@@ -1221,9 +1221,9 @@ namespace CALVENIA.HomeBase   {
 			// Not a valid type to attach
 			if (selectedIndexAttached > 1)
 			{
-				// The shifted index is passed to Find as if it were a vehicle id. The result is
-				// then checked for the SemiTrailer or Trailer type.
-				attachedVehicle = _orderSubject.Vehicles.Find(Convert.ToInt32(selectedIndexAttached));
+				// The selected vehicle id is passed to Find. The result is then checked for the
+				// SemiTrailer or Trailer type.
+				attachedVehicle = _orderSubject.Vehicles.Find(Convert.ToInt32(comboBoxAttachVehicle.SelectedValue));
 				if (attachedVehicle.VehicleType != (int)VehicleTypes.SemiTrailer && attachedVehicle.VehicleType != (int)VehicleTypes.Trailer)
 				{
 					errorProvider1.SetError(comboBoxAttachVehicle, "Not a valid trailer type, please choose another vehicle");
@@ -1481,7 +1481,7 @@ namespace CALVENIA.HomeBase   {
 			// tempVehicle is only set for a new vehicle with a non-empty registration, or for a
 			// selected vehicle whose id is not 1. In every other case it is still null when this
 			// line runs.
-			if (tempVehicle.VehicleType == (int)VehicleTypes.Undecided)
+			if (tempVehicle.VehicleType == (int)VehicleTypes.Undecided || tempVehicle.VehicleType == (int)VehicleTypes.Vehicle)
 			{
 				try
 				{
@@ -1493,7 +1493,7 @@ namespace CALVENIA.HomeBase   {
 							// looked up again when that did not happen.
 							if (attachedVehicle == null)
 							{
-								attachedVehicle = _orderSubject.Vehicles.Find(Convert.ToInt32(selectedIndexAttached));
+								attachedVehicle = _orderSubject.Vehicles.Find(Convert.ToInt32(comboBoxAttachVehicle.SelectedValue));
 								tempAttachVehicleId = attachedVehicle.VehicleId;
 								vehicleEqieipment = true;
 							}
@@ -1801,7 +1801,7 @@ namespace CALVENIA.HomeBase   {
 			// the customer is selected again afterwards.
 			if (_lastVehicleText != "" && _lastVehicle == 1)
 			{
-				int _cust = (int)intelliComboCustomer.SelectedValue;
+				int _cust = intelliComboCustomer.SelectedValue != null ? (int)intelliComboCustomer.SelectedValue : _lastCustomer;
 				intelliComboVehicle.SelectedValue = -1;
 				intelliComboVehicle.SelectedValue = 1;
 				intelliComboVehicle.Text = _lastVehicleText;
