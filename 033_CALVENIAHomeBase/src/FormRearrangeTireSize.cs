@@ -39,6 +39,7 @@ namespace CALVENIA.HomeBase
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                Data = new Tiredata();
             }
             ReInitTireList();
         }
