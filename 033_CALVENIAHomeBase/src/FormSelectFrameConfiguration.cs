@@ -658,11 +658,16 @@ namespace CALVENIA.HomeBase
                 //the next time it needs to be loaded
                 XmlSerializer serializer = new XmlSerializer(typeof(FrameConfiguration));
 
-                // When the axle count or types differ from the order, DisplayConfiguration has
-                // already removed the axles from frameConfig, so they are rebuilt here from the
-                // preview, keeping only axles whose frame belongs to this vehicle.
+                // When the axle count or types differ from the order, the axles are removed from
+                // frameConfig and rebuilt here from the preview, keeping only axles whose frame
+                // belongs to this vehicle.
                 if (axleConfigurationChanged)
                 {
+                    for (int i = frameConfig.FrameComponents.Count - 1; i >= 0; i--)
+                    {
+                        if (frameConfig.FrameComponents[i].IsAxle)
+                            frameConfig.FrameComponents.RemoveAt(i);
+                    }
                     foreach (var vehicleFrameComponent in this.frameConfigurationOverview1.VehicleFrameComponents)
                     {
                         if (vehicleFrameComponent.IsAxle)
@@ -959,10 +964,10 @@ namespace CALVENIA.HomeBase
                                 {
                                     frontFrameDist = frame.ScaleDist;
                                 }
-                                // For tractors the length adds up every frame's ScaleDist on top
-                                // of the stored length, so it is only the sum of the frames when
-                                // the stored length is zero.
-                                frameLength += frame.ScaleDist;
+                                // For tractors with no stored length, the length is the sum of
+                                // every frame's ScaleDist.
+                                if (vehicleCriteria.Length == 0)
+                                    frameLength += frame.ScaleDist;
                             }
 
                             foreach (var frame in frames)
@@ -983,6 +988,7 @@ namespace CALVENIA.HomeBase
                                             new VehicleFrameComponentHelper(
                                                 (AxleTypes)axle.AxleType, frontDistance, true, 
                                                 axle.Driven, axle.AxleNumber, frame.FrameNumber));
+                                    found = true;
                                 }
                             }
                         }
