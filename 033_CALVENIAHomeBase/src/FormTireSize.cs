@@ -42,7 +42,7 @@ namespace CALVENIA.HomeBase
             DataSet dsResults2 = new DataSet();
             // The file is expected next to the executable, with a first table that has "tiresize"
             // and "overalldiameter" columns.
-            System.IO.FileStream objFileStream = new System.IO.FileStream(strFile_Path, System.IO.FileMode.Open);
+            System.IO.FileStream objFileStream = new System.IO.FileStream(strFile_Path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             try
             {
                 dsResults.ReadXml(objFileStream);
@@ -63,7 +63,7 @@ namespace CALVENIA.HomeBase
             }
             // The file is opened again because the first stream is already closed; a missing or
             // locked file throws here, outside the try.
-            System.IO.FileStream objFileStream2 = new System.IO.FileStream(strFile_Path, System.IO.FileMode.Open);
+            System.IO.FileStream objFileStream2 = new System.IO.FileStream(strFile_Path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             try
             {
                 dsResults2.ReadXml(objFileStream2);
