@@ -89,6 +89,8 @@ namespace CALVENIA.HomeBase {
 				// Detaches from the order subject; without this the handler attached in Load keeps
 				// this disposed form reachable and keeps firing.
 				_orderSubject.NewAxleConfiguration -= new CALVENIA.HomeBase.Data.OrderSubject.AxleConfigurationEventHandler(_orderSubject_NewAxleConfiguration);
+				_orderSubject.SelectedVehicleCriteriaChanged -= new OrderSubject.SelectedVehicleCriteriaEventHandler(_orderSubject_SelectedVehicleCriteriaChanged);
+				_orderSubject.SelectedCustomerChanged -= new OrderSubject.SelectedCustomerEventHandler(_orderSubject_SelectedCustomerChanged);
 			}
 			base.Dispose( disposing );
 		}
