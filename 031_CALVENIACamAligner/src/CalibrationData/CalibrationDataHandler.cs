@@ -44,8 +44,17 @@ namespace CALVENIA.CamAligner.CalibrationData
                 string fileName = GetDeviceTypeFileName(deviceType);
                 var data = File.Exists(fileName) ? Deserialize(fileName) : Load(fileName);
 
+                // The loaded items are new objects, so the calibration is matched by its values.
                 // Saves only when an item was actually removed.
-                return data.Items.Remove(calibration) && Save(data, fileName);
+                int index = data.Items.FindIndex(x => x.DateTime == calibration.DateTime && x.UnitSerialNumber == calibration.UnitSerialNumber
+                    && x.CalibrationResult == calibration.CalibrationResult && x.Camber == calibration.Camber && x.Alfa == calibration.Alfa && x.User == calibration.User);
+                if (index < 0)
+                {
+                    return false;
+                }
+
+                data.Items.RemoveAt(index);
+                return Save(data, fileName);
             }
             catch
             {
