@@ -112,8 +112,7 @@ namespace CALVENIA.CamAligner
             }
 
             // The device service is taken on the first start and then reused. StopView
-            // unsubscribes from this same instance, so StopView requires that StartView has
-            // already run.
+            // unsubscribes from this same instance once a start has set it.
             if (_deviceService == null) _deviceService = Global.TCDeviceService;
             // Handlers are added on every start and removed only in StopView. Two starts without a
             // stop would subscribe twice.
@@ -126,8 +125,11 @@ namespace CALVENIA.CamAligner
         public void StopView()
         {
             IsStarted = false;
-            _deviceService.ServerDisconnected -= DeviceService_ServerDisconnected;
-            _deviceService.ServerConnected -= DeviceService_ServerConnected;
+            if (_deviceService != null)
+            {
+                _deviceService.ServerDisconnected -= DeviceService_ServerDisconnected;
+                _deviceService.ServerConnected -= DeviceService_ServerConnected;
+            }
             Global.RestartBluetooth();
 
             if (Global.DbHandler.CurrentOrder != null)
@@ -172,10 +174,10 @@ namespace CALVENIA.CamAligner
         private void DeviceService_ServerConnected(object sender, int e)
         {
             if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CAMERAWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY))
-                if (_serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
-                    Dispatcher.InvokeAsync(() =>
+                Dispatcher.InvokeAsync(() =>
                  {
-                     _serverDisconnectedMessageBox.Close();
+                     if (_serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
+                         _serverDisconnectedMessageBox.Close();
                  });
         }
 
@@ -184,11 +186,14 @@ namespace CALVENIA.CamAligner
             // Skips the box if a server other than a camera wheel or path display is still
             // connected. It also skips if the box is already visible, so at most one is shown at a
             // time.
-            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CAMERAWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY) || _serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
+            if (_deviceService.GetConnectedServerInformation().Any(x => x.ServerDeviceType != ServerDeviceType.CAMERAWHEEL && x.ServerDeviceType != ServerDeviceType.PATHDISPLAY))
                 return;
 
             Dispatcher.InvokeAsync(() =>
             {
+                if (_serverDisconnectedMessageBox != null && _serverDisconnectedMessageBox.IsVisible)
+                    return;
+
                 _serverDisconnectedMessageBox = new MessageBox(Global.LanguageService.Translate.CA_Connection_ServerError_Title, Global.LanguageService.Translate.CA_Connection_ServerError, "OK", string.Empty);
                 // The dialog is modal to the window behind the order subject's parent handle.
                 _serverDisconnectedMessageBox.ShowModalDialog(Global.CommandService.OrderSubject.Parent.Handle);
