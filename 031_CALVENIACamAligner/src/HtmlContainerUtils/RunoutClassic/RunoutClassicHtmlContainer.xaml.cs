@@ -67,8 +67,8 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.RunoutClassic
 
         /// <summary>
         /// Maps each view mode to a page step number: 1, 2 and 4 are animation steps, 3 is the
-        /// bargraph step and 5 the result step. Setting Disabled, which is also the default,
-        /// throws, so bind Disabled only as the initial value, never set it later.
+        /// bargraph step and 5 the result step. Disabled, which is also the default, sends
+        /// nothing.
         /// </summary>
         private static void HtmlSequenceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -101,6 +101,9 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.RunoutClassic
 
                         case RunoutClassicViewMode.showRunoutResult:
                             thisConverted.ShowRunoutResult();
+                            break;
+
+                        case RunoutClassicViewMode.Disabled:
                             break;
 
                         default:
