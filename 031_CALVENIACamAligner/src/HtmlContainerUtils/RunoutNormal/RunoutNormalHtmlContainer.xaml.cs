@@ -64,7 +64,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.RunoutNormal
 
         /// <summary>
         /// Maps view modes to page steps: 1, 2, 4 and 6 are animation steps, 3 and 5 are bargraph
-        /// steps, and 7 is the result step. Disabled, the default, throws when set.
+        /// steps, and 7 is the result step. Disabled, the default, sends nothing.
         /// </summary>
         private static void HtmlSequenceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -107,6 +107,9 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.RunoutNormal
 
                         case RunoutNormalViewMode.showRunoutComplete:
                             thisConverted.ShowRunoutResult();
+                            break;
+
+                        case RunoutNormalViewMode.Disabled:
                             break;
 
                         default:
