@@ -45,7 +45,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.AccLdwsMan {
 
         /// <summary>
         /// MeasureRear actions aim at the "far" target and MeasureFront actions at the "near" one,
-        /// each on its side. Any other value, Disabled included, throws.
+        /// each on its side. Disabled sends nothing, and any other value throws.
         /// </summary>
         private static void HtmlActionChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -78,6 +78,8 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.AccLdwsMan {
                     break;
                 case AccLdwsManHtmlAction.TargetNear:
                     control.TargetNear();
+                    break;
+                case AccLdwsManHtmlAction.Disabled:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
