@@ -75,7 +75,7 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
 
             if (companyInfo.LogoImagePath != null)
             {
-                LogoImage.Source = new BitmapImage(new Uri(companyInfo.LogoImagePath));
+                LogoImage.Source = new BitmapImage(new Uri(Path.GetFullPath(companyInfo.LogoImagePath)));
             }
             this.CompanyNameTextBlock.Text = companyInfo.CompanyName;
             this.CompanyAddressTextBlock.Text = companyInfo.CompanyAddress;
@@ -90,8 +90,8 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
                     AlroVanLogoImage.Visibility = Visibility.Collapsed;
                     break;
                 case "galbetro":
-                    CalveniaLogoImage.Visibility = Visibility.Visible;
-                    GalbeTroLogoImage.Visibility = Visibility.Collapsed;
+                    CalveniaLogoImage.Visibility = Visibility.Collapsed;
+                    GalbeTroLogoImage.Visibility = Visibility.Visible;
                     AlroVanLogoImage.Visibility = Visibility.Collapsed;
                     break;
                 case "alrovan":
