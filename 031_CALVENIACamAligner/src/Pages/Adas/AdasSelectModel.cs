@@ -26,6 +26,7 @@ public class AdasSelectModel : INotifyPropertyChanged
             // This notifies on every set, even when the value is the same.
             _borderThickness = value;
             OnPropertyChanged();
+            OnPropertyChanged(nameof(IsSelected));
         }
     }
 
@@ -40,9 +41,8 @@ public class AdasSelectModel : INotifyPropertyChanged
     }
 
     /// <summary>
-    /// Selection is read off the border, and only a thickness of exactly 5 counts as selected. No
-    /// change event names IsSelected, so listeners see selection changes only through
-    /// BorderThickness.
+    /// Selection is read off the border, and only a thickness of exactly 5 counts as selected.
+    /// Every BorderThickness change also raises a change of IsSelected.
     /// </summary>
     public bool IsSelected => BorderThickness == 5;
 
