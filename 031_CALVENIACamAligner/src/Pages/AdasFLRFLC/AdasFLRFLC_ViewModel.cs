@@ -785,7 +785,7 @@ internal class AdasFLRFLC_ViewModel : MeasurementFlowViewModelBase<AdasFLRFLC_Vi
 
     private bool ValidClick(CameraMessage message)
     {
-        return message.ParsedData.Misc.Clicked && TargetValidation( message.ParsedData.T );
+        return message.ParsedData.Misc.Clicked && message.ParsedData.Misc.ButtonStateChanged && TargetValidation( message.ParsedData.T );
     }
 
     private bool TargetValidation( TargetData target )
