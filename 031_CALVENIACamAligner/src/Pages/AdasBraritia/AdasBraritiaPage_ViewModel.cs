@@ -659,7 +659,7 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
 
             // In the measuring states, a value is captured only when the technician clicks; other
             // messages are ignored.
-            if (!e.ParsedData.Misc.Clicked)
+            if (!e.ParsedData.Misc.Clicked || !e.ParsedData.Misc.ButtonStateChanged)
             {
                 return;
             }
@@ -714,7 +714,7 @@ namespace CALVENIA.CamAligner.Pages.AdasBraritia
                 modelToUpdate.RightAdjustData = message.ParsedData;
             }
 
-            if (message.ParsedData.Misc.Clicked)
+            if (message.ParsedData.Misc.Clicked && message.ParsedData.Misc.ButtonStateChanged)
             {
                 Player.Beep();
                 StateMachine.Fire(Trigger.ValueReceived);
