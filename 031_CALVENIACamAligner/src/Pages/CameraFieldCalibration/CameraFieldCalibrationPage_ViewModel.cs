@@ -340,7 +340,7 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
 
         private bool ValidClick(CameraMessage e)
         {
-            if (ValidMessage(e) && e.ParsedData.Misc.Clicked)
+            if (ValidMessage(e) && e.ParsedData.Misc.Clicked && e.ParsedData.Misc.ButtonStateChanged)
             {
                 Player.Beep();
                 return true;
