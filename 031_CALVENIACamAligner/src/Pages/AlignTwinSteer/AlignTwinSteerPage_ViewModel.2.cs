@@ -117,7 +117,8 @@ namespace CALVENIA.CamAligner.Pages.AlignTwinSteer
         }
 
         /// <summary>
-        /// TwinSteer is derived from this value, so its change is raised here too.
+        /// TwinSteer and the tolerance flags are derived from this value, so their changes are
+        /// raised here too.
         /// </summary>
         public double PrimaryAxleReferenceValue
         {
@@ -127,6 +128,8 @@ namespace CALVENIA.CamAligner.Pages.AlignTwinSteer
                 _primarySteeringAxleValue = value;
                 OnPropertyChanged(nameof(PrimaryAxleReferenceValue));
                 OnPropertyChanged(nameof(TwinSteer));
+                OnPropertyChanged(nameof(PrimaryWithinTolerance));
+                OnPropertyChanged(nameof(CombinedWithinTolerance));
             }
         }
 
@@ -138,6 +141,8 @@ namespace CALVENIA.CamAligner.Pages.AlignTwinSteer
                 _secondarySteeringAxleValue = value;
                 OnPropertyChanged(nameof(SecondaryAxleReferenceValue));
                 OnPropertyChanged(nameof(TwinSteer));
+                OnPropertyChanged(nameof(SecondaryWithinTolerance));
+                OnPropertyChanged(nameof(CombinedWithinTolerance));
             }
         }
         /// <summary>
