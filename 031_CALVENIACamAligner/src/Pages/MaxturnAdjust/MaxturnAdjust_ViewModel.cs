@@ -334,6 +334,7 @@ namespace CALVENIA.CamAligner.Pages.MaxturnAdjust
 
         private void SubscribeToCalculationsData()
         {
+            UnSubscribeFromCalculationsData();
             _calculationsLeftSide.Updated += CalculationsLeftSide_Updated;
             _calculationsRightSide.Updated += CalculationsRightSide_Updated;
         }
