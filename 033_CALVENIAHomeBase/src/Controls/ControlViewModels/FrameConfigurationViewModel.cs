@@ -718,6 +718,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             {
                 _throatLength = value;
                 ThroatHeight = value * MeterInPixel;
+                UpdatePath(FrameType);
 
                 OnPropertyChanged(nameof(ThroatLength));
                 CreateName();
