@@ -34,13 +34,17 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             OutOfSquareMin.AngleValue = AxleType.OutOfSquareMin;
             OutOfSquareMax.AngleValue = AxleType.OutOfSquareMax;
 
-            // A non-parallel axle type leaves the parallelism values and IsParallell as they were,
-            // and never sets IsParallell back to false.
+            // A non-parallel axle type leaves the parallelism values as they were, and sets
+            // IsParallell back to false.
             if (AxleType.IsParallel)
             {
                 ParallellismMin.AngleValue = AxleType.ParallelismMin;
                 ParallellismMax.AngleValue = AxleType.ParallelismMax;
                 IsParallell = true;
+            }
+            else
+            {
+                IsParallell = false;
             }
         }
 
