@@ -46,13 +46,17 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 			base.SetAxleTypeAngleValues();
 			OutOfSquareMin.AngleValue = AxleType.OutOfSquareMin;
 			OutOfSquareMax.AngleValue = AxleType.OutOfSquareMax;
-			// Parallelism values come from the axle type only if it is parallel. IsParallell is
-			// never reset to false here.
+			// Parallelism values come from the axle type only if it is parallel. IsParallell
+			// follows the axle type.
 			if (AxleType.IsParallel)
 			{
 				ParallellismMin.AngleValue = AxleType.ParallelismMin;
 				ParallellismMax.AngleValue = AxleType.ParallelismMax;
 				IsParallell = true;
+			}
+			else
+			{
+				IsParallell = false;
 			}
 		}
 
