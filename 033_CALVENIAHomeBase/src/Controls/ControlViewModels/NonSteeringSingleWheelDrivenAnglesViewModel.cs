@@ -46,13 +46,17 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 			base.SetAxleTypeAngleValues();
 			OutOfSquareMin.AngleValue = AxleType.OutOfSquareMin;
 			OutOfSquareMax.AngleValue = AxleType.OutOfSquareMax;
-			// Parallelism values are loaded only when the axle type is parallel. IsParallell is
-			// only ever set to true here.
+			// Parallelism values are loaded only when the axle type is parallel. IsParallell
+			// follows the axle type.
 			if (AxleType.IsParallel)
 			{
 				ParallellismMin.AngleValue = AxleType.ParallelismMin;
 				ParallellismMax.AngleValue = AxleType.ParallelismMax;
 				IsParallell = true;
+			}
+			else
+			{
+				IsParallell = false;
 			}
 		}
 
