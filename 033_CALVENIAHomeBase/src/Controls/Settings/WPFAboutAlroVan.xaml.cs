@@ -101,12 +101,13 @@ namespace CALVENIA.HomeBase.Controls.Settings
                 try
                 {
                     // File.Copy overwrites an existing file, which the dialog has already
-                    // confirmed. Any failure goes only to the console.
+                    // confirmed. Any failure is shown to the user.
                     File.Copy(CreateSQLiteDB.SQLiteDB.GetSqlFileLocation(), dlg.FileName, true);
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.StackTrace);
+                    MessageBox.Show(String.Format("{0} ({1})", ex.Message, dlg.FileName));
                 }
 
             }
