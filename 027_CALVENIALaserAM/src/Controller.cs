@@ -1756,8 +1756,8 @@ namespace CALVENIA.LaserAM
                         this.noValue,
                         this.noValue);
 
-            measuredRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(id, true);
-            adjustedRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedId, true);
+            measuredRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, true);
+            adjustedRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, true);
 
             if (measuredRightWheel == null)
             {
@@ -2080,8 +2080,8 @@ namespace CALVENIA.LaserAM
                     NoValue,
                     NoValue);
 
-                measuredRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(id, true);
-                adjustedRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedId, true);
+                measuredRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId, true);
+                adjustedRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, true);
 
                 if (measuredRightWheel == null)
                 {
