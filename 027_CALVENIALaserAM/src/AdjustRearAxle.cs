@@ -157,7 +157,8 @@ namespace CALVENIA.LaserAM
             newLeftToe = controller.CurrentLeftWheel.Toe;
 
             // oneStep is the toe change for one scale unit at this lever arm. It is used both to
-            // update toe live and to carry a change over to the other scale in Save.
+            // update toe live and, times the other scale's distance, to carry a change over to the
+            // other scale in Save.
             if (aimFrontScale)
             {
                 oneStep = calculations.MilimeterPerMeterChange(controller.DistanceAxleToFrontScale);
@@ -265,9 +266,9 @@ namespace CALVENIA.LaserAM
 
         /// <summary>
         /// Save writes the value from the aimed scale's box as that scale's target. The other scale
-        /// is shifted by the reading change times oneStep. For example, a change of 4 with oneStep
-        /// 0.5 lowers the other scale by 2. Convert.ToInt32 rounds halves to even, so 2.5 becomes
-        /// 2.
+        /// is shifted the other way by the toe change (reading change times oneStep) over its own
+        /// distance to the axle. For example, a change of 4 with oneStep 0.5 and 3 m to the other
+        /// scale lowers it by 6. Convert.ToInt32 rounds halves to even, so 2.5 becomes 2.
         /// </summary>
         public void Save()
         {
@@ -284,8 +285,8 @@ namespace CALVENIA.LaserAM
                 scaleDifferenceLeft = (int)numericUpDownCurrentLeftValue.Value - controller.CurrentLeftWheel.FrontScale;
                 scaleDifferenceRight = (int)numericUpDownCurrentRightValue.Value - controller.CurrentRightWheel.FrontScale;
 
-                leftScaleRearTargetValue -= Convert.ToInt32(scaleDifferenceLeft * oneStep);
-                rightScaleRearTargetValue -= Convert.ToInt32(scaleDifferenceRight * oneStep);
+                leftScaleRearTargetValue -= Convert.ToInt32(scaleDifferenceLeft * oneStep * (controller.FrontToRearScaleDistance - controller.DistanceAxleToFrontScale));
+                rightScaleRearTargetValue -= Convert.ToInt32(scaleDifferenceRight * oneStep * (controller.FrontToRearScaleDistance - controller.DistanceAxleToFrontScale));
             }
             else
             {
@@ -295,8 +296,8 @@ namespace CALVENIA.LaserAM
                 scaleDifferenceLeft = (int)numericUpDownCurrentLeftValue.Value - controller.CurrentLeftWheel.RearScale;
                 scaleDifferenceRight = (int)numericUpDownCurrentRightValue.Value - controller.CurrentRightWheel.RearScale;
 
-                leftScaleFrontTargetValue -= Convert.ToInt32(scaleDifferenceLeft * oneStep);
-                rightScaleFrontTargetValue -= Convert.ToInt32(scaleDifferenceRight * oneStep);
+                leftScaleFrontTargetValue -= Convert.ToInt32(scaleDifferenceLeft * oneStep * controller.DistanceAxleToFrontScale);
+                rightScaleFrontTargetValue -= Convert.ToInt32(scaleDifferenceRight * oneStep * controller.DistanceAxleToFrontScale);
             }
 
             // Toe and the front and back distances are written before each Update call, so each
