@@ -106,7 +106,7 @@ namespace CALVENIA.LaserAM
         /// <summary>
         /// Only axle types 2, 3, 6, 7, 8 and 10 are drawn, with a duplicate AxleNumber kept once.
         /// There is one 33 px row per axle, ordered by AxleNumber. With a null or fully filtered
-        /// array the bitmap height is 0, and the Bitmap constructor throws on that.
+        /// array the bitmap is 1 px high.
         /// </summary>
         public Image GetParallelismImage(AxleCriteria[] axles)
         {
@@ -130,7 +130,7 @@ namespace CALVENIA.LaserAM
                 }
             }
 
-            finalImage = new Bitmap(80, (33 * axleData.Count));
+            finalImage = new Bitmap(80, System.Math.Max(1, 33 * axleData.Count));
 
             using (Graphics g = Graphics.FromImage(finalImage))
             {
