@@ -246,6 +246,140 @@ namespace CALVENIA.Tests.LaserAMPlugin
                 Assert.False(port.IsOpen);
             }
         }
+
+        [Fact]
+        public void RearAxleAdjust_MovesTheOtherScaleByTheRatioOfTheScaleDistances()
+        {
+            Measure(210, 200, 190, 200);
+            Click("btnAdjust");
+            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
+            Step.Controls.Find("textBoxOutOfSquareTarget", true)[0].Text = "0";
+            ((CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0]).Value = 3;
+            Click("buttonNext");
+            ((NumericUpDown)Assert.IsType<CALVENIA.LaserAM.AdjustRearAxle>(Step).Controls.Find("numericUpDownCurrentRightValue", true)[0]).Value = 193;
+            Click("btnViewData");
+
+            // Right toe -1 turned to 0 moves the rear scale 7 m away by 7 and the front one 3 m away by 3.
+            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
+            Wheel right = new Wheels().FindWheelByAxleAndSide(new Axles().FindAxles(adjusted.FrameId)[0].AxleId, true);
+            Assert.Equal(new[] { 0.0, 193, 193 }, new[] { right.Toe, right.FrontScale, right.RearScale });
+        }
+
+        [Fact]
+        public void AxleToScaleSlider_PressedAndMovedOnTheAxle_KeepsItsValue()
+        {
+            Measure(210, 200, 190, 200);
+            Click("btnAdjust");
+            var slider = (CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0];
+            slider.Value = 3;
+            Control axle = slider.Controls.Find("pbAxle", true)[0];
+            int pointer = axle.Top + axle.Height / 2;
+            Action<string> mouse = handler => typeof(CALVENIA.LaserAM.Slider).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(slider, new object[] { axle, new MouseEventArgs(MouseButtons.Left, 1, 10, pointer - axle.Top, 0) });
+            mouse("pbAxle_MouseDown");
+            mouse("pbAxle_MouseMove");
+            mouse("pbAxle_MouseMove");
+            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
+            Step.Controls.Find("textBoxOutOfSquareTarget", true)[0].Text = "0";
+            Click("buttonNext");
+
+            Assert.Equal(3, new Wheels().FindWheelByAxleAndSide(MeasuredAxle.AxleId, false).FrontDistance);
+        }
+
+        [Fact]
+        public void AxleToScaleArrows_WithinOneStepOfTheEnds_StopAtTheEnds()
+        {
+            Measure(210, 200, 190, 200);
+            Click("btnAdjust");
+            var slider = (CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0];
+            var box = (CALVENIA.LaserAM.InvertedNumericUpDown)slider.Controls.Find("numericUpDownAxleDistance", true)[0];
+            // A stored distance of 9.95 m on 10 m between the scales; the down arrow raises the value.
+            slider.Value = 9.95m;
+            box.DownButton();
+            Assert.Equal(10m, slider.Value);
+            slider.Value = 0.05m;
+            box.UpButton();
+            Assert.Equal(0m, slider.Value);
+        }
+
+        [Fact]
+        public void RemoteReading_SplitOverTwoMessages_IsTakenWhenComplete()
+        {
+            using (var pty = new Pty())
+            {
+                Configuration["SerialPort1"] = pty.PortName;
+                Configuration["SerialPort1Baud"] = 9600;
+                MethodInfo bluetooth = typeof(CALVENIA.LaserAM.LaserAM).GetMethod("buttonBluetooth_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
+                object controller = typeof(CALVENIA.LaserAM.LaserAM).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plugin);
+                var port = (SerialPort)controller.GetType().GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+                Action<string> send = tokens =>
+                {
+                    pty.Device.Write(Encoding.ASCII.GetBytes(tokens), 0, tokens.Length);
+                    Assert.True(System.Threading.SpinWait.SpinUntil(() => port.BytesToRead >= tokens.Length, 5000));
+                    typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new object[] { null });
+                };
+                Click("btnMeasure");
+                send("RR200LF21");
+                send("0");
+
+                Assert.Equal(new[] { 210m, 200m }, new[] { "FrontLeft", "RearRight" }.Select(n => ((NumericUpDown)Step.Controls.Find("numericUpDown" + n, true)[0]).Value));
+                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
+            }
+        }
+
+        [Fact]
+        public void AnglesAfterAMeasure_AreSavedOnTheAxlesOwnWheels_WhenTheNewWheelIdsAreIdsOfOtherAxles()
+        {
+            // An earlier order with six axles and two wheels: the next wheel ids, 3 to 6, are ids
+            // of its axles, and axles 3 and 5 have a left and a right wheel.
+            int detail = new OrderDetails().Add(new OrderDetail { OrderId = Plugin.Host.CurrentOrderId, VehicleCriteriaId = 1, Title = "Earlier", StartDate = DateTime.Today, EndDate = DateTime.Today });
+            int frame = new Frames().Add(new Frame { OrderDetailId = detail, FrameNumber = 1 });
+            int[] axles = Enumerable.Range(1, 6).Select(n => new Axles().Add(new Axle { FrameId = frame, AxleNumber = n, AxleType = 2 })).ToArray();
+            new Wheels().Add(new Wheel { AxleId = axles[2] });
+            new Wheels().Add(new Wheel { AxleId = axles[4], RightWheel = true });
+
+            Measure(210, 200, 190, 200);
+            Click("btnViewData");
+            Configuration["UnitCamber"] = CALVENIA.Math.AngleUnit.DecimalDegrees;
+            Click("btnMoreAngles");
+            Step.Controls.Find("abCamberLeft", true)[0].Controls[0].Text = "1.5";
+            Step.Controls.Find("abCamberRight", true)[0].Controls[0].Text = "1.5";
+            Click("btnViewData");
+
+            Assert.All(new Wheels().FindWheels(MeasuredAxle.AxleId), w => Assert.Equal(26.18, w.Camber, 2));
+            Assert.Equal(new[] { 0.0, 0.0 }, axles.SelectMany(a => new Wheels().FindWheels(a)).Select(w => w.Camber).ToArray());
+        }
+
+        [Fact]
+        public void AnAxleStoredWithItsRightWheelsOnly_IsOpenedAndMeasured()
+        {
+            foreach (int adjustment in new[] { 0, 1 })
+            {
+                int frame = new Frames().Add(new Frame { OrderDetailId = Plugin.Host.CurrentOrderDetailId, Adjustment = adjustment, FrameNumber = 1, ScaleDist = 10 });
+                int axle = new Axles().Add(new Axle { FrameId = frame, AxleNumber = 1, AxleType = 2, TotalToe = -100000, OutOfSquare = -100000 });
+                new Wheels().Add(new Wheel { AxleId = axle, RightWheel = true, Toe = -100000 });
+            }
+            Plugin.State = PluginState.Paused;
+            Plugin.State = PluginState.Running;
+
+            Measure(210, 200, 190, 200);
+            Click("btnViewData");
+            Assert.Equal(new[] { 1.0, -1.0 }, new Wheels().FindWheels(MeasuredAxle.AxleId).OrderBy(w => w.RightWheel).Select(w => w.Toe).ToArray());
+        }
+
+        [Fact]
+        public void FrameNumberBelowOne_WithAMeasuredFrame_ShowsTheFirstFrame()
+        {
+            Measure(210, 200, 190, 200);
+            Click("btnViewData");
+            string shown = Find<Label>("lblTotalToeMeasure").Text;
+
+            DataLayerValues["CurrentFrameNumber"] = 0;
+            Plugin.State = PluginState.Paused;
+            Plugin.State = PluginState.Running;
+            Assert.Equal(shown, Find<Label>("lblTotalToeMeasure").Text);
+        }
     }
 
     public class LaserAMTwinsteerTests : LaserAMOrder
@@ -386,6 +520,26 @@ namespace CALVENIA.Tests.LaserAMPlugin
         }
 
         [Fact]
+        public void SteeringAxleAdjust_MovesTheOtherScaleByTheRatioOfTheScaleDistances()
+        {
+            Measure(210, 200, 200, 200);
+            Click("btnAdjust");
+            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
+            ((CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0]).Value = 3;
+            Click("buttonNext");
+            ((NumericUpDown)Step.Controls.Find("numericUpDownChangeValue", true)[0]).Value = 207;
+            Click("buttonNext");
+            // The right wheel, at toe 1 after the zeroing, is turned to 0 on the rear scale (7 m):
+            // 193 to 200 there, and 203 to 200 on the front scale (3 m).
+            ((NumericUpDown)Assert.IsType<CALVENIA.LaserAM.LaserAMAdjust>(Step).Controls.Find("numericUpDownCurrentValue", true)[0]).Value = 200;
+            Click("btnViewData");
+
+            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
+            Wheel right = new Wheels().FindWheelByAxleAndSide(new Axles().FindAxles(adjusted.FrameId)[0].AxleId, true);
+            Assert.Equal(new[] { 0.0, 200, 200 }, new[] { right.Toe, right.FrontScale, right.RearScale });
+        }
+
+        [Fact]
         public void SteeringBoxCentrePoint_IsReadOnTheDriverSideAndSaved()
         {
             Click("buttonSteeringBox");
@@ -418,6 +572,52 @@ namespace CALVENIA.Tests.LaserAMPlugin
             Assert.True(refused);
             Assert.Equal(12.5, new VehiclesCriteria().Find(1).Length);
             Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
+        }
+    }
+
+    public class LaserAMTrailerDistanceTests : LaserAMOrder
+    {
+        /// <summary>A 12 m trailer (vehicle type 2): a front dolly frame and a rear frame.</summary>
+        public LaserAMTrailerDistanceTests() : base(length: 12, axleType: (int)AxleTypes.PUSH_PULL_FRONT_DOLLY_DUAL)
+        {
+            var criteria = new VehiclesCriteria().Find(1);
+            criteria.VehicleType = 2;
+            new VehiclesCriteria().Update(criteria);
+            new AxlesCriteria().Add(new AxleCriteria { FrameCriteriaId = new FramesCriteria().Add(1, 2, 1, -1, "F2", ""), AxleNumber = 1, AxleType = (int)AxleTypes.PUSH_PULL_REAR_DOLLY_DUAL, DoMeasure = true });
+            Plugin.State = PluginState.Paused;
+            Plugin.State = PluginState.Running;
+        }
+
+        [Fact]
+        public void ScaleDistance_LongerThanTheTrailer_IsTakenAndStored()
+        {
+            Exception error = null;
+            Answer("FormLaserAMTotalDistance", form =>
+            {
+                try { form.Controls.Find("textBoxFrontToRearScaleDistance", true)[0].Text = "20"; }
+                catch (ArgumentException e) { error = e; }
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+                form.Close();
+            });
+            Click("buttonChangeDistance");
+
+            Assert.Null(error);
+            Assert.Equal(20, new VehiclesCriteria().Find(1).Length);
+        }
+    }
+
+    public class LaserAMDrivenAxleTests : LaserAMOrder
+    {
+        public LaserAMDrivenAxleTests() : base(axleType: 9) { }
+
+        [Fact]
+        public void DrivenNonSteeringAxle_IsMeasuredAndShown()
+        {
+            Measure(210, 200, 190, 200);
+            Click("btnViewData");
+
+            Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
+            Assert.Equal(System.Drawing.Color.Lime, Find<Label>("lblTotalToeMeasure").ForeColor);
         }
     }
 }
