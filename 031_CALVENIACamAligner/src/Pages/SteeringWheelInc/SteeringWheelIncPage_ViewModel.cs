@@ -605,7 +605,7 @@ namespace CALVENIA.CamAligner.Pages.SteeringWheelInc
     {
       IsAbsoluteEnabled = IsRelativeEnabled =
         _startLeftCamIdAndTarget.Key != _startRightCamIdAndTarget.Key &&
-        _startRightCamIdAndTarget.Value.IsRight() == _startLeftCamIdAndTarget.Value.IsLeft() &&
+        _startRightCamIdAndTarget.Value.IsRight() && _startLeftCamIdAndTarget.Value.IsLeft() &&
         _startLeftCamIdAndTarget.Value.IsFront() == _startRightCamIdAndTarget.Value.IsFront();
       IsAbsoluteEnabled &= HasSessionData();
     }
