@@ -380,7 +380,7 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
 
 		private void ReTryCalibration(CameraMessage message)
 		{
-			if (message.ParsedData.Misc.Clicked)
+			if (message.ParsedData.Misc.Clicked && message.ParsedData.Misc.ButtonStateChanged)
 			{
 				StateMachine.Fire(Trigger.ButtonPressed);
 			}
@@ -407,7 +407,7 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
 			{
 				cameraToUse = message.Id;
 			}
-			if (!message.ParsedData.Misc.Clicked || message.Id != cameraToUse)
+			if (!message.ParsedData.Misc.Clicked || !message.ParsedData.Misc.ButtonStateChanged || message.Id != cameraToUse)
 			{
 				return;
 			}
