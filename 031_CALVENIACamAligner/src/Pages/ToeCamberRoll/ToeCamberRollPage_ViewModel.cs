@@ -934,7 +934,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
 
         private bool ValidClick(CameraMessage message)
         {
-            return message.ParsedData.Misc.Clicked && this.TargetValidation(message.ParsedData.T);
+            return message.ParsedData.Misc.Clicked && message.ParsedData.Misc.ButtonStateChanged && this.TargetValidation(message.ParsedData.T);
         }
 
         private bool TargetValidation(TargetData target)
