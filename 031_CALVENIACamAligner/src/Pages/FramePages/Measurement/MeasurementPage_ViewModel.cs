@@ -679,7 +679,7 @@ namespace CALVENIA.CamAligner.Pages.FramePages.Measurement
                 return;
             }
 
-            if (!e.ParsedData.Misc.Clicked)
+            if (!e.ParsedData.Misc.Clicked || !e.ParsedData.Misc.ButtonStateChanged)
                 return;
 
             Player.Beep();
