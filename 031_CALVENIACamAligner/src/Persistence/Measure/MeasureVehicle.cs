@@ -161,8 +161,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
     private async void OnLoad() => await LoadAsync();
 
     /// <summary>
-    /// Frames are loaded for the order detail that is current when this runs. Calling it twice adds
-    /// the frames again to the same collections.
+    /// Frames are loaded for the order detail that is current when this runs.
     /// </summary>
     public async Task LoadAsync()
     {
@@ -260,6 +259,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
           break;
       }
 
+      _framesBefore.Clear();
       // Frames are paired with criteria by position. More stored frames than criteria frames would
       // index past Criteria.Frames.
       int x = 0;
@@ -272,6 +272,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
         await m.LoadAsync();
       }
 
+      _framesAfter.Clear();
       x = 0;
       foreach (Frame f in framesAfter)
       {
