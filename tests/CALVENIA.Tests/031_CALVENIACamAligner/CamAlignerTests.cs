@@ -187,7 +187,7 @@ namespace CALVENIA.Tests.CamAligner
                 Assert.True((bool)Call(typeof(RadarCalibrationDataHandler), "AddCalibration", new RadarCalibration { UnitSerialNumber = 7, vertError = 0.1 }, DeviceType.Camera));
                 Assert.Equal(0.1, Assert.Single((IEnumerable<RadarCalibration>)Call(typeof(RadarCalibrationDataHandler), "GetCalibrations", DeviceType.Camera)).vertError);
 
-                // An unreadable file reads as empty and is replaced by the next add.
+                // An unreadable file reads as empty.
                 File.WriteAllText(files[0], "not xml");
                 Assert.Empty((IEnumerable<Calibration>)Call(typeof(CalibrationDataHandler), "GetCalibrations", DeviceType.Camera));
             }
