@@ -46,9 +46,8 @@ namespace CALVENIA.HomeBase.Reports
                 null : loggoPath;
             if (loggoPath2 != null)
             {
-                // Uri(string) accepts only an absolute path here. A relative path that passes
-                // File.Exists still throws UriFormatException.
-                WorkshopLogo = new BitmapImage(new Uri(loggoPath2));
+                // A relative path is resolved against the working directory, as the existence check does.
+                WorkshopLogo = new BitmapImage(new Uri(Path.GetFullPath(loggoPath2)));
             }
             #endregion
             #region Order Info and Date
