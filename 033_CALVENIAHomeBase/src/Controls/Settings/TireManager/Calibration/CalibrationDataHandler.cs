@@ -25,7 +25,7 @@ namespace CALVENIA.HomeBase.Controls.Settings.TireManager.Calibration
         {
             try
             {
-                var data = Load();
+                var data = File.Exists(CalibrationsFileName) ? Deserialize() : Load();
                 data.Items.Add(calibration);
 
                 return Save(data);
@@ -40,10 +40,18 @@ namespace CALVENIA.HomeBase.Controls.Settings.TireManager.Calibration
         {
             try
             {
-                var data = Load();
+                var data = File.Exists(CalibrationsFileName) ? Deserialize() : Load();
 
-                // Save runs only when Remove found the entry, so a miss leaves the file untouched.
-                return data.Items.Remove(calibration) && Save(data);
+                // The loaded items are new objects, so the calibration is matched by its values.
+                // Save runs only when the entry was found, so a miss leaves the file untouched.
+                int index = data.Items.FindIndex(x => x.DateTime == calibration.DateTime && x.UnitSerialNumber == calibration.UnitSerialNumber && x.Success == calibration.Success);
+                if (index < 0)
+                {
+                    return false;
+                }
+
+                data.Items.RemoveAt(index);
+                return Save(data);
             }
             catch
             {
@@ -69,8 +77,8 @@ namespace CALVENIA.HomeBase.Controls.Settings.TireManager.Calibration
                 }
                 catch (System.Exception e)
                 {
-                    // An unreadable file yields an empty log but is not overwritten until the next
-                    // save.
+                    // An unreadable file yields an empty log. Add and remove read the file
+                    // themselves and fail instead of rewriting it.
                     Global.MainLog?.Error(typeof(CalibrationDataHandler), "Load threw exception with message: " + e.Message, e);
                     return new CalibrationData();
                 }
