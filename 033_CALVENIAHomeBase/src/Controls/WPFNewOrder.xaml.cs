@@ -1167,15 +1167,15 @@ namespace CALVENIA.HomeBase.Controls
                 }
                 if (!string.IsNullOrWhiteSpace(NewVehicleVin))
                 {
-                    // In combined mode the main vehicle placeholder is always Passenger, whatever
-                    // the selected vehicle type.
+                    // In combined mode the main vehicle placeholder is always a truck (type 1, the
+                    // type the main list holds), whatever the selected vehicle type.
                     if (IsCombinedVehicle == Visibility.Visible)
                     {
                         return new Vehicle
                         {
                             RegNumber = NewVehicleVin,
                             VehicleId = 1,
-                            VehicleType = (int)VehicleTypes.Car,
+                            VehicleType = (int)VehicleTypes.Truck,
                             VIN = string.Empty
                         };
                     }
@@ -1190,7 +1190,7 @@ namespace CALVENIA.HomeBase.Controls
 
                 if (IsCombinedVehicle == Visibility.Visible)
                 {
-                    return new Vehicle { VehicleId = 1, RegNumber = string.Empty, VehicleType = (int)VehicleTypes.Car, VIN = string.Empty };
+                    return new Vehicle { VehicleId = 1, RegNumber = string.Empty, VehicleType = (int)VehicleTypes.Truck, VIN = string.Empty };
                 }
                 return new Vehicle { VehicleId = 1, RegNumber = string.Empty, VehicleType = (int)_navigationParent.SelectedVehicleType, VIN = string.Empty };
             }
