@@ -662,13 +662,12 @@ namespace CALVENIA.HomeBase.Data
             }
         }
 
-        int IFrameMembers.Fill(DataSet dataSet, int frameId)
+        int IFrameMembers.Fill(DataSet dataSet, int vehicleCriteriaId)
         {
-            using (CALVENIA.HomeBase.ds.Frames frames = new CALVENIA.HomeBase.ds.Frames())
+            using (CALVENIA.HomeBase.ds.FrameMembers adapter = new CALVENIA.HomeBase.ds.FrameMembers())
             {
-                // The frameId overload passes the key to the adapter to limit the fill to that
-                // frame.
-                return frames.Fill(dataSet, frameId);
+                // The key limits the fill to the frame members of that vehicle criteria.
+                return adapter.Fill(dataSet, vehicleCriteriaId);
             }
         }
         #endregion
