@@ -416,14 +416,14 @@ namespace CALVENIA.HomeBase
 					or.CustomerId = rw.CustomerId;
 					or.OrderStr = rw.OrderStr;
 					or.OrderDate = rw.OrderDate;
-					or.ChangeDate = rw.ChangeDate;
+					or.ChangeDate = rw.IsChangeDateNull() ? rw.OrderDate : rw.ChangeDate;
 					or.OrderState = rw.OrderState;
 					or.VehicleId = rw.VehicleId;
 					or.Comments = rw.Comments;
 					or.EmployeeId = rw.EmployeeId;
 					or.Milage = rw.Milage;
-					or.Milage2 = rw.Milage2;
-					or.VehicleId2 = rw.VehicleId2;
+					or.Milage2 = rw.IsMilage2Null() ? 0 : rw.Milage2;
+					or.VehicleId2 = rw.IsVehicleId2Null() ? 1 : rw.VehicleId2;
 
 					dataSource.Add(or);
 				}
