@@ -125,7 +125,7 @@ namespace CALVENIA.HomeBase.Data
             }
             _dsTires.Clear();
             if (!File.Exists(MyXmLfile)) return;
-            var fileStream = new FileStream(MyXmLfile, FileMode.Open);
+            var fileStream = new FileStream(MyXmLfile, FileMode.Open, FileAccess.Read);
             try
             {
                 _dsTires.ReadXml(fileStream);
