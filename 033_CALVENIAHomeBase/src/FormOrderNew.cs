@@ -127,6 +127,10 @@ namespace CALVENIA.HomeBase   {
 				if (_vehicleTypeList != null) { _vehicleTypeList.Dispose(); }
 
 				if (components != null) { components.Dispose(); }
+
+				// Detach from the order subject, so the closed form is not kept and called.
+				_orderSubject.SelectedVehicleChanged -= new OrderSubject.SelectedVehicleEventHandler(_orderSubject_SelectedVehicleChanged);
+				_orderSubject.SelectedCustomerChanged -= new OrderSubject.SelectedCustomerEventHandler(_orderSubject_SelectedCustomerChanged);
 			}
 
 			base.Dispose( disposing );
