@@ -64,6 +64,9 @@ namespace CALVENIA.HomeBase
 
         protected override void Dispose(bool disposing)
         {
+            // Detach from the order subject, so the closed form is not kept and called.
+            if (disposing && this._orderSubject != null)
+                this._orderSubject.OnFrameConfigurationDataChanged -= new EventHandler(_orderSubject_OnFrameConfigurationDataChanged);
             base.Dispose(disposing);
         }
 
