@@ -223,7 +223,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     }
                 }
 
-                DataRow[] rows = ((DataTable)this.orderSubject.dsOrders.Vehicles).Select("VehicleId = " + this.orderSubject.CurrentOrderItem["VehicleId"]);
+                DataRow[] rows = this.orderSubject.CurrentOrderItem["VehicleId"] is DBNull ? new DataRow[0] : ((DataTable)this.orderSubject.dsOrders.Vehicles).Select("VehicleId = " + this.orderSubject.CurrentOrderItem["VehicleId"]);
                 // When no vehicle row matches, VIN, VehicleType and Registration keep the values
                 // of the previously shown order.
                 if (rows.Any())
