@@ -472,6 +472,10 @@ namespace CALVENIA.LaserAMFrame
         #region button events
         private void buttonPrevious_Click(object sender, RoutedEventArgs e)
         {
+            if (currentNavigation == null)
+            {
+                return;
+            }
             buttonCenterLineMeasurement.Visibility = System.Windows.Visibility.Hidden;
             buttonVerticalMeasurement.Visibility = System.Windows.Visibility.Hidden;
             buttonViewDistortion.Visibility = System.Windows.Visibility.Hidden;
