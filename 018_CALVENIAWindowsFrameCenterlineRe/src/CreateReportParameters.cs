@@ -201,7 +201,10 @@ namespace CALVENIA.WindowsFrameCenterlineReport
             }
 
             centerlineTableRow.FrameType = vehicleCriteria.FrameType.ToString();
-            centerlineTableRow.FrameId = measuredFrame.FrameId;
+            if (measuredFrame != null)
+            {
+                centerlineTableRow.FrameId = measuredFrame.FrameId;
+            }
             centerlineTableRow.FrameGroup = 1;         //Group 1 for the measured frame
 
             if (!String.IsNullOrEmpty(configurationService.HomeBaseConfiguration.CustomizationLoggo))
