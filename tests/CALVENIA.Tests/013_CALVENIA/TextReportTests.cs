@@ -18,4 +18,17 @@ namespace CALVENIA.Tests.Reports
             Assert.Equal(new object[] { "(0.0)", "0.0" }, new[] { "PrevParallellism", "Parallellism" }.Select(c => front[c]));
         }
     }
+
+    public class TextReportImportedOrderTests : WheelAlignmentOrder
+    {
+        // Adjusted axles saved after all measured ones, so axle 1's adjusted id is not its measured id + 1.
+        public TextReportImportedOrderTests() : base(adjustedAfterMeasured: true) { }
+
+        [Fact]
+        public void TextReport_TakesTheAdjustedWheelsOfThePairedAdjustedAxle()
+        {
+            DataRow front = Rows(Update("CALVENIA.WindowsWheelAligmentReportText"))[0];
+            Assert.Equal(new object[] { "(+0.8)", "+0.2", "+0.5" }, new[] { "PrevCamberLeft", "CamberLeft", "TotalToe" }.Select(c => front[c]));
+        }
+    }
 }
