@@ -18,8 +18,9 @@ namespace CALVENIA.Tests.Reports
     /// <summary>
     /// An order on 035's SQLite tables with a steering axle 1 and a non-steering axle 2, measured
     /// (total toe 2, camber 0.8: outside the limits) and adjusted (0.5 and 0.2: inside), the adjusted
-    /// axle saved right after its measured one as LaserAM saves them; the report plug-in loaded from
-    /// its file by the plug-in manager, given a host and updated as HomeBase does.
+    /// axle saved right after its measured one as LaserAM saves them (or all adjusted axles after the
+    /// measured ones, as DatabaseImport saves them); the report plug-in loaded from its file by the
+    /// plug-in manager, given a host and updated as HomeBase does.
     /// </summary>
     public abstract class WheelAlignmentOrder : SqliteDatabaseTest
     {
@@ -32,15 +33,17 @@ namespace CALVENIA.Tests.Reports
         };
         private readonly IPluginHost host;
 
-        protected WheelAlignmentOrder(string title = "Wheel alignment (TA)")
+        protected WheelAlignmentOrder(string title = "Wheel alignment (TA)", int[] axleTypes = null, int[] adjustedAxles = null, bool adjustedAfterMeasured = false)
         {
+            axleTypes = axleTypes ?? new[] { 0, 2 };
+            adjustedAxles = adjustedAxles ?? new[] { 1, 2 };
             int customer = new Customers(null).Add("Haulage AB", "Ann", "Lee", "", "", "", "", "", "", "", "", "", "", "");
             int employee = new Employees(null).Add("Berg", "Bo", 7, "", "", false);
             int vehicle = new Vehicles().Add(1, "ABC123", customer, "", false, "Volvo", "FH", new DateTime(2020, 1, 1), 1, "");
             int frameCriteria = new FramesCriteria().Add(1, 1, 1, -1, "F1", "");
             for (int n = 1; n <= 2; n++)
             {
-                int axleCriteria = new AxlesCriteria().Add(new AxleCriteria { FrameCriteriaId = frameCriteria, AxleNumber = n, AxleType = n == 1 ? 0 : 2, MinTotalToe = -1, MaxTotalToe = 1 });
+                int axleCriteria = new AxlesCriteria().Add(new AxleCriteria { FrameCriteriaId = frameCriteria, AxleNumber = n, AxleType = axleTypes[n - 1], MinTotalToe = -1, MaxTotalToe = 1 });
                 foreach (bool right in new[] { false, true })
                     new WheelsCriteria().Add(new WheelCriteria { AxleCriteriaId = axleCriteria, RightWheel = right, MinCamber = -0.5, MaxCamber = 0.5 });
             }
@@ -48,13 +51,14 @@ namespace CALVENIA.Tests.Reports
             int detail = new OrderDetails().Add(new OrderDetail { OrderId = order, VehicleCriteriaId = 1, Title = title, StartDate = DateTime.Today, EndDate = DateTime.Today });
             int[] frames = { new Frames().Add(new Frame { OrderDetailId = detail, Adjustment = 0, FrameNumber = 1 }),
                              new Frames().Add(new Frame { OrderDetailId = detail, Adjustment = 1, FrameNumber = 1 }) };
-            for (int n = 1; n <= 2; n++)
-                for (int adjusted = 0; adjusted <= 1; adjusted++)
-                {
-                    int axle = new Axles().Add(new Axle { FrameId = frames[adjusted], AxleNumber = n, AxleType = n == 1 ? 0 : 2, TotalToe = adjusted == 0 ? 2 : 0.5 });
-                    foreach (bool right in new[] { false, true })
-                        new Wheels().Add(new Wheel { AxleId = axle, RightWheel = right, Camber = adjusted == 0 ? 0.8 : 0.2, RimDiameter = 22.5 });
-                }
+            var saved = from n in new[] { 1, 2 } from adjusted in new[] { 0, 1 } where adjusted == 0 || adjustedAxles.Contains(n) select new { n, adjusted };
+            foreach (var a in saved.OrderBy(a => adjustedAfterMeasured ? a.adjusted : 0))
+            {
+                int n = a.n, adjusted = a.adjusted;
+                int axle = new Axles().Add(new Axle { FrameId = frames[adjusted], AxleNumber = n, AxleType = axleTypes[n - 1], TotalToe = adjusted == 0 ? 2 : 0.5 });
+                foreach (bool right in new[] { false, true })
+                    new Wheels().Add(new Wheel { AxleId = axle, RightWheel = right, Camber = adjusted == 0 ? 0.8 : 0.2, RimDiameter = 22.5 });
+            }
             var dataLayer = new Dictionary<string, object>
             {
                 ["Orders"] = new Orders(), ["OrderDetails"] = new OrderDetails(), ["Vehicles"] = new Vehicles(), ["Customers"] = new Customers(null),
@@ -130,6 +134,45 @@ namespace CALVENIA.Tests.Reports
         {
             DataRow front = Rows(Update("CALVENIA.WindowsWheelAligmentReport"))[0];
             Assert.Equal(new object[] { "", "+0.5", "", "+0.2" }, new[] { "PrevTotalToe", "TotalToe", "PrevCamberLeft", "CamberLeft" }.Select(c => front[c]));
+        }
+    }
+
+    public class WheelAlignmentReportAdjustedOnlyForAxle1Tests : WheelAlignmentOrder
+    {
+        public WheelAlignmentReportAdjustedOnlyForAxle1Tests() : base(adjustedAxles: new[] { 1 }) { }
+
+        [Fact]
+        public void AnAxleWithoutAdjustedAxle_ShowsNoAdjustedValues_NotThoseOfTheAxleBefore()
+        {
+            DataRow[] rows = Rows(Update("CALVENIA.WindowsWheelAligmentReport"));
+            Assert.Equal(new object[] { "+0.2", "Lime" }, new[] { "CamberLeft", "CamberLeftColor" }.Select(c => rows[0][c]));
+            Assert.Equal(new object[] { "(+0.8)", "---", "Black" }, new[] { "PrevCamberLeft", "CamberLeft", "CamberLeftColor" }.Select(c => rows[1][c]));
+        }
+    }
+
+    public class WheelAlignmentReportAdjustedOnlyForAxle2Tests : WheelAlignmentOrder
+    {
+        public WheelAlignmentReportAdjustedOnlyForAxle2Tests() : base(adjustedAxles: new[] { 2 }) { }
+
+        [Fact]
+        public void AFirstAxleWithoutAdjustedAxle_IsReportedWithNoAdjustedValues()
+        {
+            DataRow[] rows = Rows(Update("CALVENIA.WindowsWheelAligmentReport"));
+            Assert.Equal(new object[] { "(+0.8)", "---", "Black" }, new[] { "PrevCamberLeft", "CamberLeft", "CamberLeftColor" }.Select(c => rows[0][c]));
+            Assert.Equal(new object[] { "+0.2", "Lime" }, new[] { "CamberLeft", "CamberLeftColor" }.Select(c => rows[1][c]));
+        }
+    }
+
+    public class WheelAlignmentReportIndependentAxleFirstTests : WheelAlignmentOrder
+    {
+        public WheelAlignmentReportIndependentAxleFirstTests() : base(axleTypes: new[] { 4, 0 }) { }
+
+        [Fact]
+        public void ASteeringAxleAfterAnIndependentAxle_GetsTheSteeringPictureSize()
+        {
+            DataRow[] rows = Rows(Update("CALVENIA.WindowsWheelAligmentReport"));
+            Assert.Equal(new Size(548, 337), Picture(rows[0]["AxleImage"]));
+            Assert.Equal(new Size(548, 290), Picture(rows[1]["AxleImage"]));
         }
     }
 }
