@@ -70,5 +70,46 @@ namespace CALVENIA.Tests.BLECommunication
                 BluetoothAdapter.Present = null;
             }
         }
+
+        [Fact]
+        public void NordicUart_ADeviceWithoutTheUartService_IsNotConnected()
+        {
+            var adapter = new BluetoothAdapter();
+            adapter.Devices.Add(new BluetoothLEDevice(0x0000AABBCCDDEEFF, "TR123456", new GattDeviceService(Guid.NewGuid())));
+            BluetoothAdapter.Present = adapter;
+            try
+            {
+                var scanner = new JBleScanner(new Logger());
+                Assert.Single(Scan(scanner, new Regex("TR[0-9]{6}")).Devices);
+                Assert.False(new NordicUart(new Logger()).Connect(scanner.GetDevice("TR123456")));
+            }
+            finally
+            {
+                BluetoothAdapter.Present = null;
+            }
+        }
+
+        [Fact]
+        public void Scanner_WatchingForAGaugeDuringATimedSearch_IsNotStoppedByTheSearchTimeout()
+        {
+            var adapter = new BluetoothAdapter();
+            adapter.Devices.Add(new BluetoothLEDevice(0x1122, "TR123456"));
+            BluetoothAdapter.Present = adapter;
+            try
+            {
+                var scanner = new JBleScanner(new Logger());
+                int done = 0;
+                scanner.ScanDone += (s, e) => Interlocked.Increment(ref done);
+                scanner.StartScan(new Regex("TR[0-9]{6}"), 300);
+                scanner.ScanSpecific("TR654321", 0);
+                int afterWatchStarted = Volatile.Read(ref done);
+                Thread.Sleep(800);
+                Assert.Equal(afterWatchStarted, Volatile.Read(ref done));
+            }
+            finally
+            {
+                BluetoothAdapter.Present = null;
+            }
+        }
     }
 }
