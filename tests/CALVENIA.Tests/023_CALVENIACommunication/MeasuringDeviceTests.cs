@@ -118,5 +118,40 @@ namespace CALVENIA.Tests.Communication
             Assert.Equal(new[] { LASER_Statuscode.Fail, LASER_Statuscode.Error, LASER_Statuscode.Error }, got.Skip(1).Select(e => e.Status).ToArray());
             Assert.Equal(LASER_Command.None, got[3].Command);
         }
+
+        [Fact]
+        public void Jbc_SetscaleSize_SendsTheFivePayloadBytesOfTheProtocol()
+        {
+            var jbc = new JBC();
+            var sim = Simulator(() => jbc.Open("sim3"));
+            jbc.SetscaleSize(true);
+            Assert.Equal(new byte[] { 0xAA, 0x55, 0x10, 0x0D, 0x00, 0x46, 0x53, 0x53, 0x53, 0x53, 0x28, 0x2E, 0xFF }, Receive(sim, 13));
+            jbc.SetscaleSize(false);
+            Assert.Equal(new byte[] { 0xAA, 0x55, 0x10, 0x0D, 0x00, 0x46, 0x53, 0x53, 0x53, 0x4C, 0x27, 0x37, 0xFF }, Receive(sim, 13));
+        }
+
+        [Fact]
+        public void Jbc_ParsesOnAfterAFrameTooShortAndReadsTheVersionInACommaCulture()
+        {
+            var jbc = new JBC();
+            var got = new List<JBC.OnMessageEventArgs>();
+            jbc.OnMessage += (s, e) => got.Add(e);
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("sv-SE");
+            try
+            {
+                jbc.DataReceived(new byte[] { 0xAA, 0x55, 0x10, 0x05, 0xFF });
+                jbc.DataReceived(Frame(0x63, 0x50, 1));
+                jbc.DataReceived(Frame(0x63, 0x56, (byte)'1', (byte)'.', (byte)'2', (byte)'3'));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(2, got.Count);
+            Assert.Equal(JBC_Command.PUSH_BUTTON, got[0].Command);
+            Assert.Equal(JBC_Command.VERSION, got[1].Command);
+            Assert.Equal(new[] { 1.23 }, got[1].Values);
+        }
     }
 }
