@@ -80,5 +80,13 @@ namespace CALVENIA.Tests.Units
             Assert.Equal(2.5, Pressure.Parse("36.2594 psi", CultureInfo.InvariantCulture).Bar, 4);
             Assert.Equal("36.25943597425 psi", p.ToString("psi"));
         }
+
+        [Fact]
+        public void Pressure_InTonnesPerSquareCentimetre_IsAThousandthOfTheKgValue()
+        {
+            // 2.5 bar is 2.549 kgf/cm², so 0.002549 tf/cm².
+            var p = new Pressure { Bar = 2.5 };
+            Assert.Equal(0.0025493, p.TonnesPerSquareCentimeter, 7);
+        }
     }
 }
