@@ -68,6 +68,40 @@ namespace CALVENIA.Tests.TreadHelpers
         }
 
         [Fact]
+        public void TcpEx_AHeaderArrivingInPieces_StillGivesTheWholeMessage()
+        {
+            var listener = Listen();
+            try
+            {
+                var server = Task.Run(() =>
+                {
+                    using (var peer = listener.AcceptTcpClient())
+                    {
+                        var stream = peer.GetStream();
+                        // Each message is split once: before the size tag, then between the size tag and the end tag.
+                        foreach (int split in new[] { 20, 50 })
+                        {
+                            string body = "body " + split;
+                            byte[] all = Encoding.ASCII.GetBytes("***SocketP_TCP_Ex->HeaderStart***Packet_Size=" + body.Length.ToString().PadLeft(15)
+                                + "****SocketP_TCP_Ex->HeaderEnd****" + body);
+                            stream.Write(all, 0, split);
+                            System.Threading.Thread.Sleep(300);
+                            stream.Write(all, split, all.Length - split);
+                        }
+                        System.Threading.Thread.Sleep(1000);
+                    }
+                });
+                using (var client = new TcpEx("127.0.0.1", Port(listener), false, 5000))
+                {
+                    Assert.Equal("body 20", Encoding.ASCII.GetString(client.ProtocolReceive()));
+                    Assert.Equal("body 50", Encoding.ASCII.GetString(client.ProtocolReceive()));
+                }
+                server.Wait(5000);
+            }
+            finally { listener.Stop(); }
+        }
+
+        [Fact]
         public void PreLengthEncryptedTcp_EncryptedAndClearPacketsArriveWhole()
         {
             var listener = Listen();
