@@ -273,14 +273,16 @@ namespace CALVENIA.TruckAligner
 			get {return _active;}
 			set
 			{
-				// When false, Deactivate is called without a null check, so setting Active to
-				// false before Initialize has created the aligner throws.
+				// Setting Active to false before Initialize has created the aligner does nothing.
 				_active = value;
 				if (!_active)
 				{
 					// Make sure there are no problems going from one plugin to another while connected to the TruckAlinger
 
-					_truckAligner.Deactivate();
+					if (_truckAligner != null)
+					{
+						_truckAligner.Deactivate();
+					}
 				}
 				else if (_truckAligner != null && _active)
 				{
@@ -300,8 +302,11 @@ namespace CALVENIA.TruckAligner
 			{
 				carId = 1;//vi ställer in på lok även om det bara finns släp
 			}
-			// Runs whether or not the plugin is active, and needs Initialize to have run first.
-			_truckAligner.ShowAxle(carId,_dataLayer.CurrentAxleNumber);
+			// Runs whether or not the plugin is active; a change before Initialize is ignored.
+			if (_truckAligner != null)
+			{
+				_truckAligner.ShowAxle(carId,_dataLayer.CurrentAxleNumber);
+			}
 		}
 
 		public LicenseCriteria GetLicenseCriteria()
@@ -322,7 +327,10 @@ namespace CALVENIA.TruckAligner
 		{
 			// Uses the thread culture, not the event arguments, so the culture must already be
 			// switched when this event fires.
-			_truckAligner.SetLanguage(Thread.CurrentThread.CurrentCulture.LCID);
+			if (_truckAligner != null)
+			{
+				_truckAligner.SetLanguage(Thread.CurrentThread.CurrentCulture.LCID);
+			}
 		}
 		#region Implementing IPluginHomeBase
 
