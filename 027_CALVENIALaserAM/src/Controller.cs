@@ -230,9 +230,9 @@ namespace CALVENIA.LaserAM
                     }
                     
                     // Get the adjusted axles for the proper frame
-                    adjustedAxles = iDataLayer.Axles.FindAxles(measuredFrames[0].FrameId + 1);
+                    adjustedAxles = iDataLayer.Axles.FindAxles(measuredFrame.FrameId + 1);
                     
-                    // Get the Wheels Axle Index is always +1 then measured Axle
+                    // Get the adjusted Axle with the same number, and its Wheels
                     foreach (Axle axle in adjustedAxles)
                     {
                         if(axle.AxleNumber == CurrentAxleNumber)
@@ -241,11 +241,10 @@ namespace CALVENIA.LaserAM
                         }
                     }
 
-                    // Get the Frame Axle Index is always +1 then measured Axle
+                    // Get the Frame Index is always +1 then measured Frame
                     adjustedFrame = iDataLayer.Frames.Find(measuredFrame.FrameId + 1);
-                    adjustedAxle = iDataLayer.Axles.Find(measuredAxle.AxleId + 1);
-                    adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId + 1, false) ?? (measuredLeftWheel.WheelId == 0 ? adjustedLeftWheel : null);
-                    adjustedRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(measuredAxle.AxleId + 1, true);
+                    adjustedLeftWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, false) ?? (measuredLeftWheel.WheelId == 0 ? adjustedLeftWheel : null);
+                    adjustedRightWheel = iDataLayer.Wheels.FindWheelByAxleAndSide(adjustedAxle.AxleId, true);
                 }
                 else
                 {
