@@ -1,3 +1,4 @@
+using System.Linq;
 using CALVENIA.CommonReport;
 using CALVENIA.Homebase.Reports.Models;
 
@@ -17,15 +18,17 @@ namespace CALVENIA.TireReport
             : base(ReportTypes.Tire)
         {
             Display = display;
-            IsAvailable = HasTireData();
 
             var Translation = Global.Translation;
             header.ReportType = Translation.ReportTireTitle;
 
             var orderSubject = Global.OrderSubject;
             var order = orderSubject.Orders.Find(orderSubject.CurrentOrderId);
-            // Uses only the first detail of the order and throws if the order has none.
-            var orderDetail = orderSubject.OrderDetails.FindByOrder(order.OrderId)[0];
+            // Uses only the first detail of the order; an order with none gets no pages.
+            var orderDetail = orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
+            if (orderDetail == null)
+                return;
+            IsAvailable = HasTireData(orderDetail.OrderDetailId);
 
             var tireContents = new System.Collections.Generic.List<TireReportContentModel>();
             foreach (var frame in orderSubject.Frames.FindFrames(orderDetail.OrderDetailId))
@@ -64,12 +67,11 @@ namespace CALVENIA.TireReport
         }
 
         /// <summary>
-        /// Same check as Global.HasTireData: only the first frame counts, and the result is true if
-        /// any wheel has a tire.
+        /// Same check as Global.HasTireData, on the detail the pages use: only the first frame
+        /// counts, and the result is true if any wheel has a tire.
         /// </summary>
-        private bool HasTireData()
+        private bool HasTireData(int orderDetailId)
         {
-            int orderDetailId = (int)Global.OrderSubject.CurrentOrderDetailItem["OrderDetailId"];
             var frames = Global.OrderSubject.Frames.FindFrames(orderDetailId);
             if (frames == null || frames.Length == 0)
                 return false;
