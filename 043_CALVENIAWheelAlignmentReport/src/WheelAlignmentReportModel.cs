@@ -110,14 +110,14 @@ namespace CALVENIA.WheelAlignmentReport
 		private List<Axle> GenerateAxleList(int adjustment)
 		{
 			Order order = _orderSubject.Orders.Find(_orderSubject.CurrentOrderId);
-			OrderDetail detail = _orderSubject.OrderDetails.FindByOrder(order.OrderId)[0];
+			OrderDetail detail = _orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
 
 			List<Axle> axles = new List<Axle>();
 			// Placeholders are added for missing frames and axles so this list keeps the same
 			// length and frame/axle order as CriteriaAxlesFlat.
 			foreach (FrameCriteria criteriaFrame in _criteriaFrames)
 			{
-				Frame frame = _orderSubject.Frames.FindFrames(detail.OrderDetailId, adjustment).FirstOrDefault(x => x.FrameNumber == criteriaFrame.FrameNumber);
+				Frame frame = detail == null ? null : _orderSubject.Frames.FindFrames(detail.OrderDetailId, adjustment).FirstOrDefault(x => x.FrameNumber == criteriaFrame.FrameNumber);
 				Axle[] measured = frame == null ? new Axle[0] : _orderSubject.Axles.FindAxles(frame.FrameId);
 				foreach (AxleCriteria axleCr in _orderSubject.AxlesCriteria.FindByFrame(criteriaFrame.FrameCriteriaId))
 					axles.Add(measured.FirstOrDefault(x => x.AxleNumber == axleCr.AxleNumber) ?? AxleWithNoValues());
