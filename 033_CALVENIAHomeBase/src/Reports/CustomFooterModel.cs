@@ -2,6 +2,7 @@ using CALVENIA.Homebase.Reports.Models;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Interfaces;
 using System;
+using System.Linq;
 using System.Windows.Media;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.Homebase.Reports;
@@ -42,9 +43,9 @@ namespace CALVENIA.HomeBase.Reports
                     BrandLogo = null;
                     break;
             }
-            // The current order needs at least one order detail. Only the first detail is used.
-            OrderDetail od = os.OrderDetails.FindByOrder(os.CurrentOrderId)[0];
-            Software = $"{od.Title} {od.SoftwareVersion}";
+            // Only the first detail is used; it is null when the order has no details.
+            OrderDetail od = os.OrderDetails.FindByOrder(os.CurrentOrderId).FirstOrDefault();
+            Software = od != null ? $"{od.Title} {od.SoftwareVersion}" : "";
             // The database name is always empty here.
             Database = "";
         }
