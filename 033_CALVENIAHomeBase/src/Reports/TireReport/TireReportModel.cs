@@ -5,6 +5,7 @@ using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.cs;
 using CALVENIA.Homebase.Reports.Models;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CALVENIA.HomeBase.Reports.TireReport
 {
@@ -25,7 +26,10 @@ namespace CALVENIA.HomeBase.Reports.TireReport
             IHomeBaseConfiguration configuration = ServiceManager.Services.Service<IConfigurationService>().HomeBaseConfiguration;
 
             var order = orderSubject.Orders.Find(orderSubject.CurrentOrderId);
-            var orderDetail = (OrderDetail)orderSubject.OrderDetails.FindByOrder(order.OrderId)[0];
+            var orderDetail = (OrderDetail)orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
+            // An order with no details gets no pages.
+            if (orderDetail == null)
+                return;
             var contentModelList = new List<TireReportContentModel>();
             int count = 0;
 
