@@ -34,7 +34,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 		{
 			IHomeBaseConfiguration homeBase = ServiceManager.Services.Service<IConfigurationService>().HomeBaseConfiguration;
 			Order order = _orderSubject.Orders.Find(_orderSubject.CurrentOrderId);
-			OrderDetail detail = _orderSubject.OrderDetails.FindByOrder(order.OrderId)[0];
+			OrderDetail detail = _orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
 			_vehicle = _orderSubject.Vehicles.Find(order.VehicleId);
 			VehicleCriteria criteria = _orderSubject.VehiclesCriteria.Find(_vehicle.VehicleCriteriaId);
 			VehicleCriteria criteria3 = _orderSubject.VehiclesCriteria.Find(criteria.VehicleCriteriaId);
@@ -132,7 +132,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 		private List<Axle> GenerateAxleList(int adjustment)
 		{
 			Order order = _orderSubject.Orders.Find(_orderSubject.CurrentOrderId);
-			OrderDetail detail = _orderSubject.OrderDetails.FindByOrder(order.OrderId)[0];
+			OrderDetail detail = _orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
 
 			List<Axle> axles = new List<Axle>();
 			if (detail == null)
