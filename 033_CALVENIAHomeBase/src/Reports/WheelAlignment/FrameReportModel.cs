@@ -46,9 +46,13 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
             // passed in.
             Order order = orderService.Orders.Find(orderService.CurrentOrderId);
             // Only the first order detail of the order is reported; any further details are
-            // ignored.
+            // ignored, and an order with none gets no pages.
             OrderDetail orderDetail =
-                orderService.OrderDetails.FindByOrder(order.OrderId)[0];
+                orderService.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
+            if (orderDetail == null)
+            {
+                return;
+            }
 
             var frames = orderService.Frames.FindFrames(orderDetail.OrderDetailId, 0);
 
