@@ -207,7 +207,8 @@ namespace CALVENIA.WindowsFrameVerticalReport
             // and after apart by FrameGroup.
             row.VerticalFrameOverview = buildVehicle.VehicleStream();
             row.FrameType = vehicleCriteria.FrameType.ToString();
-            row.FrameId = measuredFrame.FrameId;
+            if (measuredFrame != null)
+                row.FrameId = measuredFrame.FrameId;
             row.FrameGroup = 1;
             // Here the logo bytes are read whenever a path is configured, without the existence
             // check used for the parameters, so a path to a missing file reaches FilePathToArray.
