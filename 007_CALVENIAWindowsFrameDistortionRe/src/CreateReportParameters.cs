@@ -28,7 +28,7 @@ namespace CALVENIA.WindowsFrameDistortionReport
         private Frame[] adjustedFrames;
         private Frame adjustedFrame;
         private FrameMember[] frameMembers;
-        private List<FramePoint> measuredFramePoints;
+        private List<FramePoint> measuredFramePoints = new List<FramePoint>();
         private List<FramePoint> adjustedFramePoints;
         private FrameCriteria[] frameCriterias;
         private AxleCriteria[] axleCriterias;
@@ -72,7 +72,7 @@ namespace CALVENIA.WindowsFrameDistortionReport
             foreach (Frame fr in this.measuredFrames)
             {
                 // Only frame number 1 is used. If there are several, the last match wins. If none
-                // matches, the point list stays null and the sort below throws.
+                // matches, the point list stays empty.
                 if (fr.FrameNumber == 1)
                 {
                     this.measuredFrame = fr;
@@ -190,7 +190,8 @@ namespace CALVENIA.WindowsFrameDistortionReport
 
             reportDataSetRow.DistortionOverview = buildVehicle.VehicleStream();
             reportDataSetRow.FrameType = vehicleCriteria.FrameType.ToString();
-            reportDataSetRow.FrameId = this.measuredFrame.FrameId;
+            if (this.measuredFrame != null)
+                reportDataSetRow.FrameId = this.measuredFrame.FrameId;
             reportDataSetRow.FrameGroup = 1;
 
             // Here only an empty path is checked, not whether the file exists, unlike in
