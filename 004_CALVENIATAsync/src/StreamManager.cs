@@ -156,12 +156,12 @@ namespace CALVENIA.TAsync
         }
         if (_parserIsInXMLmode)
         {
-          Regex regXMLDataBodyEnd = new Regex("(GORD,OK,(?<device>\\d+),(?<xmldata>.*)\\cZ)|(GORD,ERROR,(?<device>\\d+),(?<error>\\d+)\r)",
+          Regex regXMLDataBodyEnd = new Regex("(GORD,OK,(?<device>\\d+),(?<xmldata>.*)\\cZ)|(GORD,ERROR,(?<device>\\d+),(?<error>\\d+)\\r)",
           RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
 
           Match netDataEndMatch = regXMLDataBodyEnd.Match(_reciveBuffer);
 
-          Regex regXMLDataBodyEnd0 = new Regex("(ORDI,OK,(?<device>\\d+),(?<xmldata>.*)\\cZ)|(ORDI,ERROR,(?<device>\\d+),(?<error>\\d+)\r)",
+          Regex regXMLDataBodyEnd0 = new Regex("(ORDI,OK,(?<device>\\d+),(?<xmldata>.*)\\cZ)|(ORDI,ERROR,(?<device>\\d+),(?<error>\\d+)\\r)",
             RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
 
           Match netDataEndMatch0 = regXMLDataBodyEnd0.Match(_reciveBuffer);
