@@ -828,7 +828,7 @@ namespace CALVENIA.TAsync
 		/// the last 0x1a in s. The XML body is ended by 0x1a, not by a carriage return.
 		/// </summary>
 		private static Regex regexInfoResponse = new Regex(
-			"(ORDI,OK,(?<device>\\d+),(?<xmldata>.*)\\x1a)|(ORDI,ERROR,(?<device>\\d+),(?<error>\\d+)\r)",
+			"(ORDI,OK,(?<device>\\d+),(?<xmldata>.*)\\x1a)|(ORDI,ERROR,(?<device>\\d+),(?<error>\\d+)\\r)",
 			RegexOptions.IgnoreCase|RegexOptions.Multiline|RegexOptions.Compiled|RegexOptions.Singleline|RegexOptions.IgnorePatternWhitespace
 			);
 
