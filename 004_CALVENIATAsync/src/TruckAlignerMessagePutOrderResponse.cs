@@ -13,9 +13,8 @@ namespace CALVENIA.TAsync
     {
         /// <summary>
         /// Both alternatives name a group "device", and the .NET engine lets them share that group.
-        /// Only the OK alternative has no trailing carriage return.
         /// </summary>
-        private static Regex regexPutOrderResponse = new Regex(@"(PORD,OK,(?<device>\d+))|(PORD,ERROR,(?<device>\d+),(?<error>\d+)\r)", RegexOptions.Compiled);
+        private static Regex regexPutOrderResponse = new Regex(@"(PORD,OK,(?<device>\d+)\r)|(PORD,ERROR,(?<device>\d+),(?<error>\d+)\r)", RegexOptions.Compiled);
         #region Constructor
         public TruckAlignerMessagePutOrderResponse() : base(TruckAlignerMessageType.tamPutOrderResponse) { }
         #endregion
