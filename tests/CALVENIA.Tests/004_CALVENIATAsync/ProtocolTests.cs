@@ -128,6 +128,32 @@ namespace CALVENIA.Tests.TaSync
         }
 
         [Fact]
+        public void TimeOuts_WhileAnEarlierOneIsStillReported_AreReportedToo()
+        {
+            var stream = new StreamManager();
+            stream.Start();
+            var errors = new System.Collections.Generic.List<TruckAlignerMessage>();
+            stream.MessageReceived += (s, e) => { System.Threading.Thread.Sleep(300); lock (errors) errors.Add(((TruckAlignerMessageError)e.Message).Message); };
+            var watchDogs = new WatchDogManager(stream);
+            var info = new TruckAlignerMessageOrderInfo { ResponseTimeOutTime = 50 };
+            var count = new TruckAlignerMessageCountOrder { ResponseTimeOutTime = 150 };
+            watchDogs.Add(info);
+            watchDogs.Add(count);
+            for (int i = 0; i < 100 && errors.Count < 2; i++) System.Threading.Thread.Sleep(20);
+            lock (errors) Assert.Equal(new TruckAlignerMessage[] { info, count }, errors);
+        }
+
+        [Fact]
+        public void PartlyReceivedAnswers_WaitForTheirCarriageReturn()
+        {
+            foreach (string part in new[] { "GDID,OK,1000", "PORD,OK,1000", "GORD,ERROR,10001,1", "ORDI,ERROR,10001,1" })
+            {
+                string s = part;
+                Assert.Null(TruckAlignerMessageHelper.Deserialize(ref s));
+            }
+        }
+
+        [Fact]
         public void MalformedFrames_AreRefused()
         {
             foreach (string frame in new[] { "CONN,OK,x1\r", "SVER,OK,1,2.1\r", "XXXX,OK,1\r", "ORDS,OK,1,2\r", "GORD,OK,1,<TAIIOrder>" })
