@@ -108,5 +108,28 @@ namespace CALVENIA.Tests.TaSync
                 Assert.Equal(new[] { "B2" }, computer.Items.Cast<ListViewItem>().Select(i => i.Text));
             }
         }
+
+        [Fact]
+        public void SearchText_WithABracket_FindsNoOrderInsteadOfFailing()
+        {
+            using (var ta = new LoadedTAsync())
+            {
+                var info = new OrdersInfoData { Orders = new OrderCollection() };
+                info.Orders.Add(new CALVENIA.TAsync.Order { DeviceOrderId = 1, OrderString = "W1", Status = 2, CreateTime = 132000000000000000 });
+                var tasync = (CALVENIA.TAsync.TAsync)ta.Plugin;
+                tasync.UpdateDeviceData(info);
+                ta.Find<TextBox>("textBoxDeviceSearch").Text = "W[";
+                tasync.UpdateDeviceListView();
+                Assert.Empty(ta.Find<ListView>("listViewDevice").Items);
+
+                var customer = ta.Orders.Customers.AddCustomersRow("Haulage", "Ann", "Lee", "", "", "", "", "", "", "", "", "", "", "");
+                var vehicle = ta.Orders.Vehicles.AddVehiclesRow(1, "ABC123", customer.CustomerId, "", false, "M", "X", new DateTime(2020, 1, 1), 1, "VIN");
+                var order = ta.Orders.Orders.AddOrdersRow(customer.CustomerId, "A1", DateTime.Today, DateTime.Today, 0, vehicle.VehicleId, "", 1, 0, 0, 1);
+                ta.Orders.OrderDetails.AddOrderDetailsRow(order.OrderId, 0m, 2, 0, 1, 1, DateTime.Now, DateTime.Now, "", "Wheel Alignment", 1);
+                ta.Find<TextBox>("textBoxComputerSearch").Text = "A[";
+                ta.Resources.Raise("LanguageChanged");
+                Assert.Empty(ta.Find<ListView>("listViewComputer").Items);
+            }
+        }
     }
 }
