@@ -24,7 +24,7 @@ namespace CALVENIA.Tests.Utilities
             Assert.Equal(stored, PasswordProtection.HashString(salt + "secret"));
             Assert.NotEqual(stored, PasswordProtection.HashString(salt + "Secret"));
             Assert.Equal(28, stored.Length); // SHA1 in Base64
-            Assert.InRange(int.Parse(salt), 1, 1000000);
+            Assert.Equal(16, Convert.FromBase64String(salt).Length);
         }
 
         [Fact]
