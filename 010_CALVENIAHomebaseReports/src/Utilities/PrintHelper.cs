@@ -183,11 +183,15 @@ namespace CALVENIA.Homebase.Reports.Utilities
 
 
         /// <summary>
-        /// PageImageableArea must not be null here. The page must have no parent yet, or adding it
-        /// to the container throws.
+        /// PageImageableArea must not be null here. A page left inside a Grid or a FixedPage from an
+        /// earlier print is taken out first, since a visual can have only one parent.
         /// </summary>
         private static void AddPageForXpsDoc(UserControl page, FixedDocument fixedDocument, System.Printing.PrintCapabilities printCapabilities)
         {
+            if (page.Parent is Grid oldGrid)
+                oldGrid.Children.Remove(page);
+            else if (page.Parent is FixedPage oldFixedPage)
+                oldFixedPage.Children.Remove(page);
             // Calculate the printable area
             var originWidth = printCapabilities.PageImageableArea.OriginWidth;
             var originHeight = printCapabilities.PageImageableArea.OriginHeight;
