@@ -149,20 +149,9 @@ namespace CALVENIA.Tests.HomeBaseProgram
     /// </summary>
     public class OlderFormsOnDataTests : SqliteDatabaseTest
     {
-        readonly OrderSubject _os = new OrderSubject { Parent = new Form() };
+        readonly OrderSubject _os;
 
-        public OlderFormsOnDataTests()
-        {
-            _os.SetLogger(new RotatingLog("DatabaseLog", false));
-            _os.Initialize();
-            foreach (var property in typeof(ICommandManager).GetProperties())
-                if (property.PropertyType == typeof(ICommand) && property.CanWrite)
-                    property.SetValue(_os.CmdMgr, new Command(s => { }, property.Name));
-            _os.GetOrders(true);
-            _os.GetAllOrderDetails(true);
-            _os.GetLookUpTables(true);
-            _os.GetCriterias(true);
-        }
+        public OlderFormsOnDataTests() => _os = ScreenDataTests.LoadedOrderSubject();
 
         T Open<T>(T form, string load) where T : FormBase
         {

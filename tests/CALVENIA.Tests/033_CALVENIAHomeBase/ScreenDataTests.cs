@@ -23,19 +23,24 @@ namespace CALVENIA.Tests.HomeBaseProgram
     /// </summary>
     public class ScreenDataTests : SqliteDatabaseTest
     {
-        readonly OrderSubject _os = new OrderSubject { Parent = new Form() };
+        readonly OrderSubject _os;
 
-        public ScreenDataTests()
+        public ScreenDataTests() => _os = LoadedOrderSubject();
+
+        /// <summary>The order subject as FormMain_Load sets it up over the database: commands given, data loaded.</summary>
+        internal static OrderSubject LoadedOrderSubject()
         {
-            _os.SetLogger(new RotatingLog("DatabaseLog", false));
-            _os.Initialize();
+            var orderSubject = new OrderSubject { Parent = new Form() };
+            orderSubject.SetLogger(new RotatingLog("DatabaseLog", false));
+            orderSubject.Initialize();
             foreach (var property in typeof(ICommandManager).GetProperties())
                 if (property.PropertyType == typeof(ICommand) && property.CanWrite)
-                    property.SetValue(_os.CmdMgr, new Command(s => { }, property.Name));
-            _os.GetOrders(true);
-            _os.GetAllOrderDetails(true);
-            _os.GetLookUpTables(true);
-            _os.GetCriterias(true);
+                    property.SetValue(orderSubject.CmdMgr, new Command(s => { }, property.Name));
+            orderSubject.GetOrders(true);
+            orderSubject.GetAllOrderDetails(true);
+            orderSubject.GetLookUpTables(true);
+            orderSubject.GetCriterias(true);
+            return orderSubject;
         }
 
         // WPFNewOrder.SaveData: a typed customer, a chosen vehicle, then the order and its task, which become current.
