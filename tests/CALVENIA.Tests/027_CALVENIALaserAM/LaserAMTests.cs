@@ -127,6 +127,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
         }
 
         protected Axle MeasuredAxle => new Axles().FindAxles(new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId)[0].FrameId).Single(a => a.AxleNumber == (int)DataLayerValues["CurrentAxleNumber"]);
+        protected Axle AdjustedAxle => new Axles().FindAxles(new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1).FrameId)[0];
 
         public new void Dispose()
         {
@@ -189,8 +190,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
             Click("btnViewData");
 
             // Moving the right rear scale from 200 to 195 gives right toe (190 - 195) / 10 m.
-            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
-            Axle axle = new Axles().FindAxles(adjusted.FrameId)[0];
+            Axle axle = AdjustedAxle;
             Assert.Equal(new[] { 0.5, -0.75 }, new[] { axle.TotalToe, axle.OutOfSquare });
             Assert.Equal(-0.5, new Wheels().FindWheelByAxleAndSide(axle.AxleId, true).Toe);
         }
@@ -260,8 +260,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
             Click("btnViewData");
 
             // Right toe -1 turned to 0 moves the rear scale 7 m away by 7 and the front one 3 m away by 3.
-            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
-            Wheel right = new Wheels().FindWheelByAxleAndSide(new Axles().FindAxles(adjusted.FrameId)[0].AxleId, true);
+            Wheel right = new Wheels().FindWheelByAxleAndSide(AdjustedAxle.AxleId, true);
             Assert.Equal(new[] { 0.0, 193, 193 }, new[] { right.Toe, right.FrontScale, right.RearScale });
         }
 
@@ -514,8 +513,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
             ((NumericUpDown)adjust.Controls.Find("numericUpDownCurrentValue", true)[0]).Value = 200;
             Click("btnViewData");
 
-            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
-            Axle axle = new Axles().FindAxles(adjusted.FrameId)[0];
+            Axle axle = AdjustedAxle;
             Assert.Equal(new[] { 0.0, 0.0, 0.0 }, new[] { axle.TotalToe }.Concat(new Wheels().FindWheels(axle.AxleId).Select(w => w.Toe)));
         }
 
@@ -534,8 +532,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
             ((NumericUpDown)Assert.IsType<CALVENIA.LaserAM.LaserAMAdjust>(Step).Controls.Find("numericUpDownCurrentValue", true)[0]).Value = 200;
             Click("btnViewData");
 
-            Frame adjusted = new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1);
-            Wheel right = new Wheels().FindWheelByAxleAndSide(new Axles().FindAxles(adjusted.FrameId)[0].AxleId, true);
+            Wheel right = new Wheels().FindWheelByAxleAndSide(AdjustedAxle.AxleId, true);
             Assert.Equal(new[] { 0.0, 200, 200 }, new[] { right.Toe, right.FrontScale, right.RearScale });
         }
 
