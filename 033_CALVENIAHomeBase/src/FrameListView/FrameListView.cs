@@ -39,6 +39,7 @@ namespace CALVENIA.HomeBase.FrameListView
 		private bool _selectable = true;
 		private FrameItemCollection _frameItems = new FrameItemCollection();
 		int _itemHeight = 50;
+		int _selectedIndex = -1;
 		float _tpVal = 1.0f;
 
         /// <summary>
@@ -175,8 +176,8 @@ namespace CALVENIA.HomeBase.FrameListView
 
 		public int SelectedIndex
 		{
-			get{return _itemHeight;}
-			set{_itemHeight = value;}
+			get{return _selectedIndex;}
+			set{_selectedIndex = value;}
 		}
 
 		public bool Updating
@@ -504,7 +505,13 @@ namespace CALVENIA.HomeBase.FrameListView
 		{
 			if(this.SelectionDoubleClicked != null)
 			{
-				this.SelectionDoubleClicked.Invoke(null);
+				// The section passes no item; take its selected row.
+				SectionControl s = (SectionControl)sender;
+				if(item == null && s.AxleItems != null && s.SelectedIndex >= 0 && s.SelectedIndex < s.AxleItems.Count)
+				{
+					item = s.AxleItems[s.SelectedIndex];
+				}
+				this.SelectionDoubleClicked.Invoke(item);
 			}
 		}
 		#endregion
