@@ -337,7 +337,7 @@ namespace CALVENIA.HomeBase.FrameListView
 				if(this.SelectionChanged != null)
 					this.SelectionChanged.Invoke(this,null);
 			}
-			else if(this.SelectionChanged != null && index < this._axleItemCollection.Count)
+			else if(this.SelectionChanged != null && this._axleItemCollection != null && index < this._axleItemCollection.Count)
 			{
 				this.SelectionChanged.Invoke(this,this._axleItemCollection[index]);
 			}
