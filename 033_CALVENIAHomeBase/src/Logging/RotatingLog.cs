@@ -109,8 +109,8 @@ namespace CALVENIA.HomeBase.Logging
 
 		/// <summary>
 		/// Rewrites the whole file on every call. Once a save leaves more than 5000 entries, that
-		/// file is deleted and the list cleared, so history restarts empty. Write errors are
-		/// swallowed.
+		/// file is moved into the Old directory and the list cleared, so the current file restarts
+		/// empty. Write errors are swallowed.
 		/// </summary>
 		private void SaveLog()
 		{
@@ -125,7 +125,9 @@ namespace CALVENIA.HomeBase.Logging
 
 					if (_logList.Logs.Count > MaxMessagesInLog && File.Exists(_logFilePath))
 					{
-						File.Delete(_logFilePath);
+						Directory.CreateDirectory(_oldLogDirectoryPath);
+						File.Move(_logFilePath, Path.Combine(_oldLogDirectoryPath,
+							_logIdentifier + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".xml"));
 						_logList.Logs.Clear();
 					}
 				}
