@@ -1193,7 +1193,7 @@ namespace CALVENIA.HomeBase.Panes
             if (checkBoxDeleted.Checked)
             {
                 if (_orderFilterString != String.Empty)
-                    _orderFilterString += " or OrderState = 4";
+                    _orderFilterString = "(" + _orderFilterString + " or OrderState = 4)";
                 else
                     _orderFilterString += "OrderState = 4";
             }
