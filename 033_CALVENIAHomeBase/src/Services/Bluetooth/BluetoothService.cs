@@ -38,7 +38,7 @@ namespace CALVENIA.HomeBase.Services.Bluetooth
 
 		// Auto Connect Code
 		private Thread										    _autoConnectThread = null;
-		private bool										    _autoIsOn = false;
+		private volatile bool								    _autoIsOn = false;
 
         /// <summary> Constructor </summary>
 		public BluetoothService()
@@ -263,6 +263,11 @@ namespace CALVENIA.HomeBase.Services.Bluetooth
 			// Polls device indexes 0 to 2 every 2000 ms until StopAutoConnect clears the flag.
 			// Connect ignores null devices and units that are already open.
 			_autoIsOn = true;
+			RunAutoConnect();
+		}
+
+		private void RunAutoConnect()
+		{
 			_bluetooth.FindCalveniaBluetoothDevices(false);
 
 			while (_autoIsOn)
@@ -282,10 +287,11 @@ namespace CALVENIA.HomeBase.Services.Bluetooth
 		{
 			// Only one auto-connect thread runs at a time. It is a foreground thread, so it keeps
 			// the process alive until StopAutoConnect is called.
+			_autoIsOn = true;
 			if(ComputerHasBluetooth && 
 			  (_autoConnectThread == null || _autoConnectThread.IsAlive == false))
 			{
-				_autoConnectThread = new Thread(AutoConnect)
+				_autoConnectThread = new Thread(RunAutoConnect)
 				{
 					Name = "CALVENIA.HomeBase.Services.Bluetooth AutoConnect"
 				};
