@@ -239,7 +239,8 @@ namespace CALVENIA.HomeBase.Services.TreadReader
                 return null;
             }
 
-            return await _trdw.Device?.GetVersionNumbersAsync(requestedUnit);
+            var device = _trdw.Device;
+            return device == null ? null : await device.GetVersionNumbersAsync(requestedUnit);
         }
 
         public void CheckFirmwareUpdate(string firmwareVersion)
@@ -649,8 +650,10 @@ namespace CALVENIA.HomeBase.Services.TreadReader
         {
             // Dispose(WaitHandle) signals _idleTimerEvent after all queued callbacks have
             // completed, and WaitOne blocks until then.
-            _idleTimer?.Dispose(_idleTimerEvent);
-            _idleTimerEvent.WaitOne();
+            if (_idleTimer?.Dispose(_idleTimerEvent) == true)
+            {
+                _idleTimerEvent.WaitOne();
+            }
             _timerDisposed = true;
         }
         #endregion
