@@ -148,7 +148,12 @@ namespace CALVENIA.HomeBase.Services.TreadReader
             {
                 return null;
             }
-            return await _trdw.Device?.GetVersionNumbersAsync(requestedUnit);
+            var device = _trdw.Device;
+            if (device == null)
+            {
+                return null;
+            }
+            return await device.GetVersionNumbersAsync(requestedUnit);
         }
 
         /// <summary>
@@ -420,8 +425,10 @@ namespace CALVENIA.HomeBase.Services.TreadReader
         /// </summary>
         void DisposeIdleTimer()
         {
-            _idleTimer?.Dispose(_idleTimerEvent);
-            _idleTimerEvent.WaitOne();
+            if (_idleTimer != null && !_timerDisposed && _idleTimer.Dispose(_idleTimerEvent))
+            {
+                _idleTimerEvent.WaitOne();
+            }
             _timerDisposed = true;
         }
         #endregion Methods
