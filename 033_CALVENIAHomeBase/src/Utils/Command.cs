@@ -46,9 +46,8 @@ namespace CALVENIA.HomeBase.Utils
 
         public bool CanExecute(object parameter)
         {
-            // Always true; IsEnabled does not feed into this result, it only raises
-            // CanExecuteChanged.
-            return true;
+            // Reflects IsEnabled; changing IsEnabled raises CanExecuteChanged.
+            return _isEnabled;
         }
 
         public event EventHandler CanExecuteChanged;
