@@ -33,6 +33,14 @@ namespace CALVENIA.HomeBase.Utils
 			{
 				(_item as Control).Enabled = e.IsEnabled;
 			}
+			else if (_item is ToolBarButton)
+			{
+				(_item as ToolBarButton).Enabled = e.IsEnabled;
+			}
+			else if (_item is MenuItem)
+			{
+				(_item as MenuItem).Enabled = e.IsEnabled;
+			}
 		}
 
 		protected Connector(object item, CommandExt command)
@@ -40,8 +48,8 @@ namespace CALVENIA.HomeBase.Utils
 			_item = item;
 			_command = command;
 
-			// Subscribed for every item type, but the handler above only updates Controls.
-			// MenuItem and ToolBarButton are not Controls, so they keep the state set below.
+			// Subscribed for every item type; the handler above updates Controls as well as
+			// MenuItem and ToolBarButton items, which are not Controls.
 			_command.EnableChanged += new CommandExt.EnableChangedEventHandler(HandleEnableChangedEvent);
 			// The button must already belong to a ToolBar, because its Parent is used to hook
 			// ButtonClick.
