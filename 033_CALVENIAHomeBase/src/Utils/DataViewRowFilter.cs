@@ -100,7 +100,7 @@ namespace CALVENIA.HomeBase.Utils
             // still added.
             if (string.IsNullOrEmpty(filterValue))
                 return;
-            if (!IsValidType(column.DataType, filterValue))
+            if (expr != Expression.IN && !IsValidType(column.DataType, filterValue))
                 return;
 
             if (!string.IsNullOrEmpty(_filter))
