@@ -256,6 +256,7 @@ namespace CALVENIA.HomeBase.Views
 													axle = new AxleItemSecondarySteering(fItem);
 													break;
 												case AxleTypes.NonSteering:
+												case AxleTypes.SecondaryNonSteering:
 													axle = new AxleItemNonSteering(fItem);
 													break;
 												case AxleTypes.Tag:
@@ -276,6 +277,11 @@ namespace CALVENIA.HomeBase.Views
 												case AxleTypes.TagIndependent:
 													axle = new AxleItemTag(fItem);
 													axle.IndependentWheelSuspension = true;
+													break;
+												case AxleTypes.Track:
+												default:
+													axle = new AxleItemNonSteering(fItem);
+													(axle as AxleItemNonSteering).DoubleMountedWheel = false;
 													break;
 											}
 											AxleTextNum++;
@@ -334,6 +340,7 @@ namespace CALVENIA.HomeBase.Views
 										axle = new AxleItemSecondarySteering(fItem);
 										break;
 									case AxleTypes.NonSteering:
+									case AxleTypes.SecondaryNonSteering:
 										axle = new AxleItemNonSteering(fItem);
 										break;
 									case AxleTypes.Tag:
@@ -354,6 +361,11 @@ namespace CALVENIA.HomeBase.Views
 									case AxleTypes.TagIndependent:
 										axle = new AxleItemTag(fItem);
 										axle.IndependentWheelSuspension = true;
+										break;
+									case AxleTypes.Track:
+									default:
+										axle = new AxleItemNonSteering(fItem);
+										(axle as AxleItemNonSteering).DoubleMountedWheel = false;
 										break;
 								}
 								AxleTextNum++;
