@@ -540,7 +540,10 @@ namespace CALVENIA.HomeBase.Views
 			}
 			// SelectedValue holds the Index of the chosen DataContainer, set up by the binding in
 			// LoadData.
-			asyncSettings.SyncAutoTransferStatus = (CALVENIA.HomeBase.Interfaces.SyncAutoTransferStatusType)comboBoxSyncAutoTransferStatus.SelectedValue;
+			if (comboBoxSyncAutoTransferStatus.SelectedValue != null)
+			{
+				asyncSettings.SyncAutoTransferStatus = (CALVENIA.HomeBase.Interfaces.SyncAutoTransferStatusType)comboBoxSyncAutoTransferStatus.SelectedValue;
+			}
 
 			// The service is only known after LoadData has run; without it the settings are
 			// changed in memory but not written.
