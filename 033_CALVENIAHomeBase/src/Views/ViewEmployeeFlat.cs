@@ -109,6 +109,10 @@ namespace CALVENIA.HomeBase.Views
         /// </summary>
         public override void LoadData(ViewMode viewMode = ViewMode.View)
         {
+            if (_elementHost1.Child is ViewWPFEmployee previousView && previousView.DataContext is ViewWPFEmployeeViewModel previousViewModel)
+            {
+                previousViewModel.UnBindEvents();
+            }
             _elementHost1.Child = new ViewWPFEmployee() { DataContext = new ViewWPFEmployeeViewModel(base._orderSubject) };
         }
         #endregion
