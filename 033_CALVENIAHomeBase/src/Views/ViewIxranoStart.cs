@@ -851,7 +851,7 @@ namespace CALVENIA.HomeBase.Views
                     // below.
                     if (c is TextBox)
                     {
-                        ((TextBox)c).Text = input;
+                        this.Invoke((MethodInvoker)delegate { ((TextBox)c).Text = input; });
                     }
                     
                     _stringBuilder = null;
