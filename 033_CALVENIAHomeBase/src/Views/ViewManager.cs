@@ -94,10 +94,16 @@ namespace CALVENIA.HomeBase.Views
 			
 			if (viewControl != null)
             {
+				if (_currentView != null && _currentView != viewControl)
+				{
+					_currentView.Deactivate();
+					_currentView.Dispose();
+					_currentView.OrderSubject = null;
+				}
+
 				_currentView = viewControl;
 
-				// Clear removes the previous view from the panel without deactivating or disposing
-				// it.
+				// Clear removes any controls still left in the panel.
 				_mainPanel.Controls.Clear();
 				viewControl.Dock = DockStyle.Fill;
 				_mainPanel.Controls.Add(viewControl);
