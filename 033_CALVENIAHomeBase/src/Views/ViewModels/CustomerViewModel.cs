@@ -143,8 +143,8 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     // untrimmed input and a later assignment of the same padded text counts as a
                     // change.
                     _email = value.Trim();
-                    // An empty or whitespace-only address skips validation entirely, so an earlier
-                    // NotAValidEmail error is not removed when the field is cleared.
+                    // An empty or whitespace-only address skips validation and clears any earlier
+                    // NotAValidEmail error.
                     if (!string.IsNullOrEmpty(_email))
                     {
                         Regex re = new Regex(@"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*", RegexOptions.IgnoreCase);
@@ -152,6 +152,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                             AddError("Email", _languageService.Translate.NotAValidEmail);
                         else RemoveError("Email", _languageService.Translate.NotAValidEmail);
                     }
+                    else RemoveError("Email", _languageService.Translate.NotAValidEmail);
 
                     ne = true;
                     OnPropertyChanged("Email");
@@ -193,9 +194,9 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     AddError("CompanyName", _languageService.Translate.WarningEmptyValue, Severity.Warning);
                 else RemoveError("CompanyName", _languageService.Translate.WarningEmptyValue);
 
-                // Runs after the empty check, so a null value throws here; an empty string passes
-                // with length 0 and only the empty warning remains.
-                if (_companyName.Length > 40)
+                // Runs after the empty check; a null value or an empty string passes the length
+                // check and only the empty warning remains.
+                if (_companyName?.Length > 40)
                     AddError("CompanyName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
                 else RemoveError("CompanyName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
                 ne = true;
