@@ -268,7 +268,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                         LoadAxleConfigurationsFromDisc();
                         if (AxleConfigurations.Count > 0)
                         {
-                            if (_selectedIndex < AxleConfigurations.Count)
+                            if (_selectedIndex >= 0 && _selectedIndex < AxleConfigurations.Count)
                             {
                                 SelectedAxleConfiguration = AxleConfigurations.ElementAt(_selectedIndex);
                             }
