@@ -306,6 +306,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             int index = subject.SelectedVehicleCriteria;
             if (index == -1) return;
             cs.VehicleCriteria vehicleCriteria = subject.VehiclesCriteria.Find(index)!;
+            if (vehicleCriteria is null) return;
 
             if (vehicleCriteria is not null)
             {
