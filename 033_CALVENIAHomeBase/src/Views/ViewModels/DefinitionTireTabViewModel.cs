@@ -46,12 +46,8 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     });
                 }
 
-                // HasData is cleared on an empty table but never set back to true here once rows
-                // appear again.
-                if (TireDefinitions.Count == 0)
-                {
-                    HasData = false;
-                }
+                // HasData follows whether any rows were loaded.
+                HasData = TireDefinitions.Count > 0;
 
                 SelectedTire = TireDefinitions.Count > 0 ? TireDefinitions[0] : null;
 			}
@@ -79,9 +75,12 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 
         public override void Delete()
         {
-            // Removes from storage first, then from the list; a null selection throws here.
+            // Removes from storage first, then from the list; does nothing without a selection.
+            if (SelectedTire == null) return;
             TireSize.Remove(SelectedTire.Designation);
             TireDefinitions.Remove(SelectedTire);
+            SelectedTire = TireDefinitions.Count > 0 ? TireDefinitions[0] : null;
+            HasData = TireDefinitions.Count > 0;
         }
     }
 }
