@@ -267,6 +267,10 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     INavigable temp = _containerDict.Last().Key;
                     _containerDict.Remove(_containerDict.Last().Key);
                     CurrentNavigation = temp;
+                    if (temp is DefinitionTabViewModel tab)
+                    {
+                        UpdateCommandStatus(tab);
+                    }
                 }
             }
         }
