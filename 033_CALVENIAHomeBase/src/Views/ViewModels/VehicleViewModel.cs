@@ -147,9 +147,13 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     this.hasDataChanged = true;
                     _selectedManufacturer = value;
                     // Models is refreshed before SelectedManufacturer is announced. SelectedModel
-                    // is left as it was, so it may belong to the previous make. Setting the make
+                    // is cleared unless it belongs to the new make. Setting the make
                     // to null keeps the old model list.
                     UpdateModels(); 
+                    if (SelectedModel != null && (value == null || value.Models == null || !value.Models.Contains(SelectedModel)))
+                    {
+                        SelectedModel = null;
+                    }
                     this.OnPropertyChanged("SelectedManufacturer");
                 }
             }
