@@ -11,10 +11,10 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         protected Data.OrderSubject orderSubject;
 
         /// <summary>
-        /// Starts true, so IsAdmin reports admin until UpdateCommandsBasedOnLoggedInEmployee sees
-        /// an employee who is not one.
+        /// Starts false, so IsAdmin reports no admin rights until UpdateCommandsBasedOnLoggedInEmployee
+        /// sees an employee who is one.
         /// </summary>
-        protected bool isAdmin = true;
+        protected bool isAdmin = false;
 
         /// <summary>
         /// The subject may be null; UpdateCommandsBasedOnLoggedInEmployee then returns without
