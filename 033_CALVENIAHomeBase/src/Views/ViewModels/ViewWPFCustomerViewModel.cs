@@ -45,6 +45,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             orderSubject.OnCustomersPositionChanged += OrderSubject_OnCustomersPositionChanged;
             orderSubject.OnCustomersDataChanged += OrderSubject_OnCustomersDataChanged;
             ErrorsChanged += ViewWPFCustomerViewModel_ErrorsChanged;
+            PropertyChanged += ViewWPFCustomerViewModel_PropertyChanged;
             // Tiles must be set before LoadData, because LoadData may end in WarnUserAbortChanges,
             // which switches Edit and therefore the tile set.
             SetDefaultTiles();
@@ -60,6 +61,22 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 CommandSave.IsEnabled = false;
             else if (!HasErrors && !CommandSave.IsEnabled)
                 CommandSave.IsEnabled = true;
+        }
+        private void ViewWPFCustomerViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            switch (e.PropertyName)
+            {
+                case nameof(CompanyName):
+                case nameof(StreetAdress):
+                case nameof(ZipCode):
+                case nameof(City):
+                case nameof(FirstName):
+                case nameof(LastName):
+                case nameof(PhoneNumber):
+                case nameof(Email):
+                    _hasDataChanged = true;
+                    break;
+            }
         }
         private void OrderSubject_OnCustomersDataChanged(object sender, EventArgs e)
         {
