@@ -216,10 +216,6 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     LoadData();
                     Edit = false;
                 }
-                else
-                {
-                    HasPasswordChanged = false;
-                }
             }
             else
             {
