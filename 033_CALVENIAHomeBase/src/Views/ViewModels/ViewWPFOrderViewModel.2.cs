@@ -108,8 +108,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         }
 
         /// <summary>
-        /// The command receives this value once, when it is constructed, not each time the order
-        /// changes.
+        /// The command receives this value when it is constructed and again on every load.
         /// </summary>
         private bool HasValidOrder => orderSubject.CurrentOrder != null;
 
@@ -228,9 +227,9 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 DataRow[] _dr = ((DataTable)orderSubject.dsOrders.Vehicles).Select($"VehicleId = {orderSubject.CurrentOrderItem["VehicleId"]}");
                 if (_dr.Any())
                 {
-                    VIN = _dr[0]["RegNumber"].ToString();
+                    VIN = _dr[0]["VIN"].ToString();
                     VehicleType = Convert.ToInt32(_dr[0]["VehicleType"]);
-                    Registration = _dr[0]["VIN"].ToString();
+                    Registration = _dr[0]["RegNumber"].ToString();
                 }
 
                 // Cleared first so an order without a detail row shows no specification rather
@@ -278,6 +277,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             // Re-evaluated on every load, so printing is only possible while a wheel-alignment
             // measurement exists.
             CommandPrint.IsEnabled = orderSubject.MeasurementWheelAlignementExist;
+            CommandContinueOrder.IsEnabled = HasValidOrder;
         }
 
         private void WarnUserAbortChanges()
@@ -507,6 +507,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             {
                 if (_mileage == value) return;
                 _mileage = value;
+                _hasDataChanged = true;
                 OnPropertyChanged(nameof(Mileage));
             }
         }
