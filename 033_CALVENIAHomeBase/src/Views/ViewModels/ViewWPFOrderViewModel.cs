@@ -228,9 +228,9 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 // of the previously shown order.
                 if (rows.Any())
                 {
-                    this.VIN = rows[0]["RegNumber"].ToString();
+                    this.VIN = rows[0]["VIN"].ToString();
                     this.VehicleType = Convert.ToInt32(rows[0]["VehicleType"]);
-                    this.Registration = rows[0]["VIN"].ToString();
+                    this.Registration = rows[0]["RegNumber"].ToString();
                 }
 
                 // Cleared first so an order without a detail row does not keep the previous
