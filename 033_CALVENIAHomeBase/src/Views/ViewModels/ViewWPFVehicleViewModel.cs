@@ -109,13 +109,14 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 
                 // Customer
                 Customers = orderSubject.Customers.GetAll(); // All the possible Customers
+                SelectedCustomer = null;
                 if (Customers != null)
                 {
                     for (int i = 0; i < Customers.Count(); i++)
                     {
                         // Every customer is compared and nothing breaks out of the loop, so the
-                        // last customer with a matching OwnerId wins. If nothing matches, the
-                        // previous SelectedCustomer stays.
+                        // last customer with a matching OwnerId wins. If nothing matches, no
+                        // customer is selected.
                         if (Customers.ElementAt(i).CustomerId == Convert.ToInt32(orderSubject.CurrentVehicleItem["OwnerId"]))
                             SelectedCustomer = Customers.ElementAt(i); // Current Customer
                     }
@@ -162,9 +163,10 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 
                 // Model Year
                 convertTime = new DateTime(1901, 1, 1); // Fake DateTime so we can use DateTime.Year in the textbox
-                // The DateTime is prepared with year 1901 before parsing, and year 1901 is shown
+                // The DateTime falls back to year 1901 when parsing fails, and year 1901 is shown
                 // as an empty model year.
-                DateTime.TryParse(orderSubject.CurrentVehicleItem["ModelYear"].ToString(), out convertTime); // Will return false if there is not a Year yet
+                if (!DateTime.TryParse(orderSubject.CurrentVehicleItem["ModelYear"].ToString(), out convertTime)) // Will return false if there is not a Year yet
+                    convertTime = new DateTime(1901, 1, 1);
                 // For example, a stored value of "2015-01-01" shows as "2015".
                 ModelYear = convertTime.Year != 1901 ? convertTime.Year.ToString() : string.Empty;
 
