@@ -1238,8 +1238,9 @@ namespace CALVENIA.HomeBase.Views
                     if (Convert.ToInt32(row["VehicleCriteriaId"]) > 1)
                     {
                         labelDataVehicleCriteria.Text = criteria[0]["Name"].ToString();
-                        panelPhysicalStructure.Visible = false;
-                        panelPhysicalStructureShadow.Visible = false;
+                        AddVehicleCriteriaStructure(criteria[0]["Name"].ToString());
+                        panelPhysicalStructure.Visible = true;
+                        panelPhysicalStructureShadow.Visible = true;
                         // This repeats the out-of-range fallback to entry 0 so the label stays
                         // consistent with the value set above.
                         labelDataVehicleType.Text = _vehicleTypeList.VehicleTypesArray[vehicleTypeNum > _vehicleTypeList.VehicleTypesArray.Length - 1 ? 0 : vehicleTypeNum].Name;
