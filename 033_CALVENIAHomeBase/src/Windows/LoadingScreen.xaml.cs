@@ -24,6 +24,11 @@ namespace CALVENIA.HomeBase.Windows
         /// For holding the scope of the second thread
         /// </summary>
         static Thread _thread;
+
+        /// <summary>
+        /// Signalled once the loading screen thread has created its window
+        /// </summary>
+        static readonly ManualResetEvent _screenCreated = new ManualResetEvent(false);
         
         /// <summary>
         /// The default constructor.
@@ -86,6 +91,8 @@ namespace CALVENIA.HomeBase.Windows
 
             // Show the thread
             _thread.Start();
+            // Wait until the window exists, so a following DeActivate can close it.
+            _screenCreated.WaitOne();
         }
 
         /// <summary>
@@ -105,7 +112,14 @@ namespace CALVENIA.HomeBase.Windows
         private static void ThreadStartingPoint()
         {
             // Open up the loading screen
-            ShowScreen();
+            try
+            {
+                ShowScreen();
+            }
+            finally
+            {
+                _screenCreated.Set();
+            }
 
             // Start Dispatcher
             WpfThreading.Dispatcher.Run();
