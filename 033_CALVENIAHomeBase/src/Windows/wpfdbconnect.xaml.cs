@@ -206,7 +206,7 @@ namespace CALVENIA.HomeBase.Windows
             /// <summary>
             /// The pattern for connection string parsing.
             /// </summary>
-            private const string CONNECTION_STRING_PATTERN = "Server=(?<sqlServerName>.+);Database=(?<databaseName>\\w+);User\\sID=(?<username>\\w+);Password=(?<password>[!@#%&\\$\\w]+);Trusted_Connection=(?<trusted>\\w+)";
+            private const string CONNECTION_STRING_PATTERN = "Server=(?<sqlServerName>.+);Database=(?<databaseName>\\w+);User\\sID=(?<username>\\w*);Password=(?<password>[!@#%&\\$\\w]*);Trusted_Connection=(?<trusted>\\w+)";
 
             /// <summary>
             /// The regular expression match pattern for connection string
