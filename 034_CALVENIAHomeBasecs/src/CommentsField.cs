@@ -52,7 +52,7 @@ namespace CALVENIA.HomeBase.cs
         public bool FrameTrueVerticalBend { get; set; }
 
         /// <summary>
-        /// SinglesidedSteerbox is not reset here, so it keeps its previous value after Clear.
+        /// Resets all fields to their defaults.
         /// </summary>
         public void Clear()
         {
@@ -67,6 +67,7 @@ namespace CALVENIA.HomeBase.cs
             Ver = "";
             Plugin = "";
             RefType = ReferenceType.Unknown;
+            SinglesidedSteerbox = false;
             TireDesignation = "";
             FrameTrueVerticalBend = false;
         }
