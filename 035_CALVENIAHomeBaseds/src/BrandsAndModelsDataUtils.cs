@@ -137,9 +137,9 @@ namespace CALVENIA.HomeBase.ds
 
         private static void DeleteManufacturerFromXml(string selectedManufacturer, bool isDefault)
         {
-            // The shipped file is opened by a relative name, so it resolves against the current
-            // working directory rather than the assembly folder.
-            XDocument doc = isDefault ? XDocument.Load(DefaultBrandsAndModelsFilename) : LoadCustomBrandsAndModelsXml();
+            // The shipped file is opened from the assembly folder, not the current working
+            // directory.
+            XDocument doc = isDefault ? XDocument.Load(GetDefaultBrandsAndModelsXmlFilePath()) : LoadCustomBrandsAndModelsXml();
 
             XElement manufacturer = (from x in doc.Root.Descendants("Brand")
                                      where ((string)x.Attribute("Name")).ToLower() == selectedManufacturer.ToLower()
@@ -149,7 +149,7 @@ namespace CALVENIA.HomeBase.ds
             {
                 manufacturer.Remove();
 
-                string brandsAndModelFilePath = isDefault ? DefaultBrandsAndModelsFilename : GetCustomBrandsAndModelsXmlFilePath();
+                string brandsAndModelFilePath = isDefault ? GetDefaultBrandsAndModelsXmlFilePath() : GetCustomBrandsAndModelsXmlFilePath();
                 doc.Save(brandsAndModelFilePath);
             }
         }
@@ -161,7 +161,7 @@ namespace CALVENIA.HomeBase.ds
                 // IsDefault decides which file is changed, so the model must carry the flag set
                 // when it was parsed.
                 XDocument doc = selectedModel.IsDefault ? 
-                    XDocument.Load(DefaultBrandsAndModelsFilename) : LoadCustomBrandsAndModelsXml();
+                    XDocument.Load(GetDefaultBrandsAndModelsXmlFilePath()) : LoadCustomBrandsAndModelsXml();
 
                 (from x in (from xx in doc.Root.Descendants("Brand")
                             where ((string)xx.Attribute("Name")).ToLower() == selectedManufacturer.ToLower()
@@ -170,7 +170,7 @@ namespace CALVENIA.HomeBase.ds
                             where ((string)x.Attribute("Name")).ToLower() == selectedModel.Name.ToLower()
                             select x).First().Remove();
 
-                string brandsAndModelFilePath = selectedModel.IsDefault ? DefaultBrandsAndModelsFilename : GetCustomBrandsAndModelsXmlFilePath();
+                string brandsAndModelFilePath = selectedModel.IsDefault ? GetDefaultBrandsAndModelsXmlFilePath() : GetCustomBrandsAndModelsXmlFilePath();
                 doc.Save(brandsAndModelFilePath);
             }
             catch (Exception e)
