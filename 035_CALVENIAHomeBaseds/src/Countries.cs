@@ -290,7 +290,7 @@ namespace CALVENIA.HomeBase.ds
                     {
                         using (SqlDataReader reader = CountriesSql.Select(countriesId, connection, null))
                         {
-                            if (reader.HasRows)
+                            if (reader.Read())
                             {
                                 toReturn = new Country();
                                 // Columns holding DBNull are skipped, so those properties keep the
@@ -315,7 +315,7 @@ namespace CALVENIA.HomeBase.ds
                 {
                     using (SQLiteDataReader reader = CountriesSQLite.Select(countriesId, ConnectionManager.GetSqLiteConnection(), null))
                     {
-                        if (reader.HasRows)
+                        if (reader.Read())
                         {
                             toReturn = new Country();
                             if (reader["CountriesId"] != DBNull.Value)
