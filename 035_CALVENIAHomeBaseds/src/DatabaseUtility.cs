@@ -269,8 +269,16 @@ namespace CALVENIA.HomeBase.ds
 				if (state == ConnectionState.Closed)
 				{
 					connection.Open();
-					return cmd.ExecuteReader(
-						CommandBehavior.CloseConnection);
+					try
+					{
+						return cmd.ExecuteReader(
+							CommandBehavior.CloseConnection);
+					}
+					catch
+					{
+						connection.Close();
+						throw;
+					}
 				}
 
 				return cmd.ExecuteReader();
@@ -300,8 +308,16 @@ namespace CALVENIA.HomeBase.ds
 				if (state == ConnectionState.Closed)
 				{
 					connection.Open();
-					return command.ExecuteReader(
-						CommandBehavior.CloseConnection);
+					try
+					{
+						return command.ExecuteReader(
+							CommandBehavior.CloseConnection);
+					}
+					catch
+					{
+						connection.Close();
+						throw;
+					}
 				}
 
 				return command.ExecuteReader();
@@ -400,13 +416,12 @@ namespace CALVENIA.HomeBase.ds
 
 				try
 				{
-                    // Any exception from this SQLite command is swallowed and reported as null.
-                    // Callers that pass the result to Convert.ToInt32 get 0 instead of an error.
+                    // Any exception from this SQLite command is passed on to the caller.
                     return cmd.ExecuteScalar();
 				}
                 catch (Exception)
                 {
-					return null;
+					throw;
                 }
 				finally
 				{
