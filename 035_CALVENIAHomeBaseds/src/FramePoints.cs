@@ -61,7 +61,7 @@ namespace CALVENIA.HomeBase.ds
     public FramePoints()
     {
       // Only one set of adapters is built: the SQL Server designer fields on one branch, the
-      // SQLite adapter on the other. The members of the unused backend stay unset or empty.
+      // SQLite adapters on the other. The members of the unused backend stay unset or empty.
       if (DatabaseSettings.MSSQL)
       {
         InitializeComponent();
@@ -99,6 +99,12 @@ namespace CALVENIA.HomeBase.ds
             new System.Data.Common.DataColumnMapping("ScaleValue", "ScaleValue")})});
 
         this.sqLiteDataAdapter1.UpdateCommand = this.sqLiteUpdateCommand1;
+
+        this.sqLiteSelectCommand2.CommandText = "SELECT FramePointId, FrameId, Angle, PointGroup, PointNumber, Distance, ScaleValue FROM FramePoints WHERE FrameId = @FrameId";
+        this.sqLiteSelectCommand2.CommandType = System.Data.CommandType.Text;
+        this.sqLiteSelectCommand2.Connection = ConnectionManager.GetSqLiteConnection();
+        this.sqLiteSelectCommand2.Parameters.Add(new SQLiteParameter("@FrameId", DbType.Int32));
+        this.sqLiteDataAdapter2.SelectCommand = this.sqLiteSelectCommand2;
 
         // The handler is attached only on the SQLite path. On SQL Server, InitializeComponent
         // attaches its own handler.
@@ -772,7 +778,7 @@ namespace CALVENIA.HomeBase.ds
       this.sqlCommand3.Connection = this.sqlConnection1;
       this.sqlCommand3.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
             new System.Data.SqlClient.SqlParameter("@RETURN_VALUE", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.ReturnValue, false, 0, 0, "", System.Data.DataRowVersion.Current, null),
-            new System.Data.SqlClient.SqlParameter("FrameId", System.Data.SqlDbType.Int)});
+            new System.Data.SqlClient.SqlParameter("@FrameId", System.Data.SqlDbType.Int)});
       //
       // sqlCommand4
       //
