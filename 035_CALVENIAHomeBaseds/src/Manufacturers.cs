@@ -385,7 +385,7 @@ namespace CALVENIA.HomeBase.ds
                                 while (dr.Read())
                                 {
                                     retval.ManufacturerId = Convert.ToInt32(dr["ManufacturerId"]);
-                                    retval.ManufacturesName = Convert.ToString(dr["ManufacturesName"]);
+                                    retval.ManufacturesName = Convert.ToString(dr["ManufacturerName"]);
                                 }
                                 dr.Close();
                             }
@@ -402,7 +402,7 @@ namespace CALVENIA.HomeBase.ds
                             while (dr.Read())
                             {
                                 retval.ManufacturerId = Convert.ToInt32(dr["ManufacturerId"]);
-                                retval.ManufacturesName = Convert.ToString(dr["ManufacturesName"]);
+                                retval.ManufacturesName = Convert.ToString(dr["ManufacturerName"]);
                             }
                             dr.Close();
                         }
