@@ -9,16 +9,15 @@ namespace CALVENIA.HomeBase.ds.StoredProcedures
     {
         /// <summary>
         /// Returns a reader over the rows for moduleName whose DateOfUpdate equals the newest
-        /// DateOfUpdate in the table. Several rows come back if they share that date.
+        /// DateOfUpdate for that module. Several rows come back if they share that date.
         /// </summary>
         public static SQLiteDataReader SelectCurrentVersion(string moduleName,
                                                                         SQLiteConnection connection,
                                                                         SQLiteTransaction transaction)
         {
-            // The subquery takes MAX over the whole Updates table. A module whose latest date is
-            // older than the table's newest date yields no rows.
+            // The subquery takes MAX over the rows of the same module.
             return DatabaseUtility.ExecuteReader(connection, transaction, @"SELECT UpdateId, ModuleName, Major, Minor, Release, Build, DateOfUpdate FROM Updates 
-                    WHERE  ModuleName = @ModuleName AND DateOfUpdate =(SELECT MAX(DateOfUpdate) from Updates)",
+                    WHERE  ModuleName = @ModuleName AND DateOfUpdate =(SELECT MAX(DateOfUpdate) from Updates WHERE ModuleName = @ModuleName)",
                 new SQLiteParameter("@ModuleName", moduleName));
         }
     }
