@@ -60,6 +60,12 @@ namespace CALVENIA.HomeBase.ds
                 sqLiteSelectCommand1.CommandText = @"SELECT TireId, WheelId, TireNumber, Size, LifeTime, Pressure, BalanceInOvality, RimDeviation, Manufacture, Model, PatternInnerMost, PatternInner, PatternCenter, PatternInnerCenter, PatternOuter, PatternOuterMost, Height, Width, AspectRatio, RadialConstructionType, PatternImage, TireType, DiagnosticIssue FROM Tires";
                 sqLiteSelectCommand1.CommandType = CommandType.Text;
                 sqLiteSelectCommand1.Connection = ConnectionManager.GetSqLiteConnection();
+
+                sqLiteSelectCommand2.CommandText = sqLiteSelectCommand1.CommandText + " WHERE WheelId = @WheelId";
+                sqLiteSelectCommand2.CommandType = CommandType.Text;
+                sqLiteSelectCommand2.Connection = ConnectionManager.GetSqLiteConnection();
+                sqLiteSelectCommand2.Parameters.Add("@WheelId", DbType.Int32);
+                sqLiteDataAdapter2.SelectCommand = sqLiteSelectCommand2;
                 
                 sqLiteDataAdapter1.DeleteCommand = sqLiteDeleteCommand1;
                 sqLiteDataAdapter1.InsertCommand = sqLiteInsertCommand1;
@@ -526,11 +532,9 @@ namespace CALVENIA.HomeBase.ds
                                     workTire.WheelId = Convert.ToInt32(reader["WheelId"]);
                                 if (reader["TireNumber"] != DBNull.Value)
                                     workTire.TireNumber = Convert.ToInt32(reader["TireNumber"]);
-                                // Size is read through Convert.ToInt32 and then widened, so any
-                                // fraction is rounded away: 15.5 reads back as 16 and 14.5 as 14
-                                // (to-even rounding), even though it is written as a float.
+                                // Size is read as a double, so any fraction is kept as written.
                                 if (reader["Size"] != DBNull.Value)
-                                    workTire.Size = (double)Convert.ToInt32(reader["Size"]);
+                                    workTire.Size = Convert.ToDouble(reader["Size"]);
                                 if (reader["LifeTime"] != DBNull.Value)
                                     workTire.LifeTime = Convert.ToDouble(reader["LifeTime"]);
                                 if (reader["Pressure"] != DBNull.Value)
@@ -589,10 +593,10 @@ namespace CALVENIA.HomeBase.ds
                                 workTire.WheelId = Convert.ToInt32(reader["WheelId"]);
                             if (reader["TireNumber"] != DBNull.Value)
                                 workTire.TireNumber = Convert.ToInt32(reader["TireNumber"]);
-                            // Same integer read as the SQL Server branch, so both stores return
-                            // the same rounded Size for the same stored value.
+                            // Same double read as the SQL Server branch, so both stores return
+                            // the same Size for the same stored value.
                             if (reader["Size"] != DBNull.Value)
-                                workTire.Size = (double)Convert.ToInt32(reader["Size"]);
+                                workTire.Size = Convert.ToDouble(reader["Size"]);
                             if (reader["LifeTime"] != DBNull.Value)
                                 workTire.LifeTime = Convert.ToDouble(reader["LifeTime"]);
                             if (reader["Pressure"] != DBNull.Value)
@@ -667,10 +671,10 @@ namespace CALVENIA.HomeBase.ds
                                 tire.WheelId = Convert.ToInt32(reader["WheelId"]);
                             if (reader["TireNumber"] != DBNull.Value)
                                 tire.TireNumber = Convert.ToInt32(reader["TireNumber"]);
-                            // Size is rounded to a whole number here as in Find; a stored 15.5
-                            // comes back as 16.
+                            // Size is read as a double here as in Find; a stored 15.5
+                            // comes back as 15.5.
                             if (reader["Size"] != DBNull.Value)
-                                tire.Size = (double)Convert.ToInt32(reader["Size"]);
+                                tire.Size = Convert.ToDouble(reader["Size"]);
                             if (reader["LifeTime"] != DBNull.Value)
                                 tire.LifeTime = Convert.ToDouble(reader["LifeTime"]);
                             if (reader["Pressure"] != DBNull.Value)
@@ -726,9 +730,9 @@ namespace CALVENIA.HomeBase.ds
                             tire.WheelId = Convert.ToInt32(reader["WheelId"]);
                         if (reader["TireNumber"] != DBNull.Value)
                             tire.TireNumber = Convert.ToInt32(reader["TireNumber"]);
-                        // Same whole-number read of Size as the other three readers.
+                        // Same double read of Size as the other three readers.
                         if (reader["Size"] != DBNull.Value)
-                            tire.Size = (double)Convert.ToInt32(reader["Size"]);
+                            tire.Size = Convert.ToDouble(reader["Size"]);
                         if (reader["LifeTime"] != DBNull.Value)
                             tire.LifeTime = Convert.ToDouble(reader["LifeTime"]);
                         if (reader["Pressure"] != DBNull.Value)
@@ -954,15 +958,21 @@ namespace CALVENIA.HomeBase.ds
                         switch (dataRow.RowState)
                         {
                             case DataRowState.Added:
-                                // The new id returned by Add is not written back into the row, and
-                                // the row's state is not changed.
-                                this.Add(dataRow.WheelId, dataRow.TireNumber, dataRow.Size, dataRow.LifeTime,
+                                // The new id returned by Add is written back into the row, and
+                                // the row's changes are then accepted; a failed insert (-1) leaves
+                                // the row as it was.
+                                int newTireId = this.Add(dataRow.WheelId, dataRow.TireNumber, dataRow.Size, dataRow.LifeTime,
                                          dataRow.Pressure, dataRow.BalanceInOvality, dataRow.RimDeviation,
                                          dataRow.Manufacture, dataRow.Model, dataRow.PatternInnerMost,
                                          dataRow.PatternInner, dataRow.PatternCenter, dataRow.PatternInnerCenter,
                                          dataRow.PatternOuter, dataRow.PatternOuterMost, dataRow.Height, dataRow.Width,
                                          dataRow.AspectRatio, dataRow.RadialConstructionType, dataRow.PatternImage, 
                                          (int)dataRow.TireType, dataRow.DiagnosticIssue);
+                                if (newTireId != -1)
+                                {
+                                    dataRow.TireId = newTireId;
+                                    dataRow.AcceptChanges();
+                                }
                                 break;
                             case DataRowState.Modified:
                                 this.Update(dataRow.TireId, dataRow.WheelId, dataRow.TireNumber, dataRow.Size, dataRow.LifeTime,
