@@ -112,6 +112,7 @@ namespace CALVENIA.itrack2
 
             _limit.Min = min;
             _limit.Max = max;
+            _useAbsoluteValues = false;
         }
 
         /// <summary>
