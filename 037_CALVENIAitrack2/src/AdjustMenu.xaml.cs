@@ -422,11 +422,11 @@ namespace CALVENIA.itrack2
 					case EnumState.Live:
 						{
 							// These are marker values until the first live reply overwrites them.
-							_RightToe = -100000;
-							_LeftToe = -100000;
+							_RightToe = double.NaN;
+							_LeftToe = double.NaN;
 
-							_LeftCamber = -100000;
-							_RightCamber = -100000;
+							_LeftCamber = double.NaN;
+							_RightCamber = double.NaN;
 
 							_LeftOffset = -100000;
 							_RightOffset = -100000;
@@ -628,7 +628,7 @@ namespace CALVENIA.itrack2
 			axle.AxleNumber = measureAxle.AxleNumber;
 			axle.AxleType = measureAxle.AxleType;
 
-			if (_orderDetails.UseScalesOnVehicle)
+			if (_orderDetails.UseScalesOnVehicle && !_Trailer)
 			{
 				// Example: left offset 10, scale width 100 and right offset -112 give ((-110) -
 				// (-112)) / 2 = 1.
