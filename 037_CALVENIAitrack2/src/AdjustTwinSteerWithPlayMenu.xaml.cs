@@ -456,6 +456,7 @@ namespace CALVENIA.itrack2
 				// Restart. With a baseline of -6, a toe of -6.3 passes and -6.6 restarts.
 				if (!IsIncreasing(toe))
 				{
+					Ec.AbortRepeat();
 					_stateMachine.Fire(Trigger.Restart);
 				}
 				else
