@@ -342,10 +342,10 @@ namespace CALVENIA.itrack2
             var result = false;
             this.MovieVisible = false;
             this.ToeValue = Angle.Format(value, Math.AngleUnit.Degree, false);
-            // A reading counts as settled when |old| - |new| < 0.1. Only a failing reading
+            // A reading counts as settled when ||old| - |new|| < 0.1. Only a failing reading
             // replaces the baseline and resets the count. Example: baseline 1.30, readings 1.25,
             // 1.28, 1.31, 1.27, 1.29 give a count of 5, so the result is true.
-            if (System.Math.Abs(this._oldValue) - System.Math.Abs(value) < 0.1)
+            if (System.Math.Abs(System.Math.Abs(this._oldValue) - System.Math.Abs(value)) < 0.1)
             {
                 this._counterApprovedValue += 1;
                 if (this._counterApprovedValue > 4) result = true;
