@@ -530,11 +530,11 @@ namespace CALVENIA.itrack2
 
             ToeValue = Angle.Format(value, AngleUnit.Milimeters, false) + " mm/m";
 
-            // A reading counts toward stability when the reference magnitude exceeds the new
-            // magnitude by less than 0.1. Otherwise the counter restarts and this reading becomes
+            // A reading counts toward stability when the reference magnitude and the new
+            // magnitude differ by less than 0.1. Otherwise the counter restarts and this reading becomes
             // the new reference. The reference does not move while readings are approved. True is
             // returned on the fifth approved reading, so at least six readings are needed.
-            if (System.Math.Abs(_oldValue) - System.Math.Abs(value) < 0.1)
+            if (System.Math.Abs(System.Math.Abs(_oldValue) - System.Math.Abs(value)) < 0.1)
             {
                 _counterApprovedValue++;
 
