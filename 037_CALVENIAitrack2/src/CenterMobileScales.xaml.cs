@@ -460,9 +460,11 @@ namespace CALVENIA.itrack2
                 if (!Simulator)
                 {
                     leftToe = response.LeftToe;
-                    leftRearDistance = response.LeftFrontDistance;
+                    leftRearDistance = response.LeftRearDistance;
+                    leftFrontDistance = response.LeftFrontDistance;
                     rightToe = response.RightToe;
-                    rightRearDistance = response.RightFrontDistance;
+                    rightRearDistance = response.RightRearDistance;
+                    rightFrontDistance = response.RightFrontDistance;
                     IsNextStepEnabled = !(double.IsNaN(leftToe) ||
                                           double.IsNaN(rightToe) ||
                                           double.IsNaN(leftFrontDistance) ||
