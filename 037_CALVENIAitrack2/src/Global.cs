@@ -83,8 +83,10 @@ namespace CALVENIA.itrack2
             {
                 // Heads are stored only for indices 0 and 1.
                 if(e.Unit < CommunicationHead.Length)
+                {
                     CommunicationHead[e.Unit] = e.JBChandler;
-                JbcStatus[e.Unit].Init(e.JBChandler);
+                    JbcStatus[e.Unit].Init(e.JBChandler);
+                }
             }
 
             if (e.DistanceLaserHandler != null)
