@@ -550,7 +550,7 @@ namespace CALVENIA.itrack2
 
             // Offset
             axleWithAllValues.SetOffset(before, axle.AxlePlay, SetLimitType(axle.AxlePlay, 
-                axleCriteria.MinAxlePlay, axleCriteria.MinAxlePlay), 
+                axleCriteria.MinAxlePlay, axleCriteria.MaxAxlePlay), 
                 default(LenghtUnit));
 
             // Total toe
