@@ -289,10 +289,9 @@ namespace CALVENIA.itrack2
                             TowerAngleVisible = true;
                             return;
                         }
-                        // Dictionary.Add throws if this corner already has an entry. Activate
-                        // starts with empty dictionaries, so each corner is stored once per
-                        // activation.
-                        ToeCambers.Add(CurrentState, toe);
+                        // A repeated reading at the same corner replaces the earlier entry, so
+                        // each corner holds one entry.
+                        ToeCambers[CurrentState] = toe;
                         // The laser is requested only after the toe/camber entry is stored,
                         // because the laser branch reads ToeCambers[CurrentState].
                         _ec.Request(new[] { new RequestModelDistanceLaserMeasure() });
@@ -491,6 +490,8 @@ namespace CALVENIA.itrack2
                     _nagbox.ShowModalDialog(_nagbox.GetHandle(this));
                 });
                 // Restarting at FrontLeft requests the laser point again through the setter.
+                ToeCambers.Clear();
+                Distances.Clear();
                 CurrentState = EnumState.FrontLeft;
             }
             else
