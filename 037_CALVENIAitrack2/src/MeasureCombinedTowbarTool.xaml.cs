@@ -584,6 +584,7 @@ namespace CALVENIA.itrack2
       List<HomeBase.cs.Wheel> wLeft = null;
       List<HomeBase.cs.Wheel> wRight = null;
       int p = 0;
+      int stored = 0;
 
       List<HomeBase.cs.FrameCriteria> frames = DbHandler.Instance.GetCriteriaFrames();
       List<HomeBase.cs.Axle> axles = DbHandler.Instance.GetAxlesAndWheels(out wLeft, out wRight, isAfter, frames[0].FrameNumber);
@@ -593,25 +594,27 @@ namespace CALVENIA.itrack2
 
       foreach (var axleCriteria in _axles)
       {
-        // Wheel and axle index p skips the tool position, so axles map to positions 0..tool-1 and
-        // tool+1..end. With the tool at 2, four axles use positions 0, 1, 3 and 4.
+        // Measured position p skips the tool position, so axles map to positions 0..tool-1 and
+        // tool+1..end. With the tool at 2, four axles use positions 0, 1, 3 and 4. The stored
+        // wheel and axle lists hold one entry per axle and use index stored instead.
         if (p == _toolIndex)
           p++;
-        HomeBase.cs.Wheel wTmpLeft = wLeft.GetWheel(p);
-        HomeBase.cs.Wheel wTmpRight = wRight.GetWheel(p);
-        HomeBase.cs.Axle aTmp = axles.GetAxle(p, axleCriteria);
+        HomeBase.cs.Wheel wTmpLeft = wLeft.GetWheel(stored);
+        HomeBase.cs.Wheel wTmpRight = wRight.GetWheel(stored);
+        HomeBase.cs.Axle aTmp = axles.GetAxle(stored, axleCriteria);
 
         _calculations.CalculateLeftWheel(wTmpLeft, p, _lastAxleFrame1 - 1);
-        // A wheel with an id is an existing record and replaces the entry at p; a new one is
+        // A wheel with an id is an existing record and replaces the entry at stored; a new one is
         // appended instead.
-        if (wTmpLeft.WheelId > 0) wLeft[p] = wTmpLeft; else wLeft.Add(wTmpLeft);
+        if (wTmpLeft.WheelId > 0) wLeft[stored] = wTmpLeft; else wLeft.Add(wTmpLeft);
 
         _calculations.CalculateRightWheel(wTmpRight, p, _lastAxleFrame1 - 1);
-        if (wTmpRight.WheelId > 0) wRight[p] = wTmpRight; else wRight.Add(wTmpRight);
+        if (wTmpRight.WheelId > 0) wRight[stored] = wTmpRight; else wRight.Add(wTmpRight);
 
         _calculations.CalculateAxleAndWheels(aTmp, wTmpLeft, wTmpRight, Persistance.DbHandler.Instance.CurrentOrderDetail.SinglesidedSteerbox, DbHandler.Instance.IsRightHandDrive());
-        if (aTmp.AxleId > 0) axles[p] = aTmp; else axles.Add(aTmp);
+        if (aTmp.AxleId > 0) axles[stored] = aTmp; else axles.Add(aTmp);
         p += 1;
+        stored += 1;
 
       }
       List<HomeBase.cs.Axle> list;
