@@ -804,12 +804,12 @@ namespace CALVENIA.itrack2
                 // Half the front-to-rear change of the summed offsets per unit of axle span.
                 // Example: front offsets 2 and 4, rear offsets 1 and 1, span 3.0 gives (-6 - -2) /
                 // 3 / 2 = -0.667.
-                alignAxle = (frontOffsetSum - rearOffsetSum) / axleSpan / 2.0;
+                alignAxle = axleSpan != 0.0 ? (frontOffsetSum - rearOffsetSum) / axleSpan / 2.0 : 0.0;
 
 
                 rearOffsetSum = -1.0 * (double)(leftAfterList[_axles.Count - 1].Offset + rightAfterList[_axles.Count - 1].Offset);
                 frontOffsetSum = -1.0 * (double)(leftAfterList[0].Offset + rightAfterList[0].Offset);
-                alignAxleAfterRoll = (frontOffsetSum - rearOffsetSum) / axleSpan / 2.0;
+                alignAxleAfterRoll = axleSpan != 0.0 ? (frontOffsetSum - rearOffsetSum) / axleSpan / 2.0 : 0.0;
 
 
                 if (_orderDetail.UseCentreLineTool)
