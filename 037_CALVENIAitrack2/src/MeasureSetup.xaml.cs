@@ -858,6 +858,7 @@ namespace CALVENIA.itrack2
             EnableUseCentreLineTool = false;
             EnableMobileScales = false;
             UseCentreLineTool = false;
+            EnableScalesOnVehicle = HasFixedOrMobileScales() || !Equipment.FrameScales;
           }
 
           if (UseCentreLineTool)
