@@ -595,6 +595,7 @@ namespace CALVENIA.itrack2.Menus
             set
             {
                 _distanceText = value;
+                OnPropertyChanged("DistanceText");
             }
         }
 
@@ -737,7 +738,7 @@ namespace CALVENIA.itrack2.Menus
             .OnEntry(() => InitSelectSensor());
 
             _stateMachine.Configure(States.FLRSelected).Permit(Trigger.Idle, States.Idle)
-                    .PermitIf(_buttonTrigger, States.FLRSetup)
+                    .PermitIf(_buttonTrigger, States.FLRSetup, _ => AreCurrentStepValuesValid)
             .OnEntry(() => InitFLRSelected());
 
             _stateMachine.Configure(States.FLRSetup).Permit(Trigger.Idle, States.Idle)
