@@ -167,12 +167,18 @@ namespace CALVENIA.itrack2.Menus
                 foreach (Axle axle in axles)
                 {
                     // Placeholder axles from UpdateAxleList never set AxleId, so it stays 0 and
-                    // they get an all-NaN wheel. A measured axle with no wheel for its AxleId gets
-                    // null from FirstOrDefault.
+                    // they get an all-NaN wheel. A measured axle with no wheel for its AxleId also
+                    // gets an all-NaN wheel.
                     if (axle.AxleId > 0)
                     {
                         Wheel wheel = wheels.Where(y => y.AxleId == axle.AxleId).FirstOrDefault();
-                        WheelList.Add(wheel);
+                        WheelList.Add(wheel ?? new Wheel
+                        {
+                            Toe = double.NaN,
+                            Caster = double.NaN,
+                            Camber = double.NaN,
+                            ToeCentrePoint = double.NaN
+                        });
                     }
                     else
                     {
