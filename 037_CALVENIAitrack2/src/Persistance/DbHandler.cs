@@ -330,16 +330,8 @@ namespace CALVENIA.itrack2.Persistance
             if (_pluginHost.CurrentOrderDetailId > 0 && (_pluginHost is not null))
             {
 
-                //Try GetFrames from last search.
-                if ((_cashedFrame is not null) && (axle is not null))
-                {
-                    if (_cashedFrame.FrameNumber == _pluginHost.DataLayer.CurrentFrameNumber
-                        && axle.AxleNumber == _pluginHost.DataLayer.CurrentAxleNumber
-                        && _cashedFrame.Adjustment == (isAfter ? 1 : 0)
-                    )
-                        return _cashedAxle;
-                }
-
+                // The axle is read again on every call: a cached one can be stale after a save or
+                // belong to another selection.
                 _cashedFrame = FindFrame(GetFrames(isAfter), _pluginHost.DataLayer.CurrentFrameNumber);
                 if (_cashedFrame is not null)
                 {
