@@ -404,7 +404,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
 
         public bool IsFLC
         {
-            get => (bool)GetValue(IsFLCProperty);
+            get => (bool?)GetValue(IsFLCProperty) ?? false;
             set => SetValue(IsFLCProperty, value);
         }
 
