@@ -430,7 +430,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
 
         public bool IsFLC
         {
-            get { return (bool)GetValue(IsFLCProperty); }
+            get { return (bool?)GetValue(IsFLCProperty) ?? false; }
             set { SetValue(IsFLCProperty, value); }
         }
 
