@@ -169,7 +169,7 @@ namespace CALVENIA.itrack2.ResourcePlayers
                 control.Dispatcher.Invoke(() =>
                 {
                     control.HtmlContainer.ExecuteJavaScriptFunction("setValue", new object[] { "frontcenter", text});
-                    control.HtmlContainer.ExecuteJavaScriptFunction("setValue", new object[] { "frontcenter", text});
+                    control.HtmlContainer.ExecuteJavaScriptFunction("setValue", new object[] { "rearcenter", text});
                 });
             }
         }
