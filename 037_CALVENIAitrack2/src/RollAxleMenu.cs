@@ -305,6 +305,11 @@ namespace CALVENIA.itrack2
                             {
                                 Abort();
                             }
+                            else
+                            {
+                                _headsNotAlignedDlg = new dialogs.HeadsNotAligned();
+                                Ec.Request(new RequestModelDistanceBoth());
+                            }
                         }
                     });
                 }
@@ -407,7 +412,15 @@ namespace CALVENIA.itrack2
         private void InitDone()
         {
             Ec.Request(new RequestModelPowerOff(MeasureControl.EcSide.Both));
-            SaveData();
+            try
+            {
+                SaveData();
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine("Something Went wrong in SaveData: " + ex.Message);
+                this.Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
+            }
             RollScene         = ResourcePlayers.RollHtmlContainer.SceneEnum.None;
             LeaveMenu();
         }
