@@ -140,6 +140,7 @@ namespace CALVENIA.itrack2
         Stateless.StateMachine<States, Trigger>.TriggerWithParameters<ButtonMessageModel> _buttonTrigger;
         double _leftFrontDistance = double.NaN;
         double _rightFrontDistance = double.NaN;
+        bool _leavingMenu;
 
         ExtendedDemoSimulator _demoSimulator;
         const double _camberLimit = 10;
@@ -289,6 +290,7 @@ namespace CALVENIA.itrack2
             // A new simulator is created on each run so it picks up the current event control.
             // Every later Init method calls it, so Setup must come first.
             _demoSimulator = new ExtendedDemoSimulator(_ec);
+            _leavingMenu = false;
         }
 
         void InitAlignMeasureHeads()
@@ -306,7 +308,7 @@ namespace CALVENIA.itrack2
                 {
                     _stateMachine.Fire(Trigger.NextState);
                 }
-                else
+                else if (!_leavingMenu)
                     InitAlignMeasureHeads();
             }
         }
@@ -871,6 +873,7 @@ namespace CALVENIA.itrack2
                         headsNotAlignedDialog.NotOnSameAxle();
                         if (headsNotAlignedDialog.ShowDialog() == false)
                         {
+                            _leavingMenu = true;
                             LeaveMenu();
                         }
                         headsNotAlignedDialog.Close();
@@ -880,7 +883,7 @@ namespace CALVENIA.itrack2
 
             // The operator is asked only when both heads differ from the wheels' stored front
             // distances. Confirming the dialog makes the check pass.
-            if (System.Math.Abs(_rightFrontDistance - _rightWheel.FrontDistance) > _distanceTolerance && System.Math.Abs(_leftFrontDistance - _leftWheel.FrontDistance) > _distanceTolerance && !_demoSimulator.Active)
+            if (status && System.Math.Abs(_rightFrontDistance - _rightWheel.FrontDistance) > _distanceTolerance && System.Math.Abs(_leftFrontDistance - _leftWheel.FrontDistance) > _distanceTolerance && !_demoSimulator.Active)
             {
                 this.Dispatcher.Invoke(() =>
                 {
@@ -890,6 +893,7 @@ namespace CALVENIA.itrack2
                         if (headsNotSelectedAxle.ShowDialog() == false)
                         {
                             headsNotSelectedAxle.Close();
+                            _leavingMenu = true;
                             LeaveMenu();
                         }
                         else
@@ -900,7 +904,7 @@ namespace CALVENIA.itrack2
                     }
                 });
             }
-            return status;
+            return status && !_leavingMenu;
         }
 
         private void MeasureMenu_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
