@@ -301,6 +301,10 @@ namespace CALVENIA.itrack2
                 {
                     _stateMachine.Fire(Trigger.NextState);
                 }
+                else
+                {
+                    Ec.Request(new MeasureControl.RequestModels.RequestModelBase[] { new MeasureControl.RequestModels.RequestModelDistanceBoth() });
+                }
             }
 
         }
