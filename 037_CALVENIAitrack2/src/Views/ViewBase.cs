@@ -209,7 +209,7 @@ public class ViewBase : Control
 			{
 				MeasuremodeContent = new MeasurementModeControl();
 				// Notify when Measure_Mode has changed.
-				var dpd = DependencyPropertyDescriptor.FromProperty(MeasurementModeControl.MeasureModeProperty, typeof(ViewBase));
+				var dpd = DependencyPropertyDescriptor.FromProperty(MeasurementModeControl.MeasureModeProperty, typeof(MeasurementModeControl));
 				// Subscribed only when the marker is created, so repeated show calls never attach
 				// MeasureModeEvent twice.
 				dpd.AddValueChanged(MeasuremodeContent, MeasureModeEvent);
