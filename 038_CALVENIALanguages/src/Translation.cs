@@ -113,7 +113,7 @@ namespace CALVENIA.Languages
 
         private bool TryParseTranslations(XmlDocument doc)
         {
-            // Items are appended, never cleared, so a failed parse that stopped partway leaves its
+            // Items are appended and cleared only when a new culture is loaded, so a failed parse that stopped partway leaves its
             // earlier items in the list, and a later fallback file adds to them.
             Translations = Translations ?? new List<TranslationItem>();
 
@@ -150,6 +150,7 @@ namespace CALVENIA.Languages
                 return;
 
             CurrentCulture = cultureName;
+            Translations?.Clear();
 
             // Plain "sr" is loaded from the "sr-Latn" file; if that is missing the fallback cuts
             // it back to "sr".
