@@ -86,10 +86,10 @@ namespace CALVENIA.TireManagment
                 // Repeating the same level does not reload the image.
                 if (_level != value)
                 {
-                    var uri = new Uri(GetBatteryImageFromBatteryLevel(value), UriKind.Relative);
+                    var path = GetBatteryImageFromBatteryLevel(value);
                     try
                     {
-                        this.Dispatcher.Invoke(() => ImageSrc = new System.Windows.Media.Imaging.BitmapImage(uri));
+                        this.Dispatcher.Invoke(() => ImageSrc = path.Length == 0 ? null : new System.Windows.Media.Imaging.BitmapImage(new Uri(path, UriKind.Relative)));
                     }
                     catch (System.IO.FileNotFoundException) { }
                     _level = value;
