@@ -44,10 +44,15 @@ namespace CALVENIA.TireManagment
             if ((bool)e.NewValue == true)
             {
                 _treadReaderService = Global.ThreadRaderService;
+                _treadReaderService.BatteryResponse -= ThreadRaderService_BatteryResponse;
                 _treadReaderService.BatteryResponse += ThreadRaderService_BatteryResponse;
+                _treadReaderService.ScanReady -= _treadReaderService_ScanReady;
                 _treadReaderService.ScanReady += _treadReaderService_ScanReady;
+                _treadReaderService.ConnectionStatus -= TreadReaderService_ConnectionStatus;
                 _treadReaderService.ConnectionStatus += TreadReaderService_ConnectionStatus;
+                _treadReaderService.SelectedUnitChanged -= _treadReaderService_SelectedUnitChanged;
                 _treadReaderService.SelectedUnitChanged += _treadReaderService_SelectedUnitChanged;
+                _timer.Elapsed -= Timer_Elapsed;
                 _timer.Elapsed += Timer_Elapsed;
                 _timer.Start();
                 // Scan status is read first so that _batteryInhibit is current before
