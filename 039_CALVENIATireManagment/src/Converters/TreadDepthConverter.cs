@@ -18,7 +18,7 @@ namespace CALVENIA.TireManagment.Converters
         {
 			// Anything that does not parse as an invariant-culture number displays as an empty
 			// field.
-			if (double.TryParse(value.ToString(),NumberStyles.Any, CultureInfo.InvariantCulture, out double rawVal))
+			if (double.TryParse(System.Convert.ToString(value, CultureInfo.InvariantCulture),NumberStyles.Any, CultureInfo.InvariantCulture, out double rawVal))
 			{
 
 				if (rawVal == -100000)
