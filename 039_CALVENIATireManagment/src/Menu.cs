@@ -707,8 +707,11 @@ namespace CALVENIA.TireManagment
 
 			this.Dispatcher.Invoke(() =>
 			{
-				// Every result replaces the held result, even when it is not a success.
-				_tempScanResult = new ScanResultModel();
+				// Only a successful result replaces the held result.
+				if (e.Result == ScanResult.Success)
+				{
+					_tempScanResult = new ScanResultModel();
+				}
 				this.TRControl.SetImageVisibility(e.Result);
 				SetTileVisibility(e.Result);
 				switch (e.Result)
@@ -1082,7 +1085,7 @@ namespace CALVENIA.TireManagment
 
 			var instruction = TireFlowSequencerInstructions.ElementAt(currentIndex + 1);
 			// Switches the axle view only when the next tire is on another axle or frame.
-			if (this.CurrentInstruction.AxleNumber != instruction.AxleNumber || this.CurrentInstruction.FrameNumber != instruction.FrameNumber)
+			if (this.CurrentInstruction == null || this.CurrentInstruction.AxleNumber != instruction.AxleNumber || this.CurrentInstruction.FrameNumber != instruction.FrameNumber)
 			{
 				SetNewAxleAccordingToFrameAndAxle(instruction.FrameNumber, instruction.AxleNumber);
 			}
@@ -1314,9 +1317,9 @@ namespace CALVENIA.TireManagment
 								case EnumState.ReceivedValues:
 									this.Dispatcher.Invoke(() =>
 									{
-										// Needs CurrentInstruction to be set, because its
-										// TireAction decides the side passed to the save.
-										this._tireInfoModel.SaveScanResult(this._tempScanResult, _insideOut, IsLeft(this.CurrentInstruction.TireAction));
+										// The side passed to the save is the one read when
+										// the scan started.
+										this._tireInfoModel.SaveScanResult(this._tempScanResult, _insideOut, this._rightSide == false);
 									});
 
 									this.SimulateScanButtonClick(3);
