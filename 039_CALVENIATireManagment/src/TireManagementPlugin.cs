@@ -481,8 +481,7 @@ namespace CALVENIA.TireManagment
                 foreach (var frameCriteria in frameCriterias)
                 {
                     var axleCriterias = _pluginHost.DataLayer.AxlesCriteria.FindByFrame(frameCriteria.FrameCriteriaId);
-                    // Frame views are appended in criteria order. The lookups by FrameNumber - 1
-                    // below rely on entry N - 1 holding frame number N.
+                    // Frame views are appended in criteria order.
                     frameViewList.Add(new FrameViewModel(){FrameNumber = frameCriteria.FrameNumber});
 
                     foreach (var axleCriteria in axleCriterias)
@@ -511,14 +510,17 @@ namespace CALVENIA.TireManagment
                         }
                     }
                     if (currentFrameView == null)
-                        frameViewList.Add(new FrameViewModel());
+                    {
+                        currentFrameView = new FrameViewModel(){FrameNumber = frame.FrameNumber, FrameId = frame.FrameId};
+                        frameViewList.Add(currentFrameView);
+                    }
 
                     foreach (var axle in axles)
                     {
                         TireOverview newtireOverviewModel = null;
                         if (frameViewList.Count > 0)
                         {
-                            foreach (var item in frameViewList[frame.FrameNumber - 1].TireOverviewList)
+                            foreach (var item in currentFrameView.TireOverviewList)
                             {
                                 if (axle.AxleNumber == item.AxleNumber)
                                     newtireOverviewModel = item;
@@ -543,6 +545,8 @@ namespace CALVENIA.TireManagment
 
                         if (newtireOverviewModel == null)
                         {
+                            newtireOverviewModel = new TireOverview(LoadCriteria(axle.AxleType, orderDetail.TireDesignation), CheckAxleTypeDoubleMounted(axle.AxleType),
+                                axle.AxleNumber, (AxleTypes)axle.AxleType, axle.AxleId, axle.Driven);
                             currentFrameView .AddTireOverviewModel(new TireOverview(LoadTires(newtireOverviewModel), CheckAxleTypeDoubleMounted(axle.AxleType),
                                 axle.AxleNumber, (AxleTypes)axle.AxleType, axle.AxleId, axle.Driven));
                         }
