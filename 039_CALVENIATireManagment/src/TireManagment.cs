@@ -234,19 +234,26 @@ namespace CALVENIA.TireManagment
 
                     PopulateCriteriaObjects();
 
-                    SetLastFrameAndAxle();
+                    if (pluginHost.CurrentOrderDetailId > 0)
+                    {
+                        SetLastFrameAndAxle();
 
-                    LoadAxles();
+                        LoadAxles();
+                    }
 
                     axleNumber = dataLayer.CurrentAxleNumber;
                     frameNumber = dataLayer.CurrentFrameNumber;
                     // Populates Combobox
                     comboBoxRadial.DataSource = Enum.GetValues(typeof(RadialConstructionTypes));
-                    SwitchControlsVisibility();
-                    SetGeneralTireData();
-                    SetCommonTireData();
+                    if (pluginHost.CurrentOrderDetailId > 0)
+                    {
+                        SwitchControlsVisibility();
+                        SetGeneralTireData();
+                        SetCommonTireData();
+                    }
                     
-                    SetClickableRectangles();
+                    if (pluginHost.CurrentOrderDetailId > 0)
+                        SetClickableRectangles();
 
                     SetLanguage();
 
@@ -266,7 +273,10 @@ namespace CALVENIA.TireManagment
                     {
                         if (MessageBox.Show(pluginHost.MainWindow, "Changes have been made, do you wish to save before continuing?", "Warning", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            SaveTire();
+                            if (!SaveTire())
+                            {
+                                MessageBox.Show(pluginHost.MainWindow, "The changes could not be saved because a field does not hold a valid number.", "Warning");
+                            }
                         }
                     }
                     //Removes the event when this is nolonger the active pluginclient
@@ -2464,7 +2474,14 @@ namespace CALVENIA.TireManagment
                         dataLayer.Tires.Update(leftTires[0].TireId, leftWheelId, currentTireData.TireLeftOuter.TireNumber, currentTireData.TireLeftOuter.Size, currentTireData.TireLeftOuter.LifeTime, currentTireData.TireLeftOuter.Pressure, currentTireData.TireLeftOuter.BalanceInOvality, currentTireData.TireLeftOuter.RimDeviation, currentTireData.TireLeftOuter.Manufacture, currentTireData.TireLeftOuter.Model, currentTireData.TireLeftOuter.PatternInner, currentTireData.TireLeftOuter.PatternCenter, currentTireData.TireLeftOuter.PatternOuter, noValue, currentTireData.TireLeftOuter.Width, currentTireData.TireLeftOuter.AspectRatio, currentTireData.TireLeftOuter.RadialConstructionType);
                         if (axleCriteria.AxleType == 2 || axleCriteria.AxleType == 8)
                         {
-                            dataLayer.Tires.Update(leftTires[1].TireId, leftWheelId, currentTireData.TireLeftInner.TireNumber, currentTireData.TireLeftInner.Size, currentTireData.TireLeftInner.LifeTime, currentTireData.TireLeftInner.Pressure, currentTireData.TireLeftInner.BalanceInOvality, currentTireData.TireLeftInner.RimDeviation, currentTireData.TireLeftInner.Manufacture, currentTireData.TireLeftInner.Model, currentTireData.TireLeftInner.PatternInner, currentTireData.TireLeftInner.PatternCenter, currentTireData.TireLeftInner.PatternOuter, noValue, currentTireData.TireLeftInner.Width, currentTireData.TireLeftInner.AspectRatio, currentTireData.TireLeftInner.RadialConstructionType);
+                            if (leftTires.Length > 1)
+                            {
+                                dataLayer.Tires.Update(leftTires[1].TireId, leftWheelId, currentTireData.TireLeftInner.TireNumber, currentTireData.TireLeftInner.Size, currentTireData.TireLeftInner.LifeTime, currentTireData.TireLeftInner.Pressure, currentTireData.TireLeftInner.BalanceInOvality, currentTireData.TireLeftInner.RimDeviation, currentTireData.TireLeftInner.Manufacture, currentTireData.TireLeftInner.Model, currentTireData.TireLeftInner.PatternInner, currentTireData.TireLeftInner.PatternCenter, currentTireData.TireLeftInner.PatternOuter, noValue, currentTireData.TireLeftInner.Width, currentTireData.TireLeftInner.AspectRatio, currentTireData.TireLeftInner.RadialConstructionType);
+                            }
+                            else
+                            {
+                                dataLayer.Tires.Add(leftWheelId, currentTireData.TireLeftInner.TireNumber, currentTireData.TireLeftInner.Size, currentTireData.TireLeftInner.LifeTime, currentTireData.TireLeftInner.Pressure, currentTireData.TireLeftInner.BalanceInOvality, currentTireData.TireLeftInner.RimDeviation, currentTireData.TireLeftInner.Manufacture, currentTireData.TireLeftInner.Model, currentTireData.TireLeftInner.PatternInner, currentTireData.TireLeftInner.PatternCenter, currentTireData.TireLeftInner.PatternOuter, noValue, currentTireData.TireLeftInner.Width, currentTireData.TireLeftInner.AspectRatio, currentTireData.TireLeftInner.RadialConstructionType);
+                            }
                         }
                     }
                     else
@@ -2476,7 +2493,14 @@ namespace CALVENIA.TireManagment
                         dataLayer.Tires.Update(rightTires[0].TireId, rightWheelId, currentTireData.TireRightOuter.TireNumber, currentTireData.TireRightOuter.Size, currentTireData.TireRightOuter.LifeTime, currentTireData.TireRightOuter.Pressure, currentTireData.TireRightOuter.BalanceInOvality, currentTireData.TireRightOuter.RimDeviation, currentTireData.TireRightOuter.Manufacture, currentTireData.TireRightOuter.Model, currentTireData.TireRightOuter.PatternInner, currentTireData.TireRightOuter.PatternCenter, currentTireData.TireRightOuter.PatternOuter, noValue, currentTireData.TireRightOuter.Width, currentTireData.TireRightOuter.AspectRatio, currentTireData.TireRightOuter.RadialConstructionType);
                         if (axleCriteria.AxleType == 2 || axleCriteria.AxleType == 8)
                         {
-                            dataLayer.Tires.Update(rightTires[1].TireId, rightWheelId, currentTireData.TireRightInner.TireNumber, currentTireData.TireRightInner.Size, currentTireData.TireRightInner.LifeTime, currentTireData.TireRightInner.Pressure, currentTireData.TireRightInner.BalanceInOvality, currentTireData.TireRightInner.RimDeviation, currentTireData.TireRightInner.Manufacture, currentTireData.TireRightInner.Model, currentTireData.TireRightInner.PatternInner, currentTireData.TireRightInner.PatternCenter, currentTireData.TireRightInner.PatternOuter, noValue, currentTireData.TireRightInner.Width, currentTireData.TireRightInner.AspectRatio, currentTireData.TireRightInner.RadialConstructionType);
+                            if (rightTires.Length > 1)
+                            {
+                                dataLayer.Tires.Update(rightTires[1].TireId, rightWheelId, currentTireData.TireRightInner.TireNumber, currentTireData.TireRightInner.Size, currentTireData.TireRightInner.LifeTime, currentTireData.TireRightInner.Pressure, currentTireData.TireRightInner.BalanceInOvality, currentTireData.TireRightInner.RimDeviation, currentTireData.TireRightInner.Manufacture, currentTireData.TireRightInner.Model, currentTireData.TireRightInner.PatternInner, currentTireData.TireRightInner.PatternCenter, currentTireData.TireRightInner.PatternOuter, noValue, currentTireData.TireRightInner.Width, currentTireData.TireRightInner.AspectRatio, currentTireData.TireRightInner.RadialConstructionType);
+                            }
+                            else
+                            {
+                                dataLayer.Tires.Add(rightWheelId, currentTireData.TireRightInner.TireNumber, currentTireData.TireRightInner.Size, currentTireData.TireRightInner.LifeTime, currentTireData.TireRightInner.Pressure, currentTireData.TireRightInner.BalanceInOvality, currentTireData.TireRightInner.RimDeviation, currentTireData.TireRightInner.Manufacture, currentTireData.TireRightInner.Model, currentTireData.TireRightInner.PatternInner, currentTireData.TireRightInner.PatternCenter, currentTireData.TireRightInner.PatternOuter, noValue, currentTireData.TireRightInner.Width, currentTireData.TireRightInner.AspectRatio, currentTireData.TireRightInner.RadialConstructionType);
+                            }
                         }
                     }
                     else
@@ -2557,19 +2581,44 @@ namespace CALVENIA.TireManagment
         {
             if (frameId == 0)
             {
+                measuredFrames = dataLayer.Frames.FindFrames(orderDetail.OrderDetailId, 0);
                 int i = 1;
                 foreach (FrameCriteria f in frameCriterias)
                 {
-                    dataLayer.Frames.Add(this.Host.CurrentOrderDetailId, 0, i, 0, noValue, 0, 0, noValue, 0, 0, 0, 0, 0, 0, false, false);
-                    dataLayer.Frames.Add(this.Host.CurrentOrderDetailId, 1, i, 0, noValue, 0, 0, noValue, 0, 0, 0, 0, 0, 0, false, false);
+                    if (FindFrameId(measuredFrames, i) == 0)
+                    {
+                        dataLayer.Frames.Add(this.Host.CurrentOrderDetailId, 0, i, 0, noValue, 0, 0, noValue, 0, 0, 0, 0, 0, 0, false, false);
+                        dataLayer.Frames.Add(this.Host.CurrentOrderDetailId, 1, i, 0, noValue, 0, 0, noValue, 0, 0, 0, 0, 0, 0, false, false);
+                    }
                     i++;
                 }
 
                 measuredFrames = dataLayer.Frames.FindFrames(orderDetail.OrderDetailId, 0);
+                if (FindFrameId(measuredFrames, frameNumber) == 0)
+                {
+                    dataLayer.Frames.Add(this.Host.CurrentOrderDetailId, 0, frameNumber, 0, noValue, 0, 0, noValue, 0, 0, 0, 0, 0, 0, false, false);
+                    dataLayer.Frames.Add(this.Host.CurrentOrderDetailId, 1, frameNumber, 0, noValue, 0, 0, noValue, 0, 0, 0, 0, 0, 0, false, false);
+                    measuredFrames = dataLayer.Frames.FindFrames(orderDetail.OrderDetailId, 0);
+                }
                 adjustedFrames = dataLayer.Frames.FindFrames(orderDetail.OrderDetailId, 1);
-                frameId = measuredFrames[frameNumber-1].FrameId;
-                adjustFrameId = adjustedFrames[frameNumber-1].FrameId;
+                frameId = FindFrameId(measuredFrames, frameNumber);
+                adjustFrameId = FindFrameId(adjustedFrames, frameNumber);
             }
+        }
+
+        /// <summary>
+        /// Returns the id of the frame with the given number, or 0 if there is none
+        /// </summary>
+        private int FindFrameId(Frame[] frames, int number)
+        {
+            foreach (Frame f in frames)
+            {
+                if (f.FrameNumber == number)
+                {
+                    return f.FrameId;
+                }
+            }
+            return 0;
         }
 
         /// <summary>
