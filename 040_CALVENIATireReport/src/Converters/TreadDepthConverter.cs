@@ -73,9 +73,10 @@ int denominator = 1;
 string[] txt = strValue.Split('/');
 if (txt.Length == 2)
 {
-if (int.TryParse(txt[0], out numerator) && int.TryParse(txt[1], out denominator))
+if (!int.TryParse(txt[0], out numerator) || !int.TryParse(txt[1], out denominator) || denominator == 0)
 {
-
+numerator = 0;
+denominator = 1;
 }
 }
 else if (int.TryParse(strValue, out numerator))
