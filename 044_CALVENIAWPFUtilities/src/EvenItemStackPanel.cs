@@ -33,11 +33,15 @@ namespace CALVENIA.WPFUtilities
 						// Each child gets an equal slice, e.g. 300 wide with 3 children gives 100
 						// each. The reported height is the last child's, not the largest.
 						s.Width = constraint.Width / this.InternalChildren.Count;
+						double widest = 0;
 						foreach ( UIElement child in this.InternalChildren )
 						{
 							child.Measure(new Size(s.Width,System.Double.IsPositiveInfinity(constraint.Height) ? System.Double.PositiveInfinity : constraint.Height));
 							s.Height = child.DesiredSize.Height;
+							widest = System.Math.Max(widest,child.DesiredSize.Width);
 						}
+						if ( System.Double.IsPositiveInfinity(s.Width) )
+							s.Width = widest * this.InternalChildren.Count;
 					}
 				}
 				if ( this.Orientation == Orientation.Vertical )
@@ -45,11 +49,15 @@ namespace CALVENIA.WPFUtilities
 					if ( this.InternalChildren.Count > 0 )
 					{
 						s.Height = constraint.Height / this.InternalChildren.Count;
+						double tallest = 0;
 						foreach ( UIElement child in this.InternalChildren )
 						{
 							child.Measure(new Size(System.Double.IsPositiveInfinity(constraint.Width) ? System.Double.PositiveInfinity : constraint.Width,s.Height));
 							s.Width = child.DesiredSize.Width;
+							tallest = System.Math.Max(tallest,child.DesiredSize.Height);
 						}
+						if ( System.Double.IsPositiveInfinity(s.Height) )
+							s.Height = tallest * this.InternalChildren.Count;
 					}
 				}
 			}
