@@ -231,15 +231,21 @@ namespace CALVENIA.WPFUtilities.HtmlContainer
             if (!string.IsNullOrWhiteSpace(PostRenderScript))
             {
                 var response = await BrowserEvaluateScriptWithRetryAsync(PostRenderScript, TimeSpan.FromSeconds(10), true);
-                if (!response.Success)
+                if (response == null || !response.Success)
+                {
+                    PostRenderScriptExecuting = false;
                     return;
+                }
             }
 
             if (!string.IsNullOrWhiteSpace(_postRenderExtraScript))
             {
                 var response = await BrowserEvaluateScriptWithRetryAsync(_postRenderExtraScript, TimeSpan.FromSeconds(10), true);
-                if (!response.Success)
+                if (response == null || !response.Success)
+                {
+                    PostRenderScriptExecuting = false;
                     return;
+                }
 
                 // The queue is cleared only after it succeeds, so a failed run keeps the queued
                 // calls for the next run.
