@@ -96,7 +96,7 @@ namespace CALVENIA.WPFUtilities
         }
 
         /// <summary>
-        /// Runs from the Value change callback, so the SetValue calls here re-enter it once with
+        /// Runs from the Value change callback, so the SetCurrentValue calls here re-enter it once with
         /// the clamped value. The second pass is a no-op, and setting an equal value raises no
         /// further change. NaN fails both comparisons and is stored unchanged. Example: MaxValue 10
         /// and a new value of 12 gives 10; a new value of -1 gives 0.
@@ -105,15 +105,15 @@ namespace CALVENIA.WPFUtilities
         {
             if (newValue > MaxValue)
             {
-                SetValue(ValueProperty, MaxValue);
+                SetCurrentValue(ValueProperty, MaxValue);
             }
             else if (newValue < 0)
             {
-                SetValue(ValueProperty, 0.0);
+                SetCurrentValue(ValueProperty, 0.0);
             }
             else
             {
-                SetValue(ValueProperty, newValue);
+                SetCurrentValue(ValueProperty, newValue);
             }
         }
 
