@@ -37,13 +37,13 @@ namespace CALVENIA.WPFUtilities
             // A comma is treated as the decimal point, so "3,5" and "3.5" both give 3.5; a null
             // value throws here.
             var textValue = ((string)value).Replace(',', '.');
-            if (double.TryParse(textValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out double numericValue))
+            if (double.TryParse(textValue, NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign | NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite, CultureInfo.InvariantCulture, out double numericValue))
             {
                 return numericValue;
             }
             else
             {
-                // Text that does not parse, including a sign, exponent or thousands separator,
+                // Text that does not parse, including an exponent or thousands separator,
                 // becomes 0.0 instead of a validation error.
                 return 0.0;
             }
