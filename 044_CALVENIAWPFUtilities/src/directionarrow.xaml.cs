@@ -16,6 +16,7 @@ namespace CALVENIA.WPFUtilities
 
         public DirectionArrow(double width, double height)
         {
+            InitializeComponent();
 
             // Arrow points left, 400 wide and 75 high; width and height are not applied to these
             // points.
