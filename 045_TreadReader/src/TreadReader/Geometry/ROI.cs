@@ -88,16 +88,16 @@ namespace TreadReader.Geometry
 
             index = start + 1;
 
-            // The loop goes on while rois is at most maxRois, so up to maxRois + 1 regions can be
+            // The loop goes on while rois is below maxRois, so at most maxRois regions can be
             // added.
-            while (maxRois >= rois && maxIndex > index)
+            while (maxRois > rois && maxIndex > index)
             {
                 endBlack = _Black(src, index, maxIndex);
                 // Past the last white run, no dark sample ends it, so the run is closed at the
-                // current index.
+                // end of the scanned range.
                 if (endBlack < 0)
                     if (IsWhite(src[index - 1]))
-                        endBlack = index;
+                        endBlack = maxIndex;
 
                 index = endBlack + 1;
 
@@ -157,12 +157,12 @@ namespace TreadReader.Geometry
 
             index = start + 1;
 
-            while (maxRois >= rois && maxIndex > index)
+            while (maxRois > rois && maxIndex > index)
             {
                 endBlack = _Black(src, index, maxIndex);
                 if (endBlack < 0)
                     if (IsWhite(src[index - 1]))
-                        endBlack = index;
+                        endBlack = maxIndex;
 
                 index = endBlack + 1;
 
