@@ -145,15 +145,14 @@ namespace TreadReader.TyreAnalysis
                         int indx_left = j - 1;
                         int indx_right = j + 1;
 
-                        // The left search only stops on an unmarked cell or column 0, so a tag
-                        // starting at column 0 reads index -1 and throws.
-                        while (MaskData.data[i][indx_left] > 0)
+                        // The left search only stops on an unmarked cell or column 0.
+                        while (indx_left >= 0 && MaskData.data[i][indx_left] > 0)
                         {
                             if ((indx_left = indx_left - 1) <= 0)
                                 break;
                         }
 
-                        while (MaskData.data[i][indx_right] > 0)
+                        while (indx_right < MaskData.cols && MaskData.data[i][indx_right] > 0)
                         {
                             if ((indx_right = indx_right + 1) >= MaskData.cols)
                                 break;
@@ -286,7 +285,7 @@ namespace TreadReader.TyreAnalysis
                     }
 
                     /// go down column
-                    int lastRow = DepthsData.rows - i - 1;
+                    int lastRow = DepthsData.rows - 1;
                     for (int k = (i + 1); k < lastRow; k++)
                     {
                         var valDiff = valMM - MillimiterData.data[k][j];
@@ -299,7 +298,7 @@ namespace TreadReader.TyreAnalysis
                     /// go right along the row
                     int maxCount = MAX_DEPTHS_PER_TREAD;
                     int goOverCount = 0;
-                    lstLimit = DepthsData.cols - j - 1;
+                    lstLimit = DepthsData.cols - 1;
 
                     for (int k = (j + 1); k < lstLimit; k++, goOverCount++)
                     {
@@ -327,10 +326,10 @@ namespace TreadReader.TyreAnalysis
                         }
                     }
                 }
-
-                // set the new mask data as the mask matrix
-                MaskData = nMatDepthData;
             }
+
+            // set the new mask data as the mask matrix
+            MaskData = nMatDepthData;
         }
     }
 }
