@@ -430,8 +430,8 @@ namespace TreadReader.TyreAnalysis
             DepthsList = new List<TreadDepth>();
             for (int i = 0; i < numRegions; i++)
             {
-                // A region with no qualifying cells divides zero by zero and gets NaN.
-                DepthsList.Add(new TreadDepth(countRegionDepths2[i] / numRegionPixels2[i], widthRegions, 0, 0));
+                // A region with no qualifying cells gets a depth of zero.
+                DepthsList.Add(new TreadDepth(numRegionPixels2[i] > 0 ? countRegionDepths2[i] / numRegionPixels2[i] : 0, widthRegions, 0, 0));
             }
 
             // Each post step is tried on its own, so one failing does not stop the rest.
@@ -564,7 +564,7 @@ namespace TreadReader.TyreAnalysis
                         if (chunkIter == 0)
                             newRoiLeft = lastTestedNorvedex;
                         else
-                            newRoiRight = roi.Right - lastTestedNorvedex;
+                            newRoiRight = mmData.cols - 1 - lastTestedNorvedex;
                         firstGreaterThanSlope = true;
                     }
                 }
