@@ -814,7 +814,14 @@ namespace TreadReader.TyreAnalysis
 
         public void LoadRawFile ( string path )
         {
-            LoadRawFile(File.ReadAllBytes(path));
+            var loaded = LoadRawFile(File.ReadAllBytes(path));
+            MillimiterData = loaded.MillimiterData;
+            MaskData = loaded.MaskData;
+            DepthsList = loaded.DepthsList;
+            _all_d_fw = loaded._all_d_fw;
+            hasScanSpeedInfo = loaded.hasScanSpeedInfo;
+            slowScanSpeed = loaded.slowScanSpeed;
+            averageScanSpeed = loaded.averageScanSpeed;
         }
 
         /// <summary>
