@@ -32,11 +32,11 @@ public class RotationCalculator
     
     public static double CalculateYaw(Vector3D vector)
     {
-        // Only X and Z are checked because the denominator uses just those two.
-        if (vector is { X: 0, Z: 0 })
+        // Only X and Y are checked because the denominator uses just those two.
+        if (vector is { X: 0, Y: 0 })
             return 0;
         
-        return Math.Atan(vector.Z / Math.Sqrt(vector.X * vector.X + vector.Z * vector.Z));
+        return Math.Atan(vector.Z / Math.Sqrt(vector.X * vector.X + vector.Y * vector.Y));
     }
 
     /// <summary>
