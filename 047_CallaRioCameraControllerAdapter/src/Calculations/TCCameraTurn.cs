@@ -59,12 +59,18 @@ public class TCCameraTurn
         double yawMin = rawDataByYaw.First().Yaw;
 
         // Drops samples beyond the caster range plus the 0.005 tolerance; if all are dropped, the
-        // First and Last calls that follow throw.
+        // data is reported as incorrect.
         rawDataByYaw.RemoveAll(o => Math.Abs(o.Yaw) > casterDataRange + 0.005);
 
+        if (rawDataByYaw.Count == 0)
+        {
+            raw = new TurnCasterKpiModel();
+            return TurnCalculationResult.IncorrectData;
+        }
+
         // Zero reference is the sample closest to straight-ahead, taken from the full list
-        // including NaN entries.
-        var yawZero = list.OrderBy(o => Math.Abs(o.Yaw)).First();
+        // excluding NaN entries.
+        var yawZero = list.Where(o => !double.IsNaN(o.Yaw)).OrderBy(o => Math.Abs(o.Yaw)).First();
 
         double keep = Math.Min(Math.Abs(rawDataByYaw.First().Yaw), Math.Abs(rawDataByYaw.Last().Yaw));
 
