@@ -24,18 +24,18 @@ namespace CallaRio.CameraController.Adapter.Calibration
         }
 
         [System.Runtime.Serialization.DataMember]
-        public ICalibratible Unit { get; }
+        public ICalibratible Unit { get; private set; }
 
         [System.Runtime.Serialization.DataMember]
-        public DateTime Date { get; }
+        public DateTime Date { get; private set; }
 
         [System.Runtime.Serialization.DataMember]
-        public string User { get; }
+        public string User { get; private set; }
 
         [System.Runtime.Serialization.DataMember]
-        public CalibrationResult Result { get; }
+        public CalibrationResult Result { get; private set; }
 
         [System.Runtime.Serialization.DataMember]
-        public ICalibrationValue[] Values { get; }
+        public ICalibrationValue[] Values { get; private set; }
     }
 }
