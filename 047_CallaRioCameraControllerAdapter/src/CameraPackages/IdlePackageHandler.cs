@@ -17,7 +17,7 @@ namespace CallaRio.CameraController.Adapter.CameraPackages
             if (!SendModel.Extended)
             {
                 var sysinfo = data[0];
-                var voltage = ((data[1] << 8) + data[2]) / 1000;
+                var voltage = ((data[1] << 8) + data[2]) * 1d / 1000;
                 var shortS1 = (data[3] << 8) + data[4]; //Takes the two bytes
                 return new IdlePackageReceiveModel(sysinfo, voltage, shortS1);
             }
