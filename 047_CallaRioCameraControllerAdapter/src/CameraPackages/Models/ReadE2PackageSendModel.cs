@@ -23,10 +23,10 @@ namespace CallaRio.CameraController.Adapter.CameraPackages.Models
         {
             var packageData = new byte[RequiredSendLength()];
             // Both addresses are sent big-endian. For example, 0x195 becomes 0x01, 0x95.
-            // Convert.ToByte(StartAddress) throws when the address is above 0xFF, so it is not
-            // masked like the stop address.
+            // Convert.ToByte throws when a value is above 0xFF, so the low byte of each
+            // address is masked.
             packageData[0] = Convert.ToByte(StartAddress >> 8);
-            packageData[1] = Convert.ToByte(StartAddress);
+            packageData[1] = Convert.ToByte(StartAddress & 0xFF);
             packageData[2] = Convert.ToByte(StopAddress >> 8);
             packageData[3] = Convert.ToByte(StopAddress & 0xFF);
 
