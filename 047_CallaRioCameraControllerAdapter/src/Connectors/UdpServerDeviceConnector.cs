@@ -14,7 +14,7 @@ namespace CallaRio.CameraController.Adapter.Connectors
     public class UdpServerDeviceConnector : IServerDeviceConnector
     {
         private readonly SafeUdpClient _client;
-        private readonly Thread _listenThread;
+        private Thread _listenThread;
         private readonly ILogger _logger;
 
         #region Singleton FtdiServerDeviceId
@@ -49,6 +49,8 @@ namespace CallaRio.CameraController.Adapter.Connectors
                 return true;
 
             IsOpen = true;
+            _listenThread = new Thread(Run);
+            _listenThread.Name = "CallaRio.CameraController.Adapter.Connectors UdpServerListener";
             _listenThread.Start();
             ConnectedChanged?.Invoke(this, ConnectedChangeType.Connected);
             return true;
@@ -105,10 +107,12 @@ namespace CallaRio.CameraController.Adapter.Connectors
 
             try
             {
-                if (_client.AvailableBytes() < numOfBytes)
-                    numOfBytes = (uint) _client.AvailableBytes();
-                data = new byte[numOfBytes];
-                Array.Copy(_client.Receive(IpEndPoint), data, numOfBytes);
+                if (_client.AvailableBytes() <= 0)
+                    return 0;
+                var received = _client.Receive(IpEndPoint);
+                var count = (int) System.Math.Min((uint) received.Length, numOfBytes);
+                data = new byte[count];
+                Array.Copy(received, data, count);
                 return (uint) data.Length;
             }
             catch (SocketException ex)
@@ -149,7 +153,7 @@ namespace CallaRio.CameraController.Adapter.Connectors
         public void SetCharacteristics(SerialParity parity, SerialStopBits stopBits, SerialWordLength wordLength) { }  // Do nothing
         public void SetFlowControl(SerialFlowControl flowControl, byte xOn, byte xOff) { }           // Do nothing
 
-        public FtdiServerDeviceId Id { get; }
+        public FtdiServerDeviceId Id { get; } = ServerDeviceIdInstance;
         public FtdiServerDeviceId[] DevicesList => StaticDeviceList.ToArray();
         public static HashSet<FtdiServerDeviceId> StaticDeviceList => new HashSet<FtdiServerDeviceId> { ServerDeviceIdInstance };
         #endregion
