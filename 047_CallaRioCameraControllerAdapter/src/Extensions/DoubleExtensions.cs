@@ -16,9 +16,9 @@ namespace CallaRio.CameraController.Adapter.Extensions
 			switch (m + n)
 			{
 				case 16:
-					// The 16-bit value is not sign-extended, so it is never negative. For example,
+					// The 16-bit value is sign-extended, so it can be negative. For example,
 					// 0x0800 with n = 11 gives 1.0.
-					value = (theBytes[ index ] << 8) + theBytes[ index + 1 ];
+					value = unchecked( (short)((theBytes[ index ] << 8) + theBytes[ index + 1 ]) );
 					break;
 				case 32:
 					value = (theBytes[ index ] << 24) + (theBytes[ index + 1 ] << 16) + (theBytes[ index + 2 ] << 8) + theBytes[ index + 3 ];
