@@ -655,9 +655,9 @@ namespace CallaRio.CameraController.Adapter.Modules
             rotationY.Transpose();
             rotationZ.Transpose();
             Matrix4D rotation = rotationX * rotationY * rotationZ;
-            // ZeroDown takes the odd values 43, 45 and 47, and ZeroUp takes the even values 44, 46
+            // ZeroUp takes the odd values 43, 45 and 47, and ZeroDown takes the even values 44, 46
             // and 48.
-            InclCalib = new InclinomterCalib(rotation * inclMatrix, rotation * inclOffset + cameraCalibrationVector, new Vector3D(eeValues[44], eeValues[46], eeValues[48]), new Vector3D(eeValues[43], eeValues[45], eeValues[47]), RotateX);
+            InclCalib = new InclinomterCalib(rotation * inclMatrix, rotation * inclOffset + cameraCalibrationVector, new Vector3D(eeValues[43], eeValues[45], eeValues[47]), new Vector3D(eeValues[44], eeValues[46], eeValues[48]), RotateX);
         }
 
         protected override void HandleNewInclinometerData(RawInclinometerData rawInclinometerData)
@@ -701,9 +701,9 @@ namespace CallaRio.CameraController.Adapter.Modules
                     UpdateTimeStamp(targetModel.TimeStamp);
                     CompensateGyroDrift();
                     UpdateDeviceData(targetModel);
-                    // A click is reported on the message after a button was down, unless both
-                    // buttons are down now, so it fires on release.
-                    Clicked = _wasLastMessageClick && !(targetModel.IsBottomButtonDown && targetModel.IsTopButtonDown);
+                    // A click is reported on the message after a button was down, unless a
+                    // button is still down now, so it fires on release.
+                    Clicked = _wasLastMessageClick && !(targetModel.IsBottomButtonDown || targetModel.IsTopButtonDown);
                     _wasLastMessageClick = targetModel.IsBottomButtonDown || targetModel.IsTopButtonDown;
                     NewCameraMessage?.Invoke(this, new NewRawCameraDataEventArgs(new CameraDataMessage(this, InclData, _targets, GyroData, _deviceData, _allTargets), targetModel.Targets.FirstOrDefault()));
                     break;
