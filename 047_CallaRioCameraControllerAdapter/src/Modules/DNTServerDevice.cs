@@ -78,7 +78,7 @@ namespace CallaRio.CameraController.Adapter.Modules
     private readonly ILogger _logger;
     private readonly List<byte> _inBuffer = new List<byte>();
     private readonly object _bufferLock = new object();
-    private readonly object _remotesLock = new object();
+    private static readonly object _remotesLock = new object();
     private readonly string _instanceId;
     private bool _isOpenConnectorRunning = false;
 
@@ -233,9 +233,13 @@ namespace CallaRio.CameraController.Adapter.Modules
     {
       if (!_connector.IsOpen)
       {
+        _connector.ConnectedChanged -= OnConnectorConnectedChanged;
+        _connector.DataReceived -= OnDataReceived;
+        _connector.ConnectedChanged += OnConnectorConnectedChanged;
+        _connector.DataReceived += OnDataReceived;
         if (!_connector.Open())
         {
-          _logger.Error(GetType(), "ConnectionTimer_CallBack connector is closed and cannot be opened");
+          _logger?.Error(GetType(), "ConnectionTimer_CallBack connector is closed and cannot be opened");
           foreach (var id in GetRemoteIds(false))
           {
             DisconnectRemoteDevice(id);
@@ -562,6 +566,12 @@ namespace CallaRio.CameraController.Adapter.Modules
           if (_inBuffer.Count > 2)
           {
             var length = _inBuffer[1] - 1;
+            if (length < 0)
+            {
+              _logger?.Error($"{this}  Protocol Error, Unexpected Length {_inBuffer[1]:x}");
+              _inBuffer.RemoveAt(0);
+              continue;
+            }
             var header = _inBuffer.GetRange(0, 3);
             
             // Waits for more data when the whole frame has not arrived yet; e.g. length byte 5
