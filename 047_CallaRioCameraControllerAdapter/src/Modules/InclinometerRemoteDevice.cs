@@ -106,7 +106,8 @@ namespace CallaRio.CameraController.Adapter.Modules
         public void SetHorizontalPositionZero(double deltaRawCamber, bool store = true)
         {
             if (!store) return;
-            // Only one address is written here, unlike the vertical zero, which is written twice.
+            // As with the vertical zero, the same value is written to both zero points' X slots.
+            WriteEEPROM(deltaRawCamber, 285);
             WriteEEPROM(deltaRawCamber, 300);
             ReadEEPROM();
         }
