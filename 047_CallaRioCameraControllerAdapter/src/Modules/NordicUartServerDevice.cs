@@ -56,6 +56,7 @@ namespace CallaRio.CameraController.Adapter.Modules
 		{
             if (_connector.IsOpen)
                 Close();
+            _connectionTimer.Dispose();
 			_connector?.Dispose();
 			RemoteDeviceConnected = null;
 
@@ -179,7 +180,7 @@ namespace CallaRio.CameraController.Adapter.Modules
         {
             _connectionTimer.Change(Timeout.Infinite, Timeout.Infinite);
             _logger?.Debug(GetType(), $"Trying to close {this}, initiated", null);
-            _bleScanner.StopScan(true);
+            _bleScanner?.StopScan(true);
             CloseConnector();
             _logger?.Debug(GetType(), $"Trying to close {this}, completed", null);
 		}
@@ -217,23 +218,23 @@ namespace CallaRio.CameraController.Adapter.Modules
 
 		public int[] GetRemoteIds(bool IncludeClosed = false)
 		{
-			// This locks the Remotes dictionary itself, while the scan and timer paths lock
-			// _remotesLock. The array is sized to all entries, so when closed remotes are
-			// excluded, the unused slots at the end stay 0.
-			lock (Remotes)
+			// This locks _remotesLock, as the scan and timer paths do. The array is sized to all
+			// entries and then trimmed to the ids actually written.
+			lock (_remotesLock)
 			{
 				int[] result = new int[Remotes.Count];
 
 				int i = 0;
 				foreach (var remote in Remotes.Values.Where(c => c.IsOpen || IncludeClosed))
 					result[i++] = remote.Id;
+				Array.Resize(ref result, i);
 				return result;
 			}
 		}
 
 		public void DisconnectRemoteDevice(int id)
 		{
-			lock (Remotes)
+			lock (_remotesLock)
 			{
                 NordicUartRemoteDeviceConnector remote;
                 if (!Remotes.TryGetValue(id, out remote))
@@ -295,8 +296,8 @@ namespace CallaRio.CameraController.Adapter.Modules
                     {
                         // Each connect runs on its own task so the timer callback does not wait on
                         // it. A unit still connecting at the next tick can have a second task
-                        // started for it. Remove before Add keeps the later connect and avoids a
-                        // duplicate-key exception.
+                        // started for it. Disconnecting the earlier one before Add keeps the later
+                        // connect and avoids a duplicate-key exception.
                         Task.Run(() => {
 
                             // Only the stored address is needed here; the device is connected
@@ -308,7 +309,7 @@ namespace CallaRio.CameraController.Adapter.Modules
                             {
                                 lock (_remotesLock)
                                 {
-                                    Remotes.Remove(id);
+                                    DisconnectRemoteDevice(id);
                                     Remotes.Add(id, connector);
                                     RemoteDeviceConnected?.Invoke(this, new RemoteRadioEventArgs(connector, this));
                                     connector.SetConnected();
