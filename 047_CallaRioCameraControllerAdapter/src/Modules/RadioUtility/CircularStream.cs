@@ -5,7 +5,7 @@ namespace CallaRio.CameraController.Adapter.Modules.RadioUtility
 {
     /// <summary>
     /// Stream facade over a byte ring buffer of fixed capacity; Position, Seek and SetLength throw
-    /// even though CanSeek reports true.
+    /// and CanSeek reports false.
     /// </summary>
     public class CircularStream : Stream
     {
@@ -32,7 +32,7 @@ namespace CallaRio.CameraController.Adapter.Modules.RadioUtility
         /// </summary>
         public override long Length => _buffer.Size;
 
-        public override bool CanSeek => true;
+        public override bool CanSeek => false;
 
         public override bool CanRead => true;
 
@@ -77,7 +77,7 @@ namespace CallaRio.CameraController.Adapter.Modules.RadioUtility
         public override void Write(byte[] buffer, int offset, int count)
         {
             int written;
-            lock (buffer)
+            lock (_buffer)
             {
                 written = _buffer.Put(buffer, offset, count);               
             }
@@ -87,7 +87,7 @@ namespace CallaRio.CameraController.Adapter.Modules.RadioUtility
         public void Write(byte[] buffer)
         {
             int written;
-            lock (buffer)
+            lock (_buffer)
             {
                 written = _buffer.Put(buffer, 0, buffer.Length);
             }
@@ -110,7 +110,7 @@ namespace CallaRio.CameraController.Adapter.Modules.RadioUtility
         /// </summary>
         public override int Read(byte[] buffer, int offset, int count)
         {
-            lock (buffer)
+            lock (_buffer)
             {
                 return _buffer.Get(buffer, offset, count);
             }
