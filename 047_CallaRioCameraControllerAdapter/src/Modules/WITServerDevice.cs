@@ -48,6 +48,7 @@ namespace CallaRio.CameraController.Adapter.Modules {
         private readonly ConcurrentDictionary<int, Timer> _disconnectTimers = new ConcurrentDictionary<int, Timer>();
         private TaskCompletionSource<string> _checkStringFound;
         private string _stringBuffer = String.Empty;
+        private readonly object _stringBufferLock = new object();
         private string _checkString = "";
 
         // Mode control.
@@ -179,6 +180,10 @@ namespace CallaRio.CameraController.Adapter.Modules {
 
         private void ConnectionTimer_CallBack(object state) {
             if (!_connector.IsOpen) {
+                _connector.DataReceived -= OnDataReceived;
+                _connector.ConnectedChanged -= OnConnectorConnectedChanged;
+                _connector.DataReceived += OnDataReceived;
+                _connector.ConnectedChanged += OnConnectorConnectedChanged;
                 if (!_connector.Open()) {
                     _logger?.Error(GetType(), $"ConnectionTimer_CallBack connector is closed and cannot be opened");
                 }
@@ -192,7 +197,7 @@ namespace CallaRio.CameraController.Adapter.Modules {
             if (_isOpenConnectorRunning) { return; }
             // The text buffer is emptied after each reconnect, so partial replies from the old
             // session cannot match a new wait.
-            lock (_stringBuffer) {
+            lock (_stringBufferLock) {
                 _stringBuffer = String.Empty;
             }
             await OpenConnector();
@@ -212,7 +217,7 @@ namespace CallaRio.CameraController.Adapter.Modules {
                 if (_currentMode == CommMode.Data) {
                     CheckForPacket();
                 } else {
-                    lock (_stringBuffer) {
+                    lock (_stringBufferLock) {
                         _stringBuffer += Encoding.Default.GetString(buffer);
                     }
                     CheckForString();
@@ -224,7 +229,7 @@ namespace CallaRio.CameraController.Adapter.Modules {
         }
 
         private void CheckForString(string str = null) {
-            lock (_stringBuffer) {
+            lock (_stringBufferLock) {
                 if (str != null) {
                     _checkString = str;
                 }
