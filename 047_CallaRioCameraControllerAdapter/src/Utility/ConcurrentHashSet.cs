@@ -34,7 +34,7 @@ namespace CallaRio.CameraController.Adapter.Utility
         {
             lock (_lock)
             {
-                return _backingHashSet.GetEnumerator();
+                return _backingHashSet.ToList().GetEnumerator();
             }
         }
         IEnumerator IEnumerable.GetEnumerator()
