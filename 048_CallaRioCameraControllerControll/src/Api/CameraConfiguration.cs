@@ -300,9 +300,9 @@ namespace CallaRio.CameraController.Controller.Api
 
             public CameraConfiguration Build()
             {
-                // AsReadOnly returns a view over the builder's own list, so With calls after Build
-                // also change configurations already built from this builder.
-                return new CameraConfiguration(_configurationDelegates.AsReadOnly());
+                // The steps are copied, so With calls after Build do not change configurations
+                // already built from this builder.
+                return new CameraConfiguration(new List<ApplyConfigurationDelegate>(_configurationDelegates).AsReadOnly());
             }
         }
     }
