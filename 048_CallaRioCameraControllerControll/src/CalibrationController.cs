@@ -34,8 +34,8 @@ namespace CallaRio.CameraController.Controller
         public static bool CamberHasComparableDeviation = false;
 
         /// <summary>
-        /// Once both flags are set, CalibrateCameraAsync skips validation for every later run in
-        /// the process, because nothing shown resets them.
+        /// Once both flags are set, CalibrateCameraAsync skips validation for the next run only
+        /// and then clears them.
         /// </summary>
         public static bool IsAlfaDeviationSameAsPrevious = false;
         public static bool IsCamberDeviationSameAsPrevious = false;
@@ -241,6 +241,11 @@ namespace CallaRio.CameraController.Controller
                     {
                         throw new DeviceCalibrationException($"CamberError can not be above {CamberThreshold}", DeviceCalibrationResultType.Failed);
                     }
+                }
+                else
+                {
+                    IsAlfaDeviationSameAsPrevious = false;
+                    IsCamberDeviationSameAsPrevious = false;
                 }
 
                 await WriteCalibrationToEEPROMAsync(camera, _cameraCalibration, _inclinometerCalibration);
