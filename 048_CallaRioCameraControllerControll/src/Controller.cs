@@ -933,6 +933,17 @@ namespace CallaRio.CameraController.Controller
                 }
             }
 
+            if (_autoDetectRemotes.TryGetValue(remoteDeviceId, out var probe))
+            {
+                if (probe is CameraRemoteDevice probeDevice)
+                {
+                    probeDevice.DeviceTypeDetected -= OnDeviceTypeDetected;
+                    probeDevice.Close();
+                    probeDevice.Dispose();
+                }
+                _autoDetectRemotes.Remove(remoteDeviceId);
+            }
+
             if (_unspecifiedRemotes.ContainsKey(remoteDeviceId))
             {
                 _unspecifiedRemotes.Remove(remoteDeviceId);
