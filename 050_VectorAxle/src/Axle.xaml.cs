@@ -470,7 +470,8 @@ namespace VectorAxle
                     {
                         // A -1 X scale about the centre (0.5, 0.5) flips the live drawing
                         // left-right in place, so it stays inside its cell. It applies to the
-                        // Viewbox, so it survives later child swaps.
+                        // Viewbox, so it survives later live child swaps; a black image built
+                        // afterwards takes it off, as it picks the right-hand image itself.
                         var scale = new ScaleTransform(-1, 1);
                         AxleBox.RenderTransformOrigin = new Point(0.5, 0.5);
                         AxleBox.RenderTransform = scale;
@@ -590,6 +591,8 @@ namespace VectorAxle
 
         private void UpdateType(EnumAxleType type)
         {
+            AxleBox.RenderTransform = new ScaleTransform(1, 1);
+            RightSteer = _rightSteer;
             if(Black)
             {
                 SetNewAxleBoxBlackChild(type);
@@ -757,6 +760,9 @@ namespace VectorAxle
             // bitmap smooth when the Viewbox resizes it.
             var image = new Image() { Margin = new Thickness(15), Source = img };
             RenderOptions.SetBitmapScalingMode(image, BitmapScalingMode.HighQuality);
+            // The right-hand images are already drawn right-hand, so a flip left on the Viewbox by
+            // RightSteer is taken off.
+            AxleBox.RenderTransform = new ScaleTransform(1, 1);
             AxleBox.Child = image;
         }
 
