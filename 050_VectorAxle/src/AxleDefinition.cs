@@ -90,7 +90,7 @@ public partial class AxleDefinition : System.Windows.Controls.UserControl
 					AxleBox.Child = new NonSteering();
 				}
 			}
-			else if (_type == EnumAxleType.TagAxle)
+			else if (_type == EnumAxleType.TagAxle || _type == EnumAxleType.IndependentTagAxle)
 			{
 				AxleBox.Child = new TAG();
 			}
