@@ -51,7 +51,7 @@ namespace VectorAxle
 
         public void SetLeftToe(double value)
         {
-            if (!((value > -1000.0) || !double.IsNaN(value)))
+            if (!((value > -1000.0) && !double.IsNaN(value)))
                 return;
 
             // Clamp to ±20 degrees, so 35 becomes 20.
@@ -71,7 +71,7 @@ namespace VectorAxle
 
         public void SetRightToe(double value)
         {
-            if (!((value > -1000.0) || !double.IsNaN(value)))
+            if (!((value > -1000.0) && !double.IsNaN(value)))
                 return;
 
             if (Math.Abs(value) > 20)
