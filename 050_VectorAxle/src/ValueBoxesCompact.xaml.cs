@@ -334,7 +334,7 @@ namespace VectorAxle
                     }
                     break;
             }
-            str = Lenght.Format(value, unit, precision: 1);
+            str = Lenght.Format(value, unit, precision: precision);
             if (before)
             {
                 _valueBefore = value;
