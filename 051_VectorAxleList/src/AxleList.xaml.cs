@@ -118,21 +118,23 @@ namespace VectorAxleList
 
         public void RemoveAxle(int axleIndex)
         {
-            // This list is taken before the axle is removed from the panel, so the renumbering
-            // below still includes the removed axle.
-            var tmpAxles = this.Axles;
             var axle = this.Axles[axleIndex];
 
             // Axles returns a new list, so this RemoveAt changes nothing. Only removing the child
             // from the panel takes the axle out.
             this.Axles.RemoveAt(axleIndex);
             listPanel.Children.Remove(axle);
-            var newAxleNumber = 0;
-            foreach (var item in tmpAxles)
+            // This list is taken after the axle is removed from the panel, so the renumbering
+            // below leaves the removed axle out.
+            var tmpAxles = this.Axles;
+            foreach (var frame in tmpAxles.GroupBy(x => x.FrameNumber))
             {
-                // Numbers are handed out in panel order over every frame, starting at 0, without
-                // regard to frame.
-                item.AxleNumber = newAxleNumber++;
+                var newAxleNumber = 0;
+                foreach (var item in frame)
+                {
+                    // Numbers are handed out in panel order within each frame, starting at 0.
+                    item.AxleNumber = newAxleNumber++;
+                }
             }
             UpdateFrameDividers();
         }
@@ -223,25 +225,25 @@ namespace VectorAxleList
 
         private void Axle_Click(object sender, System.EventArgs e)
         {
-            // The selection stores AxleNumber, while SelectAxle stores the panel index. The two
-            // agree only when axle numbers follow panel order.
+            // The selection stores the panel index, the same as SelectAxle does.
             if (MultiSelect) 
             {
                 var axle = (Axle)sender;
+                var axleIndex = this.Axles.IndexOf(axle);
                 var alreadySelected = false;
                 foreach (var item in SelectedAxles)
                 {
-                    if (axle.AxleNumber == item)
+                    if (axleIndex == item)
                         alreadySelected = true;
                 }
                 if (alreadySelected)
                 {
-                    SelectedAxles.Remove(axle.AxleNumber);
+                    SelectedAxles.Remove(axleIndex);
                     axle.ShowBorder(false, AnimateBorder);
                 }
                 else
                 {
-                    SelectedAxles.Add(axle.AxleNumber);
+                    SelectedAxles.Add(axleIndex);
                     axle.ShowBorder(true, AnimateBorder);
                 }
             }
@@ -253,7 +255,7 @@ namespace VectorAxleList
                     // Compares references, so only the clicked control keeps its border.
                     axle.ShowBorder(selAxle == axle, AnimateBorder);
                 }
-                SelectedAxle = selAxle.AxleNumber;
+                SelectedAxle = this.Axles.IndexOf(selAxle);
             }
 
         }
