@@ -375,7 +375,7 @@ namespace VectorAxleList
 
             foreach (TCValues item in items)
             {
-                item.Height = height;
+                item.Height = Math.Max(0, height);
 
                 // The 30 units are only taken off when the control is wider than 35, so a narrow
                 // control never gets a negative width.
