@@ -140,13 +140,13 @@ namespace VectorAxleList
         {
             // The first time an axle of a later frame follows a frame-1 axle, an extra Axle with
             // FrameNumber 2 is put in before it as a divider. It is only checked when the last
-            // child is itself an Axle.
+            // child is a grid holding an Axle.
             if (frameNumber > 1)
             {
                 if (listPanel.Children.Count >= 1)
-                    if ((listPanel.Children[listPanel.Children.Count - 1] as VectorAxle.Axle) != null)
+                    if (((listPanel.Children[listPanel.Children.Count - 1] as Grid)?.Children.OfType<VectorAxle.Axle>().FirstOrDefault()) != null)
                     {
-                        VectorAxle.Axle lastButOneAxle = listPanel.Children[listPanel.Children.Count - 1] as VectorAxle.Axle;
+                        VectorAxle.Axle lastButOneAxle = (listPanel.Children[listPanel.Children.Count - 1] as Grid).Children.OfType<VectorAxle.Axle>().FirstOrDefault();
                         if (lastButOneAxle.FrameNumber == 1)
                         {
                             VectorAxle.Axle endFrameDivider = new VectorAxle.Axle
@@ -288,9 +288,9 @@ namespace VectorAxleList
             }
             panel.Children.Clear();
             panel.Children.Add(cam);
-            // Assumes the panel and this control share an origin offset. The camera was only just
-            // added, so its own transform is not yet laid out.
-            Canvas.SetTop(cam, cam.TransformToAncestor(this).Transform(axleAbsPos).Y);
+            // Assumes the panel and this control share an origin offset, so the axle's Y is used
+            // as is.
+            Canvas.SetTop(cam, axleAbsPos.Y);
         }
 
         /// <summary>
