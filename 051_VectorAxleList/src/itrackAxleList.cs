@@ -25,8 +25,9 @@ namespace VectorAxleList
             get => this.axles;
             set
             {
+                List<int> source = new List<int>(value);
                 this.axles.Clear();
-                foreach (int num in value)
+                foreach (int num in source)
                     this.axles.Add(num);
                 this.UpdateList();
             }
@@ -65,9 +66,15 @@ namespace VectorAxleList
 
         public void ShowHeads(bool left, bool right, int axleNr)
         {
-            if (!(this.listPanel.Children[axleNr - 1] is AxlewithHeads child))
-                return;
-            child.ShowHeads(left, right);
+            int index = 0;
+            foreach (UIElement element in this.listPanel.Children)
+            {
+                if (element is AxlewithHeads child && ++index == axleNr)
+                {
+                    child.ShowHeads(left, right);
+                    return;
+                }
+            }
         }
     }
 }
