@@ -179,6 +179,8 @@ namespace VectorAxleList
                     num2 += child.ActualHeight;
                 num1 += child.ActualHeight;
             }
+            if (axle == null)
+                return 0.0;
             double actualHeight1 = axle.ActualHeight;
             double num5 = this.Axleview.ActualHeight / num1;
             double num6;
