@@ -20,8 +20,8 @@ namespace CALVENIA.HomeBase.Logging
         private const string LogsDirectoryName = "Logs";
         private const string OldLogDirectoryName = "Old";
         /// <summary>
-        /// Once a save finds more than this many entries, the file and the in-memory list are
-        /// cleared and logging starts over.
+        /// Once a save finds more than this many entries, the file is moved into the Old directory,
+        /// the in-memory list is cleared and logging starts over.
         /// </summary>
         private const int MaxMessagesInLog = 5000;
         private const int DebugMessageLogIntervalMs = 2000;
@@ -116,11 +116,13 @@ namespace CALVENIA.HomeBase.Logging
                     serializer.Serialize(writer, _logList);
                     writer.Close();
 
-                    // The full file is written first and only then deleted, so the reset happens
-                    // on the save that passes 5000 entries, for example the 5001st entry.
+                    // The full file is written first and only then moved into the Old directory, so
+                    // the reset happens on the save that passes 5000 entries, for example the 5001st entry.
                     if (_logList.Logs.Count > MaxMessagesInLog && File.Exists(_logFilePath))
                     {
-                        File.Delete(_logFilePath);
+                        Directory.CreateDirectory(_oldLogDirectoryPath);
+                        File.Move(_logFilePath, Path.Combine(_oldLogDirectoryPath,
+                            _logIdentifier + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".xml"));
                         _logList.Logs.Clear();
                     }
                 }
