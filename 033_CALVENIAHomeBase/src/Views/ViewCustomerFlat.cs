@@ -109,6 +109,10 @@ namespace CALVENIA.HomeBase.Views
         public override void LoadData(ViewMode viewMode = ViewMode.View)
         {
             // Each call builds a new WPF view and view model bound to the current order subject.
+            if (_elementHost1.Child is ViewWPFCustomer previousView && previousView.DataContext is ViewWPFCustomerViewModel previousViewModel)
+            {
+                previousViewModel.UnBindEvents();
+            }
             _elementHost1.Child = new ViewWPFCustomer() { DataContext = new ViewWPFCustomerViewModel(base._orderSubject) };
         }
         #endregion
