@@ -109,6 +109,10 @@ namespace CALVENIA.HomeBase.Views
         public override void LoadData(ViewMode viewMode = ViewMode.View)
         {
             // Each call builds a new WPF view and view model bound to the current order subject.
+            if (_elementHost1.Child is ViewWPFVehicle previousView && previousView.DataContext is ViewWPFVehicleViewModel previousViewModel)
+            {
+                previousViewModel.UnBindEvents();
+            }
             _elementHost1.Child = new ViewWPFVehicle() { DataContext = new ViewWPFVehicleViewModel(base._orderSubject) };
         }
         #endregion
