@@ -91,6 +91,10 @@ namespace CALVENIA.HomeBase.Views
         {
             // Unlike the other flat views, the view mode and the centre view manager are passed to
             // the view model, so the same screen can open in different modes.
+            if (this.elementHost2.Child is ViewWPFOrder previousView && previousView.DataContext is ViewWPFOrderViewModel previousViewModel)
+            {
+                previousViewModel.UnBindEvents();
+            }
             ViewWPFOrder viewWPF = new ViewWPFOrder() { DataContext = new ViewWPFOrderViewModel(base._orderSubject, viewMode, ViewNavigator.CenterViewManager) };
             this.elementHost2.Child = viewWPF;
         }
