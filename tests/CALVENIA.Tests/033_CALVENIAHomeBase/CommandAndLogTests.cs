@@ -75,5 +75,27 @@ namespace CALVENIA.Tests.HomeBaseProgram
                 Directory.Delete(Path.Combine("Logs", id), true);
             }
         }
+
+        [Fact]
+        public void RotatingLog_PastItsLimit_KeepsTheFullLogInItsOldFolder()
+        {
+            string id = "TestLog" + Guid.NewGuid().ToString("N");
+            string file = Path.Combine("Logs", id, id + ".xml");
+            try
+            {
+                Directory.CreateDirectory(Path.Combine("Logs", id));
+                var full = new LogList();
+                for (int i = 0; i < 5000; i++) full.Logs.Add(new LogModel(Level.Information, null, "old", null));
+                using (var writer = new StreamWriter(file)) new XmlSerializer(typeof(LogList)).Serialize(writer, full);
+                new RotatingLog(id, false).Warning("5001st");
+
+                string old = Assert.Single(Directory.GetFiles(Path.Combine("Logs", id, "Old")));
+                Assert.Equal(5001, Read(old).Logs.Count);
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine("Logs", id), true);
+            }
+        }
     }
 }
