@@ -97,5 +97,14 @@ namespace CALVENIA.Tests.HomeBaseProgram
                 Directory.Delete(Path.Combine("Logs", id), true);
             }
         }
+
+        [Fact]
+        public void Command_CannotBeExecutedWhileDisabled()
+        {
+            var command = new Command(s => { }, "Order.Delete") { IsEnabled = false };
+            Assert.False(command.CanExecute(null));
+            command.IsEnabled = true;
+            Assert.True(command.CanExecute(null));
+        }
     }
 }
