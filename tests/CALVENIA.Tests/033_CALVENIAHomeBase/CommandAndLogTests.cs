@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -105,6 +106,20 @@ namespace CALVENIA.Tests.HomeBaseProgram
             Assert.False(command.CanExecute(null));
             command.IsEnabled = true;
             Assert.True(command.CanExecute(null));
+        }
+
+        [Fact]
+        public void DataViewRowFilter_KeepsAnInListOnANumberColumn()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Status", typeof(int));
+            foreach (int status in new[] { 1, 2, 3 }) table.Rows.Add(status);
+            var filter = new DataViewRowFilter();
+            filter.Add(table.Columns["Status"], DataViewRowFilter.Expression.IN, "(1,3)");
+
+            var view = new DataView(table) { RowFilter = filter.Text };
+            Assert.Equal(2, view.Count);
+            Assert.Equal(new[] { 1, 3 }, new[] { (int)view[0]["Status"], (int)view[1]["Status"] });
         }
     }
 }
