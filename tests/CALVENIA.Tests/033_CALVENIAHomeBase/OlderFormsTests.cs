@@ -126,6 +126,34 @@ namespace CALVENIA.Tests.HomeBaseProgram
         }
 
         [Fact]
+        public void SynchronizingViewOfTheNavigator_AppliesAChange_WhileTheStoredTransferStatusIsNotListed()
+        {
+            var service = new ConfigurationService();
+            service.InitializeService();
+            IHomeBaseConfiguration configuration = service.HomeBaseConfiguration;
+            var before = (configuration.SyncAutoTransferStatus, configuration.SyncRemoveRecordsFromUnit);
+            try
+            {
+                configuration.SyncAutoTransferStatus = SyncAutoTransferStatusType.All;
+                using (var view = new ViewConfigSynchronizing { OrderSubject = new OrderSubject { CurrentLoggedInEmployee = new Employee { IsAdmin = true } } })
+                {
+                    foreach (var (field, value) in new (string, object)[] { ("_iconfigurationService", service), ("_iHomeBaseConfiguration", configuration), ("_portManagerService", new CALVENIA.PortService.PortManagerService()) })
+                        typeof(ViewConfigSynchronizing).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, value);
+                    view.Activate();
+                    var remove = Find<CheckBox>(view, "checkBoxSyncRemoveRecordsFromUnit");
+                    remove.Checked = !remove.Checked;
+                    Do(view, "buttonApplySettings_Click");
+                    Assert.Equal((remove.Checked, SyncAutoTransferStatusType.All), (configuration.SyncRemoveRecordsFromUnit, configuration.SyncAutoTransferStatus));
+                }
+            }
+            finally
+            {
+                (configuration.SyncAutoTransferStatus, configuration.SyncRemoveRecordsFromUnit) = before;
+                service.Write();
+            }
+        }
+
+        [Fact]
         public void FormMountScales_OffersReversedScalesOnlyForTrailersWithTheScalesOffTheVehicle()
         {
             using (var form = new FormMountScales())
