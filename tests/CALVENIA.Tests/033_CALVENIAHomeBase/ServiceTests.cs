@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
+using System.Threading.Tasks;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Services.TCDevice;
@@ -33,6 +35,28 @@ namespace CALVENIA.Tests.HomeBaseProgram
             Assert.Equal(new[] { "EnabledLogin", "ADAS", "EnabledLogin" }, changes);
             Assert.Equal("CALVENIA", service.HomeBaseConfiguration.Brand);
             service.UnloadService();
+        }
+
+        // The service class is internal to the program; the plug-ins reach it through ITreadReaderService.
+        private static ITreadReaderService NewTreadReaderService()
+        {
+            var service = (AbstractService)Activator.CreateInstance(typeof(AbstractService).Assembly.GetType("CALVENIA.HomeBase.Services.TreadReader.TreadReaderService"), true);
+            service.InitializeService();
+            return (ITreadReaderService)service;
+        }
+
+        [Fact]
+        public void TreadReaderService_WithoutAUnit_AnswersTheVersionQueryWithNothing()
+        {
+            ITreadReaderService service = NewTreadReaderService();
+            Assert.Null(service.GetVersionNumbersAsync("TR1").Result);
+        }
+
+        [Fact]
+        public void TreadReaderService_WithoutAUnit_ReturnsFromAFirmwareUpdate()
+        {
+            ITreadReaderService service = NewTreadReaderService();
+            Assert.True(Task.Run(() => service.UpdateFirmware(new byte[] { 1 })).Wait(5000));
         }
 
         /// <summary>
