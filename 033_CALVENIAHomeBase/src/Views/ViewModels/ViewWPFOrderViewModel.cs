@@ -85,8 +85,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             this.CommandSave = new Command(this.Save, true);
             this.CommandCancel = new Command(this.Cancel, true);
             this.CommandPrint = new Command(this.Print, false);
-            // HasValidOrder is read once here, so the enabled state is fixed at construction and
-            // does not follow later order changes.
+            // HasValidOrder is read here and again on every load.
             this.CommandContinueOrder = new Command(this.ContinueOrder, this.HasValidOrder);
             this.CommandRestoreOrder = new Command(() => { this.RestoreOrder = true; }, true);
 
@@ -272,6 +271,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 
             // Print follows MeasurementWheelAlignementExist whether or not an order is current.
             this.CommandPrint.IsEnabled = this.orderSubject.MeasurementWheelAlignementExist;
+            this.CommandContinueOrder.IsEnabled = this.HasValidOrder;
         }
         /// <summary>
         /// pops up a dialog asking the user if he really wants to abort the changes made
@@ -522,9 +522,8 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     return;
                 }
 
-                // Unlike the other editable fields, a mileage change does not mark the order as
-                // changed, so it alone never triggers the unsaved-changes prompt.
                 this._mileage = value;
+                this._hasDataChanged = true;
                 OnPropertyChanged("Mileage");
             }
         }
