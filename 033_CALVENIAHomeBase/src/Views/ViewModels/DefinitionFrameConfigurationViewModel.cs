@@ -286,7 +286,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             // With an empty list the reload has already cleared the selection and set the index to
             // -1.
             if (!(FrameConfigurations!.Count > 0)) return;
-            if(_selectedFrameConfigurationIndex < FrameConfigurations!.Count)
+            if(_selectedFrameConfigurationIndex >= 0 && _selectedFrameConfigurationIndex < FrameConfigurations!.Count)
             {
                 SelectedFrameConfiguration = FrameConfigurations!.ElementAt(_selectedFrameConfigurationIndex);
             }
