@@ -169,6 +169,22 @@ namespace CALVENIA.Tests.HomeBaseProgram
                 Assert.False(reverse.Visible);
             }
         }
+
+        // ViewManager.ActivateView with a control: the view shown before is let go (disposed), not only taken off the panel.
+        [Fact]
+        public void ViewManager_ActivatingAControl_DisposesTheViewShownBefore()
+        {
+            using (var panel = new Panel())
+            {
+                var manager = new ViewManager { MainPanel = panel };
+                var first = new ViewBase();
+                var second = new ViewBase();
+                manager.ActivateView(first);
+                manager.ActivateView(second);
+                Assert.Equal((true, false), (first.IsDisposed, second.IsDisposed));
+                Assert.Same(second, panel.Controls.Cast<Control>().Single());
+            }
+        }
     }
 
     /// <summary>
