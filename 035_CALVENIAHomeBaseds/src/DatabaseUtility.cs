@@ -209,8 +209,16 @@ namespace CALVENIA.HomeBase.ds
 				if (state == ConnectionState.Closed)
 				{
 					connection.Open();
-					return cmd.ExecuteReader(
-						CommandBehavior.CloseConnection);
+					try
+					{
+						return cmd.ExecuteReader(
+							CommandBehavior.CloseConnection);
+					}
+					catch
+					{
+						connection.Close();
+						throw;
+					}
 				}
 
 				// Already open: the caller keeps owning the connection, and closing the reader
@@ -237,8 +245,16 @@ namespace CALVENIA.HomeBase.ds
 				if (state == ConnectionState.Closed)
 				{
 					connection.Open();
-					return cmd.ExecuteReader(
-						CommandBehavior.CloseConnection);
+					try
+					{
+						return cmd.ExecuteReader(
+							CommandBehavior.CloseConnection);
+					}
+					catch
+					{
+						connection.Close();
+						throw;
+					}
 				}
 
 				return cmd.ExecuteReader();
