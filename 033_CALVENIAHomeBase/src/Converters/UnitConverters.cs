@@ -242,12 +242,14 @@ namespace CALVENIA.HomeBase.Converters
                 var vars = txt.Split(new char[] { '/' });
                 if (vars.Length == 2)
                 {
-                    // A failed TryParse sets its out value to 0. Unreadable text therefore yields
-                    // a numerator of 0.
+                    // A failed TryParse sets its out value to 0. Unreadable text, or a zero
+                    // denominator, therefore yields 0/1.
                     if (System.Int32.TryParse(vars[0], out numerator))
                     {
-                        if (System.Int32.TryParse(vars[1], out denominator))
+                        if (!System.Int32.TryParse(vars[1], out denominator) || denominator == 0)
                         {
+                            numerator = 0;
+                            denominator = 1;
                         }
                     }
                 }
