@@ -170,6 +170,7 @@ namespace CALVENIA.Translation
             if (CurrentCulture == cultureName)
                 return;
             CurrentCulture = cultureName;
+            Translations?.Clear();
             // A bare "sr" is mapped to the Latin resource file, since that is the file name looked
             // up.
             if (cultureName == "sr")
