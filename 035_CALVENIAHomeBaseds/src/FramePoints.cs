@@ -922,9 +922,15 @@ namespace CALVENIA.HomeBase.ds
           {
             switch (framePointRow.RowState)
             {
-              // The key returned by Add is not written back to the row.
+              // The key returned by Add is written back to the row and the row is accepted; a
+              // failed insert (-1) leaves the row as it was.
               case System.Data.DataRowState.Added:
-                this.Add(framePointRow.FrameId, framePointRow.Angle, framePointRow.PointGroup, framePointRow.PointNumber, framePointRow.Distance, framePointRow.ScaleValue);
+                int newFramePointId = this.Add(framePointRow.FrameId, framePointRow.Angle, framePointRow.PointGroup, framePointRow.PointNumber, framePointRow.Distance, framePointRow.ScaleValue);
+                if (newFramePointId != -1)
+                {
+                  framePointRow.FramePointId = newFramePointId;
+                  framePointRow.AcceptChanges();
+                }
                 break;
 
               case System.Data.DataRowState.Modified:
@@ -944,7 +950,8 @@ namespace CALVENIA.HomeBase.ds
             }
           }
 
-          // Counts every row passed in. Rows are not accepted, so their RowState stays as it was.
+          // Counts every row passed in. Modified and deleted rows are not accepted, so their
+          // RowState stays as it was.
           returnValue = dataRows.Length;
         }
       }
