@@ -158,7 +158,11 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
                 foreach (cs.DataSets.DatasetOrderSubject.AdasMeasurementValuesRow row in dataRows) {
                     switch (row.RowState) {
                             case DataRowState.Added:
-                            Add(row.AdasMeasurementId, row.AdasMeasurementTypeId, row.Value);
+                            int newId = Add(row.AdasMeasurementId, row.AdasMeasurementTypeId, row.Value);
+                            if (newId != -1) {
+                                row.AdasMeasurementValueId = newId;
+                                row.AcceptChanges();
+                            }
                             break;
                             case DataRowState.Deleted:
                             Delete(Convert.ToInt32(row["AdasMeasurementValueId", DataRowVersion.Original]));
