@@ -580,8 +580,14 @@ namespace CALVENIA.HomeBase.ds
                         {
                             case System.Data.DataRowState.Added:
                                 // Add is called without the row's own key, so the database assigns
-                                // ModelsId for a new row.
-                                this.Add(row.ManufacturerId, row.ModelsName);
+                                // ModelsId for a new row; it is written back and the row accepted,
+                                // unless the insert failed (-1).
+                                int newModelsId = this.Add(row.ManufacturerId, row.ModelsName);
+                                if (newModelsId != -1)
+                                {
+                                    row.ModelsId = newModelsId;
+                                    row.AcceptChanges();
+                                }
                                 break;
                             case System.Data.DataRowState.Modified:
                                 this.Update(row.ModelsId, row.ManufacturerId, row.ModelsName);
