@@ -858,14 +858,19 @@ namespace CALVENIA.HomeBase.ds
                         switch (state)
                         {
 						    case DataRowState.Added:
-							    // The id returned by Add is not stored back into the row, and the
-							    // row keeps its Added state.
-							    this.Add(row.Name, row.Comment, row.AxleCriteriaId,
+							    // The id returned by Add is stored back into the row and the row is
+							    // accepted, unless the insert failed (-1).
+							    int newWheelCriteriaId = this.Add(row.Name, row.Comment, row.AxleCriteriaId,
 							             row.RightWheel, row.MaxToe, row.MinToe,
 							             row.MaxMaxTurnRight, row.MaxMaxTurnLeft, row.MinMaxTurnRight,
 							             row.MinMaxTurnLeft, row.MaxCamber, row.MinCamber, row.MaxKPI,
 							             row.MinKPI, row.MaxCaster, row.MinCaster, row.MaxTOOTLeft,
 							             row.MaxTOOTRight, row.MinTOOTLeft, row.MinTOOTRight);
+							    if (newWheelCriteriaId != -1)
+							    {
+							    	row.WheelCriteriaId = newWheelCriteriaId;
+							    	row.AcceptChanges();
+							    }
 							    break;
 						    case DataRowState.Deleted:
 							    this.Delete(Convert.ToInt32(row["WheelCriteriaId", DataRowVersion.Original]));
