@@ -42,5 +42,14 @@ namespace CALVENIA.Tests.HomeBaseCs
             field.DeSerialize("{not json");
             Assert.Equal("2.0", field.Ver);
         }
+
+        [Fact]
+        public void DeSerialize_OfAnEmptyJsonPart_ResetsTheSteerboxSettingWithTheOthers()
+        {
+            var field = new CommentsField { SinglesidedSteerbox = true, UseFixedScales = true };
+            field.DeSerialize("<<>>2.0<<>>TA180");
+            Assert.False(field.UseFixedScales);
+            Assert.False(field.SinglesidedSteerbox);
+        }
     }
 }
