@@ -305,6 +305,7 @@ namespace CALVENIA.Tests.Itrack2
     public class DbHandlerTests : SqliteDatabaseTest
     {
         readonly DbHandler _db = DbHandler.Instance;
+        readonly Dictionary<string, object> _dataLayer;
 
         public DbHandlerTests()
         {
@@ -312,7 +313,7 @@ namespace CALVENIA.Tests.Itrack2
             new AxlesCriteria().Add(new AxleCriteria { FrameCriteriaId = frameCriteriaId, AxleNumber = 1, AxleType = 2, DoMeasure = true });
             int orderId = new Orders().Add(1, "X", DateTime.Now, DateTime.Now, 0, 1, "", 1, 0);
             int detailId = new OrderDetails().Add(new OrderDetail { OrderId = orderId, VehicleCriteriaId = 1, Title = "i-track", StartDate = DateTime.Today, EndDate = DateTime.Today });
-            var dataLayer = new Dictionary<string, object>
+            var dataLayer = _dataLayer = new Dictionary<string, object>
             {
                 ["Axles"] = new Axles(), ["Frames"] = new Frames(), ["Wheels"] = new Wheels(), ["Orders"] = new Orders(),
                 ["OrderDetails"] = new OrderDetails(), ["Vehicles"] = new Vehicles(), ["VehiclesCriteria"] = new VehiclesCriteria(),
@@ -347,6 +348,31 @@ namespace CALVENIA.Tests.Itrack2
             Assert.Equal(DbHandler.NoValue, _db.GetCurrentAxle(true).TotalToe);
             Assert.Equal(0.012, _db.GetCenterLine(1));
             Assert.Equal((12, 0.2), (_db.GetCurrentFrame(true).HorsiontalRef, _db.GetCurrentFrame(true).Parallelism));
+        }
+
+        /// <summary>
+        /// The current axle is read as stored: after a later save of the frame's axles it has the new values, and with
+        /// no axle selected (number 0) it is the no-value axle, not the one read before.
+        /// </summary>
+        [Fact]
+        public void CurrentAxle_FollowsSavesAndTheSelectedAxleNumber()
+        {
+            var axle = new Axle();
+            _db.NoMeasureAxle(ref axle);
+            axle.AxleNumber = 1;
+            axle.TotalToe = 0.4;
+            axle = _db.SaveAxle(axle, false, 1);
+            Assert.Equal(0.4, _db.GetCurrentAxle(false).TotalToe);
+
+            var measured = new Axle();
+            _db.NoMeasureAxle(ref measured);
+            measured.AxleNumber = 1;
+            measured.TotalToe = 0.7;
+            _db.SaveAxles(new List<Axle> { measured }, false, 1);
+            Assert.Equal(0.7, _db.GetCurrentAxle(false).TotalToe);
+
+            _dataLayer["CurrentAxleNumber"] = 0;
+            Assert.Equal(DbHandler.NoValue, _db.GetCurrentAxle(false).TotalToe);
         }
     }
 }
