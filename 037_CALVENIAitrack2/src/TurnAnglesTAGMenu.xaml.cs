@@ -154,6 +154,7 @@ namespace CALVENIA.itrack2
         /// </summary>
         private double _leftFrontDistance = double.NaN;
         private double _rightFrontDistance = double.NaN;
+        private bool _leavingMenu;
         private const double _camberLimit = 2.0;
         private const double _distanceTolerance = 0.7;
         private const double _itrackLimit = 3.0;
@@ -334,6 +335,7 @@ namespace CALVENIA.itrack2
         {
             // _ec must already be set; Activate creates it before firing Init.
             _demoSimulator = new ExtendedDemoSimulator(_ec);
+            _leavingMenu = false;
         }
 
         private void InitAlignMeasureHeads()
@@ -354,7 +356,7 @@ namespace CALVENIA.itrack2
                 {
                     _stateMachine.Fire(Trigger.NextState);
                 }
-                else
+                else if (!_leavingMenu)
                     this.InitAlignMeasureHeads();
             }
         }
@@ -931,18 +933,20 @@ namespace CALVENIA.itrack2
                         _dlg.NotOnSameAxle();
                         // ShowDialog returns bool?, and only an explicit false leaves the menu.
                         if (false == _dlg.ShowDialog())
+                        {
+                            _leavingMenu = true;
                             LeaveMenu();
+                        }
                         _dlg.Close();
                     }
                 }));
             }
 
 
-            // This runs only when both heads are more than 0.7 off the front distances stored for
-            // the wheels. Confirming the dialog sets status to true even if an earlier check
-            // failed; cancelling it leaves the menu. With a NaN distance the subtraction is NaN,
-            // the comparison is false and no dialog appears.
-            if (System.Math.Abs(_rightFrontDistance - _rightWheel.FrontDistance) > _distanceTolerance && System.Math.Abs(_leftFrontDistance - _leftWheel.FrontDistance) > _distanceTolerance)
+            // This runs only when the earlier checks passed and both heads are more than 0.7 off
+            // the front distances stored for the wheels. Confirming the dialog keeps status true;
+            // cancelling it leaves the menu.
+            if (status && System.Math.Abs(_rightFrontDistance - _rightWheel.FrontDistance) > _distanceTolerance && System.Math.Abs(_leftFrontDistance - _leftWheel.FrontDistance) > _distanceTolerance)
             {
                 // WEIRD LOOKING CODE THAT IS THIS WAY BECAUSE OF WPF PROBLEMS WITH DISPATCHER AND THE DIALOGS
                 this.Dispatcher.Invoke((Action)(() =>
@@ -953,6 +957,7 @@ namespace CALVENIA.itrack2
                         if (false == _dlg.ShowDialog())
                         {
                             _dlg.Close();
+                            _leavingMenu = true;
                             LeaveMenu();
                         }
                         else
@@ -966,7 +971,7 @@ namespace CALVENIA.itrack2
                     }
                 }));
             }
-            return status;
+            return status && !_leavingMenu;
         }
 
         private void MeasureMenu_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
