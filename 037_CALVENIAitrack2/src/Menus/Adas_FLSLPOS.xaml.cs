@@ -434,6 +434,7 @@ namespace CALVENIA.itrack2.Menus
             set
             {
                 _distanceText = value;
+                OnPropertyChanged();
             }
         }
         #endregion
