@@ -347,6 +347,7 @@ namespace CALVENIA.itrack2
             set
             {
                 _distanceText = value;
+                OnPropertyChanged(nameof(DistanceText));
             }
         }
         private LenghtUnit LengthUnit => Global.HomeBaseConfiguration.UnitLenght;
