@@ -535,6 +535,7 @@ namespace CALVENIA.itrack2
                 TurnWheelsAngle = 0;
                 if (!IsIncreasing(toe))
                 {
+                    Ec.AbortRepeat();
                     _stateMachine.Fire(Trigger.Restart);
                     return;
                 }
@@ -656,6 +657,7 @@ namespace CALVENIA.itrack2
                 TurnWheelsAngle = 0;
                 if (!IsDecreasing(toe))
                 {
+                    Ec.AbortRepeat();
                     _stateMachine.Fire(Trigger.Restart);
                     return;
                 }
