@@ -356,6 +356,10 @@ namespace CALVENIA.itrack2
 				{
 					_stateMachine.Fire(Trigger.NextState);
 				}
+				else
+				{
+					Ec.Request(new RequestModelDistanceBoth());
+				}
 			}
 		}
 		#endregion
