@@ -117,5 +117,22 @@ namespace CALVENIA.Tests.TreadScans
             BitConverter.GetBytes(0xffeeffddu).CopyTo(invalid, 0);
             Assert.Null(BaseFile.LoadRawFile(invalid).MillimiterData);
         }
+
+        [Fact]
+        public void Roi_GivesNoMoreRegionsThanAskedFor()
+        {
+            float[] profile = { 1, 1, 0, 0, 1, 1, 0, 0, 1, 1, 0, 0 };
+
+            Assert.Equal(new[] { (0, 2), (4, 6) }, ROI.ROI_Simple(profile, 2, 2, 2).Select(r => (r.Start, r.End)));
+            Assert.Equal(new[] { (0, 2), (4, 6) }, ROI.ROI_Simple(profile.Select(v => (byte)v).ToArray(), 2, 2, 2).Select(r => (r.Start, r.End)));
+        }
+
+        [Fact]
+        public void Roi_RunToTheEndOfTheProfileStaysOneRegion()
+        {
+            float[] profile = { 0, 1, 1, 1, 1, 1 };
+
+            Assert.Equal(new[] { (1, 5) }, ROI.ROI_Simple(profile, 2, 1, 6).Select(r => (r.Start, r.End)));
+        }
     }
 }
