@@ -134,5 +134,25 @@ namespace CALVENIA.Tests.TreadScans
 
             Assert.Equal(new[] { (1, 5) }, ROI.ROI_Simple(profile, 2, 1, 6).Select(r => (r.Start, r.End)));
         }
+
+        [Fact]
+        public void WinterScan_RegionWithoutGrooveHasDepthZero()
+        {
+            var winter = BaseFile.FromByteMatrix(Scan(6));
+            winter.WinterAnalysis();
+            Assert.Equal(new double[] { 6, 0, 0 }, Depths(winter));
+        }
+
+        [Fact]
+        public void WinterScan_GrooveNearTheRightShoulderIsMeasured()
+        {
+            var data = Scan(6, 6);
+            foreach (var row in data)
+                for (int c = 164; c < 172; c++)
+                    row[c] = 15f;
+            var winter = BaseFile.FromByteMatrix(data);
+            winter.WinterAnalysis();
+            Assert.Equal(new double[] { 6, 6, 5 }, Depths(winter));
+        }
     }
 }
