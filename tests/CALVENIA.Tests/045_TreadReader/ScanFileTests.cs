@@ -154,5 +154,23 @@ namespace CALVENIA.Tests.TreadScans
             winter.WinterAnalysis();
             Assert.Equal(new double[] { 6, 6, 5 }, Depths(winter));
         }
+
+        [Fact]
+        public void RawScan_LoadedFromAPathIntoTheInstance()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            File.WriteAllBytes(path, Packed(Scan(4), 3000));
+            try
+            {
+                var scan = new BaseFile();
+                scan.LoadRawFile(path);
+                Assert.Equal(16f, scan.MillimiterData.data[0][5]);
+                Assert.True(scan.hasScanSpeedInfo);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
