@@ -60,11 +60,14 @@ namespace CALVENIA.TireManagment.Converters
 				string[] finalValues = newVal.Split(new char[] { '/' });
                 if(finalValues.Length == 2)
                 {
-                    // When either part fails to parse it keeps 0 or 1, so "a/32" converts as 0.
+                    // When either part fails to parse, or the part after the slash is 0, it
+                    // converts as 0/1, so "a/32" and "5/a" give 0.
                     if (int.TryParse(finalValues[0], out values))
                     {
-						if (int.TryParse(finalValues[1], out fraction))
+						if (!int.TryParse(finalValues[1], out fraction) || fraction == 0)
 						{
+							values = 0;
+							fraction = 1;
 						}
 					}
                 }
