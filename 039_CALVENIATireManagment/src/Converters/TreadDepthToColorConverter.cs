@@ -20,7 +20,7 @@ namespace CALVENIA.TireManagment.Converters
 
 			// values[1] has to be a boxed int; any other type leaves the neutral default colours
 			// and thickness 1.
-			if (double.TryParse(values[0].ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double tdPassed) && values[1] is int &&
+			if (double.TryParse(System.Convert.ToString(values[0], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out double tdPassed) && values[1] is int &&
 				int.TryParse(values[1].ToString(), out int tcPassed))
 			{
 				var treadDepth = Global.ConfigurationService.HomeBaseConfiguration.RoadLegalMinimumTireTreadDepth;
