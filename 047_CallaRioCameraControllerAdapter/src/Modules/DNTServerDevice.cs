@@ -214,8 +214,7 @@ namespace CallaRio.CameraController.Adapter.Modules
     {
       lock (_remotesLock)
       {
-        // Sized to all remotes, so when closed ones are excluded the unused tail holds zeros that
-        // callers get back as IDs.
+        // Sized to all remotes, then trimmed to the IDs actually written.
         int[] ids = new int[Remotes.Count];
         int i = 0;
         foreach (var remote in Remotes.Values.Where(c => c.IsOpen || IncludeClosed))
@@ -223,6 +222,7 @@ namespace CallaRio.CameraController.Adapter.Modules
           ids[i] = remote.Id;
           i++;
         }
+        Array.Resize(ref ids, i);
         return ids;
       }
     }
