@@ -148,8 +148,8 @@ namespace CallaRio.CameraController.Adapter.Modules {
         }
 
         public int[] GetRemoteIds(bool IncludeClosed = false) {
-            // The array always has room for every remote. When closed remotes are excluded, the
-            // unused slots at the end stay 0.
+            // The array always has room for every remote, and is then trimmed to the ids
+            // actually written.
             int[] res = new int[Remotes.Count];
             int i = 0;
             foreach (WitRemoteDeviceConnector dev in Remotes.Values) {
@@ -158,6 +158,7 @@ namespace CallaRio.CameraController.Adapter.Modules {
                     i++;
                 }
             }
+            Array.Resize(ref res, i);
             return res;
         }
 
