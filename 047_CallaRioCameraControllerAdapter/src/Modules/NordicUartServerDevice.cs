@@ -262,7 +262,7 @@ namespace CallaRio.CameraController.Adapter.Modules
             if (!_connector.IsOpen)
                 if (!_connector.Open())
                 {
-                    _logger.Error(GetType(), $"ConnectionTimer_CallBack connector is closed and cannot be opened", null);
+                    _logger?.Error(GetType(), $"ConnectionTimer_CallBack connector is closed and cannot be opened", null);
 
 
                     int[] keys = GetRemoteIds(false);
