@@ -5,7 +5,9 @@ using CallaRio.CameraController.Adapter.CameraPackages;
 using CallaRio.CameraController.Adapter.CameraPackages.Models;
 using CallaRio.CameraController.Adapter.Calculations;
 using CallaRio.CameraController.Adapter.Calculations.Models;
+using CallaRio.CameraController.Adapter.Connectors;
 using CallaRio.CameraController.Adapter.Extensions;
+using CallaRio.CameraController.Adapter.Modules;
 using CallaRio.CameraController.Adapter.Simulator;
 using CallaRio.CameraController.Adapter.Simulator.Models;
 using CallaRio.CameraController.Math.Core.Structs;
@@ -131,5 +133,26 @@ namespace CALVENIA.Tests.CameraAdapter
             Assert.Equal(-0.05, kpi.TurnJointPitch, 3);
             Assert.Equal(TurnCalculationResult.IncorrectData, TCCameraTurn.CalcMaxCasterKPI(new List<WheelMeasurementModel>(), out _, 0.35, true, false));
         }
+
+        [Fact]
+        public void CasterKpi_SweepBeyondTheRange_AndSampleWithoutReading()
+        {
+            var axis = new Vector3D(System.Math.Tan(0.1), System.Math.Tan(0.05), 1);
+            var up = TransformationD.RotateY(0.01) * new Vector4D(-1, 0, 0, 0);
+            var sweep = new List<WheelMeasurementModel>();
+            for (int i = -35; i <= 35; i++)
+                sweep.Add(new WheelMeasurementModel(i / 100.0, System.Math.Asin((TransformationD.RotationAxis(axis, i / 100.0) * up).Z), 0, new Vector3D(), null, DateTime.Now));
+
+            // Every sample turned further than the range: no data to fit, reported as such.
+            var wide = sweep.Where(m => System.Math.Abs(m.Yaw) > 0.2).ToList();
+            Assert.Equal(TurnCalculationResult.IncorrectData, TCCameraTurn.CalcMaxCasterKPI(wide, out _, 0.1, true, false));
+
+            // A sample without a reading in the sweep is skipped, also as the straight-ahead reference.
+            sweep.Insert(20, new WheelMeasurementModel());
+            Assert.Equal(TurnCalculationResult.Success, TCCameraTurn.CalcMaxCasterKPI(sweep, out var kpi, 0.35, true, false));
+            Assert.Equal(0.1, kpi.TurnJointRoll, 3);
+            Assert.Equal(-0.05, kpi.TurnJointPitch, 3);
+        }
+
     }
 }
