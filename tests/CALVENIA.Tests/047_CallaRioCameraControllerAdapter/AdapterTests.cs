@@ -154,5 +154,21 @@ namespace CALVENIA.Tests.CameraAdapter
             Assert.Equal(-0.05, kpi.TurnJointPitch, 3);
         }
 
+        [Fact]
+        public void Packages_UpperMemoryRead_ShortIdleVoltage_NegativeShortQ()
+        {
+            // A read of the upper half of the memory: both addresses big-endian.
+            Assert.Equal(new byte[] { 0x01, 0x20, 0x01, 0x95, 0, 0, 0, 0 }, new ReadE2PackageSendModel(0x120, 0x195).ToBytes());
+
+            // A short idle reply: charge 80, 12345 mV, time stamp 7.
+            var reply = new byte[] { 29, 80, 0x30, 0x39, 0, 7, 0 };
+            reply[6] = reply.Take(6).Aggregate((byte)0, (c, b) => (byte)(c ^ b));
+            var idle = (IdlePackageReceiveModel)new IdlePackageHandler(new IdlePackageSendModel(false, false)).CreateReturnPackage(reply);
+            Assert.Equal(12.345, idle.BatteryVoltage, 9);
+
+            // A negative Q5.11 value.
+            Assert.Equal(-1.0, new byte[] { 0xF8, 0x00 }.ToDoubleQ(0, 5, 11));
+        }
+
     }
 }
