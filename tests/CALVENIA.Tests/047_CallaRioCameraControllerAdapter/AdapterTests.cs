@@ -170,5 +170,29 @@ namespace CALVENIA.Tests.CameraAdapter
             Assert.Equal(-1.0, new byte[] { 0xF8, 0x00 }.ToDoubleQ(0, 5, 11));
         }
 
+        private class StoredCamera : CameraRemoteDevice
+        {
+            public StoredCamera() : base(new UdpRemoteDeviceConnector(1, null), 1, "camera", null) { }
+
+            public void ReadBack(byte[] eeprom) => ParseEEPackage(new ReadE2PackageReceiveModel(eeprom));
+        }
+
+        [Fact]
+        public void Eeprom_CamberZerosReadBackAsStored()
+        {
+            // The up factor is stored at 315, the down factor at 320
+            // (SetInclinmeterUpCalibrationfactors, SetInclinmeterDownCalibrationfactors).
+            var eeprom = new byte[0x195];
+            Array.Copy(RemoteDevice.CreateBytes(0.003), 0, eeprom, 315, 5);
+            Array.Copy(RemoteDevice.CreateBytes(-0.002), 0, eeprom, 320, 5);
+            var camera = new StoredCamera();
+
+            camera.ReadBack(eeprom);
+
+            var calibration = camera.GetCurrentCameraInclCalibration();
+            Assert.Equal(0.003, calibration.ZeroUp.X, 9);
+            Assert.Equal(-0.002, calibration.ZeroDown.X, 9);
+        }
+
     }
 }
