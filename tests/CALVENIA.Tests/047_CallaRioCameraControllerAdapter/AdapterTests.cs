@@ -194,5 +194,21 @@ namespace CALVENIA.Tests.CameraAdapter
             Assert.Equal(-0.002, calibration.ZeroDown.X, 9);
         }
 
+        [Fact]
+        public void SimulatorConnector_OpensAgainAfterClose()
+        {
+            var connector = new UdpServerDeviceConnector(null);
+            try
+            {
+                Assert.True(connector.Open());
+                connector.Close();
+                Assert.True(connector.Open());
+                Assert.True(connector.IsOpen);
+            }
+            finally
+            {
+                connector.Dispose();
+            }
+        }
     }
 }
