@@ -640,6 +640,7 @@ namespace VectorAxle
                         AxleBox.Child = new NonSteering() { Margin = margin };
                     break;
                 case EnumAxleType.TagAxle:
+                case EnumAxleType.IndependentTagAxle:
                     AxleBox.Child = new TAG() { Margin = margin };
                     break;
                 case EnumAxleType.NonSteeringSingleWheel:
@@ -731,6 +732,7 @@ namespace VectorAxle
                     break;
 
                 case EnumAxleType.TagAxle:
+                case EnumAxleType.IndependentTagAxle:
                     img = new BitmapImage(new Uri("pack://application:,,,/VectorAxle;component/Images/TAG.png"));
                     break;
 
