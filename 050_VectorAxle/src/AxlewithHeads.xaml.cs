@@ -11,8 +11,9 @@ namespace VectorAxle
     public partial class AxlewithHeads : UserControl
     {
         /// <summary>
-        /// Integer values match the AxleType codes. IndependentTagAxle (7) and NumberOfEnumAxleType
-        /// (8) have no picture of their own and fall to the driven non-steering picture.
+        /// Integer values match the AxleType codes. IndependentTagAxle (7) shares the tag picture;
+        /// NumberOfEnumAxleType (8) has no picture of its own and falls to the driven non-steering
+        /// picture.
         /// </summary>
         public enum EnumAxleType
         {
@@ -52,7 +53,7 @@ namespace VectorAxle
 
             set
             {
-                // Any int is accepted; values without their own branch, such as 7, 8 or negatives,
+                // Any int is accepted; values without their own branch, such as 8 or negatives,
                 // get the driven non-steering picture.
                 _type = value;
                 if (_type == 0)
@@ -76,7 +77,7 @@ namespace VectorAxle
                         AxleBox.Child = new NonSteering();
                     }
                 }
-                else if (_type == 3)
+                else if (_type == 3 || _type == 7)
                 {
                     AxleBox.Child = new TAG();
                 }
