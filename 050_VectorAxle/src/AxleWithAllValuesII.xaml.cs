@@ -143,6 +143,7 @@ namespace VectorAxle
                     break;
                 // TAG is the only type that shows out-of-square and turn angles together.
                 case AxleTypes.TAG:
+                case AxleTypes.IndependentTagAxle:
                     this.AxleBox.Child = new TAG();
 
                     this.SetShowOutOfSq(true);
