@@ -54,7 +54,7 @@ namespace VectorAxle
 
         public void SetLeftToeRotation(double value)
         {
-            if (!((value > -1000.0) || !double.IsNaN(value)))
+            if (!((value > -1000.0) && !double.IsNaN(value)))
                 return;
 
             // Clamp to ±20 degrees, so 35 becomes 20 and -27.5 becomes -20.
@@ -87,7 +87,7 @@ namespace VectorAxle
 
         public void SetRightToeRotation(double value)
         {
-            if (!((value > -1000.0) || !double.IsNaN(value)))
+            if (!((value > -1000.0) && !double.IsNaN(value)))
                 return;
 
             // Same ±20 degree clamp as the left toe.
