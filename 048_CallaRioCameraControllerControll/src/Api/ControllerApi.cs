@@ -550,12 +550,12 @@ namespace CallaRio.CameraController.Controller.Api
             }
 
             /// <summary>
-            /// Build hands over the builder's own list, not a copy. Steps added to the same builder
-            /// afterwards also appear in configurations already built.
+            /// Build hands over a copy of the steps, so steps added to the same builder afterwards
+            /// do not change configurations already built.
             /// </summary>
             public InclinometerConfiguration Build()
             {
-                return new InclinometerConfiguration(_configurationDelegates);
+                return new InclinometerConfiguration(new List<Func<InclinometerRemoteDevice, string>>(_configurationDelegates));
             }
 
             private List<Func<InclinometerRemoteDevice, string>> _configurationDelegates = new List<Func<InclinometerRemoteDevice, string>>();
