@@ -18,6 +18,7 @@ using CallaRio.CameraController.Adapter.Simulator.Models;
 using CallaRio.CameraController.Controller;
 using CallaRio.CameraController.Controller.Api;
 using CallaRio.CameraController.Controller.Enums;
+using CallaRio.CameraController.Controller.Models;
 using Xunit;
 
 namespace CALVENIA.Tests.CameraController
@@ -231,6 +232,51 @@ namespace CALVENIA.Tests.CameraController
                     _sim.Cam.Targets[0].Beta = 0.1;
                     _sim.Cam.InclX = 0.01;
                 }
+            }
+        }
+
+        [Fact]
+        public void FieldCalibration_RepeatedDeviation_IsAcceptedForOneWriteOnly()
+        {
+            // Same step off the program's path as above: the head gets a radio head's name.
+            var controller = typeof(ControllerApi).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_sim.Api);
+            var cameras = (IDictionary<int, ITCCamera>)controller.GetType().GetField("_cameras", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+            var description = typeof(RemoteDevice).GetProperty("Description");
+            var camera = cameras[SimulatorFixture.CamId];
+            description.SetValue(camera, "camera");
+            CalibrationController.AlfaHasComparableDeviation = CalibrationController.CamberHasComparableDeviation = false;
+            CalibrationController.IsAlfaDeviationSameAsPrevious = CalibrationController.IsCamberDeviationSameAsPrevious = false;
+            try
+            {
+                var incl = _sim.Api.GetCurrentCameraInclCalibration(SimulatorFixture.CamId).Value;
+                var cam = _sim.Api.GetCurrentCameraCalibration(SimulatorFixture.CamId).Value;
+                var up = Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.1, 0.01);
+                var down = Read(TargetType.FRONT_LEFT_OVER, 0.02, -0.1, 0.01);
+                var horizontal = Read(TargetType.FRONT_LEFT_UNDER, 0.02, 0.05, 0.01);
+                var far = Read(TargetType.FRONT_LEFT_OVER, 0.01, 0.05, 0.01); // AlfaError -0.005, camber 0.01
+                var farther = Read(TargetType.FRONT_LEFT_OVER, 0.0, 0.05, 0.01); // AlfaError -0.01
+                CameraCalibrationResult Calibrate(CameraDataMessage upSideDown) =>
+                    _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, up, down, horizontal, upSideDown, incl, cam)).Result.Value;
+
+                // As the field calibration page runs it: the first attempt fails, the same deviations
+                // on the second attempt are accepted, and the run that writes them follows.
+                Assert.Equal(DeviceCalibrationResultType.Failed, Calibrate(far).ResultResultType);
+                Assert.Equal(DeviceCalibrationResultType.Success, Calibrate(far).ResultResultType);
+                Assert.True(CalibrationController.IsAlfaDeviationSameAsPrevious && CalibrationController.IsCamberDeviationSameAsPrevious);
+                Assert.Equal(DeviceCalibrationResultType.Success, Calibrate(far).ResultResultType);
+
+                // A later calibration with another large alfa error is validated again.
+                var later = Calibrate(farther);
+                Assert.Equal(DeviceCalibrationResultType.Failed, later.ResultResultType);
+                Assert.Equal($"AlfaError can not be above {0.002}", later.Message);
+            }
+            finally
+            {
+                description.SetValue(camera, "simulated camera");
+                CalibrationController.AlfaHasComparableDeviation = CalibrationController.CamberHasComparableDeviation = false;
+                CalibrationController.IsAlfaDeviationSameAsPrevious = CalibrationController.IsCamberDeviationSameAsPrevious = false;
+                // Waits for the restored reading, so no datagram of this test reaches the next one.
+                Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.1, 0.01);
             }
         }
 
