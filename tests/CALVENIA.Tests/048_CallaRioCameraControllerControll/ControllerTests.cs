@@ -281,6 +281,23 @@ namespace CALVENIA.Tests.CameraController
         }
 
         [Fact]
+        public void Configuration_BuiltEarlier_KeepsItsSteps_WhenTheBuilderGoesOn()
+        {
+            var controller = typeof(ControllerApi).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_sim.Api);
+            var cameras = (IDictionary<int, ITCCamera>)controller.GetType().GetField("_cameras", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+            var camera = cameras[SimulatorFixture.CamId];
+            var builder = new CameraConfiguration.Builder().WithCameraRuleTarget(TargetType.REAR_RIGHT_OVER);
+            var rearRightOnly = builder.Build();
+            var backToDefault = builder.WithDefaultCameraRule().Build();
+
+            _sim.Api.ApplyCameraConfiguration(rearRightOnly, SimulatorFixture.CamId);
+            Assert.Equal(TargetType.REAR_RIGHT_OVER, camera.CameraRule.AcceptedTargetTypes);
+
+            _sim.Api.ApplyCameraConfiguration(backToDefault, SimulatorFixture.CamId);
+            Assert.Equal(TargetType.ALL, camera.CameraRule.AcceptedTargetTypes);
+        }
+
+        [Fact]
         public void Configuration_IsAppliedToConnectedHead()
         {
             _sim.Api.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTarget(TargetType.REAR_RIGHT_OVER).Build(), SimulatorFixture.CamId);
