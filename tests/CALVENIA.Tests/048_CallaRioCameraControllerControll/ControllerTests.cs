@@ -178,6 +178,16 @@ namespace CALVENIA.Tests.CameraController
             Assert.Equal(-System.Math.Asin(0.01), camber.Value.InclinometerCalibrationFactor.Delta, 6);
         }
 
+        // The head the simulator paired, as the controller holds it.
+        private ITCCamera SimulatedCamera
+        {
+            get
+            {
+                var controller = typeof(ControllerApi).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_sim.Api);
+                return ((IDictionary<int, ITCCamera>)controller.GetType().GetField("_cameras", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller))[SimulatorFixture.CamId];
+            }
+        }
+
         private CameraDataMessage Read(TargetType type, double alpha, double beta, double inclX)
         {
             lock (_sim.Cam)
@@ -195,10 +205,8 @@ namespace CALVENIA.Tests.CameraController
         {
             // The only step off the program's path: the simulator-paired head gets the name a head on a
             // radio server gets (Controller.CreateCamera), so its readings are computed and validated.
-            var controller = typeof(ControllerApi).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_sim.Api);
-            var cameras = (IDictionary<int, ITCCamera>)controller.GetType().GetField("_cameras", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
             var description = typeof(RemoteDevice).GetProperty("Description");
-            var camera = cameras[SimulatorFixture.CamId];
+            var camera = SimulatedCamera;
             description.SetValue(camera, "camera");
             try
             {
@@ -239,10 +247,8 @@ namespace CALVENIA.Tests.CameraController
         public void FieldCalibration_RepeatedDeviation_IsAcceptedForOneWriteOnly()
         {
             // Same step off the program's path as above: the head gets a radio head's name.
-            var controller = typeof(ControllerApi).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_sim.Api);
-            var cameras = (IDictionary<int, ITCCamera>)controller.GetType().GetField("_cameras", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
             var description = typeof(RemoteDevice).GetProperty("Description");
-            var camera = cameras[SimulatorFixture.CamId];
+            var camera = SimulatedCamera;
             description.SetValue(camera, "camera");
             CalibrationController.AlfaHasComparableDeviation = CalibrationController.CamberHasComparableDeviation = false;
             CalibrationController.IsAlfaDeviationSameAsPrevious = CalibrationController.IsCamberDeviationSameAsPrevious = false;
@@ -283,9 +289,7 @@ namespace CALVENIA.Tests.CameraController
         [Fact]
         public void Configuration_BuiltEarlier_KeepsItsSteps_WhenTheBuilderGoesOn()
         {
-            var controller = typeof(ControllerApi).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_sim.Api);
-            var cameras = (IDictionary<int, ITCCamera>)controller.GetType().GetField("_cameras", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
-            var camera = cameras[SimulatorFixture.CamId];
+            var camera = SimulatedCamera;
             var builder = new CameraConfiguration.Builder().WithCameraRuleTarget(TargetType.REAR_RIGHT_OVER);
             var rearRightOnly = builder.Build();
             var backToDefault = builder.WithDefaultCameraRule().Build();
