@@ -348,7 +348,15 @@ namespace CALVENIA.itrack2
 
         void InitDone()
         {
-            CalculateAndSave();
+            try
+            {
+                CalculateAndSave();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Something Went wrong in CalculateAndSave: " + ex.Message);
+                this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
+            }
             LeaveMenu();
         }
 
