@@ -515,7 +515,15 @@ namespace CALVENIA.itrack2
             //Setup power down
             Ec.Request(new RequestModelPowerOff(EcSide.Both));
 
-            SaveValues();
+            try
+            {
+                SaveValues();
+            }
+            catch (System.Exception ex)
+            {
+                Trace.WriteLine("Something Went wrong in SaveValues: " + ex.Message);
+                this.Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
+            }
 
             RollScene = ResourcePlayers.RollHtmlContainer.SceneEnum.None;
             LeaveMenu();
