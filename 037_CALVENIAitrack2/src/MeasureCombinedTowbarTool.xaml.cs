@@ -417,7 +417,15 @@ namespace CALVENIA.itrack2
     private void InitDone()
     {
       Ec.Request(new RequestModelPowerOff(EcSide.Both));
-      SaveValues();
+      try
+      {
+        SaveValues();
+      }
+      catch (Exception ex)
+      {
+        System.Diagnostics.Trace.WriteLine("Something Went wrong in SaveValues: " + ex.Message);
+        this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
+      }
 
       this.RollScene = ResourcePlayers.RollHtmlContainer.SceneEnum.None;
       this.LeaveMenu();
