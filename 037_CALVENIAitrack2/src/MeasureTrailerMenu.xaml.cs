@@ -639,7 +639,13 @@ namespace CALVENIA.itrack2 {
       // Power-off is requested before saving. LeaveMenu then switches menus through the
       // dispatcher.
       _ec.Request(new RequestModelPowerOff(EcSide.Both));
-      SaveValues();
+      try {
+        SaveValues();
+      }
+      catch(Exception ex) {
+        Console.WriteLine("Something Went wrong in SaveValues: " + ex.Message);
+        this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
+      }
       this.RollScene = RollHtmlContainer.SceneEnum.None;
       LeaveMenu();
     }
