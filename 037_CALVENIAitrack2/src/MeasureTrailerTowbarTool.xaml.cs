@@ -519,7 +519,15 @@ namespace CALVENIA.itrack2
             // Heads are powered off before the save, and the menu is left after it. SaveValues
             // runs on the thread that raised the final measurement.
             Ec.Request(new RequestModelPowerOff(EcSide.Both));
-            SaveValues();
+            try
+            {
+                SaveValues();
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine("Something Went wrong in SaveValues: " + ex.Message);
+                this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
+            }
 
             RollScene = RollHtmlContainer.SceneEnum.None;
             LeaveMenu();
@@ -648,8 +656,8 @@ namespace CALVENIA.itrack2
         {
             try
             {
-                // Exceptions from entry actions, calculations and database saves are traced here,
-                // so they do not propagate into EventControl.
+                // Exceptions from entry actions and calculations are traced here, so they do not
+                // propagate into EventControl.
                 _stateMachine.Fire(_requestTrigger, e);
             }
             catch (Exception ex)
