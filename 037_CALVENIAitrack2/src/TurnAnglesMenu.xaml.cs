@@ -688,7 +688,15 @@ namespace CALVENIA.itrack2
             }
             // Saving comes before LeaveMenu. Once the view is hidden, Idle is fired and the event
             // control is disposed.
-            CalculateAndSave();
+            try
+            {
+                CalculateAndSave();
+            }
+            catch (System.Exception ex)
+            {
+                Console.WriteLine("Something Went wrong in CalculateAndSave: " + ex.Message);
+                this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
+            }
             LeaveMenu();
         }
 
