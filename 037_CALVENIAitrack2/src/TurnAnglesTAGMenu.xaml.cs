@@ -741,7 +741,15 @@ namespace CALVENIA.itrack2
             }
 
             // The results are saved before the menu is left.
-            CalculateAndSave();
+            try
+            {
+                CalculateAndSave();
+            }
+            catch (Exception ex)
+            {
+                System.Console.WriteLine("Something Went wrong in CalculateAndSave: " + ex.Message);
+                this.Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
+            }
             LeaveMenu();
         }
 
