@@ -239,7 +239,15 @@ namespace CALVENIA.itrack2
         {
             // Save has to run before LeaveMenu. Leaving hides this control, which fires Idle and
             // disposes Ec.
-            Save();
+            try
+            {
+                Save();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Something Went wrong in Save: " + ex.Message);
+                this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
+            }
             // go to main menu
             LeaveMenu();
         }
