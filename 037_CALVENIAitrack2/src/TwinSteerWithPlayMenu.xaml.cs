@@ -712,7 +712,15 @@ namespace CALVENIA.itrack2
 
             // CalculateAndSave uses the values gathered in MeasureToe30, MeasureZero and
             // MeasureRightToZero. Any value never measured stays NaN.
-            CalculateAndSave();
+            try
+            {
+                CalculateAndSave();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Something Went wrong in CalculateAndSave: " + ex.Message);
+                this.Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
+            }
             LeaveMenu();
         }
 
