@@ -189,6 +189,22 @@ namespace CALVENIA.HomeBase.ds
 			}
 		}
 
+		// Opens the connection for a reader that closes it with CommandBehavior.CloseConnection.
+		// When the command throws there is no reader to do that, so the connection is closed here.
+		private static T OpenAndExecuteReader<T>(System.Data.Common.DbCommand cmd) where T : System.Data.Common.DbDataReader
+		{
+			cmd.Connection.Open();
+			try
+			{
+				return (T)cmd.ExecuteReader(CommandBehavior.CloseConnection);
+			}
+			catch
+			{
+				cmd.Connection.Close();
+				throw;
+			}
+		}
+
 		public static SqlDataReader ExecuteReader(
 			SqlConnection connection,
 			SqlTransaction transaction,
@@ -208,17 +224,7 @@ namespace CALVENIA.HomeBase.ds
 				// reads. CloseConnection hands that job to the reader's Close or Dispose.
 				if (state == ConnectionState.Closed)
 				{
-					connection.Open();
-					try
-					{
-						return cmd.ExecuteReader(
-							CommandBehavior.CloseConnection);
-					}
-					catch
-					{
-						connection.Close();
-						throw;
-					}
+					return OpenAndExecuteReader<SqlDataReader>(cmd);
 				}
 
 				// Already open: the caller keeps owning the connection, and closing the reader
@@ -244,17 +250,7 @@ namespace CALVENIA.HomeBase.ds
 
 				if (state == ConnectionState.Closed)
 				{
-					connection.Open();
-					try
-					{
-						return cmd.ExecuteReader(
-							CommandBehavior.CloseConnection);
-					}
-					catch
-					{
-						connection.Close();
-						throw;
-					}
+					return OpenAndExecuteReader<SQLiteDataReader>(cmd);
 				}
 
 				return cmd.ExecuteReader();
@@ -284,17 +280,7 @@ namespace CALVENIA.HomeBase.ds
 
 				if (state == ConnectionState.Closed)
 				{
-					connection.Open();
-					try
-					{
-						return cmd.ExecuteReader(
-							CommandBehavior.CloseConnection);
-					}
-					catch
-					{
-						connection.Close();
-						throw;
-					}
+					return OpenAndExecuteReader<SqlDataReader>(cmd);
 				}
 
 				return cmd.ExecuteReader();
@@ -323,17 +309,7 @@ namespace CALVENIA.HomeBase.ds
 
 				if (state == ConnectionState.Closed)
 				{
-					connection.Open();
-					try
-					{
-						return command.ExecuteReader(
-							CommandBehavior.CloseConnection);
-					}
-					catch
-					{
-						connection.Close();
-						throw;
-					}
+					return OpenAndExecuteReader<SQLiteDataReader>(command);
 				}
 
 				return command.ExecuteReader();
@@ -432,16 +408,11 @@ namespace CALVENIA.HomeBase.ds
 
 				try
 				{
-                    // Any exception from this SQLite command is passed on to the caller.
                     return cmd.ExecuteScalar();
 				}
-                catch (Exception)
-                {
-					throw;
-                }
 				finally
 				{
-					// Still runs after the catch, so the connection goes back to its entry state
+					// An exception goes on to the caller; the connection goes back to its entry state
 					// on both paths.
 					if (state == ConnectionState.Closed)
 						connection.Close();
