@@ -24,7 +24,6 @@ namespace CALVENIA.LaserAM
         private int _distance;
 
         private int oldY;
-        private int currentTickLocation;
 
 
 
@@ -129,23 +128,12 @@ namespace CALVENIA.LaserAM
             if (hookPoints.Count > 0 && mouseDown)
             {
 
-                if(e.Y < 0)
-                {
-                    currentTickLocation = Convert.ToInt32(((oldY - System.Math.Abs(e.Y)) / tickLocationY)) * Convert.ToInt32(tickLocationY);
-                }
-                else
-                {
-                    Int32 ynew = e.Y - (e.Y * 2);
-                    currentTickLocation = Convert.ToInt32(((oldY - ynew) / tickLocationY)) * Convert.ToInt32(tickLocationY);
-                }
-
                 position = (oldY + e.Y - startLine.Y + tickLocationY / 2) / tickLocationY;
 
                 if (position < numericUpDownAxleDistance.Minimum)
                 { numericUpDownAxleDistance.Value = numericUpDownAxleDistance.Minimum; }
                 else if (position > numericUpDownAxleDistance.Maximum)
                 { numericUpDownAxleDistance.Value = numericUpDownAxleDistance.Maximum;}
-                else if (position > 0) { numericUpDownAxleDistance.Value = position; }
                 else { numericUpDownAxleDistance.Value = position; }
 
                 ChangePositionByInvertedNumeric();
