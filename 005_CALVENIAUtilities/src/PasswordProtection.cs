@@ -6,16 +6,6 @@ namespace CALVENIA.Utilities
 {
     public class PasswordProtection
     {
-        private static int GenerateRandomNumber(int minValue, int maxValue)
-        {
-            using (var rng = new RNGCryptoServiceProvider())
-            {
-                var bytes = new byte[4];
-                rng.GetBytes(bytes);
-                var range = (uint)((long)maxValue - minValue + 1);
-                return (int)(minValue + BitConverter.ToUInt32(bytes, 0) % range);
-            }
-        }
         public static string GetSalt()
         {
             var saltBytes = new byte[16];
