@@ -183,15 +183,24 @@ namespace CALVENIA.Homebase.Reports.Utilities
 
 
         /// <summary>
-        /// PageImageableArea must not be null here. A page left inside a Grid or a FixedPage from an
-        /// earlier print is taken out first, since a visual can have only one parent.
+        /// A page left inside a Grid, as AddPageForXpsDoc places it, or inside a FixedPage from an
+        /// earlier print, is taken out, since a visual can have only one parent.
         /// </summary>
-        private static void AddPageForXpsDoc(UserControl page, FixedDocument fixedDocument, System.Printing.PrintCapabilities printCapabilities)
+        private static void RemoveFromEarlierPrint(UserControl page)
         {
             if (page.Parent is Grid oldGrid)
                 oldGrid.Children.Remove(page);
             else if (page.Parent is FixedPage oldFixedPage)
                 oldFixedPage.Children.Remove(page);
+        }
+
+        /// <summary>
+        /// PageImageableArea must not be null here. A page left inside a Grid or a FixedPage from an
+        /// earlier print is taken out first, since a visual can have only one parent.
+        /// </summary>
+        private static void AddPageForXpsDoc(UserControl page, FixedDocument fixedDocument, System.Printing.PrintCapabilities printCapabilities)
+        {
+            RemoveFromEarlierPrint(page);
             // Calculate the printable area
             var originWidth = printCapabilities.PageImageableArea.OriginWidth;
             var originHeight = printCapabilities.PageImageableArea.OriginHeight;
@@ -245,13 +254,7 @@ namespace CALVENIA.Homebase.Reports.Utilities
         }
         private static void AddPageForPrintDialog(UserControl page, FixedDocument fixedDocument, System.Printing.PrintCapabilities pc, System.Printing.PrintTicket ticket)
         {
-            // A page left inside a Grid, as AddPageForXpsDoc places it, or inside a FixedPage from
-            // an earlier print, is taken out first, since a visual can have only one parent.
-            if (page.Parent != null)
-                if (page.Parent is Grid optGrid)
-                    optGrid.Children.Remove(page);
-                else if (page.Parent is FixedPage oldFixedPage)
-                    oldFixedPage.Children.Remove(page);
+            RemoveFromEarlierPrint(page);
             // Get the available printable area
             var capabilities = pc.PageImageableArea;
 
