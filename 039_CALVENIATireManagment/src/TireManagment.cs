@@ -250,10 +250,9 @@ namespace CALVENIA.TireManagment
                         SwitchControlsVisibility();
                         SetGeneralTireData();
                         SetCommonTireData();
-                    }
                     
-                    if (pluginHost.CurrentOrderDetailId > 0)
                         SetClickableRectangles();
+                    }
 
                     SetLanguage();
 
