@@ -144,9 +144,8 @@ namespace VectorAxleList
             if (frameNumber > 1)
             {
                 if (listPanel.Children.Count >= 1)
-                    if (((listPanel.Children[listPanel.Children.Count - 1] as Grid)?.Children.OfType<VectorAxle.Axle>().FirstOrDefault()) != null)
+                    if ((listPanel.Children[listPanel.Children.Count - 1] as Grid)?.Children.OfType<VectorAxle.Axle>().FirstOrDefault() is VectorAxle.Axle lastButOneAxle)
                     {
-                        VectorAxle.Axle lastButOneAxle = (listPanel.Children[listPanel.Children.Count - 1] as Grid).Children.OfType<VectorAxle.Axle>().FirstOrDefault();
                         if (lastButOneAxle.FrameNumber == 1)
                         {
                             VectorAxle.Axle endFrameDivider = new VectorAxle.Axle
