@@ -518,13 +518,10 @@ namespace CALVENIA.TireManagment
                     foreach (var axle in axles)
                     {
                         TireOverview newtireOverviewModel = null;
-                        if (frameViewList.Count > 0)
+                        foreach (var item in currentFrameView.TireOverviewList)
                         {
-                            foreach (var item in currentFrameView.TireOverviewList)
-                            {
-                                if (axle.AxleNumber == item.AxleNumber)
-                                    newtireOverviewModel = item;
-                            }
+                            if (axle.AxleNumber == item.AxleNumber)
+                                newtireOverviewModel = item;
                         }
 
                         Wheel leftWheel = _pluginHost.DataLayer.Wheels.FindWheelByAxleAndSide(axle.AxleId, false);
