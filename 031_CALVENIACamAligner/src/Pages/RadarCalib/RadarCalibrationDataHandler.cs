@@ -41,7 +41,8 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
                 var calibrationData = Load(path);
                 // Returns false without saving when no item in the loaded list matches the given
                 // one.
-                var index = calibrationData.Items.FindIndex(item => SameCalibration(item, calibration));
+                var wanted = CalibrationXml(calibration);
+                var index = calibrationData.Items.FindIndex(item => CalibrationXml(item) == wanted);
                 if (index < 0)
                 {
                     return false;
@@ -146,14 +147,12 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
             }
         }
 
-        private static bool SameCalibration(RadarCalibration a, RadarCalibration b)
+        private static string CalibrationXml(RadarCalibration calibration)
         {
             var serializer = new XmlSerializer(typeof(RadarCalibration));
-            using var first = new StringWriter();
-            using var second = new StringWriter();
-            serializer.Serialize(first, a);
-            serializer.Serialize(second, b);
-            return first.ToString() == second.ToString();
+            using var writer = new StringWriter();
+            serializer.Serialize(writer, calibration);
+            return writer.ToString();
         }
 
         private static string GetDeviceTypeFileName(DeviceType deviceType)
