@@ -19,8 +19,6 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         public dynamic Language
         { get => _languageService.Translate; }
 
-        private bool _hasDataChanged = false;
-        
 
         private readonly ILanguageService _languageService = ServiceManager.Services.Service<ILanguageService>();
         private bool _edit = false;
@@ -45,7 +43,6 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             orderSubject.OnCustomersPositionChanged += OrderSubject_OnCustomersPositionChanged;
             orderSubject.OnCustomersDataChanged += OrderSubject_OnCustomersDataChanged;
             ErrorsChanged += ViewWPFCustomerViewModel_ErrorsChanged;
-            PropertyChanged += ViewWPFCustomerViewModel_PropertyChanged;
             // Tiles must be set before LoadData, because LoadData may end in WarnUserAbortChanges,
             // which switches Edit and therefore the tile set.
             SetDefaultTiles();
@@ -61,22 +58,6 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 CommandSave.IsEnabled = false;
             else if (!HasErrors && !CommandSave.IsEnabled)
                 CommandSave.IsEnabled = true;
-        }
-        private void ViewWPFCustomerViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            switch (e.PropertyName)
-            {
-                case nameof(CompanyName):
-                case nameof(StreetAdress):
-                case nameof(ZipCode):
-                case nameof(City):
-                case nameof(FirstName):
-                case nameof(LastName):
-                case nameof(PhoneNumber):
-                case nameof(Email):
-                    _hasDataChanged = true;
-                    break;
-            }
         }
         private void OrderSubject_OnCustomersDataChanged(object sender, EventArgs e)
         {
@@ -106,7 +87,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 UpdateCommandsBasedOnLoggedInEmployee();
                 // Moving to another customer while edits are pending offers to save them first;
                 // this must run before the fields below are overwritten with the new row.
-                if (_hasDataChanged)
+                if (ne)
                 {
                     WarnUserAbortChanges();
                 }
@@ -121,7 +102,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 CustomerId = Convert.ToInt32(orderSubject.CurrentCustomerItem["CustomerId"]);
                 // Assigning the fields above may go through change tracking in the base, so the
                 // flag is cleared only after all of them are loaded.
-                _hasDataChanged = false;
+                ne = false;
             }
             else
             {
@@ -138,7 +119,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         {
             // Asks only when the pending changes are valid, since Save would return without
             // storing anything while there are errors.
-            if (!HasErrors && _hasDataChanged)
+            if (!HasErrors && ne)
             {
                 MessageBox message = new MessageBox(Language.Warning,
                     Language.WarningAbortChanges,
@@ -221,13 +202,13 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             // Without changes the record is reloaded and edit mode is left right away, with no
             // prompt. If the user answers No to the prompt, the form stays in edit mode with its
             // edits.
-            if (_hasDataChanged)
+            if (ne)
             {
                 message.ShowModalDialog(window.Handle);
                 switch (message.Result)
                 {
                     case System.Windows.MessageBoxResult.Yes:
-                        _hasDataChanged = false;
+                        ne = false;
                         // The flag is cleared first so LoadData does not raise the abort-changes
                         // prompt a second time.
                         LoadData();
@@ -246,7 +227,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             // Invalid input leaves the form in edit mode and stores nothing.
             if (HasErrors)
                 return;
-            _hasDataChanged = false;
+            ne = false;
             // Updates need both an existing row and a real id. Those fields of Update and Add that
             // the card does not show are passed as empty strings.
             if (orderSubject.CurrentCustomerItem != null && CustomerId != -1)
