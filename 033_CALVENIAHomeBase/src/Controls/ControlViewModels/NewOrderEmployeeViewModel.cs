@@ -133,13 +133,14 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             }
             else if ((HasDataChanged || HasPasswordChanged) && _backupEmployee.EmployeeId != -1)
             {
-                var passwordChanged = HasPasswordChanged;
+                if (!HasPasswordChanged)
+                {
+                    hash = _backupEmployee.Password;
+                    salt = _backupEmployee.Salt;
+                }
                 hasDataChanged = false;
                 HasPasswordChanged = false;
-                if (passwordChanged)
-                    orderSubjectLocal.Update(_backupEmployee.EmployeeId, UserName.Trim(), DisplayName.Trim(), Convert.ToInt32(EmployeeNumber), hash, salt, IsAdministrator);
-                else
-                    orderSubjectLocal.Update(_backupEmployee.EmployeeId, UserName.Trim(), DisplayName.Trim(), Convert.ToInt32(EmployeeNumber), _backupEmployee.Password, _backupEmployee.Salt, IsAdministrator);
+                orderSubjectLocal.Update(_backupEmployee.EmployeeId, UserName.Trim(), DisplayName.Trim(), Convert.ToInt32(EmployeeNumber), hash, salt, IsAdministrator);
             }
         }
 
