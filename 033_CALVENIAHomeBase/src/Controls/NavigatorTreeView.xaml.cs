@@ -632,19 +632,14 @@ namespace CALVENIA.HomeBase.Controls
         private void textBoxSearch_KeyDown(object sender, KeyEventArgs e)
         {
             string searchText = EscapeFilterValue(textBoxSearch.Text);
+            // Every branch starts again at the first page, so a narrower result with fewer pages
+            // cannot put the page past the end of _chapters. FilterTable writes the page label.
             _currentChapter = 0;
             switch (_nodeTypes)
             {
                 case NodeTypes.Order:
                     _orderSubject.dsOrders.Orders.DefaultView.RowFilter = "OrderStr LIKE'" + searchText + "%' AND OrderState <> " + ((int)OrderStateTypes.Closed).ToString();
                     FilterTable(_orderSubject.dsOrders.Orders.DefaultView);
-                    // The page is reset before the switch in every branch, so a narrower result
-                    // with fewer pages cannot put it past the end of _chapters.
-                    if (_currentChapter > 0)
-                    {
-                        _currentChapter = 0;
-                        textBlockChapters.Text = (_currentChapter + 1).ToString() + " / " + _chapters.Count.ToString();
-                    }
                     AddOrderRows();
                     break;
                 case NodeTypes.Vehicle:
