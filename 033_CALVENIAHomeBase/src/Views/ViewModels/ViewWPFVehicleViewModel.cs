@@ -162,11 +162,10 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 SelectedVehicleType = Convert.ToInt32(orderSubject.CurrentVehicleItem["VehicleType"]);
 
                 // Model Year
-                convertTime = new DateTime(1901, 1, 1); // Fake DateTime so we can use DateTime.Year in the textbox
                 // The DateTime falls back to year 1901 when parsing fails, and year 1901 is shown
                 // as an empty model year.
                 if (!DateTime.TryParse(orderSubject.CurrentVehicleItem["ModelYear"].ToString(), out convertTime)) // Will return false if there is not a Year yet
-                    convertTime = new DateTime(1901, 1, 1);
+                    convertTime = new DateTime(1901, 1, 1); // Fake DateTime so we can use DateTime.Year in the textbox
                 // For example, a stored value of "2015-01-01" shows as "2015".
                 ModelYear = convertTime.Year != 1901 ? convertTime.Year.ToString() : string.Empty;
 
