@@ -378,10 +378,7 @@ namespace CALVENIA.HomeBase
         {
             double convertedValue = 0.0;
             // Swaps the comma and parses invariantly, like the property setters. Failure yields 0.
-            if (Double.TryParse(textToConvert.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out convertedValue))
-            {
-                convertedValue = Convert.ToDouble(textToConvert.Replace(',', '.'), CultureInfo.InvariantCulture);
-            }
+            Double.TryParse(textToConvert.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out convertedValue);
             return convertedValue;
         }
 
