@@ -24,8 +24,6 @@ namespace CallaRio.CameraController.Adapter.Connectors
         public UdpServerDeviceConnector(ILogger logger)
         {
             IsOpen = false;
-            _listenThread = new Thread(Run);
-            _listenThread.Name = "CallaRio.CameraController.Adapter.Connectors UdpServerListener";
             _client = new SafeUdpClient(2055, logger);
             _logger = logger;
         }
