@@ -877,24 +877,35 @@ namespace CallaRio.CameraController.Controller
 
             var id = radioModule.Id;
 
-            if (_autoDetectRemotes.ContainsKey(id))
+            if (DisposeAutoDetectDevice(id))
             {
-                if (_autoDetectRemotes[id] is CameraRemoteDevice client)
-                {
-                    client.DeviceTypeDetected -= OnDeviceTypeDetected;
-                    client.Close();
-                    client.Dispose();
-
-                    _autoDetectRemotes.Remove(id);
-                    // After the temporary probe object is disposed, the handler waits two seconds
-                    // before the real device object is created on the same connector.
-                    await Task.Delay(TimeSpan.FromSeconds(2));
-                }
+                // After the temporary probe object is disposed, the handler waits two seconds
+                // before the real device object is created on the same connector.
+                await Task.Delay(TimeSpan.FromSeconds(2));
             }
 
             _logger?.Debug(GetType(), $"DEVICE WAS AUTO DETECTED AS A {type}");
 
             SpecifyAsType(id, type);
+        }
+
+        /// <summary>
+        /// Lets go of the temporary object that detects a remote's device type: it is unsubscribed,
+        /// closed, disposed and taken off the auto-detect list. False when the remote has none.
+        /// </summary>
+        private bool DisposeAutoDetectDevice(int id)
+        {
+            if (!(_autoDetectRemotes.TryGetValue(id, out var probe) && probe is CameraRemoteDevice client))
+            {
+                return false;
+            }
+
+            client.DeviceTypeDetected -= OnDeviceTypeDetected;
+            client.Close();
+            client.Dispose();
+
+            _autoDetectRemotes.Remove(id);
+            return true;
         }
 
 
@@ -933,16 +944,7 @@ namespace CallaRio.CameraController.Controller
                 }
             }
 
-            if (_autoDetectRemotes.TryGetValue(remoteDeviceId, out var probe))
-            {
-                if (probe is CameraRemoteDevice probeDevice)
-                {
-                    probeDevice.DeviceTypeDetected -= OnDeviceTypeDetected;
-                    probeDevice.Close();
-                    probeDevice.Dispose();
-                }
-                _autoDetectRemotes.Remove(remoteDeviceId);
-            }
+            DisposeAutoDetectDevice(remoteDeviceId);
 
             if (_unspecifiedRemotes.ContainsKey(remoteDeviceId))
             {
