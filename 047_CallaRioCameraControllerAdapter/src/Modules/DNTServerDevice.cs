@@ -233,10 +233,7 @@ namespace CallaRio.CameraController.Adapter.Modules
     {
       if (!_connector.IsOpen)
       {
-        _connector.ConnectedChanged -= OnConnectorConnectedChanged;
-        _connector.DataReceived -= OnDataReceived;
-        _connector.ConnectedChanged += OnConnectorConnectedChanged;
-        _connector.DataReceived += OnDataReceived;
+        AttachConnectorHandlers();
         if (!_connector.Open())
         {
           _logger?.Error(GetType(), "ConnectionTimer_CallBack connector is closed and cannot be opened");
@@ -469,10 +466,7 @@ namespace CallaRio.CameraController.Adapter.Modules
 
             // Removing before adding keeps exactly one subscription of each handler, since
             // CloseConnector removes them on a failed attempt.
-            _connector.ConnectedChanged -= OnConnectorConnectedChanged;
-            _connector.DataReceived -= OnDataReceived;
-            _connector.ConnectedChanged += OnConnectorConnectedChanged;
-            _connector.DataReceived += OnDataReceived;
+            AttachConnectorHandlers();
 
             if (!_connector.IsOpen)
             {
@@ -531,6 +525,18 @@ namespace CallaRio.CameraController.Adapter.Modules
         }
 
       _isOpenConnectorRunning = false;
+    }
+
+    /// <summary>
+    /// Subscribes OnConnectorConnectedChanged and OnDataReceived to the connector once, whether or
+    /// not they were subscribed before.
+    /// </summary>
+    private void AttachConnectorHandlers()
+    {
+      _connector.ConnectedChanged -= OnConnectorConnectedChanged;
+      _connector.DataReceived -= OnDataReceived;
+      _connector.ConnectedChanged += OnConnectorConnectedChanged;
+      _connector.DataReceived += OnDataReceived;
     }
 
     private void CloseConnector()
