@@ -181,10 +181,7 @@ namespace CallaRio.CameraController.Adapter.Modules {
 
         private void ConnectionTimer_CallBack(object state) {
             if (!_connector.IsOpen) {
-                _connector.DataReceived -= OnDataReceived;
-                _connector.ConnectedChanged -= OnConnectorConnectedChanged;
-                _connector.DataReceived += OnDataReceived;
-                _connector.ConnectedChanged += OnConnectorConnectedChanged;
+                AttachConnectorHandlers();
                 if (!_connector.Open()) {
                     _logger?.Error(GetType(), $"ConnectionTimer_CallBack connector is closed and cannot be opened");
                 }
@@ -418,10 +415,7 @@ namespace CallaRio.CameraController.Adapter.Modules {
                 try {
                     _logger?.Debug(GetType(), $"{this} Opening Connector");
 
-                    _connector.DataReceived -= OnDataReceived;
-                    _connector.ConnectedChanged -= OnConnectorConnectedChanged;
-                    _connector.DataReceived += OnDataReceived;
-                    _connector.ConnectedChanged += OnConnectorConnectedChanged;
+                    AttachConnectorHandlers();
 
                     if (!_connector.IsOpen) {
                         if (!_connector.Open()) {
@@ -481,6 +475,17 @@ namespace CallaRio.CameraController.Adapter.Modules {
                 }
             }
             _isOpenConnectorRunning = false;
+        }
+
+        /// <summary>
+        /// Subscribes OnDataReceived and OnConnectorConnectedChanged to the connector once, whether
+        /// or not they were subscribed before.
+        /// </summary>
+        private void AttachConnectorHandlers() {
+            _connector.DataReceived -= OnDataReceived;
+            _connector.ConnectedChanged -= OnConnectorConnectedChanged;
+            _connector.DataReceived += OnDataReceived;
+            _connector.ConnectedChanged += OnConnectorConnectedChanged;
         }
 
         private void CloseConnector() {
