@@ -115,16 +115,24 @@ namespace CALVENIA.Tests.CameraAdapter
             Assert.Equal(0, PointsCalculator.CompensateReference(sections[3], reference).HorizontalMisalignmentOffset, 9);
         }
 
-        [Fact]
-        public void CasterKpi_FromSteeringSweep()
+        /// <summary>
+        /// Steering axis tilted 0.1 rad sideways and 0.05 rad backwards; the camber readings of
+        /// a sweep from -0.35 to 0.35 rad are those of a wheel turning about it.
+        /// </summary>
+        private static List<WheelMeasurementModel> SteeringSweep()
         {
-            // Steering axis tilted 0.1 rad sideways and 0.05 rad backwards; the camber readings of
-            // a sweep are those of a wheel turning about it.
             var axis = new Vector3D(System.Math.Tan(0.1), System.Math.Tan(0.05), 1);
             var up = TransformationD.RotateY(0.01) * new Vector4D(-1, 0, 0, 0);
             var sweep = new List<WheelMeasurementModel>();
             for (int i = -35; i <= 35; i++)
                 sweep.Add(new WheelMeasurementModel(i / 100.0, System.Math.Asin((TransformationD.RotationAxis(axis, i / 100.0) * up).Z), 0, new Vector3D(), null, DateTime.Now));
+            return sweep;
+        }
+
+        [Fact]
+        public void CasterKpi_FromSteeringSweep()
+        {
+            var sweep = SteeringSweep();
 
             var result = TCCameraTurn.CalcMaxCasterKPI(sweep, out var kpi, 0.35, true, false);
 
@@ -137,11 +145,7 @@ namespace CALVENIA.Tests.CameraAdapter
         [Fact]
         public void CasterKpi_SweepBeyondTheRange_AndSampleWithoutReading()
         {
-            var axis = new Vector3D(System.Math.Tan(0.1), System.Math.Tan(0.05), 1);
-            var up = TransformationD.RotateY(0.01) * new Vector4D(-1, 0, 0, 0);
-            var sweep = new List<WheelMeasurementModel>();
-            for (int i = -35; i <= 35; i++)
-                sweep.Add(new WheelMeasurementModel(i / 100.0, System.Math.Asin((TransformationD.RotationAxis(axis, i / 100.0) * up).Z), 0, new Vector3D(), null, DateTime.Now));
+            var sweep = SteeringSweep();
 
             // Every sample turned further than the range: no data to fit, reported as such.
             var wide = sweep.Where(m => System.Math.Abs(m.Yaw) > 0.2).ToList();
