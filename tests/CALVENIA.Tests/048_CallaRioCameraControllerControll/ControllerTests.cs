@@ -200,6 +200,21 @@ namespace CALVENIA.Tests.CameraController
             return _sim.Next(m => m.GotTarget && m.T.Target == type && System.Math.Abs(m.T.Beta - beta) < 1e-6 && System.Math.Abs(m.T.Alfa - alpha) < 1e-6 && System.Math.Abs(m.Incl.X - inclX) < 1e-6);
         }
 
+        /// <summary>
+        /// Takes the head's current calibrations and the up, down and horizontal readings of a field calibration, and
+        /// gives the calibration run with them and the upside-down reading it is handed. Up and down differ in beta only:
+        /// rotation factor 0, so DeltaAlfa = (horizontal - upside-down alfa) / 2.
+        /// </summary>
+        private Func<CameraDataMessage, CameraCalibrationResult> FieldCalibration()
+        {
+            var incl = _sim.Api.GetCurrentCameraInclCalibration(SimulatorFixture.CamId).Value;
+            var cam = _sim.Api.GetCurrentCameraCalibration(SimulatorFixture.CamId).Value;
+            var up = Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.1, 0.01);
+            var down = Read(TargetType.FRONT_LEFT_OVER, 0.02, -0.1, 0.01);
+            var horizontal = Read(TargetType.FRONT_LEFT_UNDER, 0.02, 0.05, 0.01);
+            return upSideDown => _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, up, down, horizontal, upSideDown, incl, cam)).Result.Value;
+        }
+
         [Fact]
         public void FieldCalibration_DryRun_RealHead_DeviationOutOfBounds()
         {
@@ -210,22 +225,17 @@ namespace CALVENIA.Tests.CameraController
             description.SetValue(camera, "camera");
             try
             {
-                var incl = _sim.Api.GetCurrentCameraInclCalibration(SimulatorFixture.CamId).Value;
-                var cam = _sim.Api.GetCurrentCameraCalibration(SimulatorFixture.CamId).Value;
-                // Up and down differ in beta only: rotation factor 0, so DeltaAlfa = (horizontal - upside-down alfa) / 2;
-                // camber is the mean of the up and upside-down inclinometer X (0.01 and -0.01 give 0).
-                var up = Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.1, 0.01);
-                var down = Read(TargetType.FRONT_LEFT_OVER, 0.02, -0.1, 0.01);
-                var horizontal = Read(TargetType.FRONT_LEFT_UNDER, 0.02, 0.05, 0.01);
+                // Camber is the mean of the up and upside-down inclinometer X (0.01 and -0.01 give 0).
+                var calibrate = FieldCalibration();
                 var far = Read(TargetType.FRONT_LEFT_OVER, 0.01, 0.05, -0.01); // DeltaAlfa 0.005 > 0.002
                 var near = Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.05, -0.01);
 
-                var failed = _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, up, down, horizontal, far, incl, cam)).Result.Value;
+                var failed = calibrate(far);
                 Assert.Equal(DeviceCalibrationResultType.Failed, failed.ResultResultType);
                 Assert.Equal($"AlfaError can not be above {0.002}", failed.Message);
                 Assert.Equal(-0.005, failed.CameraCalibrationFactor.AlfaError, 6);
 
-                var ok = _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, up, down, horizontal, near, incl, cam)).Result.Value;
+                var ok = calibrate(near);
                 Assert.Equal(DeviceCalibrationResultType.Success, ok.ResultResultType);
                 Assert.Equal(0, ok.CameraCalibrationFactor.DeltaAlfa, 6);
                 Assert.Equal(0, ok.InclinometerCalibrationFactor.Delta, 6);
@@ -254,25 +264,19 @@ namespace CALVENIA.Tests.CameraController
             CalibrationController.IsAlfaDeviationSameAsPrevious = CalibrationController.IsCamberDeviationSameAsPrevious = false;
             try
             {
-                var incl = _sim.Api.GetCurrentCameraInclCalibration(SimulatorFixture.CamId).Value;
-                var cam = _sim.Api.GetCurrentCameraCalibration(SimulatorFixture.CamId).Value;
-                var up = Read(TargetType.FRONT_LEFT_OVER, 0.02, 0.1, 0.01);
-                var down = Read(TargetType.FRONT_LEFT_OVER, 0.02, -0.1, 0.01);
-                var horizontal = Read(TargetType.FRONT_LEFT_UNDER, 0.02, 0.05, 0.01);
+                var calibrate = FieldCalibration();
                 var far = Read(TargetType.FRONT_LEFT_OVER, 0.01, 0.05, 0.01); // AlfaError -0.005, camber 0.01
                 var farther = Read(TargetType.FRONT_LEFT_OVER, 0.0, 0.05, 0.01); // AlfaError -0.01
-                CameraCalibrationResult Calibrate(CameraDataMessage upSideDown) =>
-                    _sim.Api.CalibrateCameraAsync(new CameraCalibrationDTO(SimulatorFixture.CamId, up, down, horizontal, upSideDown, incl, cam)).Result.Value;
 
                 // As the field calibration page runs it: the first attempt fails, the same deviations
                 // on the second attempt are accepted, and the run that writes them follows.
-                Assert.Equal(DeviceCalibrationResultType.Failed, Calibrate(far).ResultResultType);
-                Assert.Equal(DeviceCalibrationResultType.Success, Calibrate(far).ResultResultType);
+                Assert.Equal(DeviceCalibrationResultType.Failed, calibrate(far).ResultResultType);
+                Assert.Equal(DeviceCalibrationResultType.Success, calibrate(far).ResultResultType);
                 Assert.True(CalibrationController.IsAlfaDeviationSameAsPrevious && CalibrationController.IsCamberDeviationSameAsPrevious);
-                Assert.Equal(DeviceCalibrationResultType.Success, Calibrate(far).ResultResultType);
+                Assert.Equal(DeviceCalibrationResultType.Success, calibrate(far).ResultResultType);
 
                 // A later calibration with another large alfa error is validated again.
-                var later = Calibrate(farther);
+                var later = calibrate(farther);
                 Assert.Equal(DeviceCalibrationResultType.Failed, later.ResultResultType);
                 Assert.Equal($"AlfaError can not be above {0.002}", later.Message);
             }
