@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using CALVENIA.CamAligner.CalibrationData;
 using CallaRio.CameraController.Controller.Enums;
 using Xunit;
@@ -21,8 +20,7 @@ namespace CALVENIA.Tests.CamAligner
             {
                 string damaged = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<calibrationdata>\n  <Calibration>\n    <UnitSerialNumber>255</UnitSerialNumber>\n";
                 File.WriteAllText(file, damaged);
-                object added = typeof(CalibrationDataHandler).GetMethod("AddCalibration", BindingFlags.Static | BindingFlags.NonPublic)
-                    .Invoke(null, new object[] { new Calibration { DateTime = new DateTime(2026, 1, 2), UnitSerialNumber = 1 }, DeviceType.Camera });
+                object added = CalibrationStoreTests.Call(typeof(CalibrationDataHandler), "AddCalibration", new Calibration { DateTime = new DateTime(2026, 1, 2), UnitSerialNumber = 1 }, DeviceType.Camera);
                 Assert.False((bool)added);
                 Assert.Equal(damaged, File.ReadAllText(file));
             }

@@ -163,7 +163,7 @@ namespace CALVENIA.Tests.CamAligner
 
     public class CalibrationStoreTests : CamAlignerOrder
     {
-        static object Call(Type handler, string method, params object[] args) =>
+        internal static object Call(Type handler, string method, params object[] args) =>
             handler.GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
 
         [Fact]
