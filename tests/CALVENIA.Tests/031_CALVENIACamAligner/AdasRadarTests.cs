@@ -28,7 +28,7 @@ namespace CALVENIA.Tests.CamAligner
     /// </summary>
     public partial class SimulatedFlowTests
     {
-        static void NoHandler(Dictionary<string, object> device) => device["add_CameraMessage"] = device["remove_CameraMessage"] = (Action<EventHandler<CameraMessage>>)(h => { });
+        internal static void NoHandler(Dictionary<string, object> device) => device["add_CameraMessage"] = device["remove_CameraMessage"] = (Action<EventHandler<CameraMessage>>)(h => { });
 
         /// <summary>
         /// MAN radar: each side's start yaw runs from its front target (scaled 0.42: the small

@@ -67,7 +67,7 @@ namespace CALVENIA.Tests.CamAligner
         {
             var device = new Dictionary<string, object>();
             Use(_sim, device, "CA_MaxturnAdjust_HelpTexts_AimRearNext");
-            device["add_CameraMessage"] = device["remove_CameraMessage"] = (Action<EventHandler<CameraMessage>>)(h => { });
+            SimulatedFlowTests.NoHandler(device);
             await Global.DbHandler.LoadAsync(true);
             var axle = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.CurrentAxle;
             axle.LeftWheel.SessionTurnCalculations = new SessionTurCalculations(new GyroTransform());
