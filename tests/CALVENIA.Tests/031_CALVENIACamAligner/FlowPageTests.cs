@@ -140,7 +140,7 @@ namespace CALVENIA.Tests.CamAligner
     public abstract class InclinometerFlow : CamAlignerOrder, IClassFixture<SimulatorFixture>
     {
         private readonly SimulatorFixture _sim;
-        private EventHandler<InclinometerMessage> _page;
+        protected EventHandler<InclinometerMessage> _page;
 
         protected InclinometerFlow(SimulatorFixture sim)
         {

@@ -87,7 +87,7 @@ namespace CALVENIA.Tests.CamAligner
     {
         public InclinometerLeftAndSecondDeviceTests(SimulatorFixture sim) : base(sim) { }
 
-        EventHandler<InclinometerMessage> Handler => (EventHandler<InclinometerMessage>)typeof(InclinometerFlow).GetField("_page", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+        EventHandler<InclinometerMessage> Handler => _page;
 
         /// <summary>
         /// Floor reference left with Previous while it waits for the reading: the page lets go of
