@@ -30,13 +30,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
             Plugin.State = PluginState.Paused;
             Plugin.State = PluginState.Running;
 
-            Measure(210, 200, 190, 200);
-            Click("btnAdjust");
-            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
-            Step.Controls.Find("textBoxOutOfSquareTarget", true)[0].Text = "0";
-            Click("buttonNext");
-            ((System.Windows.Forms.NumericUpDown)Assert.IsType<CALVENIA.LaserAM.AdjustRearAxle>(Step).Controls.Find("numericUpDownCurrentRightValue", true)[0]).Value = 195;
-            Click("btnViewData");
+            AdjustRearAxle(195);
 
             Assert.Equal(new[] { 0.3, 0.3 }, new Wheels().FindWheels(axles[1]).Select(w => w.Toe).ToArray());
             Assert.Equal(-0.5, new Wheels().FindWheelByAxleAndSide(axles[2], true).Toe);

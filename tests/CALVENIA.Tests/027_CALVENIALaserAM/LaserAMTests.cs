@@ -126,6 +126,24 @@ namespace CALVENIA.Tests.LaserAMPlugin
                 ((NumericUpDown)Step.Controls.Find("numericUpDown" + names[i], true)[0]).Value = frontLeftRearLeftFrontRightRearRight[i];
         }
 
+        /// <summary>
+        /// Measures 210, 200, 190, 200 (toe 1 and -1), sets the total toe and out-of-square targets to 0 (and the front
+        /// scale's distance to the axle, when given) and reads the right rear scale on the rear axle adjust.
+        /// </summary>
+        protected void AdjustRearAxle(int rightRearScale, int? frontScaleToAxle = null)
+        {
+            Measure(210, 200, 190, 200);
+            Click("btnAdjust");
+            Assert.IsType<CALVENIA.LaserAM.LaserAMTotalToeAxleDistance>(Step);
+            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
+            Step.Controls.Find("textBoxOutOfSquareTarget", true)[0].Text = "0";
+            if (frontScaleToAxle != null)
+                ((CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0]).Value = frontScaleToAxle.Value;
+            Click("buttonNext");
+            ((NumericUpDown)Assert.IsType<CALVENIA.LaserAM.AdjustRearAxle>(Step).Controls.Find("numericUpDownCurrentRightValue", true)[0]).Value = rightRearScale;
+            Click("btnViewData");
+        }
+
         protected Axle MeasuredAxle => new Axles().FindAxles(new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId)[0].FrameId).Single(a => a.AxleNumber == (int)DataLayerValues["CurrentAxleNumber"]);
         protected Axle AdjustedAxle => new Axles().FindAxles(new Frames().FindFrames(Plugin.Host.CurrentOrderDetailId).Single(f => f.Adjustment == 1).FrameId)[0];
 
@@ -177,17 +195,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
         [Fact]
         public void AdjustSequence_TargetsThenRearAxleAdjust_SavesTheAdjustedRows()
         {
-            Click("btnMeasure");
-            foreach (var reading in new Dictionary<string, int> { ["FrontLeft"] = 210, ["RearLeft"] = 200, ["FrontRight"] = 190, ["RearRight"] = 200 })
-                ((NumericUpDown)Step.Controls.Find("numericUpDown" + reading.Key, true)[0]).Value = reading.Value;
-            Click("btnAdjust");
-            Assert.IsType<CALVENIA.LaserAM.LaserAMTotalToeAxleDistance>(Step);
-            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
-            Step.Controls.Find("textBoxOutOfSquareTarget", true)[0].Text = "0";
-            Click("buttonNext");
-            var rear = Assert.IsType<CALVENIA.LaserAM.AdjustRearAxle>(Step);
-            ((NumericUpDown)rear.Controls.Find("numericUpDownCurrentRightValue", true)[0]).Value = 195;
-            Click("btnViewData");
+            AdjustRearAxle(195);
 
             // Moving the right rear scale from 200 to 195 gives right toe (190 - 195) / 10 m.
             Axle axle = AdjustedAxle;
@@ -250,14 +258,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
         [Fact]
         public void RearAxleAdjust_MovesTheOtherScaleByTheRatioOfTheScaleDistances()
         {
-            Measure(210, 200, 190, 200);
-            Click("btnAdjust");
-            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
-            Step.Controls.Find("textBoxOutOfSquareTarget", true)[0].Text = "0";
-            ((CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0]).Value = 3;
-            Click("buttonNext");
-            ((NumericUpDown)Assert.IsType<CALVENIA.LaserAM.AdjustRearAxle>(Step).Controls.Find("numericUpDownCurrentRightValue", true)[0]).Value = 193;
-            Click("btnViewData");
+            AdjustRearAxle(193, frontScaleToAxle: 3);
 
             // Right toe -1 turned to 0 moves the rear scale 7 m away by 7 and the front one 3 m away by 3.
             Wheel right = new Wheels().FindWheelByAxleAndSide(AdjustedAxle.AxleId, true);
