@@ -218,25 +218,36 @@ namespace CALVENIA.Tests.LaserAMPlugin
             Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
         }
 
+        void ClickBluetooth() => typeof(CALVENIA.LaserAM.LaserAM).GetMethod("buttonBluetooth_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(Plugin, new object[] { null, EventArgs.Empty });
+
+        /// <summary>Makes the pty the configured serial port and switches the remote on; gives the port it opened.</summary>
+        SerialPort RemoteOn(Pty pty)
+        {
+            Configuration["SerialPort1"] = pty.PortName;
+            Configuration["SerialPort1Baud"] = 9600;
+            ClickBluetooth();
+            object controller = typeof(CALVENIA.LaserAM.LaserAM).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plugin);
+            return (SerialPort)controller.GetType().GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+        }
+
+        /// <summary>Writes the tokens on the pty and, once the port holds them, hands them to the remote.</summary>
+        static void Send(Pty pty, SerialPort port, string tokens)
+        {
+            pty.Device.Write(Encoding.ASCII.GetBytes(tokens), 0, tokens.Length);
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => port.BytesToRead >= tokens.Length, 5000));
+            // Mono never raises SerialPort.DataReceived: raised here as the driver raises it.
+            typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new object[] { null });
+        }
+
         [Fact]
         public void RemoteTokens_OnTheConfiguredSerialPort_MoveFocusAndFillTheScales()
         {
             using (var pty = new Pty())
             {
-                Configuration["SerialPort1"] = pty.PortName;
-                Configuration["SerialPort1Baud"] = 9600;
-                MethodInfo bluetooth = typeof(CALVENIA.LaserAM.LaserAM).GetMethod("buttonBluetooth_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
-                object controller = typeof(CALVENIA.LaserAM.LaserAM).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plugin);
-                var port = (SerialPort)controller.GetType().GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+                var port = RemoteOn(pty);
                 Assert.Equal(pty.PortName, port.PortName);
-                Action<string> send = tokens =>
-                {
-                    pty.Device.Write(Encoding.ASCII.GetBytes(tokens), 0, tokens.Length);
-                    Assert.True(System.Threading.SpinWait.SpinUntil(() => port.BytesToRead >= tokens.Length, 5000));
-                    // Mono never raises SerialPort.DataReceived: raised here as the driver raises it.
-                    typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new object[] { null });
-                };
+                Action<string> send = tokens => Send(pty, port, tokens);
                 send("RIGHT");
                 send("RIGHTLEFT");
                 send("RIGHT");
@@ -250,7 +261,7 @@ namespace CALVENIA.Tests.LaserAMPlugin
                 Assert.Equal(new[] { 210m, 200m, 190m, 200m }, new[] { "FrontLeft", "RearRight", "FrontRight", "RearLeft" }.Select(n => ((NumericUpDown)measure.Controls.Find("numericUpDown" + n, true)[0]).Value));
                 send("EXIT");
                 Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
-                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
+                ClickBluetooth();
                 Assert.False(port.IsOpen);
             }
         }
@@ -307,24 +318,13 @@ namespace CALVENIA.Tests.LaserAMPlugin
         {
             using (var pty = new Pty())
             {
-                Configuration["SerialPort1"] = pty.PortName;
-                Configuration["SerialPort1Baud"] = 9600;
-                MethodInfo bluetooth = typeof(CALVENIA.LaserAM.LaserAM).GetMethod("buttonBluetooth_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
-                object controller = typeof(CALVENIA.LaserAM.LaserAM).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plugin);
-                var port = (SerialPort)controller.GetType().GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
-                Action<string> send = tokens =>
-                {
-                    pty.Device.Write(Encoding.ASCII.GetBytes(tokens), 0, tokens.Length);
-                    Assert.True(System.Threading.SpinWait.SpinUntil(() => port.BytesToRead >= tokens.Length, 5000));
-                    typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new object[] { null });
-                };
+                var port = RemoteOn(pty);
                 Click("btnMeasure");
-                send("RR200LF21");
-                send("0");
+                Send(pty, port, "RR200LF21");
+                Send(pty, port, "0");
 
                 Assert.Equal(new[] { 210m, 200m }, new[] { "FrontLeft", "RearRight" }.Select(n => ((NumericUpDown)Step.Controls.Find("numericUpDown" + n, true)[0]).Value));
-                bluetooth.Invoke(Plugin, new object[] { null, EventArgs.Empty });
+                ClickBluetooth();
             }
         }
 
