@@ -496,8 +496,11 @@ namespace CALVENIA.Tests.LaserAMPlugin
     {
         public LaserAMSteeringAxleTests() : base(axleType: 0) { }
 
-        [Fact]
-        public void SteeringAxleAdjust_ZeroesTheLeftWheelThenTurnsTheRightToTheTarget_SavesTheAdjustedRows()
+        /// <summary>
+        /// Measures toe 1 on the left wheel and adjusts to total toe 0 with the front scale 3 m before the axle: the
+        /// left wheel zeroed, then the right one turned to the target.
+        /// </summary>
+        void AdjustToTotalToeZero()
         {
             Measure(210, 200, 200, 200);
             Click("btnAdjust");
@@ -513,6 +516,12 @@ namespace CALVENIA.Tests.LaserAMPlugin
             Assert.Equal("200", adjust.Controls.Find("textBox_TargetAdjustmentValue", true)[0].Text);
             ((NumericUpDown)adjust.Controls.Find("numericUpDownCurrentValue", true)[0]).Value = 200;
             Click("btnViewData");
+        }
+
+        [Fact]
+        public void SteeringAxleAdjust_ZeroesTheLeftWheelThenTurnsTheRightToTheTarget_SavesTheAdjustedRows()
+        {
+            AdjustToTotalToeZero();
 
             Axle axle = AdjustedAxle;
             Assert.Equal(new[] { 0.0, 0.0, 0.0 }, new[] { axle.TotalToe }.Concat(new Wheels().FindWheels(axle.AxleId).Select(w => w.Toe)));
@@ -521,18 +530,10 @@ namespace CALVENIA.Tests.LaserAMPlugin
         [Fact]
         public void SteeringAxleAdjust_MovesTheOtherScaleByTheRatioOfTheScaleDistances()
         {
-            Measure(210, 200, 200, 200);
-            Click("btnAdjust");
-            Step.Controls.Find("textBoxTotalToeTarget", true)[0].Text = "0";
-            ((CALVENIA.LaserAM.Slider)Step.Controls.Find("FrontScaleToAxleSlider", true)[0]).Value = 3;
-            Click("buttonNext");
-            ((NumericUpDown)Step.Controls.Find("numericUpDownChangeValue", true)[0]).Value = 207;
-            Click("buttonNext");
+            AdjustToTotalToeZero();
+
             // The right wheel, at toe 1 after the zeroing, is turned to 0 on the rear scale (7 m):
             // 193 to 200 there, and 203 to 200 on the front scale (3 m).
-            ((NumericUpDown)Assert.IsType<CALVENIA.LaserAM.LaserAMAdjust>(Step).Controls.Find("numericUpDownCurrentValue", true)[0]).Value = 200;
-            Click("btnViewData");
-
             Wheel right = new Wheels().FindWheelByAxleAndSide(AdjustedAxle.AxleId, true);
             Assert.Equal(new[] { 0.0, 200, 200 }, new[] { right.Toe, right.FrontScale, right.RearScale });
         }
