@@ -329,7 +329,7 @@ namespace CALVENIA.DBSetup
 		/// </summary>
 		private void CommandCheckPassword(Command cmd)
 		{
-			bool simpleConnectionStringIsBad = false;
+			bool currentConnectionStringIsBad = false;
 			// The service check runs first because a login cannot be tested without the instance.
 			// This also adds a node to the tree.
 			_cmdMgr.Commands["HomeBase.ServiceExists"].Execute();
@@ -344,11 +344,11 @@ namespace CALVENIA.DBSetup
 					}
 					catch
 					{
-						simpleConnectionStringIsBad = true;
+						currentConnectionStringIsBad = true;
 					}
 				}
 
-				if (simpleConnectionStringIsBad)
+				if (currentConnectionStringIsBad)
 				{
 					using (SqlConnection testConnection = new SqlConnection(ConnectionManager.SimpleConnectionString))
 					{
@@ -1895,7 +1895,7 @@ namespace CALVENIA.DBSetup
 
 		}
 
-		private static bool firstTime = false;
+		private static bool activatedBefore = false;
 		/// <summary>
 		/// Activated fires every time the window gains focus. The static flag makes the
 		/// command-line action run only on the first activation.
@@ -1903,12 +1903,12 @@ namespace CALVENIA.DBSetup
 		private void FormMain_Activated(object sender, System.EventArgs e)
 		{
 			// Check if firsttime of we have another event from windows 
-			if (firstTime != false)
+			if (activatedBefore != false)
 			{
 				return;
 			}
 
-			firstTime = true;
+			activatedBefore = true;
 			// Pumping messages once lets the form paint before a long-running command starts.
 			Application.DoEvents();
 
