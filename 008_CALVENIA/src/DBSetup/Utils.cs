@@ -212,7 +212,7 @@ namespace CALVENIA.DBSetup
             string root = Environment.GetEnvironmentVariable("windir");
             string result;
             root += "\\System32\\reg.exe";
-            List<string> junk = new List<string>();
+            List<string> outputLines = new List<string>();
             if (File.Exists(root))
             {
                 Process process = new Process();
@@ -226,17 +226,17 @@ namespace CALVENIA.DBSetup
                 // child can block if its output is not drained.
                 while (!process.StandardOutput.EndOfStream)
                 {
-                    junk.Add(process.StandardOutput.ReadLine());
+                    outputLines.Add(process.StandardOutput.ReadLine());
                 }
             }
 
             // Runs even when reg.exe is missing, in which case the list is empty and the result is
             // an empty string.
-            result = RecursiveLoop(junk);
+            result = FindSqlPath(outputLines);
             return result;
         }
 
-        string RecursiveLoop(IEnumerable<string> stringItems)
+        string FindSqlPath(IEnumerable<string> stringItems)
         {
             string returnValue = string.Empty;
             foreach (string s in stringItems)
@@ -664,8 +664,8 @@ namespace CALVENIA.DBSetup
                         // through and is silently swallowed, so the caller sees success.
                         if (DatabaseFilesExists(database) && !string.IsNullOrEmpty(_sqlServerRootDataPath))
                         {
-                            string path2 = _sqlServerRootDataPath + @"\Backup";
-                            if (Directory.Exists(path2))
+                            string backupFolder = _sqlServerRootDataPath + @"\Backup";
+                            if (Directory.Exists(backupFolder))
                             {
                                 try
                                 {
@@ -673,7 +673,7 @@ namespace CALVENIA.DBSetup
                                     // e.g. 2:05:07 on the 3rd of the 4th month gives "..._43_27",
                                     // so names can collide.
                                     string newFileName = "homebase_" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + "_" + DateTime.Now.Hour + DateTime.Now.Second;
-                                    SqlCommand backupCommand = new SqlCommand(String.Format("BACKUP DATABASE {0} TO DISK='{1}'", QuoteName(database), QuoteLiteral(Path.Combine(path2, newFileName))));
+                                    SqlCommand backupCommand = new SqlCommand(String.Format("BACKUP DATABASE {0} TO DISK='{1}'", QuoteName(database), QuoteLiteral(Path.Combine(backupFolder, newFileName))));
                                     backupCommand.Connection = conn;
                                     backupCommand.ExecuteNonQuery();
 
@@ -682,7 +682,7 @@ namespace CALVENIA.DBSetup
                                     // earlier backup is never overwritten.
                                     if (!File.Exists(path + @"\homebase.mdf"))
                                     {
-                                        File.Move(Path.Combine(path2, newFileName), path + @"\homebase.mdf");
+                                        File.Move(Path.Combine(backupFolder, newFileName), path + @"\homebase.mdf");
                                     }
                                     else
                                     {
