@@ -428,7 +428,7 @@ namespace CALVENIA.DBSetup
             {
                 if (services[n].ServiceName.ToUpper() == s.ToUpper())
                 {
-                    if ((ServiceControllerStatus)services[n].Status != ServiceControllerStatus.Running)
+                    if (services[n].Status != ServiceControllerStatus.Running)
                     {
                         // This repeats the check just made; Start is called only when the service
                         // is not already running.
