@@ -210,7 +210,6 @@ namespace CALVENIA.DBSetup
         string CheckRegistryWithRegEdit()
         {
             string root = Environment.GetEnvironmentVariable("windir");
-            string result;
             root += "\\System32\\reg.exe";
             List<string> outputLines = new List<string>();
             if (File.Exists(root))
@@ -232,8 +231,7 @@ namespace CALVENIA.DBSetup
 
             // Runs even when reg.exe is missing, in which case the list is empty and the result is
             // an empty string.
-            result = FindSqlPath(outputLines);
-            return result;
+            return FindSqlPath(outputLines);
         }
 
         string FindSqlPath(IEnumerable<string> stringItems)
