@@ -38,8 +38,7 @@ namespace CreateSQLiteDB
                 {
                     cmd.Connection = cn;
 
-                    var text = Properties.Resources.Homebase_db;
-                    cmd.CommandText = text;
+                    cmd.CommandText = Properties.Resources.Homebase_db;
 
                     try
                     {
