@@ -114,7 +114,6 @@ namespace CALVENIA.HomeBase.cs
         {   
             string separator = "<<>>";
             string[] strSeparator = new string[] { separator };
-            string[] strArray;
 
             if (string.IsNullOrWhiteSpace(str))
             {
@@ -122,8 +121,7 @@ namespace CALVENIA.HomeBase.cs
             }
             else
             {
-                strArray = str.Split(strSeparator, StringSplitOptions.None);
-                return strArray;         
+                return str.Split(strSeparator, StringSplitOptions.None);
             }            
         }
 
