@@ -49,7 +49,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
     /// Find all AdasMeasurementValues of an AdasMeasurement.
     /// </summary>
     public CALVENIA.HomeBase.cs.AdasMeasurementValue[] FindAdasMeasurementValues(int adasMeasurementId) {
-        var TheAdasMeasurementValue = new List<cs.AdasMeasurementValue>();
+        var adasMeasurementValues = new List<cs.AdasMeasurementValue>();
         try {
             if (DatabaseSettings.MSSQL) {
                 using var connection = new System.Data.SqlClient.SqlConnection(cs.ConnectionManager.ConnectionString);
@@ -62,7 +62,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
                     if (reader["AdasMeasurementId"] != DBNull.Value) adasMeasurementValue.AdasMeasurementId = Convert.ToInt32(reader["AdasMeasurementId"]);
                     if (reader["AdasMeasurementTypeId"] != DBNull.Value) adasMeasurementValue.AdasMeasurementTypeId = Convert.ToInt32(reader["AdasMeasurementTypeId"]);
                     if (reader["Value"] != DBNull.Value) adasMeasurementValue.Value = Convert.ToDouble(reader["Value"]);
-                    TheAdasMeasurementValue.Add(adasMeasurementValue);
+                    adasMeasurementValues.Add(adasMeasurementValue);
                 }
             } else {
                 var reader = StoredProcedures.AdasMeasurementValuesSQLite.SelectByAdasMeasurementId(adasMeasurementId, cs.ConnectionManager.GetSqLiteConnection(), null);
@@ -73,13 +73,13 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
                     if (reader["AdasMeasurementId"] != DBNull.Value) adasMeasurementValue.AdasMeasurementId = Convert.ToInt32(reader["AdasMeasurementId"]);
                     if (reader["AdasMeasurementTypeId"] != DBNull.Value) adasMeasurementValue.AdasMeasurementTypeId = Convert.ToInt32(reader["AdasMeasurementTypeId"]);
                     if (reader["Value"] != DBNull.Value) adasMeasurementValue.Value = Convert.ToDouble(reader["Value"]);
-                    TheAdasMeasurementValue.Add(adasMeasurementValue);
+                    adasMeasurementValues.Add(adasMeasurementValue);
                 }
             }
         } catch (System.Data.Common.DbException exception) {
             ErrorLog.ShowErrors(exception);
         }
-        return TheAdasMeasurementValue.ToArray();
+        return adasMeasurementValues.ToArray();
     }
 
     #endregion //Add

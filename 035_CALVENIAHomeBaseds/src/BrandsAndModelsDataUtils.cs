@@ -460,8 +460,8 @@ namespace CALVENIA.HomeBase.ds
 
                 var parentDirectory = Directory.GetParent(dbFolderPath);
 
-                string public1017 = parentDirectory.FullName;
-                DirectorySecurity ds = Directory.GetAccessControl(public1017);
+                string parentPath = parentDirectory.FullName;
+                DirectorySecurity ds = Directory.GetAccessControl(parentPath);
 
                 // Gives the built-in Users group Modify rights on the parent folder, inherited by
                 // subfolders and files, so every user who logs on can write the custom file.
@@ -473,7 +473,7 @@ namespace CALVENIA.HomeBase.ds
                   AccessControlType.Allow);
 
                 ds.AddAccessRule(accessRules);
-                Directory.SetAccessControl(public1017, ds);
+                Directory.SetAccessControl(parentPath, ds);
             }
 
             return Path.Combine(dbFolderPath, CustomBrandsAndModelsFilename);
