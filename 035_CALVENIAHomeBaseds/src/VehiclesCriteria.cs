@@ -432,7 +432,7 @@ namespace CALVENIA.HomeBase.ds
 				vehicleCriteria.RightHandDrive, vehicleCriteria.Manufacturer,
 				vehicleCriteria.Model, vehicleCriteria.Name, vehicleCriteria.Comment, vehicleCriteria.Length,
 				vehicleCriteria.UseCriteria, vehicleCriteria.LoadType, vehicleCriteria.RoadType,
-				vehicleCriteria.CountriesIsoCode3, (int)vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength, vehicleCriteria.ThroatLength);
+				vehicleCriteria.CountriesIsoCode3, vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength, vehicleCriteria.ThroatLength);
 
 
 			return vehicleCriteria.VehicleCriteriaId;
@@ -490,7 +490,7 @@ namespace CALVENIA.HomeBase.ds
 				else
 				{
 					Add(status, vehicleType, rightHandDrive, manufacturer,
-						model, name, comment, length, useCriteria, loadType, roadType, countriesIsoCode3, (int)frameType, cabTowerLength, throatLength);
+						model, name, comment, length, useCriteria, loadType, roadType, countriesIsoCode3, frameType, cabTowerLength, throatLength);
 				}
 				#endregion
 			}
@@ -527,7 +527,7 @@ namespace CALVENIA.HomeBase.ds
 			Update(vehicleCriteria.VehicleCriteriaId, vehicleCriteria.Status, vehicleCriteria.VehicleType, vehicleCriteria.RightHandDrive,
 				vehicleCriteria.Manufacturer, vehicleCriteria.Model, vehicleCriteria.Name, vehicleCriteria.Comment, vehicleCriteria.Length,
 				vehicleCriteria.UseCriteria, vehicleCriteria.LoadType, vehicleCriteria.RoadType, vehicleCriteria.CountriesIsoCode3,
-				(int)vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength, vehicleCriteria.ThroatLength);
+				vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength, vehicleCriteria.ThroatLength);
 		}
 
 		/// <summary>
@@ -867,7 +867,7 @@ namespace CALVENIA.HomeBase.ds
 							case DataRowState.Added:
 								Add(row.Status, row.VehicleType, row.RightHandDrive,
 									row.Manufacturer, row.Model, row.Name, row.Comment, row.Length,
-									row.UseCriteria, row.LoadType, row.RoadType, row.CountriesIsoCode3, (int)row.FrameType, row.CabTowerLength, row.ThroatLength);
+									row.UseCriteria, row.LoadType, row.RoadType, row.CountriesIsoCode3, row.FrameType, row.CabTowerLength, row.ThroatLength);
 								break;
 							// A deleted row no longer exposes its current values, so the id must
 							// be read from the Original version.
@@ -877,7 +877,7 @@ namespace CALVENIA.HomeBase.ds
 							case DataRowState.Modified:
 								Update(row.VehicleCriteriaId, row.Status, row.VehicleType, row.RightHandDrive,
 									row.Manufacturer, row.Model, row.Name, row.Comment, row.Length,
-									row.UseCriteria, row.LoadType, row.RoadType, row.CountriesIsoCode3, (int)row.FrameType, row.CabTowerLength, row.ThroatLength);
+									row.UseCriteria, row.LoadType, row.RoadType, row.CountriesIsoCode3, row.FrameType, row.CabTowerLength, row.ThroatLength);
 								break;
 							// An Unchanged or Detached row aborts the loop with a SQLiteException.
 							// Rows handled before it stay written.

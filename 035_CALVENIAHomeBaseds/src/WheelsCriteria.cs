@@ -60,7 +60,7 @@ namespace CALVENIA.HomeBase.ds
                 // With AddWithKey, Fill also loads the table's primary key. A second Fill into the
                 // same data set then merges rows by key instead of adding duplicate copies.
                 sqlDataAdapter1.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-                sqlConnection1.ConnectionString = (string) ConnectionManager.ConnectionString;
+                sqlConnection1.ConnectionString = ConnectionManager.ConnectionString;
                 // Returning here leaves the local adapter with its default, empty state. The local
                 // file setup below is only done when the server is not in use.
                 return;

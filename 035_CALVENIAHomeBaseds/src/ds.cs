@@ -8,131 +8,131 @@ namespace CALVENIA.HomeBase.ds
                 /// <summary>
                 ///  WheelId: 
                 /// </summary>
-        public const int WheelId = (int)0;
+        public const int WheelId = 0;
                 /// <summary>
                 ///  AxleId: 
                 /// </summary>
-        public const int AxleId = (int)1;
+        public const int AxleId = 1;
                 /// <summary>
                 ///  TOOT Right: 
                 /// </summary>
-        public const int TOOTRight = (int)2;
+        public const int TOOTRight = 2;
                 /// <summary>
                 ///  Max Turn Right: 
                 /// </summary>
-        public const int MaxTurnRight = (int)3;
+        public const int MaxTurnRight = 3;
                 /// <summary>
                 ///  Max Turn Left: 
                 /// </summary>
-        public const int MaxTurnLeft = (int)4;
+        public const int MaxTurnLeft = 4;
                 /// <summary>
                 ///  Rim Diameter: 
                 /// </summary>
-        public const int RimDiameter = (int)5;
+        public const int RimDiameter = 5;
                 /// <summary>
                 ///  Right Wheel: 
                 /// </summary>
-        public const int RightWheel = (int)6;
+        public const int RightWheel = 6;
                 /// <summary>
                 ///  Toe: 
                 /// </summary>
-        public const int Toe = (int)7;
+        public const int Toe = 7;
                 /// <summary>
                 ///  0 Turn: 
                 /// </summary>
-        public const int Toe0Turn = (int)8;
+        public const int Toe0Turn = 8;
                 /// <summary>
                 ///  20 Left Turn: 
                 /// </summary>
-        public const int Toe20LeftTurn = (int)9;
+        public const int Toe20LeftTurn = 9;
                 /// <summary>
                 ///  20 Right Turn: 
                 /// </summary>
-        public const int Toe20RightTurn = (int)10;
+        public const int Toe20RightTurn = 10;
                 /// <summary>
                 ///  Centre Point: 
                 /// </summary>
-        public const int ToeCentrePoint = (int)11;
+        public const int ToeCentrePoint = 11;
                 /// <summary>
                 ///  Max Turn: 
                 /// </summary>
-        public const int ToeMaxTurn = (int)12;
+        public const int ToeMaxTurn = 12;
                 /// <summary>
                 ///  Camber: 
                 /// </summary>
-        public const int Camber = (int)13;
+        public const int Camber = 13;
                 /// <summary>
                 ///  0 Turn: 
                 /// </summary>
-        public const int Camber0Turn = (int)14;
+        public const int Camber0Turn = 14;
                 /// <summary>
                 ///  20 Left Turn: 
                 /// </summary>
-        public const int Camber20LeftTurn = (int)15;
+        public const int Camber20LeftTurn = 15;
                 /// <summary>
                 ///  20 Right Turn: 
                 /// </summary>
-        public const int Camber20RightTurn = (int)16;
+        public const int Camber20RightTurn = 16;
                 /// <summary>
                 ///  Max Turn: 
                 /// </summary>
-        public const int CamberMaxTurn = (int)17;
+        public const int CamberMaxTurn = 17;
                 /// <summary>
                 ///  KPI: 
                 /// </summary>
-        public const int KPI = (int)18;
+        public const int KPI = 18;
                 /// <summary>
                 ///  Caster: 
                 /// </summary>
-        public const int Caster = (int)19;
+        public const int Caster = 19;
                 /// <summary>
                 ///  Front Distance: 
                 /// </summary>
-        public const int FrontDistance = (int)20;
+        public const int FrontDistance = 20;
                 /// <summary>
                 ///  Back Distance: 
                 /// </summary>
-        public const int BackDistance = (int)21;
+        public const int BackDistance = 21;
                 /// <summary>
                 ///  Toe RTZ: 
                 /// </summary>
-        public const int Toe_RTZ = (int)22;
+        public const int Toe_RTZ = 22;
                 /// <summary>
                 ///  Toe LTZ: 
                 /// </summary>
-        public const int Toe_LTZ = (int)23;
+        public const int Toe_LTZ = 23;
                 /// <summary>
                 ///  Weight: 
                 /// </summary>
-        public const int Weight = (int)24;
+        public const int Weight = 24;
                 /// <summary>
                 ///  LinkDistance: 
                 /// </summary>
-        public const int LinkDistance = (int)25;
+        public const int LinkDistance = 25;
                 /// <summary>
                 ///  LinkType: 
                 /// </summary>
-        public const int LinkType = (int)26;
+        public const int LinkType = 26;
                 /// <summary>
                 ///  FrontScale: 
                 /// </summary>
-        public const int FrontScale = (int)27;
+        public const int FrontScale = 27;
                 /// <summary>
                 ///  RearScale: 
                 /// </summary>
-        public const int RearScale = (int)28;
+        public const int RearScale = 28;
                 /// <summary>
                 ///  TOOT Left: 
                 /// </summary>
-        public const int TOOTLeft = (int)29;
+        public const int TOOTLeft = 29;
                 /// <summary>
                 ///  Toe Runout: 
                 /// </summary>
-        public const int ToeRunout = (int)30;
+        public const int ToeRunout = 30;
                 /// <summary>
                 ///  Camber Runout: 
                 /// </summary>
-        public const int CamberRunout = (int)31;
+        public const int CamberRunout = 31;
         
         /// <summary>
         /// The private constructor keeps the type from being instantiated, so every member is
@@ -387,19 +387,19 @@ namespace CALVENIA.HomeBase.ds
                 /// <summary>
                 ///  WorkTypeId: 
                 /// </summary>
-        public const int WorkTypeId = (int)0;
+        public const int WorkTypeId = 0;
                 /// <summary>
                 ///  SystemTypeId: 
                 /// </summary>
-        public const int SystemTypeId = (int)1;
+        public const int SystemTypeId = 1;
                 /// <summary>
                 ///  Name: 
                 /// </summary>
-        public const int Name = (int)2;
+        public const int Name = 2;
                 /// <summary>
                 ///  Description: 
                 /// </summary>
-        public const int Description = (int)3;
+        public const int Description = 3;
         
         /// <summary>
         /// The private constructor keeps the type from being instantiated, so all members are
