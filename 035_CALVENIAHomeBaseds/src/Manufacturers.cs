@@ -644,8 +644,7 @@ namespace CALVENIA.HomeBase.ds
                     // the database reports.
                     foreach (CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject.ManufacturersRow row in dataRows)
                     {
-                        System.Data.DataRowState newRow = row.RowState;
-                        switch (newRow)
+                        switch (row.RowState)
                         {
                             case System.Data.DataRowState.Added:
                                 this.Add(row.ManufacturerName);
