@@ -651,12 +651,12 @@ namespace CALVENIA.itrack2
 		/// <returns></returns>
 		bool CheckDistanceIfBothMeasHeadsAreAligned(double leftFrontDistance, double rightFrontDistance)
 		{
-			var b1 = true;
+			var aligned = true;
 			// A NaN distance fails the check. It raises no dialog itself, because comparisons with
 			// NaN are false.
 			if (double.IsNaN(leftFrontDistance) || double.IsNaN(rightFrontDistance))
 			{
-				b1 = false;
+				aligned = false;
 			}
 
 			// Each head must be within 0.7 of its stored front distance. Only the first misaligned
@@ -667,16 +667,16 @@ namespace CALVENIA.itrack2
 
 			if (System.Math.Abs(d1 - _referenceWheel.FrontDistance) > eps)
 			{
-				b1 = false;
+				aligned = false;
 				ShowDialog(_rightSteer);
 			}
 			else if (System.Math.Abs(d2 - _currentMeasureWheel.FrontDistance) > eps)
 			{
-				b1 = false;
+				aligned = false;
 				ShowDialog(!_rightSteer);
 			}
 
-			return b1;
+			return aligned;
 		}
 
 		void ShowDialog(bool isRight)
