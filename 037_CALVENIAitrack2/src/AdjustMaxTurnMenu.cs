@@ -491,15 +491,13 @@ namespace CALVENIA.itrack2
                 // IsLeft tells the view which side is currently being measured.
                 IsLeft = left;
                 _leftCamberMaxTurn = camberValue;
-                double t1LF = Math.Calculations.CalcMaxTurnLeftA(_leftWheel.KPI, _leftWheel.Caster, _leftCamberMaxTurn, _leftWheel.Camber0Turn);
-                return t1LF;
+                return Math.Calculations.CalcMaxTurnLeftA(_leftWheel.KPI, _leftWheel.Caster, _leftCamberMaxTurn, _leftWheel.Camber0Turn);
             }
             else
             {
                 IsLeft = left;
                 _rightCamberMaxTurn = camberValue;
-                double t1RF = Math.Calculations.CalcMaxTurnRightA(_rightWheel.KPI, _rightWheel.Caster, _rightCamberMaxTurn, _rightWheel.Camber0Turn);
-                return t1RF;
+                return Math.Calculations.CalcMaxTurnRightA(_rightWheel.KPI, _rightWheel.Caster, _rightCamberMaxTurn, _rightWheel.Camber0Turn);
             }
         }
 

@@ -31,9 +31,7 @@ namespace CALVENIA.itrack2.CalibrationData
 
         public Calibrationdata LoadCalibrationValues()
         {
-            Calibrationdata data = new Calibrationdata();
-
-            return data.GetCalibrationList();
+            return new Calibrationdata().GetCalibrationList();
         }
 
         #endregion

@@ -55,8 +55,7 @@ namespace CALVENIA.itrack2.Persistance
                 var orderDetails = _pluginHost.DataLayer.OrderDetails;
                 _cashedOrderDetail = orderDetails.Find(_pluginHost.CurrentOrderDetailId);
 
-                var vehicle = _pluginHost.DataLayer.VehiclesCriteria.Find(_cashedOrderDetail.VehicleCriteriaId);
-                return vehicle;
+                return _pluginHost.DataLayer.VehiclesCriteria.Find(_cashedOrderDetail.VehicleCriteriaId);
             }
         }
 
@@ -135,8 +134,7 @@ namespace CALVENIA.itrack2.Persistance
                 _cashedOrderDetail = orderDetails.Find(_pluginHost.CurrentOrderDetailId);
 
                 var vehicle = _pluginHost.DataLayer.VehiclesCriteria.Find(_cashedOrderDetail.VehicleCriteriaId);
-                var framesCriteria = _pluginHost.DataLayer.FramesCriteria.FindByVehicle(vehicle.VehicleCriteriaId).ToList();
-                return framesCriteria;
+                return _pluginHost.DataLayer.FramesCriteria.FindByVehicle(vehicle.VehicleCriteriaId).ToList();
             }
             else return null;
         }
@@ -254,10 +252,7 @@ namespace CALVENIA.itrack2.Persistance
                 _cashedOrderDetail = orderDetails.Find(_pluginHost.CurrentOrderDetailId);
 
                 var vehicle = _pluginHost.DataLayer.Vehicles.Find(currentOrder.VehicleId);
-                var frames = _pluginHost.DataLayer.Frames.FindFrames(_cashedOrderDetail.OrderDetailId, isAfter ? 1 : 0);
-
-
-                return frames;
+                return _pluginHost.DataLayer.Frames.FindFrames(_cashedOrderDetail.OrderDetailId, isAfter ? 1 : 0);
             }
 
         }
@@ -1012,15 +1007,12 @@ namespace CALVENIA.itrack2.Persistance
 
         public string GetCurrentLoggedInEmployeeName()
         {
-            Employee employee =  _pluginHost.CurrentLoggedInEmployee;
-            return employee.FirstName;
+            return _pluginHost.CurrentLoggedInEmployee.FirstName;
         }
 
         public FrameCriteria GetCriteriaFrame(int frameCriteriaId)
         {
-            var framesCriteria = _pluginHost.DataLayer.FramesCriteria.Find(frameCriteriaId);
-
-            return framesCriteria;
+            return _pluginHost.DataLayer.FramesCriteria.Find(frameCriteriaId);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ internal class ItrackMath
 {
 	public static double GetCompensatedToe(double toe, double runout, double centreLine, bool rightSide)
 	{
-		double value = rightSide ? toe - runout + centreLine : toe - runout - centreLine;
-		return value;
+		return rightSide ? toe - runout + centreLine : toe - runout - centreLine;
 	}
 }
