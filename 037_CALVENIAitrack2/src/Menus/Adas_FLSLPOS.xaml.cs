@@ -419,7 +419,7 @@ namespace CALVENIA.itrack2.Menus
         /// </summary>
         static string ToDistanceText(int distance, int tolerance, string unit = "mm")
         {
-            string toleranceText = tolerance == 0 ? string.Empty : string.Format(" ± {0}", (int)(tolerance));
+            string toleranceText = tolerance == 0 ? string.Empty : string.Format(" ± {0}", tolerance);
 
             return String.Format("{0}{1} {2}", distance, toleranceText, unit);
         }

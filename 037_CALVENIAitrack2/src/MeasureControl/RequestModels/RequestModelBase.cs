@@ -37,9 +37,9 @@ namespace CALVENIA.itrack2.MeasureControl.RequestModels
             if (side == EcSide.Unknown)
             {
                 // Exact type match, so a subclass reply does not count for T.
-                return (T)((IEcMessage)this.ReceivedMessages.LastOrDefault(x => x.GetType() == typeof(T)));
+                return (T)this.ReceivedMessages.LastOrDefault(x => x.GetType() == typeof(T));
             }
-            return (T)((IEcMessage)this.ReceivedMessages.LastOrDefault(x => x.GetType() == typeof(T) && x.ReceivedSide == side));
+            return (T)this.ReceivedMessages.LastOrDefault(x => x.GetType() == typeof(T) && x.ReceivedSide == side);
         }
 
         internal void MessagesToSend(params Type[] messages)
