@@ -526,10 +526,10 @@ namespace CALVENIA.itrack2
 
         private void WriteCamberCalibration(double oldValue, double newValue)
         {
-            var temp = new CALVENIA.itrack2.CalibrationData.Calibrationdata();
+            var data = new CALVENIA.itrack2.CalibrationData.Calibrationdata();
             // Existing entries are loaded first so that Save keeps the earlier log along with the
             // new entry.
-            temp.Load();
+            data.Load();
             // DiffValue is old minus new, left unrounded. It becomes NaN when the entry is written
             // from the Home tile.
             CalibrationData.Calibration newChange = new CalibrationData.Calibration()
@@ -542,8 +542,8 @@ namespace CALVENIA.itrack2
                 UnitSerialNumber = _serialNumber.ToString(),
                 User = DbHandler.Instance.GetCurrentLoggedInEmployeeName(),
             };
-            temp.Items.Add(newChange);
-            temp.Save();
+            data.Items.Add(newChange);
+            data.Save();
             if (!double.IsNaN(newValue))
                 _ec.Request(new RequestModelCalibrationWriteCamber(_activeUnit, newValue));
         }

@@ -1376,8 +1376,8 @@ namespace CALVENIA.itrack2.Menus
             _ec.ScalesIsReversed = _orderDetail.ScalesIsReverse;
 
             _thrustLine = 0.0;
-            var temp = DbHandler.Instance.GetCriteriaFrames();
-            IEnumerable<Axle> axles = DbHandler.Instance.GetAxles(false, temp[0].FrameNumber);
+            var criteria = DbHandler.Instance.GetCriteriaFrames();
+            IEnumerable<Axle> axles = DbHandler.Instance.GetAxles(false, criteria[0].FrameNumber);
             if (axles != null)
             {
                 // The thrust line comes from the lowest-numbered axle that is driven or has type 9
