@@ -904,14 +904,14 @@ namespace CALVENIA.itrack2
                 // Half a wheel circumference in metres, from the diameter in mm. For 1000 mm that
                 // is 1000 × π / 2000 ≈ 1.571 m, so the target is half a wheel turn away from the
                 // start point.
-                double delta = (_wheelDiameter * System.Math.PI) / (2.0 * 1000.0);
+                double rollLength = (_wheelDiameter * System.Math.PI) / (2.0 * 1000.0);
 
                 // Forward rolling makes the reading fall and backward rolling makes it rise, so
-                // the target lies delta below or above the start. For a start of 3.000 m and delta
+                // the target lies rollLength below or above the start. For a start of 3.000 m and rollLength
                 // 1.571: forward target 1.429, backward target 4.571.
-                double startVal = _startDistance + (_forward ? -delta : delta);
+                double targetDistance = _startDistance + (_forward ? -rollLength : rollLength);
 
-                double realDistance = distance - startVal;
+                double realDistance = distance - targetDistance;
 
                 // The sign is flipped for forward rolling so the shown value is the distance still
                 // to go in either direction. Right after the roll starts it reads about +1.57 m

@@ -1048,19 +1048,19 @@ namespace CALVENIA.itrack2 {
       else if(_wheelDiameter >= MIN_DIAMETER) {
         // Half the wheel circumference, converted from mm by /1000. A 1000 mm wheel gives
         // 1000·π/2000 ≈ 1.571, so the target is the start distance ∓1.571, depending on direction.
-        double diameter = ((double)_wheelDiameter * Math.PI) / (2 * 1000);
-        double current = _startDistance + (_forward ? -diameter : diameter);
-        // temp is the remaining offset from the target. For a forward roll the display sign is
+        double rollLength = ((double)_wheelDiameter * Math.PI) / (2 * 1000);
+        double targetDistance = _startDistance + (_forward ? -rollLength : rollLength);
+        // delta is the remaining offset from the target. For a forward roll the display sign is
         // flipped, so the same physical remainder shows with the same sign in either direction.
-        double temp = distance - current;
-        this.Distance = Lenght.Format(_forward ? temp : -temp, Global.HomeBaseConfiguration.UnitLenght, 2);
+        double delta = distance - targetDistance;
+        this.Distance = Lenght.Format(_forward ? delta : -delta, Global.HomeBaseConfiguration.UnitLenght, 2);
 
         // min/max roll distance = 10 cm -> tolerans of 1 cm ->
         // tjek på start stop = 9 til 11 cm
         double tempStop = 0.1;
         // Within ±0.1 of the target the Stop scene and both press buttons are shown once. _stop
         // latches this so the scene is not reset on every repeated reading.
-        if(Math.Abs(temp) < tempStop) {
+        if(Math.Abs(delta) < tempStop) {
           if(!_stop) {
             _stop = true;
             this.RollScene = RollHtmlContainer.SceneEnum.Stop;
@@ -1070,7 +1070,7 @@ namespace CALVENIA.itrack2 {
         }
         // Direction hints only appear beyond ±0.11. Between 0.1 and 0.11 the current scene is
         // kept, which stops the display from flickering at the edge of the stop zone.
-        if(temp < -(tempStop + 0.01)) {
+        if(delta < -(tempStop + 0.01)) {
           _stop = false;
           if(_orderDetail.ScalesIsReverse) {
             this.RollScene = RollHtmlContainer.SceneEnum.Forward;
@@ -1079,7 +1079,7 @@ namespace CALVENIA.itrack2 {
             this.RollScene = RollHtmlContainer.SceneEnum.Backward;
           }
         }
-        if(temp > (tempStop + 0.01)) {
+        if(delta > (tempStop + 0.01)) {
           _stop = false;
           if(_orderDetail.ScalesIsReverse) {
             this.RollScene = RollHtmlContainer.SceneEnum.Backward;

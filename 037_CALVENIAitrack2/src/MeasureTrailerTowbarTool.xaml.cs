@@ -934,12 +934,12 @@ namespace CALVENIA.itrack2
                 // Target is half the circumference for a wheel of _wheelDiameter, scaled by
                 // 1/1000. For example, 1000 gives 1000 * 3.14159 / 2000 = 1.5708. The roll goal
                 // lies that far from the start reading, toward the detected direction.
-                double tireDistance = (double)_wheelDiameter * System.Math.Acos(-1) / 2000; // PI = acos(-1)
+                double rollLength = (double)_wheelDiameter * System.Math.Acos(-1) / 2000; // PI = acos(-1)
                 // Forward rolls make readings shrink (see the start check), so the goal sits below
                 // the start when forward and above it when backward. For example, start 5.0
                 // forward gives a goal of 3.4292, and a reading of 3.45 gives a delta of 0.0208.
-                double start = _startDistance + (_forward ? -tireDistance : tireDistance);
-                double delta = distance - start;
+                double targetDistance = _startDistance + (_forward ? -rollLength : rollLength);
+                double delta = distance - targetDistance;
 
                 // Display is signed so that remaining travel in the rolling direction shows as
                 // positive, whichever way the vehicle moves.

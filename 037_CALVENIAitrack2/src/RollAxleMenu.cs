@@ -650,12 +650,12 @@ namespace CALVENIA.itrack2
                 // Target travel is half the wheel circumference, π·d/2 scaled by /1000, so a
                 // diameter of 600 gives 600·π/2000 ≈ 0.942. Rolling half a turn puts the second
                 // toe/camber pass opposite the first on the rim.
-                double diameterMeters = _wheelDiameter * System.Math.PI / 2000.0;
+                double rollLength = _wheelDiameter * System.Math.PI / 2000.0;
 
                 // A forward roll makes the reading shrink, so the target lies below the start when
                 // _forward is true and above it otherwise. Example: start 2.000 and 0.942 rolled
                 // forward gives a target of 1.058.
-                double   backDist  = _startDistance + (_forward ? -diameterMeters : diameterMeters);
+                double   backDist  = _startDistance + (_forward ? -rollLength : rollLength);
 
                 // Positive means the reading is still above the target. That is short of it on a
                 // forward roll but past it on a backward one, so the scene names below give the
