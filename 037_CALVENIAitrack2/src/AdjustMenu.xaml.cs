@@ -263,13 +263,13 @@ namespace CALVENIA.itrack2
 						{
 							// These are the same types as in IsAxleNonSteering. CurrentAxleIndex
 							// is the position of the current axle among the counted axles only.
-							case 9:
-							case 6:
-							case 10:
-							case 3:
-							case 11:
-							case 12:
-							case 2:
+							case (int)AxleTypes.NonSteeringDriven:
+							case (int)AxleTypes.IndependentNonSteering:
+							case (int)AxleTypes.NonSteeringSingle:
+							case (int)AxleTypes.TagAxle:
+							case (int)AxleTypes.NonSteeringSingleWheel:
+							case (int)AxleTypes.NonSteeringSingleWheelDriven:
+							case (int)AxleTypes.NonSteering:
 								if (ax.AxleNumber == axle.AxleNumber) adjustParallelismText.CurrentAxleIndex = loopWaarde;
 								adjustParallelismText.BeforeOOSList.Add(ax.OutOfSquare);
 
@@ -299,13 +299,13 @@ namespace CALVENIA.itrack2
 					{
 						switch (ax.AxleType)
 						{
-							case 9:
-							case 6:
-							case 10:
-							case 3:
-							case 11:
-							case 12:
-							case 2:
+							case (int)AxleTypes.NonSteeringDriven:
+							case (int)AxleTypes.IndependentNonSteering:
+							case (int)AxleTypes.NonSteeringSingle:
+							case (int)AxleTypes.TagAxle:
+							case (int)AxleTypes.NonSteeringSingleWheel:
+							case (int)AxleTypes.NonSteeringSingleWheelDriven:
+							case (int)AxleTypes.NonSteering:
 								adjustParallelismText.AfterOOSList.Insert(loopWaardeAfter, ax.OutOfSquare);
 								loopWaardeAfter++;
 								break;
@@ -380,13 +380,13 @@ namespace CALVENIA.itrack2
 			bool ret = false;
 			switch ((int)type)
 			{
-				case 2:
-				case 3:
-				case 6:
-				case 9:
-				case 10:
-				case 11:
-				case 12:
+				case (int)AxleTypes.NonSteering:
+				case (int)AxleTypes.TagAxle:
+				case (int)AxleTypes.IndependentNonSteering:
+				case (int)AxleTypes.NonSteeringDriven:
+				case (int)AxleTypes.NonSteeringSingle:
+				case (int)AxleTypes.NonSteeringSingleWheel:
+				case (int)AxleTypes.NonSteeringSingleWheelDriven:
 					ret = true;
 					break;
 				default: break;

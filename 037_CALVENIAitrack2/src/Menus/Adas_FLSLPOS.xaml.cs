@@ -1382,7 +1382,7 @@ namespace CALVENIA.itrack2.Menus
             {
                 // The thrust line comes from the lowest-numbered axle that is driven or has type 9
                 // or 12, and stays 0.0 if none matches. The first criteria frame must exist.
-                Axle driven1 = axles.Where(x => x.Driven == true || x.AxleType == 9 || x.AxleType == 12).OrderBy(x => x.AxleNumber).FirstOrDefault();
+                Axle driven1 = axles.Where(x => x.Driven == true || x.AxleType == (int)AxleTypes.NonSteeringDriven || x.AxleType == (int)AxleTypes.NonSteeringSingleWheelDriven).OrderBy(x => x.AxleNumber).FirstOrDefault();
 
                 if (driven1 != null)
                 {
