@@ -164,7 +164,7 @@ namespace CALVENIA.itrack2
             // 1.0. Values of -100000 or below and NaN are treated as unmeasured, so the gauge gets
             // NaN instead.
             double tempOOS = double.NaN;
-            if (this.LeftToe > -100000 && this.RightToe > -100000 && !double.IsNaN(LeftToe) && !double.IsNaN(RightToe))
+            if (this.LeftToe > DbHandler.NoValue && this.RightToe > DbHandler.NoValue && !double.IsNaN(LeftToe) && !double.IsNaN(RightToe))
                 tempOOS = (RightToe - LeftToe) / 2.0;
 
             // Gauge visuals belong to the WPF UI thread, so callers may run this from any thread

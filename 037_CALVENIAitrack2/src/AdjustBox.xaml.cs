@@ -6,6 +6,7 @@ using System.Windows.Data;
 using System.Windows.Media;
 using CALVENIA.Communication.BluetoothCommunication;
 using CALVENIA.Math;
+using CALVENIA.itrack2.Persistance;
 using CALVENIA.WPFUtilities;
 using CallaRio.CameraController.Math.Extensions;
 
@@ -65,7 +66,7 @@ namespace CALVENIA.itrack2
             _highValueToLeft = highValueToLeft;
             // -100000 means no limit is set. The bar then uses a neutral -5..5 scale, all zones
             // share one colour, and the value stays black.
-            if(min == -100000)
+            if(min == DbHandler.NoValue)
             {
                 rangeLeftColor.Background = _defaultLimitColor;
                 limitLeftColor.Background = _defaultLimitColor;
@@ -124,7 +125,7 @@ namespace CALVENIA.itrack2
             double maxTemp = max;
 
             _highValueToLeft = highValueToLeft;
-            if (max == -100000)
+            if (max == DbHandler.NoValue)
             {
                 rangeLeftColor.Background = _defaultLimitColor;
                 limitLeftColor.Background = _defaultLimitColor;

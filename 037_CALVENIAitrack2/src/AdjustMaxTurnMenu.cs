@@ -379,7 +379,7 @@ namespace CALVENIA.itrack2
             MeasureMode = Global.MeasurementMode.After_Adjustement;
             // This flag picks which axle and wheel records are read. It is false only when
             // driverAxle.Toot20Left equals -100000.
-            bool left = !(driverAxle.Toot20Left == -100000);
+            bool left = !(driverAxle.Toot20Left == DbHandler.NoValue);
             axle = DbHandler.Instance.GetCurrentAxle(left);
             _leftWheel = DbHandler.Instance.GetCurrentWheel(false, left);
             _rightWheel = DbHandler.Instance.GetCurrentWheel(true, left);

@@ -289,7 +289,7 @@ namespace CALVENIA.itrack2
 				// The inserts below go in at the front and push these entries back, so the list
 				// ends up as the after values followed by all the placeholders. Example: 3 axles
 				// before and 2 after give [a0, a1, -100000, -100000, -100000].
-				adjustParallelismText.AfterOOSList = Enumerable.Repeat(-100000.0, lastBeforeAxleIndex).ToList();
+				adjustParallelismText.AfterOOSList = Enumerable.Repeat(DbHandler.NoValue, lastBeforeAxleIndex).ToList();
 
 				axles = DbHandler.Instance.GetAxles( true, frame.FrameNumber);
 				if (axles != null)
@@ -428,8 +428,8 @@ namespace CALVENIA.itrack2
 							_LeftCamber = double.NaN;
 							_RightCamber = double.NaN;
 
-							_LeftOffset = -100000;
-							_RightOffset = -100000;
+							_LeftOffset = DbHandler.NoValue;
+							_RightOffset = DbHandler.NoValue;
 							_ec.RepeatRequest(new RequestModelToeCamberOffset(EcSide.Left) { TargetValidation = false });
 							_ec.RepeatRequest(new RequestModelToeCamberOffset(EcSide.Right) { TargetValidation = false });
 						}

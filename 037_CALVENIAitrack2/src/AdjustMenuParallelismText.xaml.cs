@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using CALVENIA.itrack2.Interfaces;
+using CALVENIA.itrack2.Persistance;
 using CALVENIA.Math;
 using CALVENIA.HomeBase;
 using System.Linq;
@@ -84,7 +85,7 @@ namespace CALVENIA.itrack2
 
             // -100000 is the marker this panel uses for a missing reading, so both toes must be
             // above it before half their difference is treated as the axle's out-of-square.
-            if ((LeftToe > -100000) && (RightToe > -100000))
+            if ((LeftToe > DbHandler.NoValue) && (RightToe > DbHandler.NoValue))
             {
                 // All three labels show the same value, half the right minus left toe; only the
                 // caption and limit handling set in Translate differ. Example: right 0.30, left
@@ -108,8 +109,8 @@ namespace CALVENIA.itrack2
             {
                 // With either toe missing, the out-of-square and parallelism boxes get the same
                 // missing-reading marker instead of a computed number.
-                OOSBox.SetValue(Angle.Format(-100000, Global.HomeBaseConfiguration.UnitTOE, true), -100000);
-                ParallelismBox.SetValue(Angle.Format(-100000, Global.HomeBaseConfiguration.UnitTOE, true), -100000);
+                OOSBox.SetValue(Angle.Format(DbHandler.NoValue, Global.HomeBaseConfiguration.UnitTOE, true), DbHandler.NoValue);
+                ParallelismBox.SetValue(Angle.Format(DbHandler.NoValue, Global.HomeBaseConfiguration.UnitTOE, true), DbHandler.NoValue);
             }
         }
 
@@ -166,11 +167,11 @@ namespace CALVENIA.itrack2
 
             // Both limits are set to the missing-reading marker, so the single toe values are
             // shown without a range check.
-            LeftToeBox.SetLimits(-100000, -100000, Global.HomeBaseConfiguration.UnitTOE, true);
+            LeftToeBox.SetLimits(DbHandler.NoValue, DbHandler.NoValue, Global.HomeBaseConfiguration.UnitTOE, true);
             LeftToeBox.BoxName = Global.LanguageService.Translate.Label_LeftToe;
             LeftToeBox.Reset();
 
-            RightToeBox.SetLimits(-100000, -100000, Global.HomeBaseConfiguration.UnitTOE, false);
+            RightToeBox.SetLimits(DbHandler.NoValue, DbHandler.NoValue, Global.HomeBaseConfiguration.UnitTOE, false);
             RightToeBox.BoxName = Global.LanguageService.Translate.Label_RightToe;
             RightToeBox.Reset();
         }

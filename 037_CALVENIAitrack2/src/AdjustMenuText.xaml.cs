@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using CALVENIA.itrack2.Interfaces;
+using CALVENIA.itrack2.Persistance;
 
 namespace CALVENIA.itrack2
 {
@@ -40,7 +41,7 @@ namespace CALVENIA.itrack2
             this.TotalToeBox.SetValue(Math.Angle.Format(TotalToe, Global.HomeBaseConfiguration.UnitTOE), TotalToe);
             // -100000 serves as the "no reading" value here. NaN fails both comparisons, so until
             // both toes are set the out-of-square box gets -100000 instead of a difference.
-            if (LeftToe > -100000 & RightToe > -100000)
+            if (LeftToe > DbHandler.NoValue & RightToe > DbHandler.NoValue)
             {
                 // The single-toe steering-box reading is used only when the flag is set and the
                 // current order asks for a single-sided steering box. Otherwise the box falls back
@@ -72,7 +73,7 @@ namespace CALVENIA.itrack2
             }
             else
             {
-                this.OOSBox.SetValue(CALVENIA.Math.Angle.Format(-100000, Global.HomeBaseConfiguration.UnitTOE), -100000);
+                this.OOSBox.SetValue(CALVENIA.Math.Angle.Format(DbHandler.NoValue, Global.HomeBaseConfiguration.UnitTOE), DbHandler.NoValue);
             }
             this.LeftCamberBox.SetValue(Math.Angle.Format(LeftCamber, Global.HomeBaseConfiguration.UnitCamber), LeftCamber);
             this.RightCamberBox.SetValue(Math.Angle.Format(RightCamber, Global.HomeBaseConfiguration.UnitCamber), RightCamber);
@@ -143,11 +144,11 @@ namespace CALVENIA.itrack2
 
             // Both limits at -100000 give the single toe boxes no tolerance band, unlike total toe
             // and camber, which take their limits from the Limit fields.
-            this.LeftToeBox.SetLimits(-100000, -100000, Global.HomeBaseConfiguration.UnitTOE, true);
+            this.LeftToeBox.SetLimits(DbHandler.NoValue, DbHandler.NoValue, Global.HomeBaseConfiguration.UnitTOE, true);
             this.LeftToeBox.BoxName = Global.LanguageService.Translate.Label_LeftToe + " " + CALVENIA.Math.Angle.GetAngleUnitLabel(Global.HomeBaseConfiguration.UnitTOE, true);
             this.LeftToeBox.Reset();
 
-            this.RightToeBox.SetLimits(-100000, -100000, Global.HomeBaseConfiguration.UnitTOE);
+            this.RightToeBox.SetLimits(DbHandler.NoValue, DbHandler.NoValue, Global.HomeBaseConfiguration.UnitTOE);
             this.RightToeBox.BoxName = Global.LanguageService.Translate.Label_RightToe + " " + CALVENIA.Math.Angle.GetAngleUnitLabel(Global.HomeBaseConfiguration.UnitTOE, true);
             this.RightToeBox.Reset();
         }

@@ -536,7 +536,7 @@ namespace CALVENIA.itrack2
 			Wheel rmw = DbHandler.Instance.GetCurrentWheel(true, false);
 			// -100000 marks an unset value. The "after" wheels replace the "before" wheels only
 			// when their toe runout is set.
-			if (DbHandler.Instance.GetCurrentWheel(false, true).ToeRunout != -100000)
+			if (DbHandler.Instance.GetCurrentWheel(false, true).ToeRunout != DbHandler.NoValue)
 			{
 				lmw = DbHandler.Instance.GetCurrentWheel(false, true);
 				rmw = DbHandler.Instance.GetCurrentWheel(true, true);
@@ -546,17 +546,17 @@ namespace CALVENIA.itrack2
 
 			// Ratio and play fall back to the "before" axle when the "after" value is unset.
 			_ratio = _axleBefore.Ratio; // Ratio is not from menu, so use only this configuration!
-			if (_axleAfter.Ratio != -100000) _ratio = _axleAfter.Ratio;
+			if (_axleAfter.Ratio != DbHandler.NoValue) _ratio = _axleAfter.Ratio;
 
 			_play = _axleBefore.TwinsteerPlay;
-			if (_axleAfter.TwinsteerPlay != -100000) _play = _axleAfter.TwinsteerPlay;
+			if (_axleAfter.TwinsteerPlay != DbHandler.NoValue) _play = _axleAfter.TwinsteerPlay;
 
-			if (_axleAfter != null && _axleAfter.TotalToe != -100000) _currentMeasureAxle.TotalToe = _axleAfter.TotalToe; else _currentMeasureAxle.TotalToe = _axleBefore.TotalToe;
-			if (_axleAfter != null && _axleAfter.TwinSteer != -100000) _twinsteer = _axleAfter.TwinSteer; else _twinsteer = _axleBefore.TwinSteer;
+			if (_axleAfter != null && _axleAfter.TotalToe != DbHandler.NoValue) _currentMeasureAxle.TotalToe = _axleAfter.TotalToe; else _currentMeasureAxle.TotalToe = _axleBefore.TotalToe;
+			if (_axleAfter != null && _axleAfter.TwinSteer != DbHandler.NoValue) _twinsteer = _axleAfter.TwinSteer; else _twinsteer = _axleBefore.TwinSteer;
 
 			// Twin-steer adjust mode is used only when the "before" axle has a twin-steer value
 			// configured.
-			MeasureMode = _axleBefore.TwinSteer > -100000 ? Global.MeasurementMode.After_Adjustement : Global.MeasurementMode.Before_Adjustement;
+			MeasureMode = _axleBefore.TwinSteer > DbHandler.NoValue ? Global.MeasurementMode.After_Adjustement : Global.MeasurementMode.Before_Adjustement;
 
 			_axleCriteriaCurrent = DbHandler.Instance.GetCurrentAxleCriteria();
 
@@ -566,7 +566,7 @@ namespace CALVENIA.itrack2
 
 			// The reference wheels come from the "after" lists when their first entry has a
 			// runout. Otherwise they come from the "before" lists.
-			if (list_raxles_a != null && list_raxles_a.Count > 0 && list_raxles_a[0].ToeRunout != -100000)
+			if (list_raxles_a != null && list_raxles_a.Count > 0 && list_raxles_a[0].ToeRunout != DbHandler.NoValue)
 			{
 				rw = list_raxles_a[0];
 				lw = list_rwheels_a[0];
@@ -707,9 +707,9 @@ namespace CALVENIA.itrack2
 		public void UpdateValuesAdjust()
 		{
 			// These initial values are overwritten in both branches below.
-			double toeReference = -100000;
-			double toeCurrentMeasureSide = -100000;
-			double wheelbasedAngle = -100000;
+			double toeReference = DbHandler.NoValue;
+			double toeCurrentMeasureSide = DbHandler.NoValue;
+			double wheelbasedAngle = DbHandler.NoValue;
 
 			if (_rightSteer)
 			{
@@ -775,7 +775,7 @@ namespace CALVENIA.itrack2
 			bool? ok = null; //check against criteria
 			// -100000 marks an unset limit. If either limit is unset, ok stays null and no verdict
 			// is shown. Both bounds are strict, so a value equal to a limit is not ok.
-			if (_axleCriteriaCurrent.MinTwinSteerParallelism > -100000 && _axleCriteriaCurrent.MaxTwinSteerParallelism > -100000)
+			if (_axleCriteriaCurrent.MinTwinSteerParallelism > DbHandler.NoValue && _axleCriteriaCurrent.MaxTwinSteerParallelism > DbHandler.NoValue)
 				ok = (_adjust > _axleCriteriaCurrent.MinTwinSteerParallelism && _adjust < _axleCriteriaCurrent.MaxTwinSteerParallelism);
 
 			Values = new ValuesModel()

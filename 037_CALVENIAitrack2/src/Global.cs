@@ -126,7 +126,7 @@ namespace CALVENIA.itrack2
         /// -100000 marks a centre line that has not been measured; AdjustBox treats the same value
         /// as "no limit".
         /// </summary>
-        public static double CenterLine = -100000;
+        public static double CenterLine = DbHandler.NoValue;
 
         public static ScaleIndicatorType ScaleIndicator { get; set; } = new ScaleIndicatorType();
 

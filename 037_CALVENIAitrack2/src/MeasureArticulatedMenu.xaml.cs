@@ -142,7 +142,7 @@ namespace CALVENIA.itrack2
             _CurrentRightWheel = 0;
 
             var Frame = DbHandler.Instance.GetCurrentFrame(false);
-            if (Frame != null && Frame.HorsiontalRef > -100000)
+            if (Frame != null && Frame.HorsiontalRef > DbHandler.NoValue)
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
             }

@@ -117,7 +117,7 @@ namespace CALVENIA.itrack2
             var currentframe = DbHandler.Instance.GetCurrentFrame(false);
             // A frame whose HorsiontalRef is above -100000 selects After_Adjustement. No frame, or
             // a lower value, selects Before_Adjustement.
-            if (currentframe != null && currentframe.HorsiontalRef > -100000)
+            if (currentframe != null && currentframe.HorsiontalRef > DbHandler.NoValue)
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
             }

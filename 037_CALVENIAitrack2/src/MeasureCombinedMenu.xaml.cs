@@ -553,7 +553,7 @@ namespace CALVENIA.itrack2
             _wheelDiameter = DbHandler.Instance.GetWheelDiameter();
 
             CALVENIA.HomeBase.cs.Frame frame = DbHandler.Instance.GetCurrentFrame(false);
-            if (frame != null && frame.HorsiontalRef > -100000)
+            if (frame != null && frame.HorsiontalRef > DbHandler.NoValue)
             {
                 MeasureMode = CALVENIA.itrack2.Global.MeasurementMode.After_Adjustement;
             }

@@ -468,7 +468,7 @@ namespace CALVENIA.itrack2
       CALVENIA.HomeBase.cs.Frame frame = DbHandler.Instance.GetCurrentFrame(false);
       // A current frame whose HorsiontalRef is above -100000 makes this an after-adjustment
       // measurement. A missing frame means before adjustment.
-      if (frame != null && frame.HorsiontalRef > -100000)
+      if (frame != null && frame.HorsiontalRef > DbHandler.NoValue)
         this.MeasureMode = Global.MeasurementMode.After_Adjustement;
       else
         this.MeasureMode = Global.MeasurementMode.Before_Adjustement;

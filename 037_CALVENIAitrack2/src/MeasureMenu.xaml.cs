@@ -197,7 +197,7 @@ namespace CALVENIA.itrack2
             var frame = DbHandler.Instance.GetCurrentFrame(false);
 
             // A HorsiontalRef above -100000 on the current frame selects after-adjustment mode.
-            if (frame != null && frame.HorsiontalRef > -100000)
+            if (frame != null && frame.HorsiontalRef > DbHandler.NoValue)
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
             }
@@ -788,11 +788,11 @@ namespace CALVENIA.itrack2
                 }
 
                 // -100000 is treated as "no value" and counts as 0 in the sums below.
-                if (frameCenterLineBeforeRoll == -100000.0)
+                if (frameCenterLineBeforeRoll == DbHandler.NoValue)
                     frameCenterLineBeforeRoll = 0.0;
-                if (frameFrontMiddle == -100000.0)
+                if (frameFrontMiddle == DbHandler.NoValue)
                     frameFrontMiddle = 0.0;
-                if (frameFrontDistance == -100000.0)
+                if (frameFrontDistance == DbHandler.NoValue)
                     frameFrontDistance = 0.0;
 
                 // The lists are sorted by FrontDistance, so index 0 and _axles.Count - 1 are the

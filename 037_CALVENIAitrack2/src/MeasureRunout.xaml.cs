@@ -625,7 +625,7 @@ namespace CALVENIA.itrack2
             CALVENIA.HomeBase.cs.Frame actFraim = DbHandler.Instance.GetCurrentFrame(false);
             // A frame whose HorsiontalRef is above -100000.0 selects After_Adjustement. A null
             // frame or a lower value selects Before_Adjustement.
-            if (actFraim != null && (actFraim.HorsiontalRef > -100000.0))
+            if (actFraim != null && (actFraim.HorsiontalRef > DbHandler.NoValue))
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
             }

@@ -404,7 +404,7 @@ namespace CALVENIA.itrack2
       // If so, we already have vehicle settings in the database.
       var measurements = DbHandler.Instance.GetFrames(false)
         .SelectMany(frame => DbHandler.Instance.GetAxles(false, frame.FrameNumber), (frame, axle) => new { frame, axle })
-        .Where(a => a.axle.TotalToe != -100000d)
+        .Where(a => a.axle.TotalToe != DbHandler.NoValue)
         .Select(a => a.axle);
       // An axle on any frame whose TotalToe is not -100000 counts as measured. One such axle is
       // enough to load the stored choice instead of defaults.

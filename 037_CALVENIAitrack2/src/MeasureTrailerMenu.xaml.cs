@@ -688,7 +688,7 @@ namespace CALVENIA.itrack2 {
       HomeBase.cs.Frame frame = DbHandler.Instance.GetCurrentFrame(false);
       // A HorsiontalRef at or below −100000 counts as no frame reference, which selects Before
       // mode.
-      if(frame != null && frame.HorsiontalRef > -100000) {
+      if(frame != null && frame.HorsiontalRef > DbHandler.NoValue) {
         this.MeasureMode = Global.MeasurementMode.After_Adjustement;
       }
       else {

@@ -580,7 +580,7 @@ namespace CALVENIA.itrack2
             _wheelDiameter = DbHandler.Instance.GetWheelDiameter();
             // A stored frame with HorsiontalRef above -100000 makes this run an after-adjustment
             // measurement. That flag is passed to Calculate as isAfter.
-            if (frame != null && frame.HorsiontalRef > -100000)
+            if (frame != null && frame.HorsiontalRef > DbHandler.NoValue)
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
             }

@@ -1353,7 +1353,7 @@ namespace CALVENIA.itrack2
             Wheel tmpWheel = DbHandler.Instance.GetCurrentWheel(false, rundouts);
             // Any toe runout value above -100000 counts as present, and that decides whether the
             // axle and wheels below are read with runouts.
-            if (tmpWheel != null && tmpWheel.ToeRunout > -100000)
+            if (tmpWheel != null && tmpWheel.ToeRunout > DbHandler.NoValue)
             {
                 rundouts = true;
             }

@@ -486,7 +486,7 @@ namespace CALVENIA.itrack2
             RollVisible   = false;
             // The mode comes from the stored before-side axle. A null axle, or one whose TotalToe
             // is not above -100000, keeps Before_Adjustement.
-            if (!(ax is null) && ax.TotalToe > -100000)
+            if (!(ax is null) && ax.TotalToe > Persistance.DbHandler.NoValue)
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
             }

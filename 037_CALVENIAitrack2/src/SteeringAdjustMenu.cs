@@ -136,14 +136,14 @@ namespace CALVENIA.itrack2
                     {
                         // The tile shows when either axle record differs from -100000. The
                         // comparison is exact, so any other value, however close, counts.
-                        if (currentAxle.TwinsteerPlay != -100000d || other.TwinsteerPlay != -100000d)
+                        if (currentAxle.TwinsteerPlay != Persistance.DbHandler.NoValue || other.TwinsteerPlay != Persistance.DbHandler.NoValue)
                         {
                             this.ShowAdjustTwinSteer = true;
                         }
                     }
                     else
                     {
-                        if (currentAxle.TwinSteer != -100000d || other.TwinSteer != -100000d)
+                        if (currentAxle.TwinSteer != Persistance.DbHandler.NoValue || other.TwinSteer != Persistance.DbHandler.NoValue)
                         {
                             this.ShowAdjustTwinSteer = true;
                         }

@@ -715,7 +715,7 @@ namespace CALVENIA.itrack2
             Axle axle = DbHandler.Instance.GetCurrentAxle(false);
             // -100000 marks a value that has not been measured. If the axle already has a
             // toe-out-on-turns result, this run counts as an after-adjustment measurement.
-            if (axle.Toot20Left > -100000)
+            if (axle.Toot20Left > DbHandler.NoValue)
             {
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
 
@@ -726,7 +726,7 @@ namespace CALVENIA.itrack2
                 // If the after-adjustment left wheel has no run-out value, the frame, centre line
                 // and both wheels fall back to the before-adjustment set. Results are still saved
                 // to the after-adjustment set.
-                if (_leftWheel.ToeRunout == -100000)        // if run-out check hasnt been done
+                if (_leftWheel.ToeRunout == DbHandler.NoValue)        // if run-out check hasnt been done
                 {
                     frame = DbHandler.Instance.GetCurrentFrame(false);
                     _CentreLine = DbHandler.Instance.GetCenterLine(frame.FrameNumber);
@@ -824,10 +824,10 @@ namespace CALVENIA.itrack2
             else
             {
                 // -100000 is the not-measured marker, the same one tested in Activate.
-                leftWheel.CamberMaxTurn = -100000;
-                leftWheel.ToeMaxTurn = -100000;
-                rightWheel.CamberMaxTurn = -100000;
-                rightWheel.ToeMaxTurn = -100000;
+                leftWheel.CamberMaxTurn = DbHandler.NoValue;
+                leftWheel.ToeMaxTurn = DbHandler.NoValue;
+                rightWheel.CamberMaxTurn = DbHandler.NoValue;
+                rightWheel.ToeMaxTurn = DbHandler.NoValue;
             }
             DbHandler.Instance.SaveWheels(axle.AxleId, leftWheel, rightWheel);
 

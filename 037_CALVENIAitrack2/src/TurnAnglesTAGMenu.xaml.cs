@@ -769,7 +769,7 @@ namespace CALVENIA.itrack2
             // -100000 marks a value as not measured; CalculateAndSave writes it for skipped
             // full-lock values. An existing 20° toe-out value means this run is stored as the
             // after-adjustment measurement.
-            if (currentAxle.Toot20Left > -100000)
+            if (currentAxle.Toot20Left > DbHandler.NoValue)
             {
                 this.MeasureMode = Global.MeasurementMode.After_Adjustement;
                 var currentFrame = DbHandler.Instance.GetCurrentFrame(true);
@@ -777,7 +777,7 @@ namespace CALVENIA.itrack2
                 _leftWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: false, isAfter: true);
                 _rightWheel = DbHandler.Instance.GetCurrentWheel(rightWheel: true, isAfter: true);
                 //check is camber and toe have been measured
-                if (_leftWheel.ToeRunout == -100000)
+                if (_leftWheel.ToeRunout == DbHandler.NoValue)
                 {
                     // If the after-adjustment wheel has no toe runout, this falls back to the
                     // before-adjustment frame, centre line and wheels. MeasureMode stays
@@ -886,11 +886,11 @@ namespace CALVENIA.itrack2
             }
             else
             {
-                currentLeftWheel.CamberMaxTurn = -100000;
-                currentLeftWheel.ToeMaxTurn = -100000;
+                currentLeftWheel.CamberMaxTurn = DbHandler.NoValue;
+                currentLeftWheel.ToeMaxTurn = DbHandler.NoValue;
 
-                currentRightWheel.CamberMaxTurn = -100000;
-                currentRightWheel.ToeMaxTurn = -100000;
+                currentRightWheel.CamberMaxTurn = DbHandler.NoValue;
+                currentRightWheel.ToeMaxTurn = DbHandler.NoValue;
             }
 
             // The wheels are saved before the axle. Writing Toot20Left makes the next activation

@@ -778,7 +778,7 @@ namespace CALVENIA.itrack2
 
             // After-adjustment wheels are used only when their ToeRunout is not the -100000
             // marker.
-            if (Persistance.DbHandler.Instance.GetCurrentWheel(false, true).ToeRunout != -100000)
+            if (Persistance.DbHandler.Instance.GetCurrentWheel(false, true).ToeRunout != Persistance.DbHandler.NoValue)
             {
                 currentWheel = Persistance.DbHandler.Instance.GetCurrentWheel(false, true);
                 currSideWheel = Persistance.DbHandler.Instance.GetCurrentWheel(true, true);
@@ -792,7 +792,7 @@ namespace CALVENIA.itrack2
             // A stored after-adjustment total toe overrides the current one only when it is above
             // -100000.
             if (currAxleAftAdj != null)
-                if (currAxleAftAdj.TotalToe > -100000)
+                if (currAxleAftAdj.TotalToe > Persistance.DbHandler.NoValue)
                     _currentMeasureAxle.TotalToe = currAxleAftAdj.TotalToe;
 
             switch (currAxle.AxleType)
@@ -807,7 +807,7 @@ namespace CALVENIA.itrack2
             }
 
             // Mode
-            if (currAxle.TwinsteerPlay > -100000)
+            if (currAxle.TwinsteerPlay > Persistance.DbHandler.NoValue)
                 MeasureMode = Global.MeasurementMode.After_Adjustement;
             else
                 MeasureMode = Global.MeasurementMode.Before_Adjustement;
@@ -825,7 +825,7 @@ namespace CALVENIA.itrack2
 
             // Set reference data
             // Reference axle should use post adjustment values if they exists else use current measurement
-            if (afterWheelsLeft != null && afterWheelsLeft.Count > 0 && afterWheelsLeft[0].ToeRunout != -100000)
+            if (afterWheelsLeft != null && afterWheelsLeft.Count > 0 && afterWheelsLeft[0].ToeRunout != Persistance.DbHandler.NoValue)
             {
                 // The reference axle prefers the after-adjustment first wheels and falls back to
                 // the current ones.
@@ -1024,11 +1024,11 @@ namespace CALVENIA.itrack2
 
             // The code treats -100000 as "no value". When the ratio guard fails, all five results
             // keep -100000 and are saved as such.
-            double ratio = -100000;
-            double TSToeLeft = -100000;
-            double TSToeRight = -100000;
-            double TwinsteerPlay = -100000;
-            double TwinSteer = -100000;
+            double ratio = Persistance.DbHandler.NoValue;
+            double TSToeLeft = Persistance.DbHandler.NoValue;
+            double TSToeRight = Persistance.DbHandler.NoValue;
+            double TwinsteerPlay = Persistance.DbHandler.NoValue;
+            double TwinSteer = Persistance.DbHandler.NoValue;
 
             // Calculate
             if (System.Math.Abs(_referenceMeasureAxle.Toe30 - _referenceMeasureAxle.ToeZero) > 0.1)

@@ -1515,7 +1515,7 @@ namespace CALVENIA.itrack2.Menus
             // ToeRunout is above -100000. Otherwise the axle and both wheels are read with false.
             bool isright = true;
             Wheel wleft = DbHandler.Instance.GetCurrentWheel(false, isright);
-            if (wleft != null && wleft.ToeRunout > -100000)
+            if (wleft != null && wleft.ToeRunout > DbHandler.NoValue)
             {
                 isright = true;
             }

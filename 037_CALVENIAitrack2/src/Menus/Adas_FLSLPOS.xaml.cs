@@ -1319,7 +1319,7 @@ namespace CALVENIA.itrack2.Menus
             Wheel tempForAlignIDAxle = DbHandler.Instance.GetCurrentWheel(false, ccFrame);
             // The wheel from the ccFrame lookup is kept only if it exists and its ToeRunout is
             // above −100000. Otherwise all following lookups use ccFrame false.
-            if(tempForAlignIDAxle != null && tempForAlignIDAxle.ToeRunout > -100000)
+            if(tempForAlignIDAxle != null && tempForAlignIDAxle.ToeRunout > DbHandler.NoValue)
             {
                 ccFrame = true;
             }

@@ -402,7 +402,7 @@ namespace CALVENIA.itrack2.Menus
         private EnumLimitType EvaluateValue(double value, double min, double max)
         {
             EnumLimitType evaluationEnum = EnumLimitType.NotDefined;
-            if (min == -100000 && max == -100000)
+            if (min == DbHandler.NoValue && max == DbHandler.NoValue)
                 return evaluationEnum;
             if (value < min)
             {
@@ -452,7 +452,7 @@ namespace CALVENIA.itrack2.Menus
         private double CheckForValue(double value)
         {
 
-            if (value == -100000)
+            if (value == DbHandler.NoValue)
             {
                 value = double.NaN;
                 return value;

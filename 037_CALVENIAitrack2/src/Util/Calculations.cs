@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using CALVENIA.itrack2.Persistance;
 
 namespace CALVENIA.Math
 {
@@ -67,7 +68,7 @@ namespace CALVENIA.Math
         {
             var oos = new List<double>();
             for (int i = 0; i < System.Math.Max(before.Count, after.Count); i++)
-                oos.Add(i < after.Count && after[i] > -100000 ? after[i] : before[i]);
+                oos.Add(i < after.Count && after[i] > DbHandler.NoValue ? after[i] : before[i]);
             return oos.Count > 0 ? oos.Max() - oos.Min() : double.NaN;
         }
     }
