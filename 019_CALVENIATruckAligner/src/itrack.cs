@@ -295,17 +295,17 @@ namespace CALVENIA.TruckAligner
 
 		private void _dataLayer_OnFrameOrAxleChanged(object sender, EventArgs e)
 		{
-			int carId = _dataLayer.CurrentFrameNumber;
+			int frame = _dataLayer.CurrentFrameNumber;
 			// -1 means no frame is selected; frame 1 is shown instead so the view still has an
 			// axle to display.
-			if (carId==-1)
+			if (frame==-1)
 			{
-				carId = 1;//vi ställer in på lok även om det bara finns släp
+				frame = 1;//vi ställer in på lok även om det bara finns släp
 			}
 			// Runs whether or not the plugin is active; a change before Initialize is ignored.
 			if (_truckAligner != null)
 			{
-				_truckAligner.ShowAxle(carId,_dataLayer.CurrentAxleNumber);
+				_truckAligner.ShowAxle(frame,_dataLayer.CurrentAxleNumber);
 			}
 		}
 
