@@ -64,10 +64,10 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
         #region ICredentialViewControl members
 
-        public bool HasDataChanged => ne;
+        public bool HasDataChanged => hasDataChanged;
 
         /// <summary>
-        /// Resets the form to an unsaved customer. ne is cleared last so the field assignments
+        /// Resets the form to an unsaved customer. hasDataChanged is cleared last so the field assignments
         /// above it do not leave the form marked as edited.
         /// </summary>
         public void New()
@@ -83,17 +83,17 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             Email = string.Empty;
             CustomerId = 1;
             EditCompanyName = true;
-            ne = false;
+            hasDataChanged = false;
         }
 
         public void Save()
         {
             var orderSubjectLocal = orderSubject as ICustomers;
-            // ne is cleared before the store call, so a throwing Add or Update still leaves
+            // hasDataChanged is cleared before the store call, so a throwing Add or Update still leaves
             // the form looking unedited.
             if (CustomerId == 1)
             {
-                ne = false;
+                hasDataChanged = false;
                 // The returned id replaces 1, so a second Save on the same form updates this
                 // customer instead of adding it again. Text fields must be non-null here because
                 // each one is trimmed.
@@ -106,7 +106,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             else
             {
 
-                ne = false;
+                hasDataChanged = false;
                 orderSubjectLocal.Update(CustomerId, CompanyName.Trim(), FirstName.Trim(), LastName.Trim(), string.Empty,
                     StreetAdress.Trim(), City.Trim(), string.Empty,
                     ZipCode.Trim(), string.Empty, PhoneNumber.Trim(), string.Empty, Email.Trim(), string.Empty, string.Empty);
@@ -133,7 +133,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     Email = customerToEdit.Email;
                     CustomerId = customerToEdit.CustomerId;
                     EditCompanyName = false;
-                    ne = false;
+                    hasDataChanged = false;
                 }
                 else if(customerToEdit.CustomerId == 1 && !string.IsNullOrWhiteSpace(customerToEdit.CompanyName))
                 {
@@ -147,7 +147,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     Email = string.Empty;
                     CustomerId = 1;
                     EditCompanyName = true;
-                    ne = true;
+                    hasDataChanged = true;
                 }
                 else
                 {

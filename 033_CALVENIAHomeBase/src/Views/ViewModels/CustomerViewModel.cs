@@ -8,7 +8,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 {
     /// <summary>
     /// View model for an order's customer contact fields; each setter validates on assignment and
-    /// sets ne so the form counts as changed.
+    /// sets hasDataChanged so the form counts as changed.
     /// </summary>
     public class CustomerViewModel : ViewWPFBase
     {
@@ -21,7 +21,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         private string _email;
         private string _phoneNumber;
         private string _companyName;
-        protected bool ne = false;
+        protected bool hasDataChanged = false;
         private ILanguageService _languageService = null;
 
         public CustomerViewModel(OrderSubject orderSubject) : base(orderSubject)
@@ -47,7 +47,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 
                     // Marks the form as changed; it is set on every accepted change, whether or
                     // not validation failed.
-                    ne = true;
+                    hasDataChanged = true;
                     OnPropertyChanged("StreetAdress");
                 }
             }
@@ -67,7 +67,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                         AddError("ZipCode", string.Format(_languageService.Translate.WarningInputValueTooLong, 10));
                     else RemoveError("ZipCode", string.Format(_languageService.Translate.WarningInputValueTooLong, 10));
 
-                    ne = true;
+                    hasDataChanged = true;
                     OnPropertyChanged("ZipCode");
                 }
             }
@@ -86,7 +86,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                         AddError("City", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
                     else RemoveError("City", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
 
-                    ne = true;
+                    hasDataChanged = true;
                     OnPropertyChanged("City");
                 }
             }
@@ -105,7 +105,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                         AddError("FirstName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
                     else RemoveError("FirstName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
 
-                    ne = true;
+                    hasDataChanged = true;
                     OnPropertyChanged("FirstName");
                 }
             }
@@ -125,7 +125,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                         AddError("LastName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
                     else RemoveError("LastName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
 
-                    ne = true;
+                    hasDataChanged = true;
                     OnPropertyChanged("LastName");
                 }
             }
@@ -154,7 +154,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     }
                     else RemoveError("Email", _languageService.Translate.NotAValidEmail);
 
-                    ne = true;
+                    hasDataChanged = true;
                     OnPropertyChanged("Email");
                 }
             }
@@ -174,7 +174,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                         AddError("PhoneNumber", string.Format(_languageService.Translate.WarningInputValueTooLong, 24));
                     else RemoveError("PhoneNumber", string.Format(_languageService.Translate.WarningInputValueTooLong, 24));
 
-                    ne = true;
+                    hasDataChanged = true;
                     OnPropertyChanged("PhoneNumber");
                 }
             }
@@ -185,7 +185,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             set
             {
                 // Unlike the other setters there is no equality check, so assigning the same value
-                // still re-validates, sets ne and raises the change notification.
+                // still re-validates, sets hasDataChanged and raises the change notification.
                 _companyName = value;
 
                 // Only this check passes Severity.Warning; the length checks use AddError's
@@ -199,7 +199,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 if (_companyName?.Length > 40)
                     AddError("CompanyName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
                 else RemoveError("CompanyName", string.Format(_languageService.Translate.WarningInputValueTooLong, 40));
-                ne = true;
+                hasDataChanged = true;
                 OnPropertyChanged("CompanyName");
             }
         }

@@ -87,7 +87,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 UpdateCommandsBasedOnLoggedInEmployee();
                 // Moving to another customer while edits are pending offers to save them first;
                 // this must run before the fields below are overwritten with the new row.
-                if (ne)
+                if (hasDataChanged)
                 {
                     WarnUserAbortChanges();
                 }
@@ -102,7 +102,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 CustomerId = Convert.ToInt32(orderSubject.CurrentCustomerItem["CustomerId"]);
                 // Assigning the fields above may go through change tracking in the base, so the
                 // flag is cleared only after all of them are loaded.
-                ne = false;
+                hasDataChanged = false;
             }
             else
             {
@@ -119,7 +119,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         {
             // Asks only when the pending changes are valid, since Save would return without
             // storing anything while there are errors.
-            if (!HasErrors && ne)
+            if (!HasErrors && hasDataChanged)
             {
                 MessageBox message = new MessageBox(Language.Warning,
                     Language.WarningAbortChanges,
@@ -202,13 +202,13 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             // Without changes the record is reloaded and edit mode is left right away, with no
             // prompt. If the user answers No to the prompt, the form stays in edit mode with its
             // edits.
-            if (ne)
+            if (hasDataChanged)
             {
                 message.ShowModalDialog(window.Handle);
                 switch (message.Result)
                 {
                     case System.Windows.MessageBoxResult.Yes:
-                        ne = false;
+                        hasDataChanged = false;
                         // The flag is cleared first so LoadData does not raise the abort-changes
                         // prompt a second time.
                         LoadData();
@@ -227,7 +227,7 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             // Invalid input leaves the form in edit mode and stores nothing.
             if (HasErrors)
                 return;
-            ne = false;
+            hasDataChanged = false;
             // Updates need both an existing row and a real id. Those fields of Update and Add that
             // the card does not show are passed as empty strings.
             if (orderSubject.CurrentCustomerItem != null && CustomerId != -1)
