@@ -47,21 +47,21 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             switch (this.AngleUnit)
             {
                 case AngleUnit.DegreeMinute:
-                    double temp = 0;
-                    double temp2 = 0;
+                    double degrees = 0;
+                    double minutes = 0;
                     // This branch parses the raw text with the current culture, unlike the others,
                     // which replace ',' with '.' and parse invariantly.
-                    if (double.TryParse(FirstUnit, out temp))
+                    if (double.TryParse(FirstUnit, out degrees))
                     {
                         // Both parts are converted as magnitudes and rounded to 4 places
                         // separately, then the sign is applied once afterwards. Example: 30 and 30
                         // give 0.5236 + 0.0087 = 0.5323.
-                        returnvalue = System.Math.Round(System.Math.PI * System.Math.Abs(temp) / 180, 4, MidpointRounding.AwayFromZero);
+                        returnvalue = System.Math.Round(System.Math.PI * System.Math.Abs(degrees) / 180, 4, MidpointRounding.AwayFromZero);
                     }
 
-                    if (double.TryParse(SecondUnit, out temp2))
+                    if (double.TryParse(SecondUnit, out minutes))
                     {
-                        returnvalue += System.Math.Round(System.Math.PI * (System.Math.Abs(temp2) / 60) / 180, 4, MidpointRounding.AwayFromZero);
+                        returnvalue += System.Math.Round(System.Math.PI * (System.Math.Abs(minutes) / 60) / 180, 4, MidpointRounding.AwayFromZero);
                     }
 
                     // A minus on either field negates the whole angle. Minus signs on both fields
@@ -71,20 +71,20 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     
                     return returnvalue;
                 case AngleUnit.Degree:
-                    temp = 0;
-                    if (double.TryParse(firstUnitEdited, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out temp))
+                    degrees = 0;
+                    if (double.TryParse(firstUnitEdited, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out degrees))
                     {
-                        returnvalue = System.Math.Round(System.Math.PI * temp / 180, 4, MidpointRounding.AwayFromZero);
+                        returnvalue = System.Math.Round(System.Math.PI * degrees / 180, 4, MidpointRounding.AwayFromZero);
                     }
 
                     return returnvalue;
                 case AngleUnit.MixedDegree:
-                    temp = 0;
+                    degrees = 0;
                     string[] firstUnitParts = firstUnitEdited.Split(' ');
 
-                    if(double.TryParse(firstUnitParts[0], System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out temp))
+                    if(double.TryParse(firstUnitParts[0], System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out degrees))
                     {
-                        returnvalue = System.Math.Round(System.Math.PI * temp / 180, 4, MidpointRounding.AwayFromZero);
+                        returnvalue = System.Math.Round(System.Math.PI * degrees / 180, 4, MidpointRounding.AwayFromZero);
                     }
 
                     // If there is no space and the whole-number parse failed, the entire text is
@@ -116,13 +116,13 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     // becomes -(25.4 + 12.7) rather than -25.4 + 12.7.
                     string mixedFractionUnit = RemoveSign(FirstUnit, out isNegative);
                     string[] mixedFractionParts = mixedFractionUnit.Split(' ');
-                    int wholeMillimeters = 0;
+                    int wholeInches = 0;
                     int startIndex = 0;
-                    if(int.TryParse(mixedFractionParts[0], out wholeMillimeters))
+                    if(int.TryParse(mixedFractionParts[0], out wholeInches))
                     {
                         // The whole part counts inches at 25.4 mm each. The total is then treated
                         // as millimetres per metre. Example: "1 1/2" gives 38.1.
-                        returnvalue = wholeMillimeters * 25.4;
+                        returnvalue = wholeInches * 25.4;
                         startIndex = 1;
                     }
 
