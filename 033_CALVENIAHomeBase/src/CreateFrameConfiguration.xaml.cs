@@ -554,7 +554,7 @@ namespace CALVENIA.HomeBase
             foreach (VehicleFrameComponent vehicleComponent in this.frameConfigurationOverview1.VehicleFrameComponents)
             {
                 frameConfiguration.FrameComponents.Add(
-                    new VehicleFrameComponentHelper((CALVENIA.HomeBase.cs.AxleTypes)vehicleComponent.AxleType,
+                    new VehicleFrameComponentHelper(vehicleComponent.AxleType,
                                               vehicleComponent.Distance,
                                               vehicleComponent.IsAxle,
                                               vehicleComponent.Driven,

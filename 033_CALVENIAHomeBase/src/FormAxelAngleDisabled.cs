@@ -88,7 +88,7 @@ namespace CALVENIA.HomeBase
         private void SetDisplayUnit()
         {
             // The result is stored in a field, but only this method reads it.
-            iconfigurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService) 
+            iconfigurationService =
                 CALVENIA.HomeBase.Services.ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
             
             // These settings replace the units set in the designer, including Radian on the caster

@@ -173,7 +173,7 @@ namespace CALVENIA.HomeBase
         /// </summary>
         private void SetDisplayUnit()
         {
-            iconfigurationService = (CALVENIA.HomeBase.Interfaces.IConfigurationService)ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
+            iconfigurationService = ServiceManager.Services.Service<CALVENIA.HomeBase.Interfaces.IConfigurationService>();
             angleBoxToeCenterPointMin.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitTOE;
             angleBoxToeCenterPointMax.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitTOE;
             angleBoxTwinsteerMin.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitTOE;

@@ -180,7 +180,7 @@ namespace CALVENIA.HomeBase
 		protected override void OnLoad(EventArgs e) {
 			// The cast assumes the service is registered, because a null result would throw on the
 			// next line.
-			_resourceService = (IResourceService)ServiceManager.Services.Service<IResourceService>();
+			_resourceService = ServiceManager.Services.Service<IResourceService>();
 			_resourceService.LanguageChanged += new LanguageChangedEventHandler(_resourceService_LanguageChanged);
             // The subject must be assigned before the form loads for screen switching to be
             // paused.

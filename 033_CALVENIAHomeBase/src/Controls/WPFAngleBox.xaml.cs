@@ -285,7 +285,7 @@ namespace CALVENIA.HomeBase.Controls
         public override string ToString()
         {
             // Parses the boxes again, so this call can also recolour them.
-            return AngleValue.ToString() as string;
+            return AngleValue.ToString();
         }
     }
 }

@@ -497,7 +497,7 @@ namespace CALVENIA.HomeBase.Data
                 vehicleCriteria.Name, vehicleCriteria.Comment, vehicleCriteria.Length,
                 vehicleCriteria.UseCriteria, vehicleCriteria.LoadType,
                 vehicleCriteria.RoadType, vehicleCriteria.CountriesIsoCode3,
-                (int)vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength,
+                vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength,
                 vehicleCriteria.ThroatLength);
         }
 
@@ -537,7 +537,7 @@ namespace CALVENIA.HomeBase.Data
                 vehicleCriteria.RightHandDrive, vehicleCriteria.Manufacturer, vehicleCriteria.Model,
                 vehicleCriteria.Name, vehicleCriteria.Comment, vehicleCriteria.Length,
                 vehicleCriteria.UseCriteria, vehicleCriteria.LoadType, vehicleCriteria.RoadType,
-                vehicleCriteria.CountriesIsoCode3, (int)vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength,
+                vehicleCriteria.CountriesIsoCode3, vehicleCriteria.FrameType, vehicleCriteria.CabTowerLength,
                 vehicleCriteria.ThroatLength);
             return vehicleCriteria.VehicleCriteriaId;
         }

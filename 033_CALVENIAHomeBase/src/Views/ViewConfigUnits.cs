@@ -242,7 +242,7 @@ namespace CALVENIA.HomeBase.Views
             // on this and does nothing until LoadData has run.
             if (_iconfigurationService == null)
             {
-                _iconfigurationService = (IConfigurationService)ServiceManager.Services.Service<IConfigurationService>();
+                _iconfigurationService = ServiceManager.Services.Service<IConfigurationService>();
                 _iHomeBaseConfiguration = _iconfigurationService.HomeBaseConfiguration;
             }
 

@@ -580,7 +580,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     this._newVehicleCriteria.LoadType,
                     this._newVehicleCriteria.RoadType,
                     this._newVehicleCriteria.CountriesIsoCode3, 
-                    (int)this._newVehicleCriteria.FrameType,
+                    this._newVehicleCriteria.FrameType,
                     this._newVehicleCriteria.CabTowerLength,
                     this._newVehicleCriteria.ThroatLength
 

@@ -26,7 +26,7 @@ namespace CALVENIA.HomeBase.Reports.TireReport
             IHomeBaseConfiguration configuration = ServiceManager.Services.Service<IConfigurationService>().HomeBaseConfiguration;
 
             var order = orderSubject.Orders.Find(orderSubject.CurrentOrderId);
-            var orderDetail = (OrderDetail)orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
+            var orderDetail = orderSubject.OrderDetails.FindByOrder(order.OrderId).FirstOrDefault();
             // An order with no details gets no pages.
             if (orderDetail == null)
                 return;

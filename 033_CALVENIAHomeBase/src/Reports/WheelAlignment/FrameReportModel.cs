@@ -226,7 +226,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
                 // list or a missing group 0 throws, and the catch returns null.
                 var framePointGroups = framePoints
                     .GroupBy(x => x.PointGroup)
-                    .ToDictionary(x => x.Key, x => x.Select(m => m as FramePoint).ToList());
+                    .ToDictionary(x => x.Key, x => x.ToList());
 
                 var currentGroup = framePointGroups.Keys.Max();
                 
