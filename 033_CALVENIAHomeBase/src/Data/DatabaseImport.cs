@@ -860,8 +860,7 @@ namespace CALVENIA.HomeBase.Data
                 if (eNum == 0) { eNum++; }
             }
 
-            Employee employee = new Employee(id, "", employeeName, eNum, cryptoPassword, salt, false);
-            return employee;
+            return new Employee(id, "", employeeName, eNum, cryptoPassword, salt, false);
 
         }
 
@@ -922,8 +921,7 @@ namespace CALVENIA.HomeBase.Data
         private FrameCriteria CreateFrameCriteria()
         {
 
-            FrameCriteria frameCriteria = new FrameCriteria(0, 0, 1, dbHandler_NoValue, dbHandler_NoValue, "", "");
-            return frameCriteria;
+            return new FrameCriteria(0, 0, 1, dbHandler_NoValue, dbHandler_NoValue, "", "");
         }
 
         private AxleCriteria GetAxleCriteriaFromAxleType(AxleType axleType, int frameCriteriaId)

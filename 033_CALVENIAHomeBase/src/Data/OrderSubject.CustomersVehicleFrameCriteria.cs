@@ -586,8 +586,7 @@ namespace CALVENIA.HomeBase.Data
         {
             // An unknown id gives a null row, and the constructor call then throws.
             DatasetOrderSubject.FramesCriteriaRow frameCriteriaRow = this._dsOrders.FramesCriteria.FindByFrameCriteriaId(frameCriteriaId);
-            FrameCriteria frameCriteria = new FrameCriteria(frameCriteriaRow.FrameCriteriaId, frameCriteriaRow.VehicleCriteriaId, frameCriteriaRow.FrameNumber, frameCriteriaRow.MaxParallelism, frameCriteriaRow.MinParallelism, frameCriteriaRow.Name, frameCriteriaRow.Comment);
-            return frameCriteria;
+            return new FrameCriteria(frameCriteriaRow.FrameCriteriaId, frameCriteriaRow.VehicleCriteriaId, frameCriteriaRow.FrameNumber, frameCriteriaRow.MaxParallelism, frameCriteriaRow.MinParallelism, frameCriteriaRow.Name, frameCriteriaRow.Comment);
         }
 
         /// <summary>

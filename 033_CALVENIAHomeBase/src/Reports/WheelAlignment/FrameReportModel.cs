@@ -248,8 +248,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
                 // Each group's scale value is taken from its first point.
                 var frameInformation =  new PointsMeasurementFrameInformation(frontPoints.First().ScaleValue, rearPoints.First().ScaleValue, frame.ScaleDist);
 
-                var model = PointsCalculator.CreateCalculationModel(pointBundle, frameInformation, frameData);
-                return model;
+                return PointsCalculator.CreateCalculationModel(pointBundle, frameInformation, frameData);
             }
             catch (System.Exception e)
             {

@@ -62,8 +62,7 @@ namespace CALVENIA.HomeBase.Services.TreadReader
             int secondNumber = int.Parse(fileVersionList[1]);
             int thirdNumber = int.Parse(fileVersionList[2]);
 
-            int[] returnInt = new int[3] { mainNumber, secondNumber, thirdNumber };
-            return returnInt;
+            return new int[3] { mainNumber, secondNumber, thirdNumber };
         }
 
         /// <summary>
