@@ -124,8 +124,8 @@ public class AxleConfiguration : INotifyPropertyChanged
         {
             // These stay -100000 when the frame has no parallel axle, which marks the frame limit
             // as unset.
-            var min = -100000.0;
-            var max = -100000.0;
+            var min = Global.Const.NoValue;
+            var max = Global.Const.NoValue;
 
             foreach (var axle in frame.Axles)
             {

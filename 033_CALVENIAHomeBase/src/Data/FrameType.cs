@@ -13,7 +13,7 @@ public class FrameType
 
     public FrameType()
     {
-        ParallelismMin = -100000;
-        ParallelismMax = -100000;
+        ParallelismMin = Global.Const.NoValue;
+        ParallelismMax = Global.Const.NoValue;
     }
 }
