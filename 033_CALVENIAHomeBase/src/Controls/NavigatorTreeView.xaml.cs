@@ -743,10 +743,10 @@ namespace CALVENIA.HomeBase.Controls
             //  Throw out the old chapters
             if (_chapters.Count > 0)
                 _chapters.Clear();
-            // abc is the index of the page being filled. jkl counts the rows accepted into that
+            // chapterIndex is the index of the page being filled. rowsInChapter counts the rows accepted into that
             // page so far.
-            int abc = 0;
-            int jkl = 0;
+            int chapterIndex = 0;
+            int rowsInChapter = 0;
             //  Create a chapter to put content into
             _chapters.Add(new List<System.Data.DataRowView>());
             // Rows go into pages of _orderRange (100). A new page starts only when the next row
@@ -756,17 +756,17 @@ namespace CALVENIA.HomeBase.Controls
             foreach (System.Data.DataRowView item in currentTable)
             {
                 //  When maximum range is reached, create a new chapter
-                if (jkl == _orderRange)
+                if (rowsInChapter == _orderRange)
                 {
                     _chapters.Add(new List<System.Data.DataRowView>());
-                    abc++;
-                    jkl = 0;
+                    chapterIndex++;
+                    rowsInChapter = 0;
                 }
                 //  Check for clearance into the filter
                 if (OrderClearsFilter(item))
                 {
-                    jkl++;
-                    _chapters[abc].Add(item);
+                    rowsInChapter++;
+                    _chapters[chapterIndex].Add(item);
                 }
             }
 
@@ -788,8 +788,8 @@ namespace CALVENIA.HomeBase.Controls
             switch (_nodeTypes)
             {
                 case NodeTypes.Order:
-                    int TEMP = Convert.ToInt32(datarow["OrderState"]);
-                    if (TEMP == (int)OrderStateTypes.Closed)
+                    int orderState = Convert.ToInt32(datarow["OrderState"]);
+                    if (orderState == (int)OrderStateTypes.Closed)
                         okay = false;
                     break;
                 case NodeTypes.Vehicle:
