@@ -1121,19 +1121,19 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
 
             int count = 0;
 
-            bool om = false;
+            bool hasFrontSteeringAxle = false;
 
             bool emptyFrontFrame;
             bool emptyRearFrame;
 
             count = FrontFrameAxles.Count + RearFrameAxles.Count;
 
-            IEnumerable<AxleType> a = FrontFrameAxles.Where(x => x.AxleType.Type == (int) AxleTypes.Steering ||
+            IEnumerable<AxleType> frontSteeringAxles = FrontFrameAxles.Where(x => x.AxleType.Type == (int) AxleTypes.Steering ||
                                                                  x.AxleType.Type == (int) AxleTypes.IndependentSteering).Select(y => y.AxleType);
 
-            if(a.Any())
+            if(frontSteeringAxles.Any())
             {
-                om = true;
+                hasFrontSteeringAxle = true;
             }
 
             emptyFrontFrame = FrontFrameAxles.Count == 0;
@@ -1166,7 +1166,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 }
             }
 
-            if(om || AxleConfiguration.VehicleType != (int) VehicleTypes.Truck && AxleConfiguration.VehicleType != (int) VehicleTypes.Van &&
+            if(hasFrontSteeringAxle || AxleConfiguration.VehicleType != (int) VehicleTypes.Truck && AxleConfiguration.VehicleType != (int) VehicleTypes.Van &&
                AxleConfiguration.VehicleType != (int) VehicleTypes.Bus && AxleConfiguration.VehicleType != (int) VehicleTypes.Articulated)
             {
                 return true;
