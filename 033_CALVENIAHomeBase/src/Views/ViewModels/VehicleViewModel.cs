@@ -204,8 +204,8 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    int test = 0;
-                    bool test1 = int.TryParse(value, out test);
+                    int parsedYear = 0;
+                    bool isNumber = int.TryParse(value, out parsedYear);
 
                     // Both parses must agree: TryParseExact accepts exactly four digits, and the
                     // int parsed above is then range-checked. convertTime is overwritten here, so
@@ -215,12 +215,12 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     {
                         // Years 1754 and below are rejected; e.g. "1754" gets the error and "1755"
                         // clears it. A four-digit value that parsed as a date always gives a
-                        // non-zero int, so the test == 0 branch is not reached from this path.
-                        if (test != 0 && test > (1754))
+                        // non-zero int, so the parsedYear == 0 branch is not reached from this path.
+                        if (parsedYear != 0 && parsedYear > (1754))
                         {
                             this.RemoveError("ModelYear", Language.NotAValidYear);
                         }
-                        else if (test == 0)
+                        else if (parsedYear == 0)
                         {
                             this.RemoveError("ModelYear", Language.NotAValidYear);
                         }
