@@ -166,13 +166,13 @@ namespace CALVENIA.LaserAMFrame
         {
             // An exact zero gives "0" without a sign. A non-zero value that rounds to zero, such
             // as 0.3, gives "+0" or "-0". For example, 12.6 gives "+13" and -4.2 gives "-4".
-            string foo = string.Empty;
+            string formatted = string.Empty;
             if (scaleValue != 0.0)
-                foo = string.Format("{0:+##0;-##0}", scaleValue);
+                formatted = string.Format("{0:+##0;-##0}", scaleValue);
             else
-                foo = "0";
+                formatted = "0";
 
-            return foo;
+            return formatted;
         }
     }
 }
