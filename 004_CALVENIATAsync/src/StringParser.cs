@@ -18,7 +18,7 @@ namespace CALVENIA.TAsync
         throw new ArgumentNullException("source");
       }
 
-      string tempReturn = source as string;
+      string tempReturn = source;
 
       if (tempReturn.Length > 0)
       {

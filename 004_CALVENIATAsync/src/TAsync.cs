@@ -132,14 +132,14 @@ namespace CALVENIA.TAsync
 			_licensCriteria.Caption              = "CALVENIA TA sync";
 			_licensList.Add(_licensCriteria);
 			
-			this.imageListComputerSmall.Images.Add((Image)new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.lock_open.png")));
-			this.imageListComputerSmall.Images.Add((Image)new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.lock.png")));
-			this.imageListComputerSmall.Images.Add((Image)new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_plain_new.png")));
-			this.imageListComputerSmall.Images.Add((Image)new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_new.png")));
-			this.imageListComputerSmall.Images.Add((Image)new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_ok.png")));
+			this.imageListComputerSmall.Images.Add(new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.lock_open.png")));
+			this.imageListComputerSmall.Images.Add(new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.lock.png")));
+			this.imageListComputerSmall.Images.Add(new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_plain_new.png")));
+			this.imageListComputerSmall.Images.Add(new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_new.png")));
+			this.imageListComputerSmall.Images.Add(new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_ok.png")));
 
-			this.buttonStartTransfer.Image = (Image)new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_exchange.png"));
-			this.buttonDeleteOrder.Image = (Image)new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.delete2.png"));
+			this.buttonStartTransfer.Image = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.document_exchange.png"));
+			this.buttonDeleteOrder.Image = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("CALVENIA.TAsync.Icons.delete2.png"));
 
 			this.buttonStartTransfer.Enabled = false;
 			this.panelOrderInfo.Visible = false;

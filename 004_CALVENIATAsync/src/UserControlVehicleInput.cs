@@ -305,7 +305,7 @@ namespace CALVENIA.TAsync
         }
         
         m_vehicle.ModelYear = dtTemp;
-        m_vehicle.VehicleType = (int)Convert.ToInt32(comboBoxVehicleType.SelectedValue);
+        m_vehicle.VehicleType = Convert.ToInt32(comboBoxVehicleType.SelectedValue);
 
         // An empty mileage box passes validation and keeps the previous m_milage.
         if (this.textBoxVehicleMilage.Text.Trim().Length != 0)

@@ -47,9 +47,9 @@ namespace CALVENIA.TAsync
             {
                 eventKey = Registry.CurrentUser.OpenSubKey(keyName, false);
                 currentKey = eventKey.OpenSubKey("\\.Current", false);
-                if (currentKey != null && currentKey.GetValue((string)null).ToString().Length > 0)
+                if (currentKey != null && currentKey.GetValue(null).ToString().Length > 0)
                 {
-                    soundFile = currentKey.GetValue((string)null).ToString();
+                    soundFile = currentKey.GetValue(null).ToString();
                 }
             }
             catch
@@ -79,9 +79,9 @@ namespace CALVENIA.TAsync
                 foreach (string eventName in key1.GetSubKeyNames())
                 {
                     key2 = key1.OpenSubKey(eventName + "\\.Current", false);
-                    if (key2 != null && key2.GetValue((string)null).ToString().Length > 0)
+                    if (key2 != null && key2.GetValue(null).ToString().Length > 0)
                     {
-                        sounds.Add(eventName, key2.GetValue((string)null).ToString());
+                        sounds.Add(eventName, key2.GetValue(null).ToString());
                     }
                 }
             }
@@ -129,7 +129,7 @@ namespace CALVENIA.TAsync
         public static void StopPlay()
         {
             // SndPurge with a null sound stops whatever this process is playing.
-            PlaySound((byte[])null, IntPtr.Zero, SoundFlags.SndPurge);
+            PlaySound(null, IntPtr.Zero, SoundFlags.SndPurge);
         }
 
         internal static void PinBuffer(byte[] buffer)

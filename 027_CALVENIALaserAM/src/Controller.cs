@@ -185,7 +185,7 @@ namespace CALVENIA.LaserAM
                 this.order          = iDataLayer.Orders.Find( iPluginHost.CurrentOrderId );
                 this.vehicle        = iDataLayer.Vehicles.Find( order.VehicleId );
             
-                configurationService = (IConfigurationService)iPluginHost.ServiceManager.Service<IConfigurationService>();
+                configurationService = iPluginHost.ServiceManager.Service<IConfigurationService>();
 
                 this.CountNonSteeringAndSteeringAxles();
 
@@ -1159,7 +1159,7 @@ namespace CALVENIA.LaserAM
                 
                 // The command service is needed by AddAxle and SaveAxle to tell the axle list to
                 // reload.
-                icmdsrv = (ICommandService)iPluginHost.ServiceManager.Service<ICommandService>();
+                icmdsrv = iPluginHost.ServiceManager.Service<ICommandService>();
 
                 iDataLayer.OnOrderDetailsPositionChanged += this.iDataLayer_OnOrderDetailsPositionChanged;
                 iDataLayer.OnFrameOrAxleChanged          += this.iDataLayer_OnFrameOrAxleChanged;

@@ -634,7 +634,7 @@ namespace CALVENIA.LaserAM
 					LoadPanel();
 					// The language service is looked up through the controller's host, so it needs
 					// controller.Host already set above.
-					iResourceService = (IResourceService)controller.Host.ServiceManager.Service<IResourceService>();
+					iResourceService = controller.Host.ServiceManager.Service<IResourceService>();
 					iResourceService.LanguageChanged += new LanguageChangedEventHandler(iResourceService_LanguageChanged);
 				}
 				if (_isActivated == false)

@@ -1167,7 +1167,7 @@ namespace CALVENIA.LaserAM
         /// </summary>
         private void LaserAMMeasure_Load(object sender, EventArgs e)
         {
-            pictureBoxMainAxle.Image = (Image)controller.BigAxleImage;
+            pictureBoxMainAxle.Image = controller.BigAxleImage;
         }
 
         public void SaveMeasure()

@@ -214,7 +214,7 @@ namespace CALVENIA.LaserAM
         {
             // This assumes the host always registers IConfigurationService. A null service would
             // throw on the next line, inside the constructor.
-            iconfigurationService = (IConfigurationService)controller.Host.ServiceManager.Service<IConfigurationService>();
+            iconfigurationService = controller.Host.ServiceManager.Service<IConfigurationService>();
             abCamberLeft.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitCamber;
             abCamberRight.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitCamber;
             abCasterLeft.DisplayUnit = iconfigurationService.HomeBaseConfiguration.UnitCaster;

@@ -494,13 +494,13 @@ namespace CALVENIA.Math
 
             // "bar" is tested first, so text such as "mbar" also matches here. Its leftover "m"
             // then goes to double.Parse.
-            if (s.TrimEnd((char[])null).EndsWith("bar"))
+            if (s.TrimEnd(null).EndsWith("bar"))
                 d.Bar = double.Parse(s.Remove(s.LastIndexOf("bar"), 3), styles, provider);
 
-            else if (s.TrimEnd((char[])null).EndsWith("psi"))
+            else if (s.TrimEnd(null).EndsWith("psi"))
                 d.PoundsPerSquareInch = double.Parse(s.Remove(s.LastIndexOf("psi"), 3), styles, provider);
 
-            else if (s.TrimEnd((char[])null).EndsWith("kg"))
+            else if (s.TrimEnd(null).EndsWith("kg"))
                 d.KgPerSquareCentimeter = double.Parse(s.Remove(s.LastIndexOf("kg"), 2), styles, provider);
 
             else
