@@ -772,7 +772,7 @@ namespace CALVENIA.LaserAM
                 // noValue is returned when a type 2 frame has no usable distance.
                 double distance = this.noValue;
                 
-                if (vehicle.VehicleType == 2)
+                if (vehicle.VehicleType == (int)VehicleTypes.Trailer)
                 {
                     if (measuredFrame.ScaleDist != NoValue && measuredFrame.ScaleDist != 0 )
                     {
@@ -1403,7 +1403,7 @@ namespace CALVENIA.LaserAM
             // For vehicle type 2, only the currently selected frame gets the computed scale
             // distance, and the others get noValue. Other types store the same distance on every
             // frame.
-            if (vehicle.VehicleType == 2)
+            if (vehicle.VehicleType == (int)VehicleTypes.Trailer)
             {
                 foreach (FrameCriteria frame in frameCriterias)
                 {

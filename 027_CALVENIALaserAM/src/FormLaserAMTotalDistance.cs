@@ -32,8 +32,8 @@ namespace CALVENIA.LaserAM
 
             this.controller = controller;
 
-            if (controller.VehicleCriteria.VehicleType == 2 ||
-                controller.VehicleCriteria.VehicleType == 4)
+            if (controller.VehicleCriteria.VehicleType == (int)VehicleTypes.Trailer ||
+                controller.VehicleCriteria.VehicleType == (int)VehicleTypes.Articulated)
             {
                 CALVENIA.HomeBase.cs.AxleCriteria[] A = null;
                 CALVENIA.HomeBase.cs.AxleCriteria[] E = null;
@@ -118,7 +118,7 @@ namespace CALVENIA.LaserAM
                     // This tests controller.Vehicle, while the constructor tests
                     // controller.VehicleCriteria. Only type 2 writes the frames, and every other
                     // type writes the vehicle length.
-                    if (controller.Vehicle.VehicleType == 2)
+                    if (controller.Vehicle.VehicleType == (int)VehicleTypes.Trailer)
                     {
                         // FrameId 0 means the frames have not been stored yet, so they are saved
                         // rather than updated. Both frames always get the same scale distance.

@@ -1055,7 +1055,7 @@ namespace CALVENIA.LaserAM
 
 			// Vehicle type 2 keeps a total distance per frame, so the tooltip names the current
 			// frame number.
-			if (controller.VehicleCriteria.VehicleType == 2)
+			if (controller.VehicleCriteria.VehicleType == (int)CALVENIA.HomeBase.cs.VehicleTypes.Trailer)
 			{
 				// There are two distances to be measured
 				String toolTipMessage = String.Format(Resources.Strings.ChangeTotalDistanceForFrame, controller.CurrentFrameNumber.ToString());
@@ -1243,7 +1243,7 @@ namespace CALVENIA.LaserAM
 				
 				// For vehicle type 2 with a known length, the controller may be able to supply the
 				// frame distance itself, which skips the dialog.
-				if (controller.VehicleCriteria.VehicleType == 2 && controller.VehicleCriteria.Length > 0)
+				if (controller.VehicleCriteria.VehicleType == (int)CALVENIA.HomeBase.cs.VehicleTypes.Trailer && controller.VehicleCriteria.Length > 0)
 				{
 					
 					if(controller.TrailerOneFrameDistance())

@@ -143,8 +143,8 @@ namespace CALVENIA.LaserAM
                         else if (controller.AxleCriteria.FrontDistance > 0)
                         {
                             // Tridem Rear and Quad Rear
-                            if (controller.VehicleCriteria.VehicleType == 2 ||
-                                controller.VehicleCriteria.VehicleType == 4)
+                            if (controller.VehicleCriteria.VehicleType == (int)VehicleTypes.Trailer ||
+                                controller.VehicleCriteria.VehicleType == (int)VehicleTypes.Articulated)
                             {
                                 // criteria front distance
                                 double dist = controller.VehicleCriteria.Length - controller.MeasuredFrame.ScaleDist;
