@@ -27,8 +27,8 @@ namespace VectorAxleList
             {
                 List<int> source = new List<int>(value);
                 this.axles.Clear();
-                foreach (int num in source)
-                    this.axles.Add(num);
+                foreach (int axleType in source)
+                    this.axles.Add(axleType);
                 this.UpdateList();
             }
         }
@@ -48,20 +48,19 @@ namespace VectorAxleList
 
         public void Add(int type, bool driven, int frameNumber = 1)
         {
-            if (frameNumber > 1 && this.listPanel.Children.Count >= 1 && this.listPanel.Children[this.listPanel.Children.Count - 1] is AxlewithHeads child1 && child1.FrameNumber == 1)
+            if (frameNumber > 1 && this.listPanel.Children.Count >= 1 && this.listPanel.Children[this.listPanel.Children.Count - 1] is AxlewithHeads lastAxle && lastAxle.FrameNumber == 1)
             {
-                Axle child2 = new Axle() { FrameNumber = 2 };
-                this.listPanel.Children.Add((UIElement)child2);
+                this.listPanel.Children.Add((UIElement)new Axle() { FrameNumber = 2 });
             }
-            AxlewithHeads child3 = new AxlewithHeads()
+            AxlewithHeads axle = new AxlewithHeads()
             {
                 Driven = driven,
                 FrameNumber = frameNumber,
                 AxleType = type,
                 VerticalAlignment = VerticalAlignment.Top
             };
-            this.listPanel.Children.Add((UIElement)child3);
-            child3.VerticalAlignment = VerticalAlignment.Top;
+            this.listPanel.Children.Add((UIElement)axle);
+            axle.VerticalAlignment = VerticalAlignment.Top;
         }
 
         public void ShowHeads(bool left, bool right, int axleNr)

@@ -70,13 +70,13 @@ namespace VectorAxleList
           DependencyObject d,
           DependencyPropertyChangedEventArgs e)
         {
-            itrackAxleList2 itrackAxleList2 = (itrackAxleList2) d;
+            itrackAxleList2 list = (itrackAxleList2) d;
             if ((int) e.NewValue == -1)
-                itrackAxleList2.HideLeftHead();
+                list.HideLeftHead();
             else if ((int) e.OldValue == -1)
-                itrackAxleList2.ShowLeftHead((int) e.NewValue);
+                list.ShowLeftHead((int) e.NewValue);
             else
-                itrackAxleList2.MoveLeftHead((int) e.OldValue, (int) e.NewValue);
+                list.MoveLeftHead((int) e.OldValue, (int) e.NewValue);
         }
 
         public int RightHead
@@ -89,13 +89,13 @@ namespace VectorAxleList
           DependencyObject d,
           DependencyPropertyChangedEventArgs e)
         {
-            itrackAxleList2 itrackAxleList2 = (itrackAxleList2) d;
+            itrackAxleList2 list = (itrackAxleList2) d;
             if ((int) e.NewValue == -1)
-                itrackAxleList2.HideRightHead();
+                list.HideRightHead();
             else if ((int) e.OldValue == -1)
-                itrackAxleList2.ShowRightHead((int) e.NewValue);
+                list.ShowRightHead((int) e.NewValue);
             else
-                itrackAxleList2.MoveRightHead((int) e.OldValue, (int) e.NewValue);
+                list.MoveRightHead((int) e.OldValue, (int) e.NewValue);
         }
 
         public List<AxleItem> Axles
@@ -108,13 +108,13 @@ namespace VectorAxleList
           DependencyObject d,
           DependencyPropertyChangedEventArgs e)
         {
-            itrackAxleList2 itrackAxleList2 = (itrackAxleList2) d;
+            itrackAxleList2 list = (itrackAxleList2) d;
             List<AxleItem> newValue = (List<AxleItem>) e.NewValue;
-            itrackAxleList2.Clear();
+            list.Clear();
             if (newValue == null)
                 return;
             foreach (AxleItem axleItem in newValue)
-                itrackAxleList2.Add(axleItem.type, axleItem.driven, axleItem.rightSteer, axleItem.frameNumber);
+                list.Add(axleItem.type, axleItem.driven, axleItem.rightSteer, axleItem.frameNumber);
         }
 
         public itrackAxleList2()
@@ -130,8 +130,8 @@ namespace VectorAxleList
 
         public void Add(int type, bool driven, bool rightSteer, int frameNumber)
         {
-            Viewbox child1 = new Viewbox();
-            Axle child2 = new Axle()
+            Viewbox viewbox = new Viewbox();
+            Axle axle = new Axle()
             {
                 AxleNumber = this.GetAxlesFromPanel().Count + 1,
                 Driven = driven,
@@ -139,8 +139,8 @@ namespace VectorAxleList
                 AxleType = (Axle.EnumAxleType) type,
                 RightSteer = rightSteer
             };
-            this.listPanel.Children.Add((UIElement) child1);
-            child1.Child = (UIElement) child2;
+            this.listPanel.Children.Add((UIElement) viewbox);
+            viewbox.Child = (UIElement) axle;
             this.UpdateFrameDividers();
         }
 
@@ -152,59 +152,55 @@ namespace VectorAxleList
             bool towbarToolToAxle = false;
             if (this.UseTowbarTool)
             {
-                IEnumerable<Axle> source = this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>((Func<Viewbox, UIElement>) (x => x.Child)).OfType<Axle>().Where<Axle>((Func<Axle, bool>) (x => x.FrameNumber == this.TowbarToolFrameNumber));
-                int num = source != null ? source.OrderBy<Axle, int>((Func<Axle, int>) (x => x.AxleNumber)).FirstOrDefault<Axle>()?.AxleNumber ?? -1 : -1;
-                towbarToolToAxle = axleNr >= num;
+                IEnumerable<Axle> towbarFrameAxles = this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>((Func<Viewbox, UIElement>) (x => x.Child)).OfType<Axle>().Where<Axle>((Func<Axle, bool>) (x => x.FrameNumber == this.TowbarToolFrameNumber));
+                int firstTowbarFrameAxle = towbarFrameAxles != null ? towbarFrameAxles.OrderBy<Axle, int>((Func<Axle, int>) (x => x.AxleNumber)).FirstOrDefault<Axle>()?.AxleNumber ?? -1 : -1;
+                towbarToolToAxle = axleNr >= firstTowbarFrameAxle;
             }
-            double num1 = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            int num4 = -1;
+            double totalHeight = 0.0;
+            double dividersHeightBefore = 0.0;
+            double towbarToolHeight = 0.0;
+            int lastAxleNumber = -1;
             Axle axle = (Axle) null;
             foreach (Viewbox child in this.listPanel.Children)
             {
-                if (child.Child is Axle child2)
+                if (child.Child is Axle childAxle)
                 {
-                    num4 = child2.AxleNumber;
-                    if (child2.AxleNumber == axlesFromPanel.Count)
-                        axle = child2;
+                    lastAxleNumber = childAxle.AxleNumber;
+                    if (childAxle.AxleNumber == axlesFromPanel.Count)
+                        axle = childAxle;
                     else if (axleNr == 0 && axle == null)
-                        axle = child2;
+                        axle = childAxle;
                 }
-                else if (child.Child is TowbarTool child3)
-                    num3 = child3.ActualHeight;
-                else if (child.Child is TowbarToolSemiTrailer child4)
-                    num3 = child4.ActualHeight;
-                else if (num4 < axleNr)
-                    num2 += child.ActualHeight;
-                num1 += child.ActualHeight;
+                else if (child.Child is TowbarTool towbarTool)
+                    towbarToolHeight = towbarTool.ActualHeight;
+                else if (child.Child is TowbarToolSemiTrailer semiTrailerTool)
+                    towbarToolHeight = semiTrailerTool.ActualHeight;
+                else if (lastAxleNumber < axleNr)
+                    dividersHeightBefore += child.ActualHeight;
+                totalHeight += child.ActualHeight;
             }
             if (axle == null)
                 return 0.0;
-            double actualHeight1 = axle.ActualHeight;
-            double num5 = this.Axleview.ActualHeight / num1;
-            double num6;
+            double axleHeight = axle.ActualHeight;
+            double scale = this.Axleview.ActualHeight / totalHeight;
+            double axlesHeight;
             if (towbarToolToAxle)
-                num6 = (double) (axleNr - 1) * actualHeight1 + num3;
+                axlesHeight = (double) (axleNr - 1) * axleHeight + towbarToolHeight;
             else
-                num6 = (double) axleNr * actualHeight1;
-            double num7 = (num6 + num2) * num5;
-            double num8 = actualHeight1 / 2.3 * num5;
-            return num7 - imageHeight / 2.0 - num8;
+                axlesHeight = (double) axleNr * axleHeight;
+            double axleBottom = (axlesHeight + dividersHeightBefore) * scale;
+            double headOffset = axleHeight / 2.3 * scale;
+            return axleBottom - imageHeight / 2.0 - headOffset;
         }
 
         private double CalculateLeftHead(bool leftHead, double imageWidth)
         {
             if (leftHead)
             {
-                double actualWidth = this.ActualWidth;
-                double actualWidth1 = this.Axleview.ActualWidth;
-                return (actualWidth - actualWidth1) / 2.0 - imageWidth;
+                return (this.ActualWidth - this.Axleview.ActualWidth) / 2.0 - imageWidth;
             }
-            double actualWidth2 = this.ActualWidth;
-            double actualWidth3 = this.Axleview.ActualWidth;
-            double num = (actualWidth2 - actualWidth3) / 2.0;
-            return -1.0 * num + imageWidth;
+            double margin = (this.ActualWidth - this.Axleview.ActualWidth) / 2.0;
+            return -1.0 * margin + imageWidth;
         }
 
         public void ShowSteeringLock(bool show)
@@ -259,12 +255,12 @@ namespace VectorAxleList
         public void MoveLeftHead(int fromAxleNr, int toAxleNr)
         {
             this.ShowLeftHead(fromAxleNr);
-            double num1 = this.CalculateTopHead(fromAxleNr, this._headHeight);
-            double num2 = this.CalculateTopHead(toAxleNr, this._headHeight);
+            double fromTop = this.CalculateTopHead(fromAxleNr, this._headHeight);
+            double toTop = this.CalculateTopHead(toAxleNr, this._headHeight);
             DoubleAnimation element = new DoubleAnimation()
             {
-                From = new double?(num1),
-                To = new double?(num2),
+                From = new double?(fromTop),
+                To = new double?(toTop),
                 Duration = (Duration) new TimeSpan(0, 0, 0, 0, 200)
             };
             Storyboard.SetTarget((DependencyObject) element, (DependencyObject) this.listPanelLeft.Children[0]);
@@ -277,12 +273,12 @@ namespace VectorAxleList
         public void MoveRightHead(int fromAxleNr, int toAxleNr)
         {
             this.ShowRightHead(fromAxleNr);
-            double num1 = this.CalculateTopHead(fromAxleNr, this._headHeight);
-            double num2 = this.CalculateTopHead(toAxleNr, this._headHeight);
+            double fromTop = this.CalculateTopHead(fromAxleNr, this._headHeight);
+            double toTop = this.CalculateTopHead(toAxleNr, this._headHeight);
             DoubleAnimation element = new DoubleAnimation()
             {
-                From = new double?(num1),
-                To = new double?(num2),
+                From = new double?(fromTop),
+                To = new double?(toTop),
                 Duration = (Duration) new TimeSpan(0, 0, 0, 0, 200)
             };
             Storyboard.SetTarget((DependencyObject) element, (DependencyObject) this.listPanelRight.Children[0]);
@@ -358,33 +354,31 @@ namespace VectorAxleList
             this.listPanel.Children.Clear();
             foreach (IGrouping<int, Viewbox> grouping in list)
             {
-                Viewbox child1 = new Viewbox()
+                Viewbox frameStart = new Viewbox()
                 {
                     Child = (UIElement) (grouping.Key == 1 ? AxleCanvasCreator.CreateVehicleFrontIndicator() : AxleCanvasCreator.CreateStartFrameDivider())
                 };
-                this.listPanel.Children.Add((UIElement) child1);
+                this.listPanel.Children.Add((UIElement) frameStart);
                 if (grouping.Key == this.TowbarToolFrameNumber && this.UseTowbarTool)
                 {
-                    Viewbox child2 = new Viewbox();
-                    this.listPanel.Children.Add((UIElement) child2);
+                    Viewbox towbarBox = new Viewbox();
+                    this.listPanel.Children.Add((UIElement) towbarBox);
                     if (this.TowbarSemiTrailerTool)
                     {
-                        TowbarToolSemiTrailer child3 = new TowbarToolSemiTrailer();
-                        child2.Child = (UIElement) child3;
+                        towbarBox.Child = (UIElement) new TowbarToolSemiTrailer();
                     }
                     else
                     {
-                        TowbarTool child4 = new TowbarTool();
-                        child2.Child = (UIElement) child4;
+                        towbarBox.Child = (UIElement) new TowbarTool();
                     }
                 }
                 foreach (Viewbox viewbox in (IEnumerable<Viewbox>) grouping.OrderBy<Viewbox, int>((Func<Viewbox, int>) (x => ((Axle) x.Child).AxleNumber)))
                     this.listPanel.Children.Add((UIElement) viewbox);
-                Viewbox child5 = new Viewbox()
+                Viewbox frameEnd = new Viewbox()
                 {
                     Child = (UIElement) AxleCanvasCreator.CreateEndFrameDivider()
                 };
-                this.listPanel.Children.Add((UIElement) child5);
+                this.listPanel.Children.Add((UIElement) frameEnd);
             }
         }
 
