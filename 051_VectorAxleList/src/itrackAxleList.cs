@@ -15,7 +15,7 @@ namespace VectorAxleList
         public itrackAxleList()
         {
             this.InitializeComponent();
-            if (DesignerProperties.GetIsInDesignMode((DependencyObject) this))
+            if (DesignerProperties.GetIsInDesignMode(this))
                 this.UpdateList();
             this.UpdateList();
         }
@@ -50,7 +50,7 @@ namespace VectorAxleList
         {
             if (frameNumber > 1 && this.listPanel.Children.Count >= 1 && this.listPanel.Children[this.listPanel.Children.Count - 1] is AxlewithHeads lastAxle && lastAxle.FrameNumber == 1)
             {
-                this.listPanel.Children.Add((UIElement)new Axle() { FrameNumber = 2 });
+                this.listPanel.Children.Add(new Axle() { FrameNumber = 2 });
             }
             AxlewithHeads axle = new AxlewithHeads()
             {
@@ -59,7 +59,7 @@ namespace VectorAxleList
                 AxleType = type,
                 VerticalAlignment = VerticalAlignment.Top
             };
-            this.listPanel.Children.Add((UIElement)axle);
+            this.listPanel.Children.Add(axle);
             axle.VerticalAlignment = VerticalAlignment.Top;
         }
 

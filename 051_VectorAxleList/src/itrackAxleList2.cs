@@ -14,11 +14,11 @@ namespace VectorAxleList
 {
   public partial class itrackAxleList2 : UserControl
     {
-        public static readonly DependencyProperty SteeringLockVisibleProperty = DependencyProperty.Register(nameof (SteeringLockVisible), typeof (bool), typeof (itrackAxleList2), new PropertyMetadata((object) false, new PropertyChangedCallback(itrackAxleList2.SteeringLockVisiblePropertyChanged)));
+        public static readonly DependencyProperty SteeringLockVisibleProperty = DependencyProperty.Register(nameof (SteeringLockVisible), typeof (bool), typeof (itrackAxleList2), new PropertyMetadata(false, new PropertyChangedCallback(itrackAxleList2.SteeringLockVisiblePropertyChanged)));
         private readonly DispatcherTimer _dispatcherTimer = new DispatcherTimer();
-        public static readonly DependencyProperty LeftHeadProperty = DependencyProperty.Register(nameof (LeftHead), typeof (int), typeof (itrackAxleList2), new PropertyMetadata((object) -1, new PropertyChangedCallback(itrackAxleList2.LeftHeadPropertyPropertyChanged)));
-        public static readonly DependencyProperty RightHeadProperty = DependencyProperty.Register(nameof (RightHead), typeof (int), typeof (itrackAxleList2), new PropertyMetadata((object) -1, new PropertyChangedCallback(itrackAxleList2.RightHeadPropertyPropertyChanged)));
-        public static readonly DependencyProperty AxlesProperty = DependencyProperty.Register(nameof (Axles), typeof (List<AxleItem>), typeof (itrackAxleList2), new PropertyMetadata((object) null, new PropertyChangedCallback(itrackAxleList2.AxlesPropertyPropertyChanged)));
+        public static readonly DependencyProperty LeftHeadProperty = DependencyProperty.Register(nameof (LeftHead), typeof (int), typeof (itrackAxleList2), new PropertyMetadata(-1, new PropertyChangedCallback(itrackAxleList2.LeftHeadPropertyPropertyChanged)));
+        public static readonly DependencyProperty RightHeadProperty = DependencyProperty.Register(nameof (RightHead), typeof (int), typeof (itrackAxleList2), new PropertyMetadata(-1, new PropertyChangedCallback(itrackAxleList2.RightHeadPropertyPropertyChanged)));
+        public static readonly DependencyProperty AxlesProperty = DependencyProperty.Register(nameof (Axles), typeof (List<AxleItem>), typeof (itrackAxleList2), new PropertyMetadata(null, new PropertyChangedCallback(itrackAxleList2.AxlesPropertyPropertyChanged)));
         private int _currentAxleForLeftHead;
         private int _currentAxleForRightHead;
         private readonly Storyboard _storyBoardRight;
@@ -35,7 +35,7 @@ namespace VectorAxleList
         public bool SteeringLockVisible
         {
             get => (bool) this.GetValue(itrackAxleList2.SteeringLockVisibleProperty);
-            set => this.SetValue(itrackAxleList2.SteeringLockVisibleProperty, (object) value);
+            set => this.SetValue(itrackAxleList2.SteeringLockVisibleProperty, value);
         }
 
         private static void SteeringLockVisiblePropertyChanged(
@@ -63,7 +63,7 @@ namespace VectorAxleList
         public int LeftHead
         {
             get => (int) this.GetValue(itrackAxleList2.LeftHeadProperty);
-            set => this.SetValue(itrackAxleList2.LeftHeadProperty, (object) value);
+            set => this.SetValue(itrackAxleList2.LeftHeadProperty, value);
         }
 
         private static void LeftHeadPropertyPropertyChanged(
@@ -82,7 +82,7 @@ namespace VectorAxleList
         public int RightHead
         {
             get => (int) this.GetValue(itrackAxleList2.RightHeadProperty);
-            set => this.SetValue(itrackAxleList2.RightHeadProperty, (object) value);
+            set => this.SetValue(itrackAxleList2.RightHeadProperty, value);
         }
 
         private static void RightHeadPropertyPropertyChanged(
@@ -101,7 +101,7 @@ namespace VectorAxleList
         public List<AxleItem> Axles
         {
             get => (List<AxleItem>) this.GetValue(itrackAxleList2.AxlesProperty);
-            set => this.SetValue(itrackAxleList2.AxlesProperty, (object) value);
+            set => this.SetValue(itrackAxleList2.AxlesProperty, value);
         }
 
         private static void AxlesPropertyPropertyChanged(
@@ -139,8 +139,8 @@ namespace VectorAxleList
                 AxleType = (Axle.EnumAxleType) type,
                 RightSteer = rightSteer
             };
-            this.listPanel.Children.Add((UIElement) viewbox);
-            viewbox.Child = (UIElement) axle;
+            this.listPanel.Children.Add(viewbox);
+            viewbox.Child = axle;
             this.UpdateFrameDividers();
         }
 
@@ -152,15 +152,15 @@ namespace VectorAxleList
             bool towbarToolToAxle = false;
             if (this.UseTowbarTool)
             {
-                IEnumerable<Axle> towbarFrameAxles = this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>((Func<Viewbox, UIElement>) (x => x.Child)).OfType<Axle>().Where<Axle>((Func<Axle, bool>) (x => x.FrameNumber == this.TowbarToolFrameNumber));
-                int firstTowbarFrameAxle = towbarFrameAxles != null ? towbarFrameAxles.OrderBy<Axle, int>((Func<Axle, int>) (x => x.AxleNumber)).FirstOrDefault<Axle>()?.AxleNumber ?? -1 : -1;
+                IEnumerable<Axle> towbarFrameAxles = this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>(x => x.Child).OfType<Axle>().Where<Axle>(x => x.FrameNumber == this.TowbarToolFrameNumber);
+                int firstTowbarFrameAxle = towbarFrameAxles != null ? towbarFrameAxles.OrderBy<Axle, int>(x => x.AxleNumber).FirstOrDefault<Axle>()?.AxleNumber ?? -1 : -1;
                 towbarToolToAxle = axleNr >= firstTowbarFrameAxle;
             }
             double totalHeight = 0.0;
             double dividersHeightBefore = 0.0;
             double towbarToolHeight = 0.0;
             int lastAxleNumber = -1;
-            Axle axle = (Axle) null;
+            Axle axle = null;
             foreach (Viewbox child in this.listPanel.Children)
             {
                 if (child.Child is Axle childAxle)
@@ -226,9 +226,9 @@ namespace VectorAxleList
             double width = this._LeftImage.DesiredSize.Width;
             this._headHeight = height;
             this.listPanelLeft.Children.Clear();
-            this.listPanelLeft.Children.Add((UIElement) this._LeftImage);
-            Canvas.SetTop((UIElement) this._LeftImage, this.CalculateTopHead(axleNr, height));
-            Canvas.SetLeft((UIElement) this._LeftImage, this.CalculateLeftHead(true, width));
+            this.listPanelLeft.Children.Add(this._LeftImage);
+            Canvas.SetTop(this._LeftImage, this.CalculateTopHead(axleNr, height));
+            Canvas.SetLeft(this._LeftImage, this.CalculateLeftHead(true, width));
             this._currentAxleForLeftHead = axleNr;
         }
 
@@ -242,9 +242,9 @@ namespace VectorAxleList
             double width = this._RightImage.DesiredSize.Width;
             this._headHeight = height;
             this.listPanelRight.Children.Clear();
-            this.listPanelRight.Children.Add((UIElement) this._RightImage);
-            Canvas.SetTop((UIElement) this._RightImage, this.CalculateTopHead(axleNr, height));
-            Canvas.SetLeft((UIElement) this._RightImage, this.CalculateLeftHead(false, width));
+            this.listPanelRight.Children.Add(this._RightImage);
+            Canvas.SetTop(this._RightImage, this.CalculateTopHead(axleNr, height));
+            Canvas.SetLeft(this._RightImage, this.CalculateLeftHead(false, width));
             this._currentAxleForRightHead = axleNr;
         }
 
@@ -263,9 +263,9 @@ namespace VectorAxleList
                 To = new double?(toTop),
                 Duration = (Duration) new TimeSpan(0, 0, 0, 0, 200)
             };
-            Storyboard.SetTarget((DependencyObject) element, (DependencyObject) this.listPanelLeft.Children[0]);
-            Storyboard.SetTargetProperty((DependencyObject) element, new PropertyPath((object) Canvas.TopProperty));
-            this._storyBoardLeft.Children.Add((Timeline) element);
+            Storyboard.SetTarget(element, this.listPanelLeft.Children[0]);
+            Storyboard.SetTargetProperty(element, new PropertyPath(Canvas.TopProperty));
+            this._storyBoardLeft.Children.Add(element);
             this._currentAxleForLeftHead = toAxleNr;
             this._storyBoardLeft.Begin();
         }
@@ -281,9 +281,9 @@ namespace VectorAxleList
                 To = new double?(toTop),
                 Duration = (Duration) new TimeSpan(0, 0, 0, 0, 200)
             };
-            Storyboard.SetTarget((DependencyObject) element, (DependencyObject) this.listPanelRight.Children[0]);
-            Storyboard.SetTargetProperty((DependencyObject) element, new PropertyPath((object) Canvas.TopProperty));
-            this._storyBoardRight.Children.Add((Timeline) element);
+            Storyboard.SetTarget(element, this.listPanelRight.Children[0]);
+            Storyboard.SetTargetProperty(element, new PropertyPath(Canvas.TopProperty));
+            this._storyBoardRight.Children.Add(element);
             this._currentAxleForRightHead = toAxleNr;
             this._storyBoardRight.Begin();
         }
@@ -350,41 +350,41 @@ namespace VectorAxleList
         {
             if (!this.ShowFrameDividers)
                 return;
-            List<IGrouping<int, Viewbox>> list = this.listPanel.Children.OfType<Viewbox>().Where<Viewbox>((Func<Viewbox, bool>) (x => x.Child is Axle)).GroupBy<Viewbox, int>((Func<Viewbox, int>) (x => ((Axle) x.Child).FrameNumber)).ToList<IGrouping<int, Viewbox>>();
+            List<IGrouping<int, Viewbox>> list = this.listPanel.Children.OfType<Viewbox>().Where<Viewbox>(x => x.Child is Axle).GroupBy<Viewbox, int>(x => ((Axle) x.Child).FrameNumber).ToList<IGrouping<int, Viewbox>>();
             this.listPanel.Children.Clear();
             foreach (IGrouping<int, Viewbox> grouping in list)
             {
                 Viewbox frameStart = new Viewbox()
                 {
-                    Child = (UIElement) (grouping.Key == 1 ? AxleCanvasCreator.CreateVehicleFrontIndicator() : AxleCanvasCreator.CreateStartFrameDivider())
+                    Child = grouping.Key == 1 ? AxleCanvasCreator.CreateVehicleFrontIndicator() : AxleCanvasCreator.CreateStartFrameDivider()
                 };
-                this.listPanel.Children.Add((UIElement) frameStart);
+                this.listPanel.Children.Add(frameStart);
                 if (grouping.Key == this.TowbarToolFrameNumber && this.UseTowbarTool)
                 {
                     Viewbox towbarBox = new Viewbox();
-                    this.listPanel.Children.Add((UIElement) towbarBox);
+                    this.listPanel.Children.Add(towbarBox);
                     if (this.TowbarSemiTrailerTool)
                     {
-                        towbarBox.Child = (UIElement) new TowbarToolSemiTrailer();
+                        towbarBox.Child = new TowbarToolSemiTrailer();
                     }
                     else
                     {
-                        towbarBox.Child = (UIElement) new TowbarTool();
+                        towbarBox.Child = new TowbarTool();
                     }
                 }
-                foreach (Viewbox viewbox in (IEnumerable<Viewbox>) grouping.OrderBy<Viewbox, int>((Func<Viewbox, int>) (x => ((Axle) x.Child).AxleNumber)))
-                    this.listPanel.Children.Add((UIElement) viewbox);
+                foreach (Viewbox viewbox in grouping.OrderBy<Viewbox, int>(x => ((Axle) x.Child).AxleNumber))
+                    this.listPanel.Children.Add(viewbox);
                 Viewbox frameEnd = new Viewbox()
                 {
-                    Child = (UIElement) AxleCanvasCreator.CreateEndFrameDivider()
+                    Child = AxleCanvasCreator.CreateEndFrameDivider()
                 };
-                this.listPanel.Children.Add((UIElement) frameEnd);
+                this.listPanel.Children.Add(frameEnd);
             }
         }
 
         private List<Axle> GetAxlesFromPanel()
         {
-            return this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>((Func<Viewbox, UIElement>) (x => x.Child)).OfType<Axle>().OrderBy<Axle, int>((Func<Axle, int>) (x => x.FrameNumber)).ThenBy<Axle, int>((Func<Axle, int>) (x => x.AxleNumber)).ToList<Axle>();
+            return this.listPanel.Children.OfType<Viewbox>().Select<Viewbox, UIElement>(x => x.Child).OfType<Axle>().OrderBy<Axle, int>(x => x.FrameNumber).ThenBy<Axle, int>(x => x.AxleNumber).ToList<Axle>();
         }
 
         public bool UseTowbarTool { get; set; }
