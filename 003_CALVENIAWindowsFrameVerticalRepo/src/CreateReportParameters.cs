@@ -56,7 +56,7 @@ namespace CALVENIA.WindowsFrameVerticalReport
         {
             this.pluginHost = pluginHost;
             //Initialize helper classes
-            configurationService = (IConfigurationService)this.pluginHost.ServiceManager.Service<IConfigurationService>();
+            configurationService = this.pluginHost.ServiceManager.Service<IConfigurationService>();
 
             //Initialize objects
             order = this.pluginHost.DataLayer.Orders.Find(this.pluginHost.CurrentOrderId);

@@ -44,7 +44,7 @@ namespace CALVENIA.WindowsFrameDistortionReport
             this.pluginHost = pluginHost;
             // All the lookups below use the host's current order and order detail ids. Any lookup
             // that returns null fails later, when its members are read.
-            this.configurationService = (IConfigurationService)this.pluginHost.ServiceManager.Service<IConfigurationService>();
+            this.configurationService = this.pluginHost.ServiceManager.Service<IConfigurationService>();
 
             //Retrieve order information
             this.order = this.pluginHost.DataLayer.Orders.Find(this.pluginHost.CurrentOrderId);

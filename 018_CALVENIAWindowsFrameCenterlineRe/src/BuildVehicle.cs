@@ -54,7 +54,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
             this.allFramePoints = framePoints.ToList<FramePoint>();
             // Only group 0 points are kept and sorted into framePoints; allFramePoints keeps every
             // point but is not used for drawing.
-            SortFramePoints((IEnumerable<FramePoint>)this.allFramePoints);
+            SortFramePoints(this.allFramePoints);
 
             //This font size is good for the reports
             fontSize = 18;

@@ -48,7 +48,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
         public CreateReportParameters(IPluginHost pluginHost)
         {
             this.pluginHost = pluginHost;
-            configurationService = (IConfigurationService)this.pluginHost.ServiceManager.Service<IConfigurationService>();
+            configurationService = this.pluginHost.ServiceManager.Service<IConfigurationService>();
 
             // Every lookup here assumes the current order, its detail, vehicle and criteria exist;
             // a null result would fail on the next use.

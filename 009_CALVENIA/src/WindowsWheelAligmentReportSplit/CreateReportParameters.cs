@@ -57,7 +57,7 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
             orderDetail = iPluginHost.DataLayer.OrderDetails.Find(iPluginHost.CurrentOrderDetailId);
             vehicle = iPluginHost.DataLayer.Vehicles.Find(order.VehicleId);
             vehicleCriteria = iPluginHost.DataLayer.VehiclesCriteria.Find(orderDetail.VehicleCriteriaId);
-            configurationService = (IConfigurationService)iPluginHost.ServiceManager.Service<IConfigurationService>();
+            configurationService = iPluginHost.ServiceManager.Service<IConfigurationService>();
             customer = iPluginHost.DataLayer.Customers.Find(order.CustomerId);
             employee = iPluginHost.DataLayer.Employees.Find(order.EmployeeId);
 

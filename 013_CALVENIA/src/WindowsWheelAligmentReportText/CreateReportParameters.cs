@@ -72,7 +72,7 @@ namespace CALVENIA.WindowsWheelAligmentReportText
        
             this.vehicleCriteria = iPluginHost.DataLayer.VehiclesCriteria.Find(orderDetail.VehicleCriteriaId);
 
-            this.configurationService = (IConfigurationService)iPluginHost.ServiceManager.Service<IConfigurationService>();
+            this.configurationService = iPluginHost.ServiceManager.Service<IConfigurationService>();
 
             this.customer = iPluginHost.DataLayer.Customers.Find(order.CustomerId);
 
