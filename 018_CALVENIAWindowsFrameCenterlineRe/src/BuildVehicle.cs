@@ -140,7 +140,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
             polyLine.StrokeThickness = 2;
             polyLine.Stroke = Brushes.Red;
 
-            double a = 0;
+            double pointIndex = 0;
             foreach (FramePoint framePoint in framePoints)
             {
                 ellipse.Width = 12;
@@ -154,9 +154,9 @@ namespace CALVENIA.WindowsFrameCenterlineReport
                 Canvas.SetLeft(ellipse, x - ellipse.Width / 2);
                 Canvas.SetTop(ellipse, y - ellipse.Height / 2);
                 
-                // a counts points, so this skips the labels on the two end points; with a single
+                // pointIndex counts points, so this skips the labels on the two end points; with a single
                 // point nothing is labelled.
-                if (a != 0 && a != (framePoints.Count() - 1))
+                if (pointIndex != 0 && pointIndex != (framePoints.Count() - 1))
                 {
                     textBlock.FontSize = fontSize;
                     textBlock.Text = util.FormatData(framePoints[0].ScaleValue - framePoint.ScaleValue);
@@ -164,7 +164,7 @@ namespace CALVENIA.WindowsFrameCenterlineReport
                     Canvas.SetLeft(textBlock, x + 10);
                     Canvas.SetTop(textBlock, y - 10);
                 }
-                a++;
+                pointIndex++;
 
                 // Fresh ellipse and text block each pass, because a WPF element can only have one
                 // parent and be added to the canvas once.

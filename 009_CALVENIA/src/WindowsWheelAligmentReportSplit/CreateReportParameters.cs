@@ -1247,11 +1247,11 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
         {
             if (frameCriterias != null)
             {
-                foreach (FrameCriteria temp in frameCriterias)
+                foreach (FrameCriteria criteria in frameCriterias)
                 {
-                    if (temp.FrameNumber == frameNumber)
+                    if (criteria.FrameNumber == frameNumber)
                     {
-                        return temp;
+                        return criteria;
                     }
                 }
             }
@@ -1265,11 +1265,11 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
         {
             if (axleCriterias != null)
             {
-                foreach (AxleCriteria temp in axleCriterias)
+                foreach (AxleCriteria criteria in axleCriterias)
                 {
-                    if (temp.AxleNumber == axleNumber)
+                    if (criteria.AxleNumber == axleNumber)
                     {
-                        return temp;
+                        return criteria;
                     }
                 }
             }
@@ -1289,11 +1289,11 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
         {
             if (wheelCriterias != null)
             {
-                foreach (WheelCriteria temp in wheelCriterias)
+                foreach (WheelCriteria criteria in wheelCriterias)
                 {
-                    if (temp.RightWheel == rightWheel)
+                    if (criteria.RightWheel == rightWheel)
                     {
-                        return temp;
+                        return criteria;
                     }
                 }
             }

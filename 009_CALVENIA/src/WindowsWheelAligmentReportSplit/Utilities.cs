@@ -895,32 +895,32 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
 
                 g.Clear(Color.White);
 
-                int an = 0;
+                int rowTop = 0;
 
-                foreach (Axle y in recArray.Values)
+                foreach (Axle rowAxle in recArray.Values)
                 {
                     // IF the axle is a neutral axle draw the neutral square
-                    if ((y.OutOfSquare >= -2) && (y.OutOfSquare <= 2))
+                    if ((rowAxle.OutOfSquare >= -2) && (rowAxle.OutOfSquare <= 2))
                     {
-                        g.DrawImage(squareNeutral, 20, an + 2, squareNeutral.Width, squareNeutral.Height);
+                        g.DrawImage(squareNeutral, 20, rowTop + 2, squareNeutral.Width, squareNeutral.Height);
                     }
-                    else if (y.OutOfSquare < -2)
+                    else if (rowAxle.OutOfSquare < -2)
                     {
-                        g.DrawImage(squareRight, 20, an, squareRight.Width, squareRight.Height);
+                        g.DrawImage(squareRight, 20, rowTop, squareRight.Width, squareRight.Height);
                     }
                     else
                     {
-                        g.DrawImage(squareLeft, 20, an, squareLeft.Width, squareLeft.Height);
+                        g.DrawImage(squareLeft, 20, rowTop, squareLeft.Width, squareLeft.Height);
                     }
 
                     // The arrow marks the row whose AxleNumber matches the axle passed in, so axle
                     // must not be null.
-                    if (y.AxleNumber == axle.AxleNumber)
+                    if (rowAxle.AxleNumber == axle.AxleNumber)
                     {
-                        g.DrawImage(arrow, 0, an + 9, arrow.Width, arrow.Height);
+                        g.DrawImage(arrow, 0, rowTop + 9, arrow.Width, arrow.Height);
                     }
 
-                    an += 33;
+                    rowTop += 33;
                 }
                 g.Save();
                 // The Graphics is disposed here, and the using block disposes it a second time.

@@ -830,7 +830,7 @@ namespace CALVENIA.WindowsWheelAligmentReport
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bm))
             {
                 g.Clear(System.Drawing.Color.White);
-                int rotationalScale = 0;
+                int rowTop = 0;
                 CALVENIA.HomeBase.cs.Axle tempAxle = null;
                 foreach (CALVENIA.HomeBase.cs.Axle oldAxle in oldAxlesList.Values)
                 {
@@ -854,17 +854,17 @@ namespace CALVENIA.WindowsWheelAligmentReport
                     // lower in its row.
                     if (tempAxle.OutOfSquare >= -2.0 && tempAxle.OutOfSquare <= 2.0)
                     {
-                        g.DrawImage(squareNeutral, 20, rotationalScale + 2, squareNeutral.Width, squareNeutral.Height);
+                        g.DrawImage(squareNeutral, 20, rowTop + 2, squareNeutral.Width, squareNeutral.Height);
                     }
                     else
                     {
                         if (tempAxle.OutOfSquare < -2.0)
                         {
-                            g.DrawImage(squareRight, 20, rotationalScale, squareRight.Width, squareRight.Height);
+                            g.DrawImage(squareRight, 20, rowTop, squareRight.Width, squareRight.Height);
                         }
                         else
                         {
-                            g.DrawImage(squareLeft, 20, rotationalScale, squareLeft.Width, squareLeft.Height);
+                            g.DrawImage(squareLeft, 20, rowTop, squareLeft.Width, squareLeft.Height);
                         }
                     }
 
@@ -872,10 +872,10 @@ namespace CALVENIA.WindowsWheelAligmentReport
                     // down in the row.
                     if (tempAxle.AxleNumber == axle.AxleNumber)
                     {
-                        g.DrawImage(arrow, 0, rotationalScale + 9, arrow.Width, arrow.Height);
+                        g.DrawImage(arrow, 0, rowTop + 9, arrow.Width, arrow.Height);
                     }
 
-                    rotationalScale += 33;
+                    rowTop += 33;
                 }
 
                 g.Save();
