@@ -151,7 +151,7 @@ namespace CALVENIA.WheelAlignmentReport
 		private void GenerateSideAxleList()
 		{
 			SideAxleList = new List<VectorAxleList.AxleModel>();
-			int counter = 0, temp = 0;
+			int counter = 0, frameNumber = 0;
 			foreach (FrameCriteria fra in _criteriaFrames)
 			{
 				foreach (AxleCriteria ax in _orderSubject.AxlesCriteria.FindByFrame(fra.FrameCriteriaId))
@@ -160,12 +160,12 @@ namespace CALVENIA.WheelAlignmentReport
 					{
 						AxleIndex = counter++,
 						IsDriven = ax.Driven,
-						FrameNumber = temp,
+						FrameNumber = frameNumber,
 						AxleType = (VectorAxle.Axle.EnumAxleType)ax.AxleType,
 						IsRightSteer = _vehicle.RightHandDrive
 					});
 				}
-				temp++;
+				frameNumber++;
 			}
 		}
 

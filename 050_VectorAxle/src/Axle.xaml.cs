@@ -542,10 +542,10 @@ namespace VectorAxle
                 // 0x00RRGGBB, e.g. the default 0x0000FF00 gives R=0, G=255, B=0 (lime), and the
                 // top byte is ignored.
                 var bytes = BitConverter.GetBytes(color);
-                var temp = Color.FromRgb(bytes[2],bytes[1],bytes[0]);
+                var lineColor = Color.FromRgb(bytes[2],bytes[1],bytes[0]);
 
-                LineDown.Fill = new SolidColorBrush(temp);
-                LineUp.Fill = new SolidColorBrush(temp);
+                LineDown.Fill = new SolidColorBrush(lineColor);
+                LineUp.Fill = new SolidColorBrush(lineColor);
 
                 LineDown.Visibility = Visibility.Visible;
                 LineUp.Visibility = Visibility.Visible;

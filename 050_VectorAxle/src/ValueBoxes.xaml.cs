@@ -207,7 +207,7 @@ namespace VectorAxle
         {
             // Green used for Equal; Under and Over both use red, so only the sign tells them
             // apart.
-            Color c1 = Color.FromRgb(61, 204, 0);
+            Color equalColor = Color.FromRgb(61, 204, 0);
             switch (limit)
             {
                 // None hides the colour strip but leaves its previous background brush in place,
@@ -229,13 +229,13 @@ namespace VectorAxle
                     {
                         BeforeLimitSign.Content = "=";
                         BeforeLimitColor.Visibility = Visibility.Visible;
-                        BeforeLimitColor.Background = new SolidColorBrush(c1);
+                        BeforeLimitColor.Background = new SolidColorBrush(equalColor);
                     }
                     else
                     {
                         AfterLimitSign.Content = "=";
                         AfterLimitColor.Visibility = Visibility.Visible;
-                        AfterLimitColor.Background = new SolidColorBrush(c1);
+                        AfterLimitColor.Background = new SolidColorBrush(equalColor);
                     }
                     break;
                 case EnumLimitType.Under:
@@ -307,7 +307,7 @@ namespace VectorAxle
         {
             // The length overload repeats the same limit handling as the angle overload, so a
             // change to signs or colours must be made in both.
-            Color c1 = Color.FromRgb(61, 204, 0);
+            Color equalColor = Color.FromRgb(61, 204, 0);
             switch (limit)
             {
                 case EnumLimitType.None:
@@ -327,13 +327,13 @@ namespace VectorAxle
                     {
                         BeforeLimitSign.Content = "=";
                         BeforeLimitColor.Visibility = Visibility.Visible;
-                        BeforeLimitColor.Background = new SolidColorBrush(c1);
+                        BeforeLimitColor.Background = new SolidColorBrush(equalColor);
                     }
                     else
                     {
                         AfterLimitSign.Content = "=";
                         AfterLimitColor.Visibility = Visibility.Visible;
-                        AfterLimitColor.Background = new SolidColorBrush(c1);
+                        AfterLimitColor.Background = new SolidColorBrush(equalColor);
                     }
                     break;
                 case EnumLimitType.Under:
