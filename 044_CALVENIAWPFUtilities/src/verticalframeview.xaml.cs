@@ -189,9 +189,9 @@ namespace CALVENIA.WPFUtilities
 			oneMeterInPixels = 300 / vehicleLength;
 		}
 
-		public void AddPoint(TruckOrientation left, Point point)
+		public void AddPoint(TruckOrientation orientation, Point point)
 		{
-			if (left == TruckOrientation.TwistLeftSide)
+			if (orientation == TruckOrientation.TwistLeftSide)
 			{
 				leftPoints.Add(point);
 			}
@@ -200,7 +200,7 @@ namespace CALVENIA.WPFUtilities
 				rightPoints.Add(point);
 			}
 
-			CreateHeightLine(left, point);
+			CreateHeightLine(orientation, point);
 		}
 
 		public void AddPoints(TruckOrientation orientation, List<Point> points)
