@@ -178,7 +178,7 @@ namespace CALVENIA.WheelAlignmentReport
             "ShowCrossValue",
             typeof(bool),
             typeof(AngleContainerLeftRightCrossText),
-            new PropertyMetadata(false, bla));
+            new PropertyMetadata(false, ShowCrossValueChanged));
 
         public bool ShowCrossValue
         {
@@ -186,7 +186,7 @@ namespace CALVENIA.WheelAlignmentReport
             set { SetValue(ShowCrossValueProperty, value); }
         }
         #endregion
-        private static void bla(DependencyObject d, DependencyPropertyChangedEventArgs e) { }
+        private static void ShowCrossValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) { }
 
 
 
