@@ -36,7 +36,7 @@ namespace CALVENIA.WheelAlignmentReport
         /// <summary>
         /// thread reader service. Use this to add, remove, start and stop thread handling
         /// </summary>
-        public static ITreadReaderService ThreadRaderService;
+        public static ITreadReaderService TreadReaderService;
 
         /// <summary>
         /// Order subject is a centralized location to get the current order to and set the current order to
@@ -63,7 +63,7 @@ namespace CALVENIA.WheelAlignmentReport
             // Translation is only read after setup.
             PluginHost.ServiceManager.Service<ILanguageService>().InitializeService();
             Translation = PluginHost.ServiceManager.Service<ILanguageService>().Translate;
-            ThreadRaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
+            TreadReaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
             // Reads the order subject through CommandService, so this line must stay after
             // CommandService is assigned or it would throw.
             OrderSubject = CommandService.OrderSubject;

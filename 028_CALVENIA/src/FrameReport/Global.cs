@@ -13,7 +13,7 @@ namespace CALVENIA.FrameReport
         public static IPluginHost PluginHost;
         public static IHelpSystem HelpService;
         public static dynamic Translation;
-        public static ITreadReaderService ThreadRaderService;
+        public static ITreadReaderService TreadReaderService;
         public static IOrderSubject OrderSubject;
         public static IServiceManager ServiceManager;
 
@@ -31,7 +31,7 @@ namespace CALVENIA.FrameReport
             // ready.
             PluginHost.ServiceManager.Service<ILanguageService>().InitializeService();
             Translation = PluginHost.ServiceManager.Service<ILanguageService>().Translate;
-            ThreadRaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
+            TreadReaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
             // OrderSubject is taken from CommandService, so that line has to follow the
             // CommandService assignment.
             OrderSubject = CommandService.OrderSubject;
