@@ -61,7 +61,7 @@ namespace CALVENIA.WindowsWheelAligmentReportSplit
             customer = iPluginHost.DataLayer.Customers.Find(order.CustomerId);
             employee = iPluginHost.DataLayer.Employees.Find(order.EmployeeId);
 
-            if (vehicleCriteria.VehicleType == 5)
+            if (vehicleCriteria.VehicleType == (int)VehicleTypes.CombinedVehicle)
             {
                 vehicle2 = iPluginHost.DataLayer.Vehicles.Find(order.VehicleId2);
             }

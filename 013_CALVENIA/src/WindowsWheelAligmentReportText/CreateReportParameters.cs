@@ -80,7 +80,7 @@ namespace CALVENIA.WindowsWheelAligmentReportText
 
             // A second vehicle is loaded only for vehicle type 5. Otherwise vehicle2 stays null
             // and its licence number prints blank.
-            if (vehicleCriteria.VehicleType == 5)
+            if (vehicleCriteria.VehicleType == (int)VehicleTypes.CombinedVehicle)
             {
                 this.vehicle2 = iPluginHost.DataLayer.Vehicles.Find(order.VehicleId2);
             }

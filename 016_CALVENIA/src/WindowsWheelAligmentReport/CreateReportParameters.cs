@@ -85,7 +85,7 @@ namespace CALVENIA.WindowsWheelAligmentReport
             }
             // Only vehicle type 5 loads a second vehicle. For every other type vehicle2 is null,
             // and the second registration number prints blank.
-            if (vehicleCriteria.VehicleType == 5)
+            if (vehicleCriteria.VehicleType == (int)VehicleTypes.CombinedVehicle)
             {
                 vehicle2 = iPluginHost.DataLayer.Vehicles.Find(order.VehicleId2);
             }
