@@ -123,8 +123,7 @@ namespace CALVENIA.FrameReport
                     dataSetOne.First().ScaleValue,
                     dataSetTwo.First().ScaleValue,
                     frame.ScaleDist);
-                var model = Calculations.PointsCalculator.CreateCalculationModel(pointBundle, frameInformation, frameData);
-                return model;
+                return Calculations.PointsCalculator.CreateCalculationModel(pointBundle, frameInformation, frameData);
             }
             catch (Exception)
             {

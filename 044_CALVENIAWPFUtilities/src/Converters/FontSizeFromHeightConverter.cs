@@ -38,8 +38,7 @@ namespace CALVENIA.WPFUtilities.Converters
                     scale = p;
                 }
 
-                var result = (scale < 0 || height < 0) ? _DEFAULT : height * scale;
-                return result;
+                return (scale < 0 || height < 0) ? _DEFAULT : height * scale;
             }
             catch
             {
