@@ -314,8 +314,8 @@ namespace CALVENIA.Homebase.Reports.Utilities
                 collator.EndBatchWrite();
             }
             package.Close();
-            PdfSharp.Xps.XpsModel.XpsDocument docx = PdfSharp.Xps.XpsModel.XpsDocument.Open(ms);
-            PdfSharp.Xps.XpsConverter.Convert(docx, dlg.FileName, 0);
+            PdfSharp.Xps.XpsModel.XpsDocument xpsDocument = PdfSharp.Xps.XpsModel.XpsDocument.Open(ms);
+            PdfSharp.Xps.XpsConverter.Convert(xpsDocument, dlg.FileName, 0);
         }
     }
 }
