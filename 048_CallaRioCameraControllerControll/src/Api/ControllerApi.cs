@@ -390,11 +390,11 @@ namespace CallaRio.CameraController.Controller.Api
         }
 
         /// <summary>
-        /// The server id in the tuple is not passed on. Subscribers receive only the new channel.
+        /// The channel in the tuple is not passed on. Subscribers receive only the server id.
         /// </summary>
-        private void RaiseServerChannelChangedEvent(object sender, (int channel, int id) args)
+        private void RaiseServerChannelChangedEvent(object sender, (int serverDeviceId, int channel) args)
         {
-            OnServerChannelChanged?.Invoke(this, args.channel);
+            OnServerChannelChanged?.Invoke(this, args.serverDeviceId);
         }
 
         #endregion
