@@ -150,7 +150,7 @@ namespace CallaRio.CameraController.Controller.Api
             }
             catch (Exception)
             {
-                return new ApiParameter<CameraCalibration>(false, (CameraCalibration)null);
+                return new ApiParameter<CameraCalibration>(false, null);
             }
         }
 
@@ -164,7 +164,7 @@ namespace CallaRio.CameraController.Controller.Api
             }
             catch (Exception)
             {
-                return new ApiParameter<InclinometerCalibration>(false, (InclinometerCalibration)null);
+                return new ApiParameter<InclinometerCalibration>(false, null);
             }
         }
 
@@ -178,7 +178,7 @@ namespace CallaRio.CameraController.Controller.Api
             }
             catch (Exception)
             {
-                return new ApiParameter<InclinometerCalibration>(false, (InclinometerCalibration)null);
+                return new ApiParameter<InclinometerCalibration>(false, null);
             }
         }
 
