@@ -110,9 +110,7 @@ namespace CallaRio.CameraController.Controller.Api
         {
             try
             {
-                var result = _controller.CalibrateInclinometerCamber(calibrationData, performDryRun);
-
-                return result;
+                return _controller.CalibrateInclinometerCamber(calibrationData, performDryRun);
             }
             catch (System.Exception e)
             {
@@ -125,9 +123,7 @@ namespace CallaRio.CameraController.Controller.Api
         {
             try
             {
-                var result = _controller.CalibrateInclinometerSteeringWheel(calibrationData, performDryRun);
-
-                return result;
+                return _controller.CalibrateInclinometerSteeringWheel(calibrationData, performDryRun);
             }
             catch (System.Exception e)
             {
