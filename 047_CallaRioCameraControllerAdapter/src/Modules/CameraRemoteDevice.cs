@@ -176,7 +176,7 @@ namespace CallaRio.CameraController.Adapter.Modules
 
             if (store)
             {
-                WriteEEPROM(deltaIncCamberDown, 320);
+                WriteEEPROM(deltaIncCamberDown, (int)EepromAdressType.Incl_ZeroDownX);
             }
 
         }
@@ -187,7 +187,7 @@ namespace CallaRio.CameraController.Adapter.Modules
 
             if (store)
             {
-                WriteEEPROM(deltaIncCamberUp, 315);
+                WriteEEPROM(deltaIncCamberUp, (int)EepromAdressType.Incl_ZeroUpX);
             }
         }
         /// <summary>
@@ -199,8 +199,8 @@ namespace CallaRio.CameraController.Adapter.Modules
             if (!store)
                 return;
 
-            WriteEEPROM(deltaAlfa, 195);
-            WriteEEPROM(deltaRotation, 200);
+            WriteEEPROM(deltaAlfa, (int)EepromAdressType.Camera_AlfaDelta);
+            WriteEEPROM(deltaRotation, (int)EepromAdressType.Camera_CamberDelta);
         }
         public void SendReadEEPROM()
         {
