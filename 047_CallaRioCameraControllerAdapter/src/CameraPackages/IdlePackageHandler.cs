@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.CameraPackages.Models;
 using CallaRio.CameraController.Adapter.Interfaces;
 
@@ -7,7 +8,7 @@ namespace CallaRio.CameraController.Adapter.CameraPackages
 {
     public class IdlePackageHandler : PackageHandler<IdlePackageSendModel, IPackageReceiveModel>
     {
-        public IdlePackageHandler(IdlePackageSendModel model) : base(29, model)
+        public IdlePackageHandler(IdlePackageSendModel model) : base((byte)PackageType.IdlePackage, model)
         {
             Timeout = 500;
         }

@@ -1,12 +1,13 @@
 using System;
 using System.Text;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.CameraPackages.Models;
 
 namespace CallaRio.CameraController.Adapter.CameraPackages
 {
     public class ReadCamStatusPackageHandler : PackageHandler<ReadCamStatusPackageSendModel,ReadCamStatusPackageReceiveModel>
     {
-        public ReadCamStatusPackageHandler(ReadCamStatusPackageSendModel sendModel) : base(21, sendModel)
+        public ReadCamStatusPackageHandler(ReadCamStatusPackageSendModel sendModel) : base((byte)PackageType.ReadCamStatusPackage, sendModel)
         {
             Timeout = 2000;
         }

@@ -1,11 +1,12 @@
 using System;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.CameraPackages.Models;
 
 namespace CallaRio.CameraController.Adapter.CameraPackages
 {
     public class ReadE2PackageHandler : PackageHandler<ReadE2PackageSendModel, ReadE2PackageReceiveModel>
     {
-        public ReadE2PackageHandler(ReadE2PackageSendModel sendModel) : base(24, sendModel)
+        public ReadE2PackageHandler(ReadE2PackageSendModel sendModel) : base((byte)PackageType.ReadE2Package, sendModel)
         {
             Timeout = 4000;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.CameraPackages.Models;
 using CallaRio.CameraController.Adapter.Extensions;
 using CallaRio.CameraController.Math.Core.Structs;
@@ -9,7 +10,7 @@ namespace CallaRio.CameraController.Adapter.CameraPackages
 {
     public class TargetMessageHandler : PackageHandler<TargetMessagePackageSendModel, TargetMessagePackageReceiveModel>
     {
-        public TargetMessageHandler(TargetMessagePackageSendModel sendModel) : base(73, sendModel)
+        public TargetMessageHandler(TargetMessagePackageSendModel sendModel) : base((byte)PackageType.TargetPackage, sendModel)
         {
             Timeout = 1000;
         }

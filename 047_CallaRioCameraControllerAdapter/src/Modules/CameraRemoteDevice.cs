@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CallaRio.CameraController.Adapter.CameraPackages;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.CameraPackages.Models;
 using CallaRio.CameraController.Adapter.Calibration;
 using CallaRio.CameraController.Adapter.Connectors;
@@ -691,7 +692,7 @@ namespace CallaRio.CameraController.Adapter.Modules
                     UpdateDeviceData(pictureModel);
                     NewCameraMessage?.Invoke(this, new NewRawCameraDataEventArgs(new CameraDataMessage(this, InclData, _targets, GyroData, _deviceData, _allTargets), _pictureData));
                     break;
-                case 73:
+                case (int)PackageType.TargetPackage:
                     if (!(package is TargetMessagePackageReceiveModel targetModel))
                     {
                         Logger?.Warning(string.Format("{0}: Received package is not of expected type ({1})", this, "TargetMessagePackageReceiveModel"));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.Simulator.Models;
 
 namespace CallaRio.CameraController.Adapter.Simulator
@@ -23,7 +24,7 @@ namespace CallaRio.CameraController.Adapter.Simulator
             var ee = new byte[0x195];
             foreach (var slot in new[] { 22, 27, 32 })
                 Array.Copy(Modules.RemoteDevice.CreateBytes(1.0), 0, ee, 100 + 5 * slot, 5);
-            return Frame(24, ee);
+            return Frame((byte)PackageType.ReadE2Package, ee);
         }
 
         public static byte[] CreateReadCamStatusPackage()
@@ -31,12 +32,12 @@ namespace CallaRio.CameraController.Adapter.Simulator
             var payload = new byte[83];
             var version = Encoding.ASCII.GetBytes("Simulator");
             Array.Copy(version, payload, version.Length);
-            return Frame(21, payload);
+            return Frame((byte)PackageType.ReadCamStatusPackage, payload);
         }
 
         public static byte[] CreateIdlePackage()
         {
-            return Frame(29, new byte[] { 100, 0, 0, 0, 0 });
+            return Frame((byte)PackageType.IdlePackage, new byte[] { 100, 0, 0, 0, 0 });
         }
 
         public static byte[] ConvertCamDataToTargetPackages(CamData camData)
@@ -67,7 +68,7 @@ namespace CallaRio.CameraController.Adapter.Simulator
                 payload.Add(0);
                 payload.Add(t.FitQuality);
             }
-            return Frame(73, payload.ToArray());
+            return Frame((byte)PackageType.TargetPackage, payload.ToArray());
         }
 
         /// <summary>Big-endian 32-bit fixed point with n fraction bits.</summary>

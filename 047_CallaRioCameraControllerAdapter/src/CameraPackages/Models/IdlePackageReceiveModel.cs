@@ -1,3 +1,4 @@
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.Extensions;
 using CallaRio.CameraController.Adapter.Interfaces;
 
@@ -8,7 +9,7 @@ namespace CallaRio.CameraController.Adapter.CameraPackages.Models
     /// </summary>
     public class IdlePackageReceiveModel : IPackageReceiveModel
     {
-        public int Op => 29;
+        public int Op => (int)PackageType.IdlePackage;
         public long TimeStampReceived { get; set; }
         public long TimeStampSent { get; set; }
         public byte BatteryCharge { get; }

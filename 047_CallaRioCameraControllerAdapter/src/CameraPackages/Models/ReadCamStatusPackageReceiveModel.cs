@@ -1,3 +1,4 @@
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.Interfaces;
 
 namespace CallaRio.CameraController.Adapter.CameraPackages.Models
@@ -8,7 +9,7 @@ namespace CallaRio.CameraController.Adapter.CameraPackages.Models
     /// </summary>
     public class ReadCamStatusPackageReceiveModel : IPackageReceiveModel
     {
-        public int Op => 21;
+        public int Op => (int)PackageType.ReadCamStatusPackage;
         public long TimeStampReceived { get; set; }
         public long TimeStampSent { get; set; }
         public string CamVersion { get; }

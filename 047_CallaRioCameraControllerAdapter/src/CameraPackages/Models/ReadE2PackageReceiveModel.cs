@@ -1,3 +1,4 @@
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.Interfaces;
 
 namespace CallaRio.CameraController.Adapter.CameraPackages.Models
@@ -7,7 +8,7 @@ namespace CallaRio.CameraController.Adapter.CameraPackages.Models
     /// </summary>
     public class ReadE2PackageReceiveModel : IPackageReceiveModel
     {
-        public int Op => 24;
+        public int Op => (int)PackageType.ReadE2Package;
         public long TimeStampReceived { get; set; }
         public long TimeStampSent { get; set; }
         public byte[] EEData { get; }

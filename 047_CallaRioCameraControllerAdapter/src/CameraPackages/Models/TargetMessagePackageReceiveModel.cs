@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CallaRio.CameraController.Adapter.CameraPackages.Enums;
 using CallaRio.CameraController.Adapter.Extensions;
 using CallaRio.CameraController.Adapter.Interfaces;
 using CallaRio.CameraController.Math.Core.Structs;
@@ -11,7 +12,7 @@ namespace CallaRio.CameraController.Adapter.CameraPackages.Models
     /// </summary>
     public class TargetMessagePackageReceiveModel : IPackageReceiveModel, IDeviceMessage
     {
-        public int Op => 0x49;
+        public int Op => (int)PackageType.TargetPackage;
         public long TimeStampReceived { get; set; }
         public long TimeStampSent { get; set; }
 
