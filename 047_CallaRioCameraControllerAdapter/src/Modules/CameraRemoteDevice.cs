@@ -760,8 +760,8 @@ namespace CallaRio.CameraController.Adapter.Modules
             {
                 case CameraModeType.NONE:
                 case CameraModeType.IDLE:
-                    IdlePackageSendModel packageSendModel1 = new IdlePackageSendModel(false, false);
-                    ConnectorAdapter.Send(new IdlePackageHandler(packageSendModel1));
+                    IdlePackageSendModel idleSendModel = new IdlePackageSendModel(false, false);
+                    ConnectorAdapter.Send(new IdlePackageHandler(idleSendModel));
                     break;
                 case CameraModeType.CAM_ACTIVE:
                     UpdateRedLeds();
@@ -783,16 +783,16 @@ namespace CallaRio.CameraController.Adapter.Modules
                             }
                             break;
                         case CameraType.CMOS:
-                            TargetMessagePackageSendModel packageSendModel2 = new TargetMessagePackageSendModel(GreenLedOverrideActive ? GreenLedOverrideValue : _cameraRuleOK && InclinometerRuleOk, RedLeftTop, RedLeftBottom, RedRightTop, RedRightBottom, GetWantedTargets(), 2, 2, _flashController.GetFlash());
-                            if (!ConnectorAdapter.Send(new TargetMessageHandler(packageSendModel2)))
+                            TargetMessagePackageSendModel targetSendModel = new TargetMessagePackageSendModel(GreenLedOverrideActive ? GreenLedOverrideValue : _cameraRuleOK && InclinometerRuleOk, RedLeftTop, RedLeftBottom, RedRightTop, RedRightBottom, GetWantedTargets(), 2, 2, _flashController.GetFlash());
+                            if (!ConnectorAdapter.Send(new TargetMessageHandler(targetSendModel)))
                                 Logger?.Warning(string.Format("{0} Failed to send package of type {1}", this, "TargetMessagePackageSendModel"));
                             break;
                     }
                     break;
                 case CameraModeType.ONLY_INCLINOMETER:
                     bool inclinometerGreenLed = GreenLedOverrideActive ? GreenLedOverrideValue : _cameraRuleOK && InclinometerRuleOk;
-                    PictureMessagePackageSendModel packageSendModel3 = new PictureMessagePackageSendModel(_flashController.GetDensity(), _flashController.GetFlash(), inclinometerGreenLed, RedLeftTop, RedLeftBottom, RedRightTop, RedRightBottom, true, true, false, false, false);
-                    ConnectorAdapter.Send(new PictureMessageHandler(packageSendModel3));
+                    PictureMessagePackageSendModel inclinometerSendModel = new PictureMessagePackageSendModel(_flashController.GetDensity(), _flashController.GetFlash(), inclinometerGreenLed, RedLeftTop, RedLeftBottom, RedRightTop, RedRightBottom, true, true, false, false, false);
+                    ConnectorAdapter.Send(new PictureMessageHandler(inclinometerSendModel));
                     break;
             }
         }
@@ -982,9 +982,9 @@ namespace CallaRio.CameraController.Adapter.Modules
             // The XOR of the raw alpha order with the over, left and front flags of the first
             // target picks which of the pair is the mirror image. Flipping any one input swaps
             // real and reflection, so changing the TargetType helpers changes this result.
-            bool flag = targets[first].RawAlfa > targets[second].RawAlfa ^ targets[first].Target.IsOver() ^ targets[first].Target.IsLeft() ^ targets[first].Target.IsFront();
-            reflection = flag ? second : first;
-            real = flag ? first : second;
+            bool firstIsReal = targets[first].RawAlfa > targets[second].RawAlfa ^ targets[first].Target.IsOver() ^ targets[first].Target.IsLeft() ^ targets[first].Target.IsFront();
+            reflection = firstIsReal ? second : first;
+            real = firstIsReal ? first : second;
             return true;
         }
 
