@@ -231,7 +231,7 @@ namespace CallaRio.CameraController.Adapter.Calculations
 			double roll = rollOffsetAfter;
 			//fill turning data
 			var rawModel2 =
-				new WheelMeasurementModel(yaw, roll, 0, toeCamber.Position, (WheelMeasurementDetails)null, default(DateTime));
+				new WheelMeasurementModel(yaw, roll, 0, toeCamber.Position, null, default(DateTime));
 			// Yaw and roll after rolling are combined with the pre-roll state to solve for the
 			// wheel axis.
 			return CalcRoll(toeCamber, rawModel2, rolledAngle, frameYawChange, camCorrection);

@@ -42,15 +42,15 @@ namespace CallaRio.CameraController.Adapter.Connectors {
             // The first byte of each outgoing packet is remembered as the reply type expected; an
             // empty array throws here before anything is sent.
             ReturnPackageType = (PackageType)data[0];
-            return ((IConnector)_serverDeviceConnector).Write(data);
+            return _serverDeviceConnector.Write(data);
         }
 
         public uint Read(ref string data, uint numOfBytes) {
-            return ((IConnector)_serverDeviceConnector).Read(ref data, numOfBytes);
+            return _serverDeviceConnector.Read(ref data, numOfBytes);
         }
 
         public uint Read(ref byte[] data, uint numOfBytes) {
-            return ((IConnector)_serverDeviceConnector).Read(ref data, numOfBytes);
+            return _serverDeviceConnector.Read(ref data, numOfBytes);
         }
 
         public uint AvailableRxBytes() {

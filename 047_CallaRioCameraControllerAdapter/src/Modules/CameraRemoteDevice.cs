@@ -869,7 +869,7 @@ namespace CallaRio.CameraController.Adapter.Modules
         /// </summary>
         private void CompensateGyroDrift()
         {
-            CameraDataMessage cameraDataMessage = new CameraDataMessage(this.Id, this.InclData, this._targets, this.GyroData, this._deviceData, (TargetData[])null);
+            CameraDataMessage cameraDataMessage = new CameraDataMessage(this.Id, this.InclData, this._targets, this.GyroData, this._deviceData, null);
             GyroDataBuilder gyroDataBuilder = new GyroDataBuilder().FromInstance(this.GyroData);
             if (this._targets != null && this._targets.Length != 0)
             {
@@ -996,7 +996,7 @@ namespace CallaRio.CameraController.Adapter.Modules
 
         public override string ToString()
         {
-            return string.Format("[{0} Id:{1:x8}]", (object)nameof(CameraRemoteDevice), (object)this.Id);
+            return string.Format("[{0} Id:{1:x8}]", nameof(CameraRemoteDevice), this.Id);
         }
 
         /// <summary>
