@@ -66,10 +66,8 @@ namespace CallaRio.CameraController.Adapter.Calculations
 
 			// Angles leave here converted from radians to mm/m; the compensation is kept so a
 			// later relative calculation can reuse it.
-			var ret = new ToeCamberModel(totalBeta.ToMmmFromRad(),
+			return new ToeCamberModel(totalBeta.ToMmmFromRad(),
 				totalRoll.ToMmmFromRad(), positionInVehicleCoordinateSystem, inclinometerCompensation);
-
-			return ret;
 		}
 
 		public static ToeCamberModel CalculateToeCamber(CameraDataMessage frontCameraMessage,
@@ -108,10 +106,8 @@ namespace CallaRio.CameraController.Adapter.Calculations
 				totalRoll = -calculatedRoll;
 			}
 
-			var ret = new ToeCamberModel(totalBeta.ToMmmFromRad(),
+			return new ToeCamberModel(totalBeta.ToMmmFromRad(),
 				totalRoll.ToMmmFromRad(), positionInVehicleCoordinateSystem);
-
-			return ret;
 		}
 
 		public static ToeCamberModel CalculateRelativeToeCamber(CameraDataMessage message)
@@ -305,9 +301,7 @@ namespace CallaRio.CameraController.Adapter.Calculations
 			var toeCh = deltaNewYawRad.ToMmmFromRad();
 			var camCh = totalSingleAxisAbsoluteRollChange;
 
-			var res = new ToeCamberModel(toeCh, camCh, p2, deltaMeasuredRollRad);
-
-			return res;
+			return new ToeCamberModel(toeCh, camCh, p2, deltaMeasuredRollRad);
 		}
 
 		public static WheelMeasurementModel CalcToeCamber(CameraDataMessage frontData, CameraDataMessage rearData,
