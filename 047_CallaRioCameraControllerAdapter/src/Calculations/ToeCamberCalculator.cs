@@ -226,11 +226,11 @@ namespace CallaRio.CameraController.Adapter.Calculations
 			double yaw = (-afterRoll.T.Alfa + firstClick.T.Alfa) * knobsDown - tirePhi * knobsDown * frontFactor + toeCamber.Yaw; // base yaw
 			double roll = rollOffsetAfter;
 			//fill turning data
-			var rawModel2 =
+			var afterRollModel =
 				new WheelMeasurementModel(yaw, roll, 0, toeCamber.Position, null, default(DateTime));
 			// Yaw and roll after rolling are combined with the pre-roll state to solve for the
 			// wheel axis.
-			return CalcRoll(toeCamber, rawModel2, rolledAngle, frameYawChange, camCorrection);
+			return CalcRoll(toeCamber, afterRollModel, rolledAngle, frameYawChange, camCorrection);
 		}
 
 		/// <summary>
