@@ -29,11 +29,11 @@ namespace CallaRio.CameraController.Adapter.CameraPackages
             var whiteColor = data[3]; // whitecolor
             var buttonValue = data[4]; // buttonvalue
 
-            var b15 = new byte[2];
-            Array.Copy(data, 5, b15, 0, 2); //copies 2 bytes from data array starting at index 5 into b15
+            var int16Bytes = new byte[2];
+            Array.Copy(data, 5, int16Bytes, 0, 2); //copies 2 bytes from data array starting at index 5 into int16Bytes
             if (BitConverter.IsLittleEndian)
-                Array.Reverse(b15); //if pc little endian reserve the bytes in the array
-            var pitch = BitConverter.ToInt16(b15, 0); //converts the bytes to int 
+                Array.Reverse(int16Bytes); //if pc little endian reserve the bytes in the array
+            var pitch = BitConverter.ToInt16(int16Bytes, 0); //converts the bytes to int 
             var reference = (data[7] << 8) + data[8];
             var humidity = ((data[9] << 8) + data[10]) * 1d / 100;
             var s1 = (data[11] << 8) + data[12]; //Takes the two bytes
@@ -41,10 +41,10 @@ namespace CallaRio.CameraController.Adapter.CameraPackages
             var voltage2 = ((data[15] << 8) + data[16]) * 1d / 1000;
             var temperature = ((data[17] << 8) + data[18]) * 1d / 100;
 
-            Array.Copy(data, 21, b15, 0, 2);
+            Array.Copy(data, 21, int16Bytes, 0, 2);
             if (BitConverter.IsLittleEndian)
-                Array.Reverse(b15);
-            var roll = BitConverter.ToInt16(b15, 0);
+                Array.Reverse(int16Bytes);
+            var roll = BitConverter.ToInt16(int16Bytes, 0);
 
             return new IdlePackageReceiveExtendedModel(cameraMode, darkColor, whiteColor, buttonValue, reference, sysInfo, humidity, s1, pitch, voltage1, voltage2, temperature, roll);
         }

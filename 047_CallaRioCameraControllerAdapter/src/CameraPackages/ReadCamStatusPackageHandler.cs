@@ -18,16 +18,16 @@ namespace CallaRio.CameraController.Adapter.CameraPackages
             Array.Copy(data, adressArray, 40);
             var cameraAdress = Encoding.Default.GetString(adressArray);
 
-            var b15 = new byte[2];
-            Array.Copy(data, 42, b15, 0, 2);
+            var int16Bytes = new byte[2];
+            Array.Copy(data, 42, int16Bytes, 0, 2);
             if (BitConverter.IsLittleEndian)
-                Array.Reverse(b15);
-            var temperature = BitConverter.ToInt16(b15, 0) * 0.01;
+                Array.Reverse(int16Bytes);
+            var temperature = BitConverter.ToInt16(int16Bytes, 0) * 0.01;
 
-            Array.Copy(data, 48, b15, 0, 2);
+            Array.Copy(data, 48, int16Bytes, 0, 2);
             if (BitConverter.IsLittleEndian)
-                Array.Reverse(b15);
-            var errorFlags = BitConverter.ToInt16(b15, 0);
+                Array.Reverse(int16Bytes);
+            var errorFlags = BitConverter.ToInt16(int16Bytes, 0);
 
             var laserTemperature = data[50];
             var laserPower = data[51];
