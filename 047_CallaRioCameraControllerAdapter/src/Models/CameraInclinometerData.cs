@@ -42,20 +42,20 @@ namespace CallaRio.CameraController.Adapter.Models
         /// </summary>
         protected override double CalcBeta()
         {
-            Vector3D temp = Inc;
-            if (temp.GetLength() > 0.0)
-                temp.Normalize();
+            Vector3D normalizedInc = Inc;
+            if (normalizedInc.GetLength() > 0.0)
+                normalizedInc.Normalize();
             double znorm;
             double xnorm;
             if (HorizontalAlignment)
             {
-                znorm = temp.X;
-                xnorm = temp.Y;
+                znorm = normalizedInc.X;
+                xnorm = normalizedInc.Y;
             }
             else
             {
-                znorm = temp.Y;
-                xnorm = temp.Z;
+                znorm = normalizedInc.Y;
+                xnorm = normalizedInc.Z;
             }
             if (znorm > 1.0)
                 znorm = 1.0;

@@ -38,20 +38,20 @@ namespace CallaRio.CameraController.Adapter.Models
 
         protected override double CalcBeta()
         {
-            Vector3D temp = Inc;
-            if (temp.GetLength() > 0.0)
-                temp.Normalize();
+            Vector3D normalizedInc = Inc;
+            if (normalizedInc.GetLength() > 0.0)
+                normalizedInc.Normalize();
             double znorm;
             double xnorm;
             if (HorizontalAlignment)
             {
-                znorm = temp.Y;
-                xnorm = temp.Z;
+                znorm = normalizedInc.Y;
+                xnorm = normalizedInc.Z;
             }
             else
             {
-                znorm = temp.Z;
-                xnorm = temp.X;
+                znorm = normalizedInc.Z;
+                xnorm = normalizedInc.X;
             }
             if (znorm > 1.0)
                 znorm = 1.0;
