@@ -1133,18 +1133,18 @@ namespace CallaRio.CameraController.Controller
         [FunctionMember]
         public ApiParameter<CameraCalibrationResult> CalibrateInclinometerCamber(InclinometerCalibrationDTO calibrationData, bool performDryRun)
         {
-            double newC = 0;
-            double maxD = 0;
+            double changeUp = 0;
+            double changeDown = 0;
             // The calibration angle is the mean of the turned-up and turned-down raw camber
             // readings, negated so the correction cancels the mounting offset. For example,
             // readings of 1.2 and 0.8 give a raw angle of -1.0.
             var rawAngle = (calibrationData.TurnedUp.Incl.CalcRawCamber() + calibrationData.TurnedDown.Incl.CalcRawCamber()) / 2;
             rawAngle *= -1;
             
-            // This throws KeyNotFoundException when the id is not a connected inclinometer. newC
-            // and maxD come back through the ref parameters and feed the returned factor.
-            _inclinometers[calibrationData.Id].CalibrateInclinometerCamber(rawAngle, ref newC, ref maxD, performDryRun);
-            var calibrationFactor = new InclinometerCalibrationFactor(rawAngle, newC, maxD);
+            // This throws KeyNotFoundException when the id is not a connected inclinometer. changeUp
+            // and changeDown come back through the ref parameters and feed the returned factor.
+            _inclinometers[calibrationData.Id].CalibrateInclinometerCamber(rawAngle, ref changeUp, ref changeDown, performDryRun);
+            var calibrationFactor = new InclinometerCalibrationFactor(rawAngle, changeUp, changeDown);
 
             var calibrationResults = new CameraCalibrationResult(DeviceCalibrationResultType.Success,
                 $"Calibration completed successfully", incFactor: calibrationFactor);
@@ -1154,17 +1154,14 @@ namespace CallaRio.CameraController.Controller
         [FunctionMember]
         public ApiParameter<CameraCalibrationResult> CalibrateInclinometerSteeringWheel(InclinometerCalibrationDTO calibrationData, bool performDryRun)
         {
-            // sd == Sprim
-            double sd = 0;
-            // bd == Bprim
-            double bd = 0;
-            // e=my_ZeroUp
-            double e = 0;
+            double delta = 0;
+            double changeUp = 0;
+            double changeDown = 0;
 
-            // The steering wheel calibration uses only the turned-up reading. sd, bd and e are
+            // The steering wheel calibration uses only the turned-up reading. delta, changeUp and changeDown are
             // filled in through the ref parameters and become the factor's three values.
-            _inclinometers[calibrationData.Id].CalibrateInclinometerSteeringWheel(calibrationData.TurnedUp.Incl, ref sd, ref bd, ref e, performDryRun);
-            var calibrationFactor = new InclinometerCalibrationFactor(sd, bd, e);
+            _inclinometers[calibrationData.Id].CalibrateInclinometerSteeringWheel(calibrationData.TurnedUp.Incl, ref delta, ref changeUp, ref changeDown, performDryRun);
+            var calibrationFactor = new InclinometerCalibrationFactor(delta, changeUp, changeDown);
 
             var calibrationResults = new CameraCalibrationResult(DeviceCalibrationResultType.Success,
                 $"Calibration completed successfully", incFactor: calibrationFactor);
