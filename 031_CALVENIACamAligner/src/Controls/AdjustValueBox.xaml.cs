@@ -153,7 +153,7 @@ namespace CALVENIA.CamAligner.Controls
             limitRightColor.Background = Brushes.Green;
             rangeRightColor.Background = Brushes.Red;
             // This is the midpoint of the two bounds. Example: bounds 1 and 3 give 2.
-            _center = (double)limit.limit - ((double)limit.limit - (double)limit.center) / 2;
+            _center = limit.limit - (limit.limit - limit.center) / 2;
             limitCenter.Content = CALVENIA.Math.Angle.Format(_center, Unit, true);
             if (HighValueToLeft)
             {

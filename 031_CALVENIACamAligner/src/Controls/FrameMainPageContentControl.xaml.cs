@@ -42,7 +42,7 @@ namespace CALVENIA.CamAligner.Controls
             "Tilt",
             typeof(double),
             typeof(FrameMainPageContentControl),
-            new PropertyMetadata((double)double.NaN, new PropertyChangedCallback(TiltChanged))
+            new PropertyMetadata(double.NaN, new PropertyChangedCallback(TiltChanged))
         );
 
         public double Tilt
@@ -76,7 +76,7 @@ namespace CALVENIA.CamAligner.Controls
             "Twist",
             typeof(double),
             typeof(FrameMainPageContentControl),
-            new PropertyMetadata((double)double.NaN, new PropertyChangedCallback(TwistChanged))
+            new PropertyMetadata(double.NaN, new PropertyChangedCallback(TwistChanged))
         );
 
         public double Twist
@@ -110,7 +110,7 @@ namespace CALVENIA.CamAligner.Controls
             "VehicleLength",
             typeof(double),
             typeof(FrameMainPageContentControl),
-            new PropertyMetadata((double)double.NaN, new PropertyChangedCallback(VehicleLengthChanged))
+            new PropertyMetadata(double.NaN, new PropertyChangedCallback(VehicleLengthChanged))
         );
 
         public double VehicleLength

@@ -680,7 +680,7 @@ namespace CALVENIA.CamAligner.Pages.TurnCasterKPI
             ShowMeasuredValues = false;
             UseInclinometer = IsInclinometerUsed();
 
-            var orderDetails = (IOrderDetails) Global.PluginHost.DataLayer.OrderDetails;
+            var orderDetails = Global.PluginHost.DataLayer.OrderDetails;
             this._orderDetails = orderDetails.Find(Global.PluginHost.CurrentOrderDetailId);
 
             StateMachine.Fire(Trigger.Next);

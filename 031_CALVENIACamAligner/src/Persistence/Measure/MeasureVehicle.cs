@@ -181,7 +181,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
         {
           IDbHandler dbHandler = Global.DbHandler;
           Global.PluginHost.DataLayer.Frames.Add(_orderDetailId,
-            (int)FrameState.Before, index++, (int)Criteria.FrameType,
+            FrameState.Before, index++, (int)Criteria.FrameType,
             dbHandler.NoValue, (int)dbHandler.NoValue,
             (int)dbHandler.NoValue, dbHandler.NoValue,
             (int)dbHandler.NoValue, (int)dbHandler.NoValue,
@@ -202,7 +202,7 @@ namespace CALVENIA.CamAligner.Persistence.Measure
         foreach (CriteriaFrame cFrame in Criteria.Frames)
         {
           IDbHandler dbHandler = Global.DbHandler;
-          Global.PluginHost.DataLayer.Frames.Add(_orderDetailId, (int)FrameState.After,
+          Global.PluginHost.DataLayer.Frames.Add(_orderDetailId, FrameState.After,
             index++, (int)Criteria.FrameType,
             dbHandler.NoValue, (int)dbHandler.NoValue,
             (int)dbHandler.NoValue, dbHandler.NoValue,

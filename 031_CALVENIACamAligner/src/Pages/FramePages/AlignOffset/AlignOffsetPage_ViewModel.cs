@@ -615,7 +615,7 @@ namespace CALVENIA.CamAligner.Pages.FramePages.AlignOffset
 
     private void DeviceServiceOnCameraMessage(object sender, CameraMessage e)
     {
-      var target = (TargetType)e.ParsedData.T.Target;
+      var target = e.ParsedData.T.Target;
       bool isRightRear = target.IsRight() && target.IsRear();
       bool isLeftFront = target.IsLeft() && target.IsFront();
 
