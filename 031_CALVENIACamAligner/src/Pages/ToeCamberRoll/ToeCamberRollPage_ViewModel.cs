@@ -272,7 +272,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         /// overwrites the earlier one. Reset clears it, and so does leaving the steering-gear error
         /// state.
         /// </summary>
-        private IDictionary<ToeCamberRollPage_ViewModel.States, CameraDataMessage> _cameraData = (IDictionary<ToeCamberRollPage_ViewModel.States, CameraDataMessage>) new Dictionary<ToeCamberRollPage_ViewModel.States, CameraDataMessage>();
+        private IDictionary<ToeCamberRollPage_ViewModel.States, CameraDataMessage> _cameraData = new Dictionary<ToeCamberRollPage_ViewModel.States, CameraDataMessage>();
 
         /// <summary>
         /// Inclinometer camber readings outside this range are discarded, so the calculations then
@@ -474,10 +474,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             // In Release mode, the transition log and the UML graph file are both skipped.
             if (Global.CurrentRunMode == Global.RunMode.Release)
                 return;
-            this.StateMachine.OnTransitioned((Action<Stateless.StateMachine<ToeCamberRollPage_ViewModel.States, ToeCamberRollPage_ViewModel.Trigger>.Transition>) (t =>
+            this.StateMachine.OnTransitioned(t =>
             {
-                Console.WriteLine(string.Format("ToeCamber, OnTransitioned: {0} -> {1} via {2}({3})", (object) t.Source, (object) t.Destination, (object) t.Trigger, (object) string.Join(", ", t.Parameters)));
-            }));
+                Console.WriteLine(string.Format("ToeCamber, OnTransitioned: {0} -> {1} via {2}({3})", t.Source, t.Destination, t.Trigger, string.Join(", ", t.Parameters)));
+            });
             string graph = Stateless.Graph.UmlDotGraph.Format(this.StateMachine.GetInfo());
             // Relative path, so the file lands under the process working directory.
             Directory.CreateDirectory("StateMachineUMLs");
@@ -492,8 +492,8 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         {
             // FirstOrDefault gives key 0 when the current state is not in the flow. The selector
             // then returns the state at key 1.
-            int now = this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, bool>) (kv => kv.Value == this.StateMachine.State)).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>) (kv => kv.Key)).FirstOrDefault<int>();
-            return this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, bool>) (kv => kv.Key == now + 1)).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, ToeCamberRollPage_ViewModel.States>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, ToeCamberRollPage_ViewModel.States>) (kv => kv.Value)).FirstOrDefault<ToeCamberRollPage_ViewModel.States>();
+            int now = this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Value == this.StateMachine.State).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>(kv => kv.Key).FirstOrDefault<int>();
+            return this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Key == now + 1).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, ToeCamberRollPage_ViewModel.States>(kv => kv.Value).FirstOrDefault<ToeCamberRollPage_ViewModel.States>();
         }
 
         /// <summary>
@@ -507,10 +507,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             this.IsSaveAfterEnabled = false;
             this._errorTrigger = ToeCamberRollPage_ViewModel.Trigger.Idle;
             this._cameraData.Clear();
-            this.HtmlAction = (ToeCamberRollHtmlAction) null;
-            this._rightRollCalculation = (WheelMeasurementModel) null;
-            this._leftRollCalculation = (WheelMeasurementModel) null;
-            this._inclinometerDataMessage = (InclinometerDataMessage) null;
+            this.HtmlAction = null;
+            this._rightRollCalculation = null;
+            this._leftRollCalculation = null;
+            this._inclinometerDataMessage = null;
         }
 
         private void EnterIdle()
@@ -658,7 +658,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             // last accepted value in place.
             if (e == null || e.ParsedData == null || e.ParsedData.Incl == null || !e.ParsedData.Incl.Full)
                 return;
-            this._inclinometerDataMessage = !this.CamberLimit.IsWithin(e.ParsedData.Incl.Camber) ? (InclinometerDataMessage) null : e.ParsedData;
+            this._inclinometerDataMessage = !this.CamberLimit.IsWithin(e.ParsedData.Incl.Camber) ? null : e.ParsedData;
         }
 
         private void UpdateAxle(IMeasureAxle axle)
@@ -688,12 +688,12 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         /// </summary>
         private bool HasRolled180Deg(CameraMessage message)
         {
-            if (message.ParsedData.Targets.Any<TargetData>((Func<TargetData, bool>) (x => this._flow.LeftRollTarget.HasFlag((Enum) x.Target))))
+            if (message.ParsedData.Targets.Any<TargetData>(x => this._flow.LeftRollTarget.HasFlag(x.Target)))
             {
                 this._leftRolled180Deg = true;
                 this._leftRollData = message;
             }
-            if (message.ParsedData.Targets.Any<TargetData>((Func<TargetData, bool>) (x => this._flow.RightRollTarget.HasFlag((Enum) x.Target))))
+            if (message.ParsedData.Targets.Any<TargetData>(x => this._flow.RightRollTarget.HasFlag(x.Target)))
             {
                 this._rightRolled180Deg = true;
                 this._rightRollData = message;
@@ -716,7 +716,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             double? camber = this._inclinometerDataMessage?.Incl?.Camber;
             double inclinationCamber = camber ?? 0.0;
             ToeCamberModel leftToeCamberModel = ToeCamberCalculator.CalculateToeCamber(cameraDataMessage3, cameraDataMessage4, inclinationCamber);
-            return (IDictionary<Side, ToeCamberModel>) new Dictionary<Side, ToeCamberModel>()
+            return new Dictionary<Side, ToeCamberModel>()
             {
                 {
                     Side.Left,
@@ -740,7 +740,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             ToeCamberRollPage_ViewModel.States rearState = side == Side.Left ? ToeCamberRollPage_ViewModel.States.LeftRear : ToeCamberRollPage_ViewModel.States.RightRear;
             // The earliest key holding either the front or rear state of this side. The other
             // state is assumed to sit at key + 1, which is true in all four flows.
-            int key = this._flow.OrderOfMeasureStates.OrderBy<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>) (kv => kv.Key)).Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, bool>) (kv => kv.Value == frontState || kv.Value == rearState)).First<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>().Key;
+            int key = this._flow.OrderOfMeasureStates.OrderBy<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>(kv => kv.Key).Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Value == frontState || kv.Value == rearState).First<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>().Key;
             ToeCamberRollPage_ViewModel.States state1 = this._flow.OrderOfMeasureStates[key];
             ToeCamberRollPage_ViewModel.States state2 = this._flow.OrderOfMeasureStates[key + 1];
             CameraDataMessage cameraDataMessage1 = this._cameraData[state1];
@@ -748,7 +748,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             // Needs HasRolled180Deg to have stored this side's roll message first. Otherwise this
             // dereferences null.
             CameraDataMessage parsedData = (side == Side.Left ? this._leftRollData : this._rightRollData).ParsedData;
-            return (IDictionary<ToeCamberRollPage_ViewModel.MessageOrder, CameraDataMessage>) new Dictionary<ToeCamberRollPage_ViewModel.MessageOrder, CameraDataMessage>()
+            return new Dictionary<ToeCamberRollPage_ViewModel.MessageOrder, CameraDataMessage>()
             {
                 {
                     ToeCamberRollPage_ViewModel.MessageOrder.FirstClick,
@@ -784,14 +784,14 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             this._leftCamberRunout = -this._leftRollCalculation.Details.RollCompensation.ToMmmFromRad();
             this._rightToeRunout = this._rightRollCalculation.Details.YawCompensation.ToMmmFromRad();
             this._rightCamberRunout = this._rightRollCalculation.Details.RollCompensation.ToMmmFromRad();
-            Console.WriteLine(string.Format("before compensation LeftToe:{0} LeftCamber:{1}", (object) beforeRollValues[Side.Left].Toe, (object) beforeRollValues[Side.Left].Camber));
-            Console.WriteLine(string.Format("before compensation RightToe:{0} RightCamber:{1}", (object) beforeRollValues[Side.Right].Toe, (object) beforeRollValues[Side.Right].Camber));
+            Console.WriteLine(string.Format("before compensation LeftToe:{0} LeftCamber:{1}", beforeRollValues[Side.Left].Toe, beforeRollValues[Side.Left].Camber));
+            Console.WriteLine(string.Format("before compensation RightToe:{0} RightCamber:{1}", beforeRollValues[Side.Right].Toe, beforeRollValues[Side.Right].Camber));
             // The last argument is 0.0 for both sides.
             ToeCamberModel toeCamberModel1 = new ToeCamberModel(-this._leftRollCalculation.Yaw.ToMmmFromRad(), -this._leftRollCalculation.Roll.ToMmmFromRad(), beforeRollValues[Side.Left].Position, 0.0);
             ToeCamberModel toeCamberModel2 = new ToeCamberModel(this._rightRollCalculation.Yaw.ToMmmFromRad(), this._rightRollCalculation.Roll.ToMmmFromRad(), beforeRollValues[Side.Right].Position, 0.0);
-            Console.WriteLine(string.Format("after compensation LeftToe:{0} LeftCamber:{1}", (object) toeCamberModel1.Toe, (object) toeCamberModel1.Camber));
-            Console.WriteLine(string.Format("after compensation RightToe:{0} RightCamber:{1}", (object) toeCamberModel2.Toe, (object) toeCamberModel2.Camber));
-            return (IDictionary<Side, ToeCamberModel>) new Dictionary<Side, ToeCamberModel>()
+            Console.WriteLine(string.Format("after compensation LeftToe:{0} LeftCamber:{1}", toeCamberModel1.Toe, toeCamberModel1.Camber));
+            Console.WriteLine(string.Format("after compensation RightToe:{0} RightCamber:{1}", toeCamberModel2.Toe, toeCamberModel2.Camber));
+            return new Dictionary<Side, ToeCamberModel>()
             {
                 {
                     Side.Left,
@@ -806,8 +806,8 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
 
         private void SetCalculatedValues(IDictionary<Side, ToeCamberModel> calculatedValues)
         {
-            Console.WriteLine(string.Format("on set values LeftToe:{0} LeftCamber:{1}", (object) calculatedValues[Side.Left].Toe, (object) calculatedValues[Side.Left].Camber));
-            Console.WriteLine(string.Format("on set values RightToe:{0} RightCamber:{1}", (object) calculatedValues[Side.Right].Toe, (object) calculatedValues[Side.Right].Camber));
+            Console.WriteLine(string.Format("on set values LeftToe:{0} LeftCamber:{1}", calculatedValues[Side.Left].Toe, calculatedValues[Side.Left].Camber));
+            Console.WriteLine(string.Format("on set values RightToe:{0} RightCamber:{1}", calculatedValues[Side.Right].Toe, calculatedValues[Side.Right].Camber));
             this._LeftCamber = calculatedValues[Side.Left].Camber;
             this._RightCamber = calculatedValues[Side.Right].Camber;
             this._LeftToe = calculatedValues[Side.Left].Toe;
@@ -949,10 +949,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         /// </summary>
         private void ClearSessionData()
         {
-            this.WorkingAxleBefore.LeftWheel.TempSessionData = (IWheelSessionData) null;
-            this.WorkingAxleBefore.RightWheel.TempSessionData = (IWheelSessionData) null;
-            this.WorkingAxleAfter.LeftWheel.TempSessionData = (IWheelSessionData) null;
-            this.WorkingAxleAfter.RightWheel.TempSessionData = (IWheelSessionData) null;
+            this.WorkingAxleBefore.LeftWheel.TempSessionData = null;
+            this.WorkingAxleBefore.RightWheel.TempSessionData = null;
+            this.WorkingAxleAfter.LeftWheel.TempSessionData = null;
+            this.WorkingAxleAfter.RightWheel.TempSessionData = null;
         }
 
         protected override void SetHtmlPreview(ToeCamberRollPage_ViewModel.States viewState)
@@ -1032,8 +1032,8 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         {
             // The position in the active flow takes priority. The fixed numbers below only cover
             // states that are not in the flow.
-            if (this._flow.OrderOfMeasureStates.Any<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, bool>) (kv => kv.Value == state)))
-                return this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, bool>) (kv => kv.Value == state)).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>) (kv => kv.Key)).FirstOrDefault<int>();
+            if (this._flow.OrderOfMeasureStates.Any<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Value == state))
+                return this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Value == state).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>(kv => kv.Key).FirstOrDefault<int>();
             switch (state)
             {
                 case ToeCamberRollPage_ViewModel.States.Idle:
@@ -1053,7 +1053,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
                     // -1 means the state has no step button.
                     return -1;
                 default:
-                    throw new ArgumentOutOfRangeException(nameof (state), (object) state, "MeasurementFlow not defined");
+                    throw new ArgumentOutOfRangeException(nameof (state), state, "MeasurementFlow not defined");
             }
         }
 
@@ -1062,8 +1062,8 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         {
             // Index 6 is RollVehicle on the first axle but ShowMeasuredValues on other axles. The
             // branch below resolves this with IsFirstAxle.
-            if (this._flow.OrderOfMeasureStates.Any<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, bool>) (kv => kv.Key == index)))
-                return this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, bool>) (kv => kv.Key == index)).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, ToeCamberRollPage_ViewModel.States>((Func<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, ToeCamberRollPage_ViewModel.States>) (kv => kv.Value)).FirstOrDefault<ToeCamberRollPage_ViewModel.States>();
+            if (this._flow.OrderOfMeasureStates.Any<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Key == index))
+                return this._flow.OrderOfMeasureStates.Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Key == index).Select<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, ToeCamberRollPage_ViewModel.States>(kv => kv.Value).FirstOrDefault<ToeCamberRollPage_ViewModel.States>();
             switch (index)
             {
                 case -1:
@@ -1077,7 +1077,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
                 case 7:
                     return ToeCamberRollPage_ViewModel.States.ShowMeasuredValues;
                 default:
-                    throw new ArgumentOutOfRangeException(nameof (index), (object) index, "MeasurementFlow not defined");
+                    throw new ArgumentOutOfRangeException(nameof (index), index, "MeasurementFlow not defined");
             }
         }
 
@@ -1098,11 +1098,11 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             this.WorkingAxleBefore = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.CurrentAxle;
             this.WorkingAxleAfter = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameAfter.CurrentAxle;
             this._flow = this.IsFirstAxle ? (this.Vehicle.RightHandDrive ? ToeCamberRollPage_ViewModel.FlowForFirstAxleRightHandDrive : ToeCamberRollPage_ViewModel.FlowForFirstAxleLeftHandDrive) : (this.Vehicle.RightHandDrive ? ToeCamberRollPage_ViewModel.FlowForOtherAxlesRightHandDrive : ToeCamberRollPage_ViewModel.FlowForOtherAxlesLeftHandDrive);
-            ToeCamberRollPage_ViewModel.ConversionValues = Enumerable.Cast<ToeCamberRollPage_ViewModel.States>((IEnumerable)Enum.GetValues(typeof (ToeCamberRollPage_ViewModel.States))).ToDictionary<ToeCamberRollPage_ViewModel.States, string, int>((Func<ToeCamberRollPage_ViewModel.States, string>) (state => state.ToString()), new Func<ToeCamberRollPage_ViewModel.States, int>(this.StateToIndex));
+            ToeCamberRollPage_ViewModel.ConversionValues = Enumerable.Cast<ToeCamberRollPage_ViewModel.States>(Enum.GetValues(typeof (ToeCamberRollPage_ViewModel.States))).ToDictionary<ToeCamberRollPage_ViewModel.States, string, int>(state => state.ToString(), new Func<ToeCamberRollPage_ViewModel.States, int>(this.StateToIndex));
             // One button more on the first axle, for LockSteeringGear.
             this.NrOfStateButtons = this.IsFirstAxle ? 7 : 6;
             if (Global.CurrentRunMode == Global.RunMode.Development)
-                Console.WriteLine(string.Format("ToeCamberRoll_Activate: currentState-> {0}", (object) this.StateMachine.State));
+                Console.WriteLine(string.Format("ToeCamberRoll_Activate: currentState-> {0}", this.StateMachine.State));
             // Reset runs before Init, so the first state starts with no captured clicks and every
             // save disabled.
             this.Reset();
@@ -1217,8 +1217,8 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
               TargetType leftRollTarget,
               TargetType rightRollTarget)
             {
-                this.OrderOfMeasureStates = (IReadOnlyDictionary<int, ToeCamberRollPage_ViewModel.States>) new ReadOnlyDictionary<int, ToeCamberRollPage_ViewModel.States>(stateOrder);
-                this.HtmlActionByState = (IReadOnlyDictionary<ToeCamberRollPage_ViewModel.States, ToeCamberRollHtmlAction>) new ReadOnlyDictionary<ToeCamberRollPage_ViewModel.States, ToeCamberRollHtmlAction>(htmlActions);
+                this.OrderOfMeasureStates = new ReadOnlyDictionary<int, ToeCamberRollPage_ViewModel.States>(stateOrder);
+                this.HtmlActionByState = new ReadOnlyDictionary<ToeCamberRollPage_ViewModel.States, ToeCamberRollHtmlAction>(htmlActions);
                 this.LeftRollTarget = leftRollTarget;
                 this.RightRollTarget = rightRollTarget;
             }
