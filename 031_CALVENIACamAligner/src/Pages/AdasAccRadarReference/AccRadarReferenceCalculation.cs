@@ -66,8 +66,8 @@ namespace CALVENIA.CamAligner.Pages.AdasAccRadarReference
         return (double.MaxValue, double.MaxValue);
 
       var parallelism = _parallelismRadians;
-      var temp = CalculateRadarAdapterAngle(radarData);
-      return (temp.horizontalAngle + parallelism, temp.verticalAngle);
+      var adapterAngles = CalculateRadarAdapterAngle(radarData);
+      return (adapterAngles.horizontalAngle + parallelism, adapterAngles.verticalAngle);
     }
 
     (double horizontalAngle, double verticalAngle) CalculateRadarAdapterAngle(CameraDataMessage radarData)
@@ -85,8 +85,8 @@ namespace CALVENIA.CamAligner.Pages.AdasAccRadarReference
 
       // Built-in adapter slope: atan(0.061 / 0.11) ≈ 0.506 rad (≈29.0°) is subtracted, so an
       // adapter at its nominal slope reads 0 vertically.
-      double angle21 = Math.Atan(radarAdapterTargetVerticalOffsetM / radarAdapterTargetDepthOffsetM);
-      double vertical = Math.Atan(zMeters / depthMeters) - angle21;
+      double adapterSlope = Math.Atan(radarAdapterTargetVerticalOffsetM / radarAdapterTargetDepthOffsetM);
+      double vertical = Math.Atan(zMeters / depthMeters) - adapterSlope;
       double horizontal = Math.Atan(xMeters / depthMeters);
 
       if (Global.CurrentRunMode == Global.RunMode.Development)
@@ -95,7 +95,7 @@ namespace CALVENIA.CamAligner.Pages.AdasAccRadarReference
         var depthError = (depthMeters / radarAdapterTargetDepthOffsetM - 1) * 100;
         if (Math.Abs(depthError) > 2)
           Console.WriteLine($"WARNING High measurement precision error: {depthError:N2}%");
-        Console.WriteLine($"AdapterAngle: {angle21.ToDegreesFromRad():N2}({angle21:N2}) " +
+        Console.WriteLine($"AdapterAngle: {adapterSlope.ToDegreesFromRad():N2}({adapterSlope:N2}) " +
                           $"V:{vertical.ToDegreesFromRad():N2} " +
                           $"H:{horizontal.ToDegreesFromRad():N2}");
       }

@@ -644,10 +644,10 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
                 return false;
             }
 
-            var res = DeviceService.GetCurrentCameraInclCalibration(cameraIdToCalibrate);
-            if(res.HasValidValue)
+            var currentInclCalibration = DeviceService.GetCurrentCameraInclCalibration(cameraIdToCalibrate);
+            if(currentInclCalibration.HasValidValue)
             {
-                PreInclCalibrationValues = res.Value;
+                PreInclCalibrationValues = currentInclCalibration.Value;
             }
             else
             {
@@ -655,10 +655,10 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
                 return false;
             }
 
-            var res2 = DeviceService.GetCurrentCameraCalibration(cameraIdToCalibrate);
-            if (res2.HasValidValue)
+            var currentCalibration = DeviceService.GetCurrentCameraCalibration(cameraIdToCalibrate);
+            if (currentCalibration.HasValidValue)
             {
-                PreCalibrationValues = res2.Value;
+                PreCalibrationValues = currentCalibration.Value;
             }
             else
             {

@@ -1419,9 +1419,9 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
         public void EnterAlignCamera()
         {
             var left = !Global.DbHandler.CurrentOrder.Vehicle.RightHandDrive;
-            var rtv = !left;
+            var right = !left;
             var builder = new CameraConfiguration.Builder()
-                .WithCameraRuleTargets(true, false, rtv, left, true, true)
+                .WithCameraRuleTargets(true, false, right, left, true, true)
                 .WithRedLedState(RedLedBehaviour.Off);
             DeviceService.ApplyCameraConfiguration(builder.Build());
             ApplyState(StateMachine.State);

@@ -591,12 +591,12 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             this._wantedTargetType = this._flow.RightRollTarget | this._flow.LeftRollTarget;
             // The roll is watched with the same direction (front or rear) as the first click on
             // that side, and both sides are allowed.
-            bool flag1 = cameraDataMessage1.T.Target.HasRear();
-            bool flag2 = cameraDataMessage2.T.Target.HasRear();
+            bool isRear1 = cameraDataMessage1.T.Target.HasRear();
+            bool isRear2 = cameraDataMessage2.T.Target.HasRear();
             // The flash is fixed to the values from the first click, and the filter size is 1.
             // Each configuration is sent only to the camera that produced that click.
-            this.DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(!flag1, flag1, true, true, true, true).WithFixedFlash(cameraDataMessage1.Misc.Flash, (byte) cameraDataMessage1.Misc.Density).WithInclinometerFilterSize(1).WithCameraRuleBeta(-0.105, 0.105).Build(), cameraDataMessage1.SenderId);
-            this.DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(!flag2, flag2, true, true, true, true).WithFixedFlash(cameraDataMessage2.Misc.Flash, (byte) cameraDataMessage2.Misc.Density).WithInclinometerFilterSize(1).WithCameraRuleBeta(-0.105, 0.105).Build(), cameraDataMessage2.SenderId);
+            this.DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(!isRear1, isRear1, true, true, true, true).WithFixedFlash(cameraDataMessage1.Misc.Flash, (byte) cameraDataMessage1.Misc.Density).WithInclinometerFilterSize(1).WithCameraRuleBeta(-0.105, 0.105).Build(), cameraDataMessage1.SenderId);
+            this.DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTargets(!isRear2, isRear2, true, true, true, true).WithFixedFlash(cameraDataMessage2.Misc.Flash, (byte) cameraDataMessage2.Misc.Density).WithInclinometerFilterSize(1).WithCameraRuleBeta(-0.105, 0.105).Build(), cameraDataMessage2.SenderId);
             // The roll flags are latched later by HasRolled180Deg, so they start false on every
             // fresh entry.
             this._leftRolled180Deg = false;
@@ -1013,12 +1013,12 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             // The reference out-of-square is read before UpdateAxle, and a NaN value counts as 0.
             // After the update, the difference is passed on to recalculate the frame when this
             // axle is the stub reference.
-            double num1 = double.IsNaN(this.After.RefOutOfSquare) ? 0.0 : this.After.RefOutOfSquare;
+            double oldRefOutOfSquare = double.IsNaN(this.After.RefOutOfSquare) ? 0.0 : this.After.RefOutOfSquare;
             this.UpdateAxle(this.WorkingAxleAfter);
             double refOutOfSquare = this.After.RefOutOfSquare;
             if (this.After.CurrentAxle.ReferenceAxle && this.Order.ReferenceType == ReferenceType.Stub)
             {
-                double dDiff = refOutOfSquare - num1;
+                double dDiff = refOutOfSquare - oldRefOutOfSquare;
                 FrameCalculator.RecalculateWithNewAxleRef(this.Vehicle, this.Before, this.After, dDiff);
             }
             FrameCalculator.CalculateParallelism(this.Before, this.After);
