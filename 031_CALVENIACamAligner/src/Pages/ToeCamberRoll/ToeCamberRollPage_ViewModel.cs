@@ -713,9 +713,7 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             ToeCamberModel rightToeCamberModel = ToeCamberCalculator.CalculateToeCamber(cameraDataMessage1, cameraDataMessage2, this._inclinometerDataMessage?.Incl?.Camber ?? 0.0);
             CameraDataMessage cameraDataMessage3 = this._cameraData[ToeCamberRollPage_ViewModel.States.LeftFront];
             CameraDataMessage cameraDataMessage4 = this._cameraData[ToeCamberRollPage_ViewModel.States.LeftRear];
-            double? camber = this._inclinometerDataMessage?.Incl?.Camber;
-            double inclinationCamber = camber ?? 0.0;
-            ToeCamberModel leftToeCamberModel = ToeCamberCalculator.CalculateToeCamber(cameraDataMessage3, cameraDataMessage4, inclinationCamber);
+            ToeCamberModel leftToeCamberModel = ToeCamberCalculator.CalculateToeCamber(cameraDataMessage3, cameraDataMessage4, this._inclinometerDataMessage?.Incl?.Camber ?? 0.0);
             return new Dictionary<Side, ToeCamberModel>()
             {
                 {

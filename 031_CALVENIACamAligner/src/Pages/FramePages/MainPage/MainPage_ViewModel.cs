@@ -107,8 +107,7 @@ namespace CALVENIA.CamAligner.Pages.FramePages.MainPage
 
         private static FrameDataModel GetFrameData()
         {
-            var frameData = Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.FrameData;
-            return frameData;
+            return Global.DbHandler.CurrentOrder.Vehicle.CurrentFrameBefore.FrameData;
         }
 
         public FrameRenderModel FrameRenderModel
