@@ -411,9 +411,9 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
 			{
 				return;
 			}
-			// Builds a flag set of every TargetType except Unknown and the value 255, so that the
+			// Builds a flag set of every TargetType except Unknown and All (255), so that the
 			// chosen camera reports all kinds of target.
-			TargetType currentTargetFlags = Enum.GetValues(typeof(TargetType)).Cast<TargetType>().Where((TargetType targetType) => targetType != TargetType.Unknown && (int)targetType != 255)
+			TargetType currentTargetFlags = Enum.GetValues(typeof(TargetType)).Cast<TargetType>().Where((TargetType targetType) => targetType != TargetType.Unknown && targetType != TargetType.All)
 				.Aggregate(TargetType.Unknown, (TargetType current, TargetType targetType) => current | targetType);
 			DeviceService.ApplyCameraConfiguration(new CameraConfiguration.Builder().WithCameraRuleTarget(currentTargetFlags).WithoutReflectionSupression().Build(), cameraToUse);
 			StateMachine.Fire(Trigger.ButtonPressed);
@@ -432,7 +432,7 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
 			{
 				calcAngles(message);
 				clickCount++;
-				TargetType currentTargetFlags = Enum.GetValues(typeof(TargetType)).Cast<TargetType>().Where((TargetType targetType) => targetType != TargetType.Unknown && (int)targetType != 255)
+				TargetType currentTargetFlags = Enum.GetValues(typeof(TargetType)).Cast<TargetType>().Where((TargetType targetType) => targetType != TargetType.Unknown && targetType != TargetType.All)
 					.Aggregate(TargetType.Unknown, (TargetType current, TargetType targetType) => current | targetType);
 				// The camera rule targets are flipped here because the next reading is taken with
 				// the adapter turned upside down.
