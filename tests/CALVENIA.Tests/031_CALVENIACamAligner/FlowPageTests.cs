@@ -140,7 +140,7 @@ namespace CALVENIA.Tests.CamAligner
     public abstract class InclinometerFlow : CamAlignerOrder, IClassFixture<SimulatorFixture>
     {
         private readonly SimulatorFixture _sim;
-        protected EventHandler<InclinometerMessage> _page;
+        protected EventHandler<InclinometerMessage> _pageHandler;
 
         protected InclinometerFlow(SimulatorFixture sim)
         {
@@ -154,8 +154,8 @@ namespace CALVENIA.Tests.CamAligner
             Global.HelpSystemService = Host.Of<IHelpSystem>(new Dictionary<string, object>());
             Global.TCDeviceService = Host.Of<ITCDeviceService>(new Dictionary<string, object>
             {
-                ["add_InclinometerMessage"] = (Action<EventHandler<InclinometerMessage>>)(h => _page = h),
-                ["remove_InclinometerMessage"] = (Action<EventHandler<InclinometerMessage>>)(h => _page = null),
+                ["add_InclinometerMessage"] = (Action<EventHandler<InclinometerMessage>>)(h => _pageHandler = h),
+                ["remove_InclinometerMessage"] = (Action<EventHandler<InclinometerMessage>>)(h => _pageHandler = null),
                 ["GetConnectedRemoteDevices"] = new Dictionary<int, DeviceType> { [SimulatorFixture.InclId] = DeviceType.Inclinometer },
                 ["GetCurrentInclinometerCalibration"] = (Func<int, ApiParameter<InclinometerCalibration>>)_sim.Api.GetCurrentInclinometerCalibration,
                 ["CalibrateInclinometer"] = (Func<InclinometerCalibrationDTO, bool, ApiParameter<CameraCalibrationResult>>)_sim.Api.CalibrateInclinometer,
@@ -166,7 +166,7 @@ namespace CALVENIA.Tests.CamAligner
         protected InclinometerMessage Deliver()
         {
             var incl = AdjustTests.Read(_sim);
-            _page?.Invoke(_sim.Api, incl);
+            _pageHandler?.Invoke(_sim.Api, incl);
             return incl;
         }
 

@@ -87,7 +87,7 @@ namespace CALVENIA.Tests.CamAligner
     {
         public InclinometerLeftAndSecondDeviceTests(SimulatorFixture sim) : base(sim) { }
 
-        EventHandler<InclinometerMessage> Handler => _page;
+        EventHandler<InclinometerMessage> Handler => _pageHandler;
 
         /// <summary>
         /// Floor reference left with Previous while it waits for the reading: the page lets go of
