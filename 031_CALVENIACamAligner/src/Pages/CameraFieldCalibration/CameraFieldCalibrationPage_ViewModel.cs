@@ -809,8 +809,7 @@ namespace CALVENIA.CamAligner.Pages.CameraFieldCalibration
 
         protected override string FetchInstruction(States state)
         {
-            States stateTemp = state;
-            switch (stateTemp)
+            switch (state)
             {
                 case States.Step1AimUp:
                     return Language.CA_CameraCalibration_HelpTexts_1;
