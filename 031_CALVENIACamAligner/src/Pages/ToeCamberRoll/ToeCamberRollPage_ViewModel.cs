@@ -830,8 +830,8 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
                 this._OutOfSquare = double.NaN;
             // Offset is the mean X of the two wheel positions, scaled by 1000 and negated.
             // Example: X values 0.002 and 0.004 give a mean of 0.003 and an offset of -3.
-            Vector3D vector3D = (calculatedValues[Side.Left].Position + calculatedValues[Side.Right].Position) / 2.0;
-            this._Offset = vector3D.X * -1000.0;
+            Vector3D meanPosition = (calculatedValues[Side.Left].Position + calculatedValues[Side.Right].Position) / 2.0;
+            this._Offset = meanPosition.X * -1000.0;
             // Whether this axle has a steerbox is read from the After axle, while the other checks
             // read the Before axle.
             if (this.WorkingAxleAfter.PrimarySteered)

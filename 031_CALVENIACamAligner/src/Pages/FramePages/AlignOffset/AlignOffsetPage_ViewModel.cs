@@ -696,8 +696,8 @@ namespace CALVENIA.CamAligner.Pages.FramePages.AlignOffset
       // as they were.
       if (xLiveLeft != null && xLiveRight != null)
       {
-        var _centerLive = (xLiveLeft.Position + xLiveRight.Position) / 2;
-        xLive = (_centerLive.X) * -1000;
+        var centerLive = (xLiveLeft.Position + xLiveRight.Position) / 2;
+        xLive = (centerLive.X) * -1000;
 
         xLiveOOS = (xLiveRight.ToeMmm - xLiveLeft.ToeMmm) / 2;
 
