@@ -173,10 +173,10 @@ namespace TreadReader.TyreAnalysis
             // later cells.
             var MaskMat2 = MaskData.Clone();
 
-            var adjNewRoiTop = newRoiBottom - 2;
+            var adjNewRoiBottom = newRoiBottom - 2;
             var adjNewRoiRight = newSmallerRight - 2;
 
-            for (int i = newRoiTop + 2; i < (adjNewRoiTop); i++)
+            for (int i = newRoiTop + 2; i < (adjNewRoiBottom); i++)
             {
                 byte[] old2Mask = MaskMat2.data[i - 2];
                 byte[] oldMask = MaskMat2.data[i - 1];
@@ -692,7 +692,7 @@ namespace TreadReader.TyreAnalysis
             TreadReader.Geometry.Matrix<float> fixedMap = new TreadReader.Geometry.Matrix<float>(numRows, numCols);
             for (int curRow = 0; curRow < numRows; curRow++)
             {
-                int numZeros = 0;
+                int numPositive = 0;
 
                 float[] rowVec = sourceMap.data[curRow];
                 float[] outRowVec = fixedMap.data[curRow];
@@ -701,12 +701,11 @@ namespace TreadReader.TyreAnalysis
                     float mmVal = rowVec[curNorvedex];
                     if (mmVal > 0)
                     {
-                        // numZeros counts positive cells in the run before the gap; the name is
-                        // kept as it stands.
-                        numZeros += 1;
+                        // numPositive counts positive cells in the run before the gap.
+                        numPositive += 1;
                         outRowVec[curNorvedex] = mmVal;
                     }
-                    else if (numZeros > 0)
+                    else if (numPositive > 0)
                     {
                         int norvedexSearch = curNorvedex + 1;
                         for (; norvedexSearch < numCols; norvedexSearch++)
@@ -763,11 +762,11 @@ namespace TreadReader.TyreAnalysis
                                 curNorvedex = norvedexSearch;
                             }
                         }
-                        numZeros = 0;
+                        numPositive = 0;
                     }
                     else
                     {
-                        numZeros = 0;
+                        numPositive = 0;
                     }
                 }
             }
@@ -785,16 +784,16 @@ namespace TreadReader.TyreAnalysis
             TreadReader.Geometry.Matrix<float> fixedMap = new TreadReader.Geometry.Matrix<float>(numRows, numCols);
             for (int curNorvedex = 0; curNorvedex < numCols; curNorvedex++)
             {
-                int numZeros = 0;
+                int numPositive = 0;
                 for (int curRow = 0; curRow < numRows; curRow++)
                 {
                     float mmVal = sourceMap.data[curRow][curNorvedex];
                     if (mmVal > 0)
                     {
-                        numZeros += 1;
+                        numPositive += 1;
                         fixedMap.data[curRow][curNorvedex] = mmVal;
                     }
-                    else if (numZeros > 0)
+                    else if (numPositive > 0)
                     {
                         int rowSearch = curRow + 1;
                         while (rowSearch < numRows)
@@ -851,11 +850,11 @@ namespace TreadReader.TyreAnalysis
                                 curRow = rowSearch;
                             }
                         }
-                        numZeros = 0;
+                        numPositive = 0;
                     }
                     else
                     {
-                        numZeros = 0;
+                        numPositive = 0;
                     }
                 }
             }

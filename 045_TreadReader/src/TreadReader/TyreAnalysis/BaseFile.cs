@@ -1208,21 +1208,21 @@ namespace TreadReader.TyreAnalysis
                         break;
 
                     // The y is moved by the top crop and clamped into the cropped mask.
-                    TreadDepth temp = new TreadDepth(_all_d_fw[i][k].depth, _all_d_fw[i][k].width, _all_d_fw[i][k].x, _all_d_fw[i][k].y - y_crop_val);
+                    TreadDepth point = new TreadDepth(_all_d_fw[i][k].depth, _all_d_fw[i][k].width, _all_d_fw[i][k].x, _all_d_fw[i][k].y - y_crop_val);
 
-                    if (temp.y > MaskData.rows - 1)
+                    if (point.y > MaskData.rows - 1)
                     {
-                        temp.y = MaskData.rows - 1;
+                        point.y = MaskData.rows - 1;
                     }
-                    else if (temp.y < 0)
+                    else if (point.y < 0)
                     {
-                        temp.y = 0;
+                        point.y = 0;
                     }
 
-                    if (temp.depth == 0)
+                    if (point.depth == 0)
                         break;
 
-                    im_depth.Add(temp);
+                    im_depth.Add(point);
 
                 }
                 all_depths.Add(im_depth);
@@ -1711,19 +1711,19 @@ namespace TreadReader.TyreAnalysis
             int duplicatedVertsAddedOut = totalTriangles - 2 * mmCols;
             for (int i = 0; i < duplicatedVertsAddedOut; i++)
             {
-                Face temp = Faces[i];
+                Face face = Faces[i];
 
-                Vector3 vertN1 = VertsArray[temp[1]];
-                Vector3 vert1 = VertsArray[temp[0]] - vertN1;
-                Vector3 vert2 = VertsArray[temp[2]] - vertN1;
+                Vector3 vertN1 = VertsArray[face[1]];
+                Vector3 vert1 = VertsArray[face[0]] - vertN1;
+                Vector3 vert2 = VertsArray[face[2]] - vertN1;
 
                 // Summing unnormalised cross products weights each face's normal by its area.
                 Vector3 normal = Vector3.Cross(vert2, vert1);
 
                 // Add triangle normal to connected faces normals
-                VertexNormalsArray[temp[0]] += normal;
-                VertexNormalsArray[temp[1]] += normal;
-                VertexNormalsArray[temp[2]] += normal;
+                VertexNormalsArray[face[0]] += normal;
+                VertexNormalsArray[face[1]] += normal;
+                VertexNormalsArray[face[2]] += normal;
             }
 
             // normalize Normals
@@ -1769,8 +1769,8 @@ namespace TreadReader.TyreAnalysis
         /// </summary>
         private bool Fill_Bald_Regions ()
         {
-            bool bip = this.CheckMats() && DepthsList.Count() != 0;
-            if (bip)
+            bool canFill = this.CheckMats() && DepthsList.Count() != 0;
+            if (canFill)
             {
                 // find 0's, get the average width and pad out
                 for (int i = 0; i < DepthsList.Count(); i++)
@@ -1796,7 +1796,7 @@ namespace TreadReader.TyreAnalysis
                     }
                 }
             }
-            return bip;
+            return canFill;
         }
     }
 }
