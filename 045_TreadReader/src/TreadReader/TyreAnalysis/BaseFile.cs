@@ -941,7 +941,7 @@ namespace TreadReader.TyreAnalysis
                                 ret.DepthsList.Add(new TreadDepth(depth / 1000f, 0, 0, 0));
                             }
                             /// 
-                            ret._all_d_fw = new TreadDepth[6][];
+                            ret._all_d_fw = new TreadDepth[N_MAX_TREADS][];
 
                             /// make sure this is correct... we should be at the right location
                             br2.BaseStream.Position = N_MAX_TREADS * 4 + 4;
@@ -998,7 +998,7 @@ namespace TreadReader.TyreAnalysis
                         ret.DepthsList.Add(new TreadDepth(depth / 1000f, 0, 0, 0));
                     }
                     /// 
-                    ret._all_d_fw = new TreadDepth[6][];
+                    ret._all_d_fw = new TreadDepth[N_MAX_TREADS][];
 
                     /// make sure this is correct... we should be at the right location
                     br.BaseStream.Position = N_MAX_TREADS * 4 + 4;
