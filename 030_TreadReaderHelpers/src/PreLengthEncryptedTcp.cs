@@ -77,14 +77,14 @@ namespace TreadReader.Helpers
             byte[] chunk = new byte[Math.Min(dataLen, 81920)];
             using (var retStream = new MemoryStream())
             {
-                int masA = 0;
-                while(masA < dataLen)
+                int readBytes = 0;
+                while(readBytes < dataLen)
                 {
-                    int read = Stream.Read(chunk, 0, Math.Min(chunk.Length, dataLen - masA));
+                    int read = Stream.Read(chunk, 0, Math.Min(chunk.Length, dataLen - readBytes));
                     if (read <= 0)
                         throw new EndOfStreamException("Connection closed before the packet was complete");
                     retStream.Write(chunk, 0, read);
-                    masA += read;
+                    readBytes += read;
                 }
                 return retStream.ToArray();
             }
