@@ -120,8 +120,7 @@ namespace TreadReader.Helpers
 #pragma warning disable CA2000 //Disposed
             using (TextReader tr = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read | FileShare.Write | FileShare.Delete), Encoding.UTF8))
             {
-                string all = tr.ReadToEnd();
-                return all;
+                return tr.ReadToEnd();
             }
 #pragma warning restore
         }

@@ -97,8 +97,7 @@ namespace TreadReader.Helpers
 
         public byte[] ReadEncrypted()
         {
-            var b = ReadPacket();
-            return StringCipher.Decrypt(b.AsSpan(), HashPassword);
+            return StringCipher.Decrypt(ReadPacket().AsSpan(), HashPassword);
         }
 
         public string ReadEncryptedString()

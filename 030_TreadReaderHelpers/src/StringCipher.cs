@@ -36,8 +36,7 @@ namespace TreadReader.Helpers
         
         public static byte[] Encrypt(string plainText, string passPhrase)
         {
-            var plainTextBytes = Encoding.UTF8.GetBytes(plainText);
-            return Encrypt(plainTextBytes, passPhrase);
+            return Encrypt(Encoding.UTF8.GetBytes(plainText), passPhrase);
         }
 
         public static byte[] Encrypt(byte[] plainTextBytes, string passPhrase)
@@ -69,8 +68,7 @@ namespace TreadReader.Helpers
                             // The final padded block is written only on FlushFinalBlock, so the
                             // stream is read after this call.
                             cryptoStream.FlushFinalBlock();
-                            var cipherTextBytes = memoryStream.ToArray();
-                            return cipherTextBytes;
+                            return memoryStream.ToArray();
                         }
                     }
                 }
