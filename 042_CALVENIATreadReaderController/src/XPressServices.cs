@@ -87,8 +87,8 @@ namespace CALVENIA.TreadReaderController
         /// Tx.
         /// </summary>
         const int TxAvailableInitial = 2047;
-        int TxAvailableBuffer = 2047;
-        int TxMaxBuffer = 2047;
+        int TxAvailableBuffer = TxAvailableInitial;
+        int TxMaxBuffer = TxAvailableInitial;
         public bool IsAdaptorAvailable { get; set; } = true;
         public bool Connected { get; set; }
         bool connecting = false;
