@@ -43,9 +43,9 @@ namespace CALVENIA.TireManagment
 
             if ((bool)e.NewValue == true)
             {
-                _treadReaderService = Global.ThreadRaderService;
-                _treadReaderService.BatteryResponse -= ThreadRaderService_BatteryResponse;
-                _treadReaderService.BatteryResponse += ThreadRaderService_BatteryResponse;
+                _treadReaderService = Global.TreadReaderService;
+                _treadReaderService.BatteryResponse -= TreadReaderService_BatteryResponse;
+                _treadReaderService.BatteryResponse += TreadReaderService_BatteryResponse;
                 _treadReaderService.ScanReady -= _treadReaderService_ScanReady;
                 _treadReaderService.ScanReady += _treadReaderService_ScanReady;
                 _treadReaderService.ConnectionStatus -= TreadReaderService_ConnectionStatus;
@@ -147,7 +147,7 @@ namespace CALVENIA.TireManagment
             }
         }
 
-        private void ThreadRaderService_BatteryResponse(object sender, int e)
+        private void TreadReaderService_BatteryResponse(object sender, int e)
         {
             _TreadReaderBatteryControl.Level = e;
         }
@@ -169,7 +169,7 @@ namespace CALVENIA.TireManagment
         public void RemoveEventHandler()
         {
             _timer.Stop();
-            _treadReaderService.BatteryResponse -= ThreadRaderService_BatteryResponse;
+            _treadReaderService.BatteryResponse -= TreadReaderService_BatteryResponse;
             _treadReaderService.ConnectionStatus -= TreadReaderService_ConnectionStatus;
         }
 

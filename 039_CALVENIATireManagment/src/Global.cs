@@ -12,7 +12,7 @@ namespace CALVENIA.TireManagment
         public static ILanguageService LanguageService;
         public static ICommandService CommandService;
         public static IHelpSystem HelpService;
-        public static ITreadReaderService ThreadRaderService;
+        public static ITreadReaderService TreadReaderService;
 
         public static void Initialize(IPluginHost pluginHost)
         {
@@ -21,7 +21,7 @@ namespace CALVENIA.TireManagment
             LanguageService = pluginHost.ServiceManager.Service<ILanguageService>();
             CommandService = pluginHost.ServiceManager.Service<ICommandService>();
             HelpService = pluginHost.ServiceManager.Service<IHelpSystem>();
-            ThreadRaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
+            TreadReaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace CALVENIA.TireReport
         public static IPluginHost PluginHost;
         public static IHelpSystem HelpService;
         public static dynamic Translation;
-        public static ITreadReaderService ThreadRaderService;
+        public static ITreadReaderService TreadReaderService;
         public static IOrderSubject OrderSubject;
         public static CALVENIA.HomeBase.Interfaces.IServiceManager ServiceManager;
 
@@ -35,7 +35,7 @@ namespace CALVENIA.TireReport
             // fetched after setup.
             pluginHost.ServiceManager.Service<ILanguageService>().InitializeService();
             Translation = pluginHost.ServiceManager.Service<ILanguageService>().Translate;
-            ThreadRaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
+            TreadReaderService = pluginHost.ServiceManager.Service<ITreadReaderService>();
             // CommandService must be assigned first because OrderSubject is read from it.
             OrderSubject = CommandService.OrderSubject;
         }
