@@ -577,7 +577,7 @@ namespace CALVENIA.TireManagment
         /// <summary>
         /// Ladda default tire criterier till tireoverview
         /// </summary>
-        private CALVENIA.WpfUtilities.TireManagement.TireData LoadCriteria(int p, string tireDesignation)
+        private CALVENIA.WpfUtilities.TireManagement.TireData LoadCriteria(int axleType, string tireDesignation)
         {
             // Types 2 and 9 get four tyres, the same pair CheckAxleTypeDoubleMounted tests; keep
             // the two in step. Numbering: single axle, left 1 and right 2; double axle, left outer
@@ -603,7 +603,7 @@ namespace CALVENIA.TireManagment
 
             td.ApplyTireDesignation(td.TireRightOuter, tireDesignation);
 
-            if (p == 2 || p == 9)
+            if (axleType == 2 || axleType == 9)
             {
                 td.TireLeftInner = new Tire()
                 {
@@ -624,11 +624,11 @@ namespace CALVENIA.TireManagment
             return td;
         }
 
-        private System.Windows.Visibility CheckAxleTypeDoubleMounted(int p)
+        private System.Windows.Visibility CheckAxleTypeDoubleMounted(int axleType)
         {
             // Hidden, not Collapsed, so the inner tyre slots keep their layout space on single
             // axles.
-            if (p == 2 || p == 9)
+            if (axleType == 2 || axleType == 9)
                 return System.Windows.Visibility.Visible;
             return System.Windows.Visibility.Hidden;
         }

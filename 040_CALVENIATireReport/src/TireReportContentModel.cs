@@ -125,9 +125,9 @@ namespace CALVENIA.TireReport
         /// Dual and Tridem axles show the inner-tire columns; others use Hidden, which keeps their
         /// layout space.
         /// </summary>
-        private Visibility CheckAxleTypeDoubleMounted(int p)
+        private Visibility CheckAxleTypeDoubleMounted(int axleType)
         {
-            if (p == (int)AxleTypes.Dual || p == (int)AxleTypes.Tridem)
+            if (axleType == (int)AxleTypes.Dual || axleType == (int)AxleTypes.Tridem)
                 return Visibility.Visible;
             return Visibility.Hidden;
         }
