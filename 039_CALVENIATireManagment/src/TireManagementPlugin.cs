@@ -603,7 +603,7 @@ namespace CALVENIA.TireManagment
 
             td.ApplyTireDesignation(td.TireRightOuter, tireDesignation);
 
-            if (axleType == 2 || axleType == 9)
+            if (axleType == (int)AxleTypes.Dual || axleType == (int)AxleTypes.Tridem)
             {
                 td.TireLeftInner = new Tire()
                 {
@@ -628,7 +628,7 @@ namespace CALVENIA.TireManagment
         {
             // Hidden, not Collapsed, so the inner tyre slots keep their layout space on single
             // axles.
-            if (axleType == 2 || axleType == 9)
+            if (axleType == (int)AxleTypes.Dual || axleType == (int)AxleTypes.Tridem)
                 return System.Windows.Visibility.Visible;
             return System.Windows.Visibility.Hidden;
         }
