@@ -35,8 +35,7 @@ namespace CALVENIA.TireReport
             {
                 foreach (var axle in orderSubject.Axles.FindAxles(frame.FrameId))
                 {
-                    var tiresData = new TireReportContentModel(axle);
-                    tireContents.Add(tiresData);
+                    tireContents.Add(new TireReportContentModel(axle));
                 }
             }
 

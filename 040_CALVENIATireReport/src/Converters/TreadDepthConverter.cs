@@ -84,8 +84,7 @@ else if (int.TryParse(strValue, out numerator))
 }
 
 // Meters are scaled by 1000 to millimeters. For example, 5/32 gives 3.96875 mm.
-double result = Math.Lenght.ConvertFractionalInchToMeter(numerator, denominator) * 1000;
-return result;
+return Math.Lenght.ConvertFractionalInchToMeter(numerator, denominator) * 1000;
 }
 else
 {
@@ -99,9 +98,7 @@ if (string.IsNullOrEmpty(strValue))
 {
 return -100000;
 }
-double tempValue = System.Convert.ToDouble(strValue, CultureInfo.InvariantCulture);
-
-return tempValue;
+return System.Convert.ToDouble(strValue, CultureInfo.InvariantCulture);
 }
 }
 #endregion // Interface methods
