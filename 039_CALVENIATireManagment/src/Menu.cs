@@ -570,7 +570,7 @@ namespace CALVENIA.TireManagment
 
 		private void UpdateAxleList()
 		{
-			System.Collections.Generic.List<TireData> temp = new System.Collections.Generic.List<TireData>();
+			System.Collections.Generic.List<TireData> tireDataList = new System.Collections.Generic.List<TireData>();
 
 			// The list is rebuilt from scratch, so the click handlers are attached to the new axle
 			// objects.
@@ -583,7 +583,7 @@ namespace CALVENIA.TireManagment
 			{
 				foreach (var tire in frame.TireOverviewList)
 				{
-					temp.Add(tire.TireData);
+					tireDataList.Add(tire.TireData);
 					_axleList.Add((VectorAxle.Axle.EnumAxleType)tire.AxleType, tire.Driven, this.VehicleModel.RightHandDrive, frame.FrameNumber);
 					_axleList.Axles[_axleList.Axles.Count - 1].Click += Axle_Click;
 				}
@@ -591,7 +591,7 @@ namespace CALVENIA.TireManagment
 
 			_axleList.SelectAxle(0);
 			contentAxleList.Content = _axleList;
-			_tireInfoModel.TireDataCollection = temp;
+			_tireInfoModel.TireDataCollection = tireDataList;
 			// The axle list must be built before the instructions, because GetTireInstructions
 			// reads and reverses it.
 			TireFlowSequencerAxleList = GetTireFlowSequencerList();
@@ -831,14 +831,14 @@ namespace CALVENIA.TireManagment
 				if (this.AxleIsSteeringAxle(axle.AxleTypes))
 				{
 					tireAction = TireAction.LeftOuter;
-					TireFlowSequencerInstruction temp = new TireFlowSequencerInstruction()
+					TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
 					{
 						FrameNumber = axle.FrameNumber,
 						AxleNumber = axle.AxleNumber,
 						TireNumber = 1,
 						TireAction = tireAction
 					};
-					flowSequencerInstructions.Add(temp);
+					flowSequencerInstructions.Add(instruction);
 					continue;
 				}
 				else if (!this.AxleIsSteeringAxle(axle.AxleTypes))
@@ -859,7 +859,7 @@ namespace CALVENIA.TireManagment
 									break;
 							}
 
-							TireFlowSequencerInstruction temp = new TireFlowSequencerInstruction()
+							TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
 							{
 								FrameNumber = axle.FrameNumber,
 								AxleNumber = axle.AxleNumber,
@@ -867,7 +867,7 @@ namespace CALVENIA.TireManagment
 								TireAction = tireAction
 							};
 
-							flowSequencerInstructions.Add(temp);
+							flowSequencerInstructions.Add(instruction);
 						}
 					}
 					else
@@ -884,7 +884,7 @@ namespace CALVENIA.TireManagment
 									break;
 							}
 
-							TireFlowSequencerInstruction temp = new TireFlowSequencerInstruction()
+							TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
 							{
 								FrameNumber = axle.FrameNumber,
 								AxleNumber = axle.AxleNumber,
@@ -892,7 +892,7 @@ namespace CALVENIA.TireManagment
 								TireAction = tireAction
 							};
 
-							flowSequencerInstructions.Add(temp);
+							flowSequencerInstructions.Add(instruction);
 						}
 					}
 				}
@@ -906,14 +906,14 @@ namespace CALVENIA.TireManagment
 				if (this.AxleIsSteeringAxle(axle.AxleTypes))
 				{
 					tireAction = TireAction.RightOuter;
-					TireFlowSequencerInstruction temp = new TireFlowSequencerInstruction()
+					TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
 					{
 						FrameNumber = axle.FrameNumber,
 						AxleNumber = axle.AxleNumber,
 						TireNumber = 2,
 						TireAction = tireAction
 					};
-					flowSequencerInstructions.Add(temp);
+					flowSequencerInstructions.Add(instruction);
 					continue;
 				}
 				else if (!this.AxleIsSteeringAxle(axle.AxleTypes))
@@ -932,7 +932,7 @@ namespace CALVENIA.TireManagment
 									break;
 							}
 
-							TireFlowSequencerInstruction temp = new TireFlowSequencerInstruction()
+							TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
 							{
 								FrameNumber = axle.FrameNumber,
 								AxleNumber = axle.AxleNumber,
@@ -940,7 +940,7 @@ namespace CALVENIA.TireManagment
 								TireAction = tireAction
 							};
 
-							flowSequencerInstructions.Add(temp);
+							flowSequencerInstructions.Add(instruction);
 						}
 					}
 					else
@@ -957,7 +957,7 @@ namespace CALVENIA.TireManagment
 									break;
 							}
 
-							TireFlowSequencerInstruction temp = new TireFlowSequencerInstruction()
+							TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
 							{
 								FrameNumber = axle.FrameNumber,
 								AxleNumber = axle.AxleNumber,
@@ -965,7 +965,7 @@ namespace CALVENIA.TireManagment
 								TireAction = tireAction
 							};
 
-							flowSequencerInstructions.Add(temp);
+							flowSequencerInstructions.Add(instruction);
 						}
 					}
 				}
@@ -1025,14 +1025,14 @@ namespace CALVENIA.TireManagment
 				var frame = this.VehicleModel.FrameViewList.FirstOrDefault(x => x.FrameNumber == frameNumber + 1);
 				foreach (var axle in frame.TireOverviewList)
 				{
-					TireFlowSequencerAxle temp = new TireFlowSequencerAxle()
+					TireFlowSequencerAxle sequencerAxle = new TireFlowSequencerAxle()
 					{
 						AxleNumber = axle.AxleNumber,
 						FrameNumber = frame.FrameNumber,
 						AxleTypes = axle.AxleType,
 					};
 
-					instructions.Add(temp);
+					instructions.Add(sequencerAxle);
 				}
 			}
 
@@ -1173,13 +1173,13 @@ namespace CALVENIA.TireManagment
 			{
 				int frameNumber = PluginHost.DataLayer.CurrentFrameNumber;
 				int axleNumber = PluginHost.DataLayer.CurrentAxleNumber;
-				VectorAxle.Axle temp = _axleList.Axles.FirstOrDefault(x => x.FrameNumber == frameNumber && x.AxleNumber == axleNumber - 1);
-				if (temp == null)
+				VectorAxle.Axle axle = _axleList.Axles.FirstOrDefault(x => x.FrameNumber == frameNumber && x.AxleNumber == axleNumber - 1);
+				if (axle == null)
 				{
 					return null;
 				}
 
-				return (CALVENIA.HomeBase.cs.AxleTypes)temp.AxleType;
+				return (CALVENIA.HomeBase.cs.AxleTypes)axle.AxleType;
 			}
 		}
 
