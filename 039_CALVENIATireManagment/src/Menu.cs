@@ -193,16 +193,16 @@ namespace CALVENIA.TireManagment
 		private void _tireInfoModel_SelectedTire_HasThreeTreadDepths(object sender, System.Collections.Generic.List<double> e)
 		{
 			ScanResponseMessage scanResult = _treadReaderService.GetDiagnosticIssues(e);
-			int tireDiagnostics = 0;
+			int tireDiagnostics = (int)HomeBase.cs.TireDiagnostics.None;
 			// The code is 2 for inflation, 1 for misalignment and 0 for neither. Inflation wins
 			// when both are reported.
 			if (scanResult.HasInflationIssue)
 			{
-				tireDiagnostics = 2;
+				tireDiagnostics = (int)HomeBase.cs.TireDiagnostics.InflationIssue;
 			}
 			else if (scanResult.HasMisalignment)
 			{
-				tireDiagnostics = 1;
+				tireDiagnostics = (int)HomeBase.cs.TireDiagnostics.Misalignment;
 			}
 
 			_tireInfoModel.SelectedTire.DiagnosticIssue = tireDiagnostics;
