@@ -828,7 +828,7 @@ namespace CALVENIA.TireManagment
 			// here and tire 2 in the second pass.
 			foreach (var axle in TireFlowSequencerAxleList)
 			{
-				if (this.AxleIsSteeringAxle(axle.AxleTypes))
+				if (this.AxleHasTwoTires(axle.AxleTypes))
 				{
 					tireAction = TireAction.LeftOuter;
 					TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
@@ -841,7 +841,7 @@ namespace CALVENIA.TireManagment
 					flowSequencerInstructions.Add(instruction);
 					continue;
 				}
-				else if (!this.AxleIsSteeringAxle(axle.AxleTypes))
+				else if (!this.AxleHasTwoTires(axle.AxleTypes))
 				{
 					// On a right-hand-drive vehicle the left tires are added outer then inner,
 					// because the whole list is reversed at the end.
@@ -903,7 +903,7 @@ namespace CALVENIA.TireManagment
 			TireFlowSequencerAxleList.Reverse();
 			foreach (var axle in TireFlowSequencerAxleList)
 			{
-				if (this.AxleIsSteeringAxle(axle.AxleTypes))
+				if (this.AxleHasTwoTires(axle.AxleTypes))
 				{
 					tireAction = TireAction.RightOuter;
 					TireFlowSequencerInstruction instruction = new TireFlowSequencerInstruction()
@@ -916,7 +916,7 @@ namespace CALVENIA.TireManagment
 					flowSequencerInstructions.Add(instruction);
 					continue;
 				}
-				else if (!this.AxleIsSteeringAxle(axle.AxleTypes))
+				else if (!this.AxleHasTwoTires(axle.AxleTypes))
 				{
 					if (this.SteeringRight)
 					{
@@ -1157,7 +1157,7 @@ namespace CALVENIA.TireManagment
 		/// Every axle type other than DoubleMounted and TridemDriven counts here, which means "two
 		/// tires per axle", not only axles that steer. Null gives false.
 		/// </summary>
-		public bool AxleIsSteeringAxle(System.Nullable<CALVENIA.HomeBase.cs.AxleTypes> axleType)
+		public bool AxleHasTwoTires(System.Nullable<CALVENIA.HomeBase.cs.AxleTypes> axleType)
 		{
 			return axleType switch
 			{
@@ -1207,14 +1207,14 @@ namespace CALVENIA.TireManagment
 		private bool? RightSideOfVehicle()
 		{
 			int currentTireNumber = _tireInfoModel.AxleViewModelBase.SelectedTire.TireNumber;
-			bool isSteeringAxle = this.AxleIsSteeringAxle(this.CurrentAxleType);
+			bool hasTwoTires = this.AxleHasTwoTires(this.CurrentAxleType);
 
 			switch (currentTireNumber)
 			{
 				case 1:
 					return false;
 				case 2:
-					if (isSteeringAxle)
+					if (hasTwoTires)
 					{
 						return true;
 					}
