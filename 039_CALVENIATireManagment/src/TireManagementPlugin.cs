@@ -488,8 +488,7 @@ namespace CALVENIA.TireManagment
                     {
                         if (!axleNumersCreated.Contains(axleCriteria.AxleNumber))
                         {
-                            var tyreDesignation = orderDetail.TireDesignation;
-                            frameViewList[frameViewList.Count - 1].AddTireOverviewModel(new TireOverview(LoadCriteria(axleCriteria.AxleType, tyreDesignation), CheckAxleTypeDoubleMounted(axleCriteria.AxleType),
+                            frameViewList[frameViewList.Count - 1].AddTireOverviewModel(new TireOverview(LoadCriteria(axleCriteria.AxleType, orderDetail.TireDesignation), CheckAxleTypeDoubleMounted(axleCriteria.AxleType),
                                 axleCriteria.AxleNumber, (AxleTypes)axleCriteria.AxleType, 0, axleCriteria.Driven));
                         }
                     }
