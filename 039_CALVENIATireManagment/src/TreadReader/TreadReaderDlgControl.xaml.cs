@@ -166,9 +166,9 @@ namespace CALVENIA.TireManagment.TreadReader
         private string FormatTreadDepthText(double treadDepth)
         {
             // Other units use one decimal in the current culture, for example 7.26 gives "7.3".
-            if (Global.ConfigurationService.HomeBaseConfiguration.UnitTreadDepth == LenghtUnit.NXS)
+            if (Global.ConfigurationService.HomeBaseConfiguration.UnitTreadDepth == LenghtUnit.InchOrFraction)
             {
-                return Lenght.Format(treadDepth / 1000, LenghtUnit.NXS);
+                return Lenght.Format(treadDepth / 1000, LenghtUnit.InchOrFraction);
             }
             return treadDepth.ToString("f1");
         }
