@@ -61,7 +61,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
         public static DependencyProperty ShowCrossValueProperty =
             DependencyProperty.Register("ShowCrossValue", typeof(bool),
-                typeof(AngleContainerLeftRightCrossText), new PropertyMetadata(false, bla));
+                typeof(AngleContainerLeftRightCrossText), new PropertyMetadata(false, ShowCrossValueChanged));
 
         #endregion
 
@@ -253,7 +253,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
             set { SetValue(CrossValueHeaderProperty, value); }
         }
 
-        private static void bla(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void ShowCrossValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
 
         }
