@@ -148,15 +148,15 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 
 				if (frame != null)
 				{
-					List<Axle> tmp = new List<Axle>();
-					tmp.AddRange(_orderSubject.Axles.FindAxles(frame.FrameId));
+					List<Axle> frameAxles = new List<Axle>();
+					frameAxles.AddRange(_orderSubject.Axles.FindAxles(frame.FrameId));
 
 
 					foreach (AxleCriteria axleCr in axleCriteria) //for every axle
 					{
-						Axle tmp2 = tmp.Find(x => x.AxleNumber == axleCr.AxleNumber);
-						if (tmp2 != null) {
-							axles.Add(tmp2);
+						Axle axle = frameAxles.Find(x => x.AxleNumber == axleCr.AxleNumber);
+						if (axle != null) {
+							axles.Add(axle);
 						} else {
 							axles.Add(AxleWithNoValues());
 						}
@@ -198,7 +198,7 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 		private void GenerateSideAxleList()
 		{
 			SideAxleList = new List<VectorAxleList.AxleModel>();
-			int counter = 0, temp = 0;
+			int counter = 0, frameNumber = 0;
 			foreach (FrameCriteria fra in _criteriaFrames)
 			{
 				foreach (AxleCriteria ax in _orderSubject.AxlesCriteria.FindByFrame(fra.FrameCriteriaId))
@@ -207,13 +207,13 @@ namespace CALVENIA.HomeBase.Reports.WheelAlignment
 					{
 						AxleIndex = counter++,
 						IsDriven = ax.Driven,
-						FrameNumber = temp,
+						FrameNumber = frameNumber,
 						AxleType = (VectorAxle.Axle.EnumAxleType)ax.AxleType,
 						IsRightSteer = _vehicle.RightHandDrive
 					});
 				}
 				// Advances once per frame, even for a frame with no axles.
-				temp++;
+				frameNumber++;
 			}
 		}
 
