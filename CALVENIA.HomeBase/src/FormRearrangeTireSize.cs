@@ -123,9 +123,9 @@ namespace CALVENIA.HomeBase
             ReInitTireList();
             // The rebuilt items are new controls, so selection is reset and then given only to the
             // moved entry so it stays highlighted.
-            foreach (TireSizeItem temp in this.panelTireList.Controls)
+            foreach (TireSizeItem listItem in this.panelTireList.Controls)
             {
-                temp.SetSelected(false);
+                listItem.SetSelected(false);
             }
             if (e.Up)
             {
@@ -148,9 +148,9 @@ namespace CALVENIA.HomeBase
         /// <param name="e"></param>
         private void tire_OnLabelClick(object sender, TireSizeItem.ButtonClickEventArgs e)
         {
-            foreach (TireSizeItem temp in this.panelTireList.Controls)
+            foreach (TireSizeItem listItem in this.panelTireList.Controls)
             {
-                temp.SetSelected(false);
+                listItem.SetSelected(false);
             }
             TireSizeItem item = (TireSizeItem)panelTireList.Controls[e.Index];
             item.SetSelected(true);

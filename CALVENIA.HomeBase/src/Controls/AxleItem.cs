@@ -345,18 +345,18 @@ namespace CALVENIA.HomeBase.Controls
         /// </summary>
         private System.Drawing.Bitmap ConvertToGrayscale(System.Drawing.Bitmap source)
         {
-            System.Drawing.Image i1 = source;
+            System.Drawing.Image image = source;
 
             // Create a Bitmap the size of the original image
             System.Drawing.Bitmap grayImage = new System.Drawing.Bitmap(
-                i1.Width, i1.Height);
+                image.Width, image.Height);
 
             // Get a graphics object from the image so we can
             // draw on it
             System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(grayImage);
 
             // Draw the image on the graphic using out special ImageAttributes
-            g.DrawImage(i1, new System.Drawing.Rectangle(0, 0, i1.Width, i1.Height), 0, 0, i1.Width, i1.Height, System.Drawing.GraphicsUnit.Pixel, _imageAttributesGrayscale);
+            g.DrawImage(image, new System.Drawing.Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, System.Drawing.GraphicsUnit.Pixel, _imageAttributesGrayscale);
 
             // Dispose the Graphics object
             g.Dispose();

@@ -921,15 +921,15 @@ namespace CALVENIA.HomeBase.Controls
         private void ShowViewModel(object viewModel)
         {
             
-            if (!(viewModel is INewOrderFlyout tmp)) return;
+            if (!(viewModel is INewOrderFlyout flyout)) return;
 
             if (SelectedViewModel != null)
             {
-                ToggleFlyout(tmp);
+                ToggleFlyout(flyout);
             }
             else
             {
-                SelectedViewModel = tmp;
+                SelectedViewModel = flyout;
                 SelectedViewModel.ItemToEdit(GetSelectedItemForSelectedViewModel());
                 _contentStoryboard.Children.Clear();
                 Storyboard.SetTarget(_openAnimation, contentControl);
@@ -945,10 +945,10 @@ namespace CALVENIA.HomeBase.Controls
         /// type toggles open and closed; a different type saves the open flyout, queues the new one
         /// and slides the open one out.
         /// </summary>
-        private bool ToggleFlyout(INewOrderFlyout tmp)
+        private bool ToggleFlyout(INewOrderFlyout flyout)
         {
             //Check if flyout clicked is the same as the open animation. True/false
-            if (tmp.GetType() == SelectedViewModel.GetType())
+            if (flyout.GetType() == SelectedViewModel.GetType())
             {
                 //If open then close
                 if (IsStoryboardOpen && !_closeAnimationRunning)
@@ -986,7 +986,7 @@ namespace CALVENIA.HomeBase.Controls
                         if (dialogResult.Result == MessageBoxResult.Yes)
                         {
                             SelectedViewModel.New();
-                            if (!ToggleFlyout(tmp))
+                            if (!ToggleFlyout(flyout))
                                 return false;
                         }
                     }
@@ -1000,7 +1000,7 @@ namespace CALVENIA.HomeBase.Controls
                 {
                     // Reopening is refused while a slide-in is still running, so double clicks do
                     // not restart the animation.
-                    SelectedViewModel = tmp;
+                    SelectedViewModel = flyout;
                     SelectedViewModel.ItemToEdit(GetSelectedItemForSelectedViewModel());
                     _contentStoryboard.Children.Clear();
                     Storyboard.SetTarget(_openAnimation, contentControl);
@@ -1038,7 +1038,7 @@ namespace CALVENIA.HomeBase.Controls
                     // Reached only with nothing queued and nothing open. After a save above,
                     // IsStoryboardOpen is still true until the close completes, so that case
                     // always takes the queue path.
-                    SelectedViewModel = tmp;
+                    SelectedViewModel = flyout;
                     SelectedViewModel.ItemToEdit(GetSelectedItemForSelectedViewModel());
                     _contentStoryboard.Children.Clear();
                     Storyboard.SetTarget(_openAnimation, contentControl);
@@ -1050,8 +1050,8 @@ namespace CALVENIA.HomeBase.Controls
                 else
                 {
                     //Add flyout to queue
-                    if (!_newOrderFlyouts.Contains(tmp))
-                        _newOrderFlyouts.Enqueue(tmp);
+                    if (!_newOrderFlyouts.Contains(flyout))
+                        _newOrderFlyouts.Enqueue(flyout);
 
                     //run close animation if not already running
                     if (!_closeAnimationRunning)

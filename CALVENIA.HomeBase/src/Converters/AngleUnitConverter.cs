@@ -78,28 +78,28 @@ internal class AngleUnitConverter : IValueConverter
     {
         // Returning Binding.DoNothing leaves the source untouched while text such as "12," or "3/"
         // is still being typed, so partial input is not parsed and rewritten.
-        var temp = value.ToString();
+        var text = value.ToString();
 
         // Do not convert while the input ends with a separator
-        if (!string.IsNullOrEmpty(temp) && (temp.IndexOf(',') == temp.Length - 1 ||
-                                            temp.IndexOf('.') == temp.Length - 1 ||
-                                            temp.IndexOf('/') ==
-                                            temp.Length - 1))
+        if (!string.IsNullOrEmpty(text) && (text.IndexOf(',') == text.Length - 1 ||
+                                            text.IndexOf('.') == text.Length - 1 ||
+                                            text.IndexOf('/') ==
+                                            text.Length - 1))
         {
             return Binding.DoNothing;
         }
 
         // Clearing the field stores -100000, which Convert shows as empty again.
-        if (string.IsNullOrEmpty(temp))
+        if (string.IsNullOrEmpty(text))
         {
             return -100000;
         }
 
         // Convert comma to decimal
         // Handle different cultures
-        var pos = temp.IndexOf(',');
+        var pos = text.IndexOf(',');
         // Every comma becomes a dot, so "1,5" and "1.5" both parse as 1.5 under InvariantCulture.
-        if (pos != -1) temp = temp.Replace(',', '.');
+        if (pos != -1) text = text.Replace(',', '.');
 
         // Every branch returns mm/m, the unit AxleType holds, whatever unit was typed.
         switch (ServiceManager.Services.Service<IConfigurationService>().HomeBaseConfiguration
@@ -107,27 +107,27 @@ internal class AngleUnitConverter : IValueConverter
         {
             case AngleUnit.Degree:
             {
-                var angle = Angle.FromDegrees(System.Convert.ToDouble(temp, CultureInfo.InvariantCulture));
+                var angle = Angle.FromDegrees(System.Convert.ToDouble(text, CultureInfo.InvariantCulture));
                 return angle.MillimetersPerMeter;
             }
             case AngleUnit.MillimetersPerMeter:
             {
-                return System.Convert.ToDouble(temp, CultureInfo.InvariantCulture);
+                return System.Convert.ToDouble(text, CultureInfo.InvariantCulture);
             }
             case AngleUnit.DegreeMinutes:
             {
-                var angle = Angle.ParseDms(temp);
+                var angle = Angle.ParseDms(text);
                 return angle.MillimetersPerMeter;
             }
             case AngleUnit.DegreeDecimalFraction:
             {
-                var angle = Angle.ParseDecimalFraction(temp);
+                var angle = Angle.ParseDecimalFraction(text);
                 return angle.MillimetersPerMeter;
             }
         }
 
         // Reached only for an unknown unit setting. The text is then taken as mm/m.
-        return System.Convert.ToDouble(temp, CultureInfo.InvariantCulture);
+        return System.Convert.ToDouble(text, CultureInfo.InvariantCulture);
     }
 
     #endregion

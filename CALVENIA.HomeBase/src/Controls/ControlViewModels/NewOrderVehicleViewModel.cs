@@ -167,15 +167,15 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         /// The lists are reloaded before matching, so selections always point at objects in the
         /// current lists. A brand, model or owner that does not match leaves that selection null.
         /// </summary>
-        public void SetData(Vehicle tmp)
+        public void SetData(Vehicle vehicle)
         {
             Customers = orderSubject.Customers.GetAll();
             Manufacturers = BrandsAndModelsDataUtils.GetBrandsAndModels();
-            SelectedManufacturer = Manufacturers.Where(m => m.Name == tmp.Manufacturer).FirstOrDefault();
+            SelectedManufacturer = Manufacturers.Where(m => m.Name == vehicle.Manufacturer).FirstOrDefault();
             // Models is read after SelectedManufacturer is set, so the model is looked up in the
             // list belonging to the chosen brand.
-            SelectedModel = Models.Where(models => models.Name == tmp.Model).FirstOrDefault();
-            SelectedCustomer = Customers.Where(c => c.CustomerId == tmp.OwnerId).FirstOrDefault();
+            SelectedModel = Models.Where(models => models.Name == vehicle.Model).FirstOrDefault();
+            SelectedCustomer = Customers.Where(c => c.CustomerId == vehicle.OwnerId).FirstOrDefault();
         }
 
         /// <summary>

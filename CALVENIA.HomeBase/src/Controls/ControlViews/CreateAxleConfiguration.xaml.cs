@@ -109,25 +109,25 @@ namespace CALVENIA.HomeBase.Controls.ControlViews
 			// straight to frame 1.
 			if (createAxle.HasTwoFrames)
 			{
-				var tmp = new ContextMenu
+				var contextMenu = new ContextMenu
 				{
 					Style = _buttonStyle,
 					PlacementTarget = button,
 				};
 				// Opens the menu relative to the button, at the mouse position.
-				tmp.PlacementRectangle = new Rect(Mouse.GetPosition(button).X, Mouse.GetPosition(button).Y, tmp.DesiredSize.Width, tmp.DesiredSize.Height);
-				tmp.Placement = PlacementMode.Relative;
+				contextMenu.PlacementRectangle = new Rect(Mouse.GetPosition(button).X, Mouse.GetPosition(button).Y, contextMenu.DesiredSize.Width, contextMenu.DesiredSize.Height);
+				contextMenu.Placement = PlacementMode.Relative;
 
 				// Expects the buttonContextMenu style to supply at least two items, front frame
 				// first and rear frame second; indexing an empty item list throws.
-				if (tmp.Items[0] is MenuItem frameOne)
+				if (contextMenu.Items[0] is MenuItem frameOne)
 					frameOne.Header = Language.Dialog_AxleCriteriaAddFrontFrame;
-				if (tmp.Items[1] is MenuItem frameTwo)
+				if (contextMenu.Items[1] is MenuItem frameTwo)
 					frameTwo.Header = Language.Dialog_AxleCriteriaAddRearFrame;
 
 
 				// A new menu is built and opened on every click.
-				button.ContextMenu = tmp;
+				button.ContextMenu = contextMenu;
 				button.ContextMenu.IsOpen = true;
 				return;
 			}

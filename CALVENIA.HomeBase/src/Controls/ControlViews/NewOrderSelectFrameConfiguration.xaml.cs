@@ -26,39 +26,39 @@ namespace CALVENIA.HomeBase.Controls.ControlViews
 			{
 				var dataContext = DataContext as DefinitionFrameConfigurationViewModel;
 
-				var tmp = dataContext.FrameConfigurationViewModel;
-				if (tmp == null)
+				var frameConfiguration = dataContext.FrameConfigurationViewModel;
+				if (frameConfiguration == null)
 					return;
 
 				if (drag.DataContext is DragObject dragObj)
 				{
-					tmp.SelectedDragAxle = dragObj;
+					frameConfiguration.SelectedDragAxle = dragObj;
 
-					CheckDragObjectInsideFrame(tmp, dragObj, e.VerticalChange);
-					CheckFrameMemberOverThroatChangeCursor(tmp, drag, e.VerticalChange);
-					CheckMovingDirection(tmp, e.VerticalChange);
+					CheckDragObjectInsideFrame(frameConfiguration, dragObj, e.VerticalChange);
+					CheckFrameMemberOverThroatChangeCursor(frameConfiguration, drag, e.VerticalChange);
+					CheckMovingDirection(frameConfiguration, e.VerticalChange);
 				}
 			}
 		}
 
-		private void CheckMovingDirection(FrameConfigurationViewModel tmp, double verticalChange)
+		private void CheckMovingDirection(FrameConfigurationViewModel frameConfiguration, double verticalChange)
 		{
 			// A zero change counts as moving down.
-			tmp.DragObjectMovingDown = verticalChange >= 0;
+			frameConfiguration.DragObjectMovingDown = verticalChange >= 0;
 		}
 
-		private void CheckFrameMemberOverThroatChangeCursor(FrameConfigurationViewModel tmp, System.Windows.Controls.Primitives.Thumb thumb, double verticalChange)
+		private void CheckFrameMemberOverThroatChangeCursor(FrameConfigurationViewModel frameConfiguration, System.Windows.Controls.Primitives.Thumb thumb, double verticalChange)
 		{
-			tmp.SelectedDragAxleDistance = ((DragObject)thumb.DataContext).YOffset + verticalChange;
+			frameConfiguration.SelectedDragAxleDistance = ((DragObject)thumb.DataContext).YOffset + verticalChange;
 			// The No cursor shows that the dragged position lies over the throat.
-			thumb.Cursor = tmp.IsOverThroat ? Cursors.No : Cursors.Arrow;
+			thumb.Cursor = frameConfiguration.IsOverThroat ? Cursors.No : Cursors.Arrow;
 		}
 
 		/// <summary>
 		/// Moves that would leave the bounds are dropped, not clamped, so the object stays at its
 		/// last valid offset.
 		/// </summary>
-		private void CheckDragObjectInsideFrame(FrameConfigurationViewModel tmp, DragObject dragObj, double verticalChange)
+		private void CheckDragObjectInsideFrame(FrameConfigurationViewModel frameConfiguration, DragObject dragObj, double verticalChange)
 		{
 			// Check for dragging outside the frame
 			double offset = dragObj.YOffset;
@@ -83,7 +83,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViews
 				return;
 			// The lower limit is half a meter above the frame bottom, e.g. FrameHeight 600 and
 			// MeterInPixel 100 stop the object at 550.
-			if (offset > tmp.FrameHeight - tmp.MeterInPixel / 2)
+			if (offset > frameConfiguration.FrameHeight - frameConfiguration.MeterInPixel / 2)
 				return;
 			dragObj.YOffset += verticalChange;
 		}
