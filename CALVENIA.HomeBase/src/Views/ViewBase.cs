@@ -23,7 +23,7 @@ namespace CALVENIA.HomeBase.Views
         #endregion
 
         #region Fields
-        protected ICommandService mo;
+        protected ICommandService commandService;
 
         private Label _caption;
         private Panel _panel1;
@@ -57,7 +57,7 @@ namespace CALVENIA.HomeBase.Views
         {
             // Services are resolved on Load, not in the constructor. The Save and Back handlers
             // depend on _icmdsrv being set by then.
-            mo = ServiceManager.Services.Service<ICommandService>();
+            commandService = ServiceManager.Services.Service<ICommandService>();
             _icmdsrv = ServiceManager.Services.Service<ICommandService>();
             // Translation runs before base.OnLoad raises the Load event, so Load handlers already
             // see translated text.
