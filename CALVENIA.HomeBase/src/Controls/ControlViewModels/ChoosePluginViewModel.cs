@@ -65,14 +65,14 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                                                                Windows8Color.GetColor(Windows8Color.Windows8Colors.Yellow).B)),
                 Margin = _margin
             });
-            var a = Assembly.Load("CALVENIA.TireManagment");
-            var instance = (IPluginClient)a.CreateInstance("IPluginClient");
-            var dummy = a as IPluginClient;
+            var assembly = Assembly.Load("CALVENIA.TireManagment");
+            var instance = (IPluginClient)assembly.CreateInstance("IPluginClient");
+            var dummy = assembly as IPluginClient;
             if (dummy == null)
                 return;
-            var wi = dummy.Image64.GetHbitmap();
-            using (var hb = new SafeHBitmapHandle(wi, true))
-                Tiles[0].Icon = Imaging.CreateBitmapSourceFromHBitmap(hb.DangerousGetHandle(), IntPtr.Zero, new Int32Rect(0, 0, dummy.Image64.Width, dummy.Image64.Height),
+            var hBitmap = dummy.Image64.GetHbitmap();
+            using (var handle = new SafeHBitmapHandle(hBitmap, true))
+                Tiles[0].Icon = Imaging.CreateBitmapSourceFromHBitmap(handle.DangerousGetHandle(), IntPtr.Zero, new Int32Rect(0, 0, dummy.Image64.Width, dummy.Image64.Height),
                                                                       BitmapSizeOptions.FromWidthAndHeight(dummy.Image64.Width, dummy.Image64.Height));
             
         }
