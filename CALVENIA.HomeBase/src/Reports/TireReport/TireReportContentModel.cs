@@ -103,9 +103,9 @@ namespace CALVENIA.HomeBase.Reports.TireReport
         /// Only axle types 2 and 9 show the inner tires. Hidden is used rather than Collapsed, so
         /// the inner slots keep their layout space.
         /// </summary>
-        private Visibility CheckAxleTypeDoubleMounted(int p)
+        private Visibility CheckAxleTypeDoubleMounted(int axleType)
         {
-            if (p == 2 || p == 9)
+            if (axleType == 2 || axleType == 9)
                 return Visibility.Visible;
             else
                 return Visibility.Hidden;
