@@ -105,7 +105,7 @@ namespace CALVENIA.HomeBase.Reports.TireReport
         /// </summary>
         private Visibility CheckAxleTypeDoubleMounted(int axleType)
         {
-            if (axleType == 2 || axleType == 9)
+            if (axleType == (int)AxleTypes.Dual || axleType == (int)AxleTypes.Tridem)
                 return Visibility.Visible;
             else
                 return Visibility.Hidden;
