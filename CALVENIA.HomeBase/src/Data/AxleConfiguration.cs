@@ -19,7 +19,7 @@ public class AxleConfiguration : INotifyPropertyChanged
 
     #region Properties
 
-    private int _vehicleType = 1; // defaults to trailer type
+    private int _vehicleType = (int)cs.VehicleTypes.Truck;
 
     public int VehicleType
     {
