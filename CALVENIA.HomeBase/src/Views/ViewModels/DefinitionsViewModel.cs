@@ -143,13 +143,13 @@ namespace CALVENIA.HomeBase.Views.ViewModels
 
         public void NewItem()
         {
-            if (!(CurrentNavigation is DefinitionTabViewModel tmp)) return;
+            if (!(CurrentNavigation is DefinitionTabViewModel tab)) return;
 
             _newDefinition = true;
             // Adding the same view twice throws, so new or edit can only start from the tab view,
             // not while a flow is open.
             _containerDict.Add(CurrentNavigation, _flow);
-            _flow = tmp.SelectedTab.NavigableChildren.ToList();
+            _flow = tab.SelectedTab.NavigableChildren.ToList();
             // If the tab has no pages the current view stays, but it is already recorded and back
             // will return to it.
             if (_flow.Count > 0)
@@ -158,22 +158,22 @@ namespace CALVENIA.HomeBase.Views.ViewModels
             }
             SetNavigationTiles();
 
-            tmp.SelectedTab.New();
-            UpdateCommandStatus(tmp);
+            tab.SelectedTab.New();
+            UpdateCommandStatus(tab);
         }
 
         public void DeleteItem()
         {
-            if (!(CurrentNavigation is DefinitionTabViewModel tmp)) return;
+            if (!(CurrentNavigation is DefinitionTabViewModel tab)) return;
 
             _newDefinition = false;
-            tmp.SelectedTab.Delete();
-            UpdateCommandStatus(tmp);
+            tab.SelectedTab.Delete();
+            UpdateCommandStatus(tab);
         }
 
-        private void UpdateCommandStatus(DefinitionTabViewModel tmp)
+        private void UpdateCommandStatus(DefinitionTabViewModel tab)
         {
-            if (tmp.SelectedTab.HasData && IsAdmin)
+            if (tab.SelectedTab.HasData && IsAdmin)
             {
                 CommandEdit.IsEnabled = true;
                 CommandDelete.IsEnabled = true;
@@ -188,18 +188,18 @@ namespace CALVENIA.HomeBase.Views.ViewModels
         public void EditItem()
         {
 
-            if (!(CurrentNavigation is DefinitionTabViewModel tmp)) return;
+            if (!(CurrentNavigation is DefinitionTabViewModel tab)) return;
 
             _newDefinition = false;
             _containerDict.Add(CurrentNavigation, _flow);
-            _flow = tmp.SelectedTab.NavigableChildren.ToList();
+            _flow = tab.SelectedTab.NavigableChildren.ToList();
             if (_flow.Count > 0)
             {
                 CurrentNavigation = _flow[0];
             }
             SetNavigationTiles();
 
-            tmp.SelectedTab.Edit();
+            tab.SelectedTab.Edit();
 
         }
 
@@ -218,9 +218,9 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 if (_containerDict.Count > 0)
                 {
                     _flow = _containerDict.Last().Value;
-                    INavigable temp = _containerDict.Last().Key;
+                    INavigable container = _containerDict.Last().Key;
                     _containerDict.Remove(_containerDict.Last().Key);
-                    CurrentNavigation = temp;
+                    CurrentNavigation = container;
                 }
             }
         }
@@ -264,10 +264,10 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                     navSave.Save();
                     if (!(_containerDict.Count > 0)) return;
                     _flow = _containerDict.Last().Value;
-                    INavigable temp = _containerDict.Last().Key;
+                    INavigable container = _containerDict.Last().Key;
                     _containerDict.Remove(_containerDict.Last().Key);
-                    CurrentNavigation = temp;
-                    if (temp is DefinitionTabViewModel tab)
+                    CurrentNavigation = container;
+                    if (container is DefinitionTabViewModel tab)
                     {
                         UpdateCommandStatus(tab);
                     }
