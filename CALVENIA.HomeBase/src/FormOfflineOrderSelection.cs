@@ -367,9 +367,7 @@ namespace CALVENIA.HomeBase
 
 				// ArrayList.ToArray with a type yields a typed array, so the cast below holds;
 				// nothing ticked gives an empty array, not null.
-				System.Array temp = ret.ToArray(typeof(CALVENIA.HomeBase.cs.Order));
-
-				return (CALVENIA.HomeBase.cs.Order[])temp;
+				return (CALVENIA.HomeBase.cs.Order[])ret.ToArray(typeof(CALVENIA.HomeBase.cs.Order));
 			}
 		}
 
