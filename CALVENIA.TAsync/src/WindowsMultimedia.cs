@@ -13,8 +13,8 @@ namespace CALVENIA.TAsync
     /// </summary>
     public class WindowsMultimedia
     {
-        private RegistryKey key1;
-        private RegistryKey key2;
+        private RegistryKey appsDefaultKey;
+        private RegistryKey eventCurrentKey;
         private static bool _bufferIsPinned;
         private static GCHandle _bufferHandle;
         /// <summary>
@@ -75,13 +75,13 @@ namespace CALVENIA.TAsync
             PropertyCollection sounds = new PropertyCollection();
             try
             {
-                key1 = Registry.CurrentUser.OpenSubKey(keyName, false);
-                foreach (string eventName in key1.GetSubKeyNames())
+                appsDefaultKey = Registry.CurrentUser.OpenSubKey(keyName, false);
+                foreach (string eventName in appsDefaultKey.GetSubKeyNames())
                 {
-                    key2 = key1.OpenSubKey(eventName + "\\.Current", false);
-                    if (key2 != null && key2.GetValue(null).ToString().Length > 0)
+                    eventCurrentKey = appsDefaultKey.OpenSubKey(eventName + "\\.Current", false);
+                    if (eventCurrentKey != null && eventCurrentKey.GetValue(null).ToString().Length > 0)
                     {
-                        sounds.Add(eventName, key2.GetValue(null).ToString());
+                        sounds.Add(eventName, eventCurrentKey.GetValue(null).ToString());
                     }
                 }
             }
@@ -90,13 +90,13 @@ namespace CALVENIA.TAsync
             }
             finally
             {
-                if (key1 != null)
+                if (appsDefaultKey != null)
                 {
-                    key1.Close();
+                    appsDefaultKey.Close();
                 }
-                if (key2 != null)
+                if (eventCurrentKey != null)
                 {
-                    key2.Close();
+                    eventCurrentKey.Close();
                 }
             }
             return sounds;
