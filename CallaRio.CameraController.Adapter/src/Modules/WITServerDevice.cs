@@ -70,11 +70,11 @@ namespace CallaRio.CameraController.Adapter.Modules {
         /// </summary>
         public static IDictionary<int, WitRemoteDeviceConnector> Remotes { get; protected set; } = new ConcurrentDictionary<int, WitRemoteDeviceConnector>();
 
-        public WITServerDevice(IServerDeviceConnector c, ILogger logger) {
+        public WITServerDevice(IServerDeviceConnector connector, ILogger logger) {
             _inBuffer.Clear();
             _logger = logger;
             _connectionTimer = new Timer(ConnectionTimer_CallBack);
-            _connector = c;
+            _connector = connector;
             _instance = _nrOfCirronetModules++;
             _instanceId = Guid.NewGuid().ToString("N").Substring(0, 6);
 
@@ -357,37 +357,37 @@ namespace CallaRio.CameraController.Adapter.Modules {
             }
         }
 
-        private async Task<short> GetModemParameter(string p) {
+        private async Task<short> GetModemParameter(string parameter) {
             try {
                 await SwitchMode(CommMode.Control);
-                _connector.Write(p + "?\r");
+                _connector.Write(parameter + "?\r");
                 // The modem echoes the command first. That echo is consumed here so that the next
                 // wait returns only the value between the echo and the prompt.
-                await WaitForString(p + "?\r");
+                await WaitForString(parameter + "?\r");
                 string val = await WaitForString("\r> ");
                 if (val == "Error") {
-                    throw new InvalidOperationException("GetModemParameter \"" + p + "\" returned Error");
+                    throw new InvalidOperationException("GetModemParameter \"" + parameter + "\" returned Error");
                 }
                 // The reply is parsed as hexadecimal. A reply that is not hex throws a
                 // FormatException, which the catch here does not handle.
                 return Convert.ToInt16(val, 16);
             } catch (TimeoutException) {
-                throw new InvalidOperationException("GetModemParameter \"" + p + "\" Timeout");
+                throw new InvalidOperationException("GetModemParameter \"" + parameter + "\" Timeout");
             }
         }
 
-        private async Task<int> SetModemParameter(string p, string i) {
+        private async Task<int> SetModemParameter(string parameter, string value) {
             try {
                 await SwitchMode(CommMode.Control);
-                _connector.Write(p + i + "\r");
+                _connector.Write(parameter + value + "\r");
                 await WaitForString("\r");
                 string val = await WaitForString("\r> ");
                 if (val == "Error") {
-                    throw new InvalidOperationException("SetModemParameter \"" + p + "\" returned Error");
+                    throw new InvalidOperationException("SetModemParameter \"" + parameter + "\" returned Error");
                 }
                 return Convert.ToInt16(val, 16);
             } catch (TimeoutException) {
-                throw new TimeoutException("SetModemParameter \"" + p + "\" Timeout");
+                throw new TimeoutException("SetModemParameter \"" + parameter + "\" Timeout");
             }
         }
 
