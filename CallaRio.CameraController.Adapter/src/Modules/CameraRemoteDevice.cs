@@ -1003,9 +1003,9 @@ namespace CallaRio.CameraController.Adapter.Modules
         /// A stored Z component of zero is replaced by the beta correction. CamCalib must therefore
         /// already be set, which is why ParseEEPackage assigns it first.
         /// </summary>
-        protected override Vector4D CreateCameraCalibrationVector(double v1, double v2, double v3)
+        protected override Vector4D CreateCameraCalibrationVector(double x, double y, double z)
         {
-            Vector4D vector4D = new Vector4D(v1, v2, v3, 0.0);
+            Vector4D vector4D = new Vector4D(x, y, z, 0.0);
             if (vector4D.Z == 0.0)
                 vector4D.Z = CamCalib.BetaCorr;
             return vector4D;

@@ -272,7 +272,7 @@ namespace CallaRio.CameraController.Adapter.Modules
             return $"[{nameof(InclinometerRemoteDevice)} Id:{Id:x8}]";
         }
 
-        protected override Vector4D CreateCameraCalibrationVector(double v1, double v2, double v3)
+        protected override Vector4D CreateCameraCalibrationVector(double x, double y, double z)
         {
             // This unit has no camera calibration, so the vector is always all zero.
             return new Vector4D(0, 0, 0, 0);

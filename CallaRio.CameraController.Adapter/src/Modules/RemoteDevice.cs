@@ -203,7 +203,7 @@ namespace CallaRio.CameraController.Adapter.Modules
 
         protected abstract void HandleNewPackage(IPackageReceiveModel package);
 
-        protected abstract Vector4D CreateCameraCalibrationVector(double v1, double v2, double v3);
+        protected abstract Vector4D CreateCameraCalibrationVector(double x, double y, double z);
 
         protected virtual void HandleConnect(object sender, EventArgs e)
         {
