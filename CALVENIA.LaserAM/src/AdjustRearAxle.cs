@@ -39,8 +39,8 @@ namespace CALVENIA.LaserAM
 
         private bool aimFrontScale;
 
-        private Pen pen3 = new Pen(Color.Red, 3);
-        private Pen pen4 = new Pen(Color.Green, 3);
+        private Pen redPen = new Pen(Color.Red, 3);
+        private Pen greenPen = new Pen(Color.Green, 3);
 
         #endregion
 
