@@ -44,10 +44,10 @@ namespace CALVENIA.LaserAMFrame
 		private List<TextBlock> generatedTextBlocks = new List<TextBlock>();
 		private Line centerLine = new Line();
 		private Path vehiclePath;
-		private SolidColorBrush lb = new SolidColorBrush();
+		private SolidColorBrush centerLineBrush = new SolidColorBrush();
 		private SolidColorBrush lbrec = new SolidColorBrush();
 		private Controller controller;
-		private Path myPath;
+		private Path framePointPath;
 		private Line frontScaleMainLine = new Line();
 		private Line rearScaleMainLine = new Line();
 		private List<VehicleFrameComponent> componentsCollection = new List<VehicleFrameComponent>();
@@ -75,9 +75,9 @@ namespace CALVENIA.LaserAMFrame
 			// This overrides the field's initial 10. The connector values below likewise replace
 			// their field defaults, and all layout is computed from these overridden values.
 			this.ucXLocation = 0;
-			lb.Color = Colors.Red;
+			centerLineBrush.Color = Colors.Red;
 			lbrec.Color = Colors.Black;
-			centerLine.Stroke = lb;
+			centerLine.Stroke = centerLineBrush;
 			centerLine.StrokeThickness = 3;
 			startValueFramePointLineConnector = 305;
 			offsetFromFramePointLineConnector = 100;
@@ -417,16 +417,16 @@ namespace CALVENIA.LaserAMFrame
 			// always starts at the front scale on the centreline and ends at the rear scale.
 			guiFramePoints.Sort(sorting);
 			// remove Path and clean later to redraw the path
-			if (myPath != null)
+			if (framePointPath != null)
 			{
-				CanvasScales.Children.Remove(myPath);
+				CanvasScales.Children.Remove(framePointPath);
 			}
-			myPath = new Path();
+			framePointPath = new Path();
 			Point start = new Point(startValueFramePointLineConnector, topOffset);
 			PathFigure pathFigure = new PathFigure();
 			pathFigure.StartPoint = start;
-			myPath.StrokeThickness = 4;
-			myPath.Stroke = new SolidColorBrush(Color.FromRgb(255, 38, 38));
+			framePointPath.StrokeThickness = 4;
+			framePointPath.Stroke = new SolidColorBrush(Color.FromRgb(255, 38, 38));
 			PathSegmentCollection pathSegmentCollection = new PathSegmentCollection();
 			foreach (GUIFramePoint guiFramePoint in guiFramePoints)
 			{
@@ -474,10 +474,10 @@ namespace CALVENIA.LaserAMFrame
 			pathFigureCollection.Add(pathFigure);
 			PathGeometry pathGeometry = new PathGeometry();
 			pathGeometry.Figures = pathFigureCollection;
-			this.myPath.Data = pathGeometry;
+			this.framePointPath.Data = pathGeometry;
 			if (this.guiFramePoints.Count > 0)
 			{
-				CanvasScales.Children.Add(this.myPath);
+				CanvasScales.Children.Add(this.framePointPath);
 			}
 		}
 		private void DrawMeasuredPoints()
