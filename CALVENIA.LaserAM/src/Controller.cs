@@ -14,8 +14,7 @@ namespace CALVENIA.LaserAM
 
         /// <summary>
         /// Sentinel meaning "no reading". It is written into every unset numeric field and compared
-        /// against throughout, so it must match the value stored by the data layer; AddAxle and
-        /// SaveAxle also pass the literal -100000.
+        /// against throughout, so it must match the value stored by the data layer.
         /// </summary>
         private int noValue = -100000;
 
@@ -1548,8 +1547,8 @@ namespace CALVENIA.LaserAM
                 axle.TootMaxLeft,
                 axle.TootMaxRight,
                 axle.OutOfSquare,
-                -100000,
-                -100000,
+                noValue,
+                noValue,
                 axle.TwinSteer,
                 axle.TwinsteerPlay,
                 axle.AxlePlay,
@@ -1564,7 +1563,7 @@ namespace CALVENIA.LaserAM
                                 noValue,
                                 noValue,
                                 noValue,
-                                -100000,
+                                noValue,
                                 noValue,
                                 noValue,
                                 noValue,
@@ -1823,7 +1822,7 @@ namespace CALVENIA.LaserAM
                         NoValue,
                         NoValue,
                         axle.OutOfSquare,
-                        -100000,
+                        noValue,
                         NoValue,
                         NoValue,
                         NoValue,
@@ -1839,7 +1838,7 @@ namespace CALVENIA.LaserAM
                     noValue,
                     noValue,
                     noValue,
-                    -100000,
+                    noValue,
                     noValue,
                     noValue,
                     noValue,
