@@ -209,10 +209,9 @@ namespace CALVENIA.LaserAM
                 MoveTwinsteer(axleNo);
             }
 
-            // -100000 acts as the no-value mark here, while other checks in this file compare
-            // against controller.NoValue. When both limits exist, the target is the midpoint of
+            // When both limits exist, the target is the midpoint of
             // the range. For example, min -2 and max 4 give 1.0.
-            if (controller.AxleCriteria.MinTotalToe != -100000 && controller.AxleCriteria.MaxTotalToe != -100000)
+            if (controller.AxleCriteria.MinTotalToe != controller.NoValue && controller.AxleCriteria.MaxTotalToe != controller.NoValue)
             {
                 differenceMinMax = controller.AxleCriteria.MaxTotalToe - controller.AxleCriteria.MinTotalToe;
                 minIncrease = differenceMinMax / 2;
