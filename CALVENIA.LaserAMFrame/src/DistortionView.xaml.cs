@@ -57,10 +57,10 @@ namespace CALVENIA.LaserAMFrame
         void LoadExistingFramePoints()
         {
             //setting all the values to default
-            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.FL, -100000);
-            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.FR, -100000);
-            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.RL, -100000);
-            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.RR, -100000);
+            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.FL, controller.NoValue);
+            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.FR, controller.NoValue);
+            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.RL, controller.NoValue);
+            verticalFrameView1.TwistValue(WPFUtilities.FrameCorner.RR, controller.NoValue);
             // In the measured branch, if either side has fewer than two points the corners keep
             // the reset values. The adjusted branch clears them to null instead.
             if(controller.SaveAgainstMeasure)

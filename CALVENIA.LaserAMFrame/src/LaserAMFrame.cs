@@ -256,9 +256,9 @@ namespace CALVENIA.LaserAMFrame
 
         private void ShowCenterlineMeasure()
         {
-            // The view opens only when VehicleLength differs from -100000. Otherwise the click
+            // The view opens only when VehicleLength differs from NoValue. Otherwise the click
             // does nothing.
-            if (controller.VcInfo.VehicleLength != -100000)
+            if (controller.VcInfo.VehicleLength != controller.NoValue)
             {
                 dockPanelContent.Child = null;
 
@@ -294,7 +294,7 @@ namespace CALVENIA.LaserAMFrame
 
         private void ShowVerticalMeasure()
         {
-            if (controller.VcInfo.VehicleLength != -100000)
+            if (controller.VcInfo.VehicleLength != controller.NoValue)
             {
                 dockPanelContent.Child = null;
                 verticalMeasure = new VerticalMeasurement(controller, 950, 450);

@@ -1044,10 +1044,8 @@ namespace CALVENIA.LaserAMFrame
 		}
 		private Point AddInputScale(Point loc)
 		{
-			// The input control is created once, and only when a permanent value exists. -100000
-			// is treated here as the no-value marker; compare controller.NoValue, which is
-			// assigned when nothing is loaded.
-			if (movingUc == null && permanentValue != -100000)
+			// The input control is created once, and only when a permanent value exists.
+			if (movingUc == null && permanentValue != controller.NoValue)
 			{
 				movingUc = new UserControlScaleAndInput(loc, controller.VcInfo.VehicleLength, false);
 				Canvas.SetTop(movingUc, oneMeterInPixels / 10);
