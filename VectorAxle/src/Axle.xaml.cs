@@ -276,57 +276,57 @@ namespace VectorAxle
             }
 
 
-            var otherSteering = AxleBox.Child as OtherSteeringDr;
-            if (otherSteering != null)
+            var otherSteeringDr = AxleBox.Child as OtherSteeringDr;
+            if (otherSteeringDr != null)
             {
                 if (position == 1)
                 {
-                    otherSteering.otherSteering.wheel_L.SetWheelColor(true);
+                    otherSteeringDr.otherSteering.wheel_L.SetWheelColor(true);
                 }
                 else
                 {
-                    otherSteering.otherSteering.wheel_R.SetWheelColor(true);
+                    otherSteeringDr.otherSteering.wheel_R.SetWheelColor(true);
                 }
             }
 
-            var none = AxleBox.Child as NonSteering;
-            if (none != null)
+            var nonSteering = AxleBox.Child as NonSteering;
+            if (nonSteering != null)
             {
                 // Four-wheel positions run left-outer, left-inner, right-inner, right-outer: 1 =
                 // L1, 2 = L2, 3 = R2, 4 = R1.
                 switch(position)
                 {
                     case 1:
-                        none.wheel_L1.SetWheelColor(true);
+                        nonSteering.wheel_L1.SetWheelColor(true);
                         break;
                     case 2:
-                        none.wheel_L2.SetWheelColor(true);
+                        nonSteering.wheel_L2.SetWheelColor(true);
                         break;
                     case 3:
-                        none.wheel_R2.SetWheelColor(true);
+                        nonSteering.wheel_R2.SetWheelColor(true);
                         break;
                     case 4:
-                        none.wheel_R1.SetWheelColor(true);
+                        nonSteering.wheel_R1.SetWheelColor(true);
                         break;
                 }
             }
 
-            var noneTandem = AxleBox.Child as NonSteeringDr;
-            if (noneTandem != null)
+            var nonSteeringDr = AxleBox.Child as NonSteeringDr;
+            if (nonSteeringDr != null)
             {
                 switch (position)
                 {
                     case 1:
-                        noneTandem.wheel_L1.SetWheelColor(true);
+                        nonSteeringDr.wheel_L1.SetWheelColor(true);
                         break;
                     case 2:
-                        noneTandem.wheel_L2.SetWheelColor(true);
+                        nonSteeringDr.wheel_L2.SetWheelColor(true);
                         break;
                     case 3:
-                        noneTandem.wheel_R2.SetWheelColor(true);
+                        nonSteeringDr.wheel_R2.SetWheelColor(true);
                         break;
                     case 4:
-                        noneTandem.wheel_R1.SetWheelColor(true);
+                        nonSteeringDr.wheel_R1.SetWheelColor(true);
                         break;
                 }
             }
@@ -400,29 +400,29 @@ namespace VectorAxle
             }
 
 
-            var otherSteering = AxleBox.Child as OtherSteeringDr;
-            if (otherSteering != null)
+            var otherSteeringDr = AxleBox.Child as OtherSteeringDr;
+            if (otherSteeringDr != null)
             {
-                otherSteering.otherSteering.wheel_L.SetWheelColor(false);
-                otherSteering.otherSteering.wheel_R.SetWheelColor(false);
+                otherSteeringDr.otherSteering.wheel_L.SetWheelColor(false);
+                otherSteeringDr.otherSteering.wheel_R.SetWheelColor(false);
             }
 
-            var noneTandem = AxleBox.Child as NonSteeringDr;
-            if (noneTandem != null)
+            var nonSteeringDr = AxleBox.Child as NonSteeringDr;
+            if (nonSteeringDr != null)
             {
-                noneTandem.wheel_L1.SetWheelColor(false);
-                noneTandem.wheel_L2.SetWheelColor(false);
-                noneTandem.wheel_R1.SetWheelColor(false);
-                noneTandem.wheel_R2.SetWheelColor(false);
+                nonSteeringDr.wheel_L1.SetWheelColor(false);
+                nonSteeringDr.wheel_L2.SetWheelColor(false);
+                nonSteeringDr.wheel_R1.SetWheelColor(false);
+                nonSteeringDr.wheel_R2.SetWheelColor(false);
             }
 
-            var none = AxleBox.Child as NonSteering;
-            if (none != null)
+            var nonSteering = AxleBox.Child as NonSteering;
+            if (nonSteering != null)
             {
-                none.wheel_L1.SetWheelColor(false);
-                none.wheel_L2.SetWheelColor(false);
-                none.wheel_R1.SetWheelColor(false);
-                none.wheel_R2.SetWheelColor(false);
+                nonSteering.wheel_L1.SetWheelColor(false);
+                nonSteering.wheel_L2.SetWheelColor(false);
+                nonSteering.wheel_R1.SetWheelColor(false);
+                nonSteering.wheel_R2.SetWheelColor(false);
             }
         }
 
