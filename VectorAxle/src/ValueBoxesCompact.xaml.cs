@@ -17,12 +17,10 @@ namespace VectorAxle
         private static void ValueModeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ValueBoxesCompact me = d as ValueBoxesCompact;
-            ValueModeType mode;
             // Ignores senders that are not this control and values that are not a ValueModeType,
             // so a bad value leaves the layout unchanged.
-            if (!(me is null) && e.NewValue is ValueModeType modetemp)
+            if (!(me is null) && e.NewValue is ValueModeType mode)
             {
-                mode = modetemp;
                 me.SetValueMode(mode);
             }
         }
