@@ -137,9 +137,9 @@ namespace CALVENIA.Plugins
 		public void LoadFromFolder(string FolderPath, string SearchPattern, 
 			Type PluginInterfaceType, bool ShadowCopy, bool LoadInNewAppDomain, bool IncludeSubFolders)
 		{
-            foreach (string folder in Directory.GetFiles(FolderPath, SearchPattern))
+            foreach (string file in Directory.GetFiles(FolderPath, SearchPattern))
             {
-                IPluginAssembly assembly = this.LoadFromFile(folder, PluginInterfaceType, ShadowCopy, LoadInNewAppDomain);
+                IPluginAssembly assembly = this.LoadFromFile(file, PluginInterfaceType, ShadowCopy, LoadInNewAppDomain);
 				// Files that yield no plugins are unloaded, which also removes them from the list,
 				// so only useful assemblies stay registered.
 				if (assembly.Plugins.Count == 0)
