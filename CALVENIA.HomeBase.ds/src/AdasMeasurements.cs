@@ -155,13 +155,13 @@ public class AdasMeasurements : Component, IAdasMeasurements
     {
 
         if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataset, "AdasMeasurements"));
-        var tmp = 0;
+        var results = 0;
         try
         {
             // This overload and the next use sqlConnection1 and sqlDataAdapter1, which are only
             // created in SQL Server mode.
             sqlConnection1.Open();
-            tmp = sqlDataAdapter1.Update(dataset, "AdasMeasurements");
+            results = sqlDataAdapter1.Update(dataset, "AdasMeasurements");
         }
         catch (System.Data.Common.DbException ex)
         {
@@ -172,16 +172,16 @@ public class AdasMeasurements : Component, IAdasMeasurements
             sqlConnection1.Close();
         }
 
-        return tmp;
+        return results;
     }
 
     public int Update(System.Data.DataTable dataTable)
     {
-        var tmp = 0;
+        var results = 0;
         try
         {
             sqlConnection1.Open();
-            tmp = sqlDataAdapter1.Update(dataTable);
+            results = sqlDataAdapter1.Update(dataTable);
         }
         catch (System.Data.Common.DbException ex)
         {
@@ -192,18 +192,18 @@ public class AdasMeasurements : Component, IAdasMeasurements
             sqlConnection1.Close();
         }
 
-        return tmp;
+        return results;
     }
 
     public int Update(System.Data.DataRow[] dataRows)
     {
-        var tmp = 0;
+        var results = 0;
         try
         {
             if (DatabaseSettings.MSSQL)
             {
                 sqlConnection1.Open();
-                tmp = sqlDataAdapter1.Update(dataRows);
+                results = sqlDataAdapter1.Update(dataRows);
             }
             else
             {
@@ -226,7 +226,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
 
                 // This is the number of rows passed in, not a count of rows the database reported
                 // as changed.
-                tmp = dataRows.Length;
+                results = dataRows.Length;
             }
         }
         catch (System.Data.Common.DbException ex)
@@ -240,15 +240,15 @@ public class AdasMeasurements : Component, IAdasMeasurements
                 sqlConnection1.Close();
         }
 
-        return tmp;
+        return results;
     }
 
     public int Fill(System.Data.DataSet dataset)
     {
-        var tmp = 0;
+        var results = 0;
         try
         {
-            tmp = DatabaseSettings.MSSQL
+            results = DatabaseSettings.MSSQL
                 ? sqlDataAdapter1.Fill(dataset, "AdasMeasurements")
                 : sqLiteDataAdapter1.Fill(dataset, "AdasMeasurements");
         }
@@ -257,20 +257,20 @@ public class AdasMeasurements : Component, IAdasMeasurements
             ErrorLog.ShowErrors(ex);
         }
 
-        return tmp;
+        return results;
     }
 
     public int Fill(System.Data.DataSet dataset, int OrderId)
     {
         if (!DatabaseSettings.MSSQL) return TableAccess.Fill(dataset, "AdasMeasurements", null, "SELECT * FROM AdasMeasurements WHERE OrderId = @OrderId", "@OrderId", OrderId);
-        var tmp = 0;
+        var results = 0;
         try
         {
             sqlConnection1.Open();
             // The select command is shared by every call, so the order filter has to be set again
             // before each Fill.
             sqlDataAdapter2.SelectCommand.Parameters["@OrderId"].Value = OrderId;
-            tmp = this.sqlDataAdapter2.Fill(dataset, "AdasMeasurements");
+            results = this.sqlDataAdapter2.Fill(dataset, "AdasMeasurements");
         }
         catch (System.Data.Common.DbException ex)
         {
@@ -281,7 +281,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
             sqlConnection1.Close();
         }
 
-        return tmp;
+        return results;
     }
 
     #region Component Designer generated code
