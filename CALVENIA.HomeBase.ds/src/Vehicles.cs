@@ -644,54 +644,54 @@ namespace CALVENIA.HomeBase.ds
                     {
                         while (dr.Read())
                         {
-                            Ah.Vehicle tmp = new Ah.Vehicle();
+                            Ah.Vehicle vehicle = new Ah.Vehicle();
                             if (dr["VehicleId"] != System.DBNull.Value)
                             {
-                                tmp.VehicleId = Convert.ToInt32(dr["VehicleId"]);
+                                vehicle.VehicleId = Convert.ToInt32(dr["VehicleId"]);
                             }
                             if (dr["VehicleType"] != System.DBNull.Value)
                             {
-                                tmp.VehicleType = Convert.ToInt32(dr["VehicleType"]);
+                                vehicle.VehicleType = Convert.ToInt32(dr["VehicleType"]);
                             }
                             if (dr["RegNumber"] != System.DBNull.Value)
                             {
-                                tmp.RegNumber = Convert.ToString(dr["RegNumber"]);
+                                vehicle.RegNumber = Convert.ToString(dr["RegNumber"]);
                             }
                             if (dr["OwnerId"] != System.DBNull.Value)
                             {
-                                tmp.OwnerId = Convert.ToInt32(dr["OwnerId"]);
+                                vehicle.OwnerId = Convert.ToInt32(dr["OwnerId"]);
                             }
                             if (dr["ChassiNumber"] != System.DBNull.Value)
                             {
-                                tmp.ChassiNumber = Convert.ToString(dr["ChassiNumber"]);
+                                vehicle.ChassiNumber = Convert.ToString(dr["ChassiNumber"]);
                             }
                             if (dr["RightHandDrive"] != System.DBNull.Value)
                             {
-                                tmp.RightHandDrive = Convert.ToBoolean(dr["RightHandDrive"]);
+                                vehicle.RightHandDrive = Convert.ToBoolean(dr["RightHandDrive"]);
                             }
                             if (dr["Manufacturer"] != System.DBNull.Value)
                             {
-                                tmp.Manufacturer = Convert.ToString(dr["Manufacturer"]);
+                                vehicle.Manufacturer = Convert.ToString(dr["Manufacturer"]);
                             }
                             if (dr["Model"] != System.DBNull.Value)
                             {
-                                tmp.Model = Convert.ToString(dr["Model"]);
+                                vehicle.Model = Convert.ToString(dr["Model"]);
                             }
                             if (dr["ModelYear"] != System.DBNull.Value)
                             {
-                                tmp.ModelYear = Convert.ToDateTime(dr["ModelYear"]);
+                                vehicle.ModelYear = Convert.ToDateTime(dr["ModelYear"]);
                             }
                             if (dr["VehicleCriteriaId"] != System.DBNull.Value)
                             {
-                                tmp.VehicleCriteriaId = Convert.ToInt32(dr["VehicleCriteriaId"]);
+                                vehicle.VehicleCriteriaId = Convert.ToInt32(dr["VehicleCriteriaId"]);
                             }
                             if (dr["VIN"] != System.DBNull.Value)
                             {
-                                tmp.VIN = Convert.ToString(dr["VIN"]);
+                                vehicle.VIN = Convert.ToString(dr["VIN"]);
                             }
                             // Each row gets its own Vehicle, unlike Find. On a caught database error
                             // the rows read so far are still returned.
-                            vehicleNorvedex.Add(tmp);
+                            vehicleNorvedex.Add(vehicle);
                         }
                     }
                 }
