@@ -427,55 +427,55 @@ namespace CALVENIA.HomeBase.ds {
         /// </summary>
         /// <param name="vehicleCriteriaId"></param>
         public FrameCriteria[] FindByVehicle( int vehicleCriteriaId ) {
-            ArrayList ops = new ArrayList();
+            ArrayList frameCriterias = new ArrayList();
             try {
                 if( DatabaseSettings.MSSQL ) {
                     using( SqlConnection conn = new SqlConnection( ConnectionManager.ConnectionString ) ) {
                         conn.Open();
                         using( SqlDataReader reader = FramesCriteriaSql.SelectByVehicleCriteriaId( vehicleCriteriaId, conn, null ) ) {
                             while( reader.Read() ) {
-                                FrameCriteria op = new FrameCriteria();
+                                FrameCriteria frameCriteria = new FrameCriteria();
 
                                 if( reader["FrameCriteriaId"] != DBNull.Value )
-                                    op.FrameCriteriaId = Convert.ToInt32( reader["FrameCriteriaId"] );
+                                    frameCriteria.FrameCriteriaId = Convert.ToInt32( reader["FrameCriteriaId"] );
                                 if( reader["VehicleCriteriaId"] != DBNull.Value )
-                                    op.VehicleCriteriaId = Convert.ToInt32( reader["VehicleCriteriaId"] );
+                                    frameCriteria.VehicleCriteriaId = Convert.ToInt32( reader["VehicleCriteriaId"] );
                                 if( reader["FrameNumber"] != DBNull.Value )
-                                    op.FrameNumber = Convert.ToInt32( reader["FrameNumber"] );
+                                    frameCriteria.FrameNumber = Convert.ToInt32( reader["FrameNumber"] );
                                 if( reader["MaxParallelism"] != DBNull.Value )
-                                    op.MaxParallelism = Convert.ToDouble( reader["MaxParallelism"] );
+                                    frameCriteria.MaxParallelism = Convert.ToDouble( reader["MaxParallelism"] );
                                 if( reader["MinParallelism"] != DBNull.Value )
-                                    op.MinParallelism = Convert.ToDouble( reader["MinParallelism"] );
+                                    frameCriteria.MinParallelism = Convert.ToDouble( reader["MinParallelism"] );
                                 if( reader["Name"] != DBNull.Value )
-                                    op.Name = Convert.ToString( reader["Name"] );
+                                    frameCriteria.Name = Convert.ToString( reader["Name"] );
                                 if( reader["Comment"] != DBNull.Value )
-                                    op.Comment = Convert.ToString( reader["Comment"] );
+                                    frameCriteria.Comment = Convert.ToString( reader["Comment"] );
 
-                                ops.Add( op );
+                                frameCriterias.Add( frameCriteria );
                             }
                         }
                     }
                 } else {
                     using( SQLiteDataReader reader = FramesCriteriaSQLite.SelectByVehicleCriteriaId( vehicleCriteriaId, ConnectionManager.GetSqLiteConnection(), null ) ) {
                         while( reader.Read() ) {
-                            FrameCriteria op = new FrameCriteria();
+                            FrameCriteria frameCriteria = new FrameCriteria();
 
                             if( reader["FrameCriteriaId"] != DBNull.Value )
-                                op.FrameCriteriaId = Convert.ToInt32( reader["FrameCriteriaId"] );
+                                frameCriteria.FrameCriteriaId = Convert.ToInt32( reader["FrameCriteriaId"] );
                             if( reader["VehicleCriteriaId"] != DBNull.Value )
-                                op.VehicleCriteriaId = Convert.ToInt32( reader["VehicleCriteriaId"] );
+                                frameCriteria.VehicleCriteriaId = Convert.ToInt32( reader["VehicleCriteriaId"] );
                             if( reader["FrameNumber"] != DBNull.Value )
-                                op.FrameNumber = Convert.ToInt32( reader["FrameNumber"] );
+                                frameCriteria.FrameNumber = Convert.ToInt32( reader["FrameNumber"] );
                             if( reader["MaxParallelism"] != DBNull.Value )
-                                op.MaxParallelism = Convert.ToDouble( reader["MaxParallelism"] );
+                                frameCriteria.MaxParallelism = Convert.ToDouble( reader["MaxParallelism"] );
                             if( reader["MinParallelism"] != DBNull.Value )
-                                op.MinParallelism = Convert.ToDouble( reader["MinParallelism"] );
+                                frameCriteria.MinParallelism = Convert.ToDouble( reader["MinParallelism"] );
                             if( reader["Name"] != DBNull.Value )
-                                op.Name = Convert.ToString( reader["Name"] );
+                                frameCriteria.Name = Convert.ToString( reader["Name"] );
                             if( reader["Comment"] != DBNull.Value )
-                                op.Comment = Convert.ToString( reader["Comment"] );
+                                frameCriteria.Comment = Convert.ToString( reader["Comment"] );
 
-                            ops.Add( op );
+                            frameCriterias.Add( frameCriteria );
                         }
                     }
                 }
@@ -485,7 +485,7 @@ namespace CALVENIA.HomeBase.ds {
 
             // With no matching rows, or after a caught database error, this is an empty array, never
             // null.
-            return (FrameCriteria[])ops.ToArray( typeof( FrameCriteria ) );
+            return (FrameCriteria[])frameCriterias.ToArray( typeof( FrameCriteria ) );
         }
 
         /// <summary>
