@@ -445,7 +445,7 @@ namespace CALVENIA.HomeBase.ds
 		{
 		    if (!DatabaseSettings.MSSQL) return TableAccess.Lite(c => TableAccess.ReadAll(WorkTypesSQLite.SelectBySystemTypeId(systemTypeId, c, null), Read), new WorkType[0]);
 
-			ArrayList uList = new ArrayList();
+			ArrayList workTypes = new ArrayList();
 			try
 			{
 				using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
@@ -469,7 +469,7 @@ namespace CALVENIA.HomeBase.ds
 							if (reader["Description"] != DBNull.Value)
 								workType.Description = Convert.ToString(reader["Description"]);
 
-							uList.Add(workType);
+							workTypes.Add(workType);
 						}
 					}
 				}
@@ -479,7 +479,7 @@ namespace CALVENIA.HomeBase.ds
 				ErrorLog.ShowErrors(sqle);
 			}
 			// The cast holds because only WorkType instances are added to the list.
-			return (WorkType[])uList.ToArray(typeof(WorkType));
+			return (WorkType[])workTypes.ToArray(typeof(WorkType));
 		}
 
 		/// <summary>
