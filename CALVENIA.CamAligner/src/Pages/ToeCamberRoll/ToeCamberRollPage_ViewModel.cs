@@ -707,13 +707,13 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
         /// </summary>
         private IDictionary<Side, ToeCamberModel> CalculateBeforeRoll()
         {
-            CameraDataMessage cameraDataMessage1 = this._cameraData[ToeCamberRollPage_ViewModel.States.RightFront];
-            CameraDataMessage cameraDataMessage2 = this._cameraData[ToeCamberRollPage_ViewModel.States.RightRear];
+            CameraDataMessage rightFrontMessage = this._cameraData[ToeCamberRollPage_ViewModel.States.RightFront];
+            CameraDataMessage rightRearMessage = this._cameraData[ToeCamberRollPage_ViewModel.States.RightRear];
             // Without an accepted inclinometer reading, inclination camber is 0.0.
-            ToeCamberModel rightToeCamberModel = ToeCamberCalculator.CalculateToeCamber(cameraDataMessage1, cameraDataMessage2, this._inclinometerDataMessage?.Incl?.Camber ?? 0.0);
-            CameraDataMessage cameraDataMessage3 = this._cameraData[ToeCamberRollPage_ViewModel.States.LeftFront];
-            CameraDataMessage cameraDataMessage4 = this._cameraData[ToeCamberRollPage_ViewModel.States.LeftRear];
-            ToeCamberModel leftToeCamberModel = ToeCamberCalculator.CalculateToeCamber(cameraDataMessage3, cameraDataMessage4, this._inclinometerDataMessage?.Incl?.Camber ?? 0.0);
+            ToeCamberModel rightToeCamberModel = ToeCamberCalculator.CalculateToeCamber(rightFrontMessage, rightRearMessage, this._inclinometerDataMessage?.Incl?.Camber ?? 0.0);
+            CameraDataMessage leftFrontMessage = this._cameraData[ToeCamberRollPage_ViewModel.States.LeftFront];
+            CameraDataMessage leftRearMessage = this._cameraData[ToeCamberRollPage_ViewModel.States.LeftRear];
+            ToeCamberModel leftToeCamberModel = ToeCamberCalculator.CalculateToeCamber(leftFrontMessage, leftRearMessage, this._inclinometerDataMessage?.Incl?.Camber ?? 0.0);
             return new Dictionary<Side, ToeCamberModel>()
             {
                 {
@@ -739,10 +739,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             // The earliest key holding either the front or rear state of this side. The other
             // state is assumed to sit at key + 1, which is true in all four flows.
             int key = this._flow.OrderOfMeasureStates.OrderBy<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>, int>(kv => kv.Key).Where<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>(kv => kv.Value == frontState || kv.Value == rearState).First<KeyValuePair<int, ToeCamberRollPage_ViewModel.States>>().Key;
-            ToeCamberRollPage_ViewModel.States state1 = this._flow.OrderOfMeasureStates[key];
-            ToeCamberRollPage_ViewModel.States state2 = this._flow.OrderOfMeasureStates[key + 1];
-            CameraDataMessage cameraDataMessage1 = this._cameraData[state1];
-            CameraDataMessage cameraDataMessage2 = this._cameraData[state2];
+            ToeCamberRollPage_ViewModel.States firstState = this._flow.OrderOfMeasureStates[key];
+            ToeCamberRollPage_ViewModel.States secondState = this._flow.OrderOfMeasureStates[key + 1];
+            CameraDataMessage firstClick = this._cameraData[firstState];
+            CameraDataMessage secondClick = this._cameraData[secondState];
             // Needs HasRolled180Deg to have stored this side's roll message first. Otherwise this
             // dereferences null.
             CameraDataMessage parsedData = (side == Side.Left ? this._leftRollData : this._rightRollData).ParsedData;
@@ -750,11 +750,11 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             {
                 {
                     ToeCamberRollPage_ViewModel.MessageOrder.FirstClick,
-                    cameraDataMessage1
+                    firstClick
                 },
                 {
                     ToeCamberRollPage_ViewModel.MessageOrder.SecondClick,
-                    cameraDataMessage2
+                    secondClick
                 },
                 {
                     ToeCamberRollPage_ViewModel.MessageOrder.AfterRoll,
@@ -772,10 +772,10 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
           IDictionary<Side, ToeCamberModel> beforeRollValues
         )
         {
-            IDictionary<ToeCamberRollPage_ViewModel.MessageOrder, CameraDataMessage> dataForCalculations1 = this.GetDataForCalculations(Side.Left);
-            IDictionary<ToeCamberRollPage_ViewModel.MessageOrder, CameraDataMessage> dataForCalculations2 = this.GetDataForCalculations(Side.Right);
-            this._leftRollCalculation = ToeCamberCalculator.CalculateToeCamberRoll(dataForCalculations1[ToeCamberRollPage_ViewModel.MessageOrder.FirstClick], dataForCalculations1[ToeCamberRollPage_ViewModel.MessageOrder.SecondClick], dataForCalculations1[ToeCamberRollPage_ViewModel.MessageOrder.AfterRoll], this._inclinometerDataMessage, 0.0);
-            this._rightRollCalculation = ToeCamberCalculator.CalculateToeCamberRoll(dataForCalculations2[ToeCamberRollPage_ViewModel.MessageOrder.FirstClick], dataForCalculations2[ToeCamberRollPage_ViewModel.MessageOrder.SecondClick], dataForCalculations2[ToeCamberRollPage_ViewModel.MessageOrder.AfterRoll], this._inclinometerDataMessage, 0.0);
+            IDictionary<ToeCamberRollPage_ViewModel.MessageOrder, CameraDataMessage> leftDataForCalculations = this.GetDataForCalculations(Side.Left);
+            IDictionary<ToeCamberRollPage_ViewModel.MessageOrder, CameraDataMessage> rightDataForCalculations = this.GetDataForCalculations(Side.Right);
+            this._leftRollCalculation = ToeCamberCalculator.CalculateToeCamberRoll(leftDataForCalculations[ToeCamberRollPage_ViewModel.MessageOrder.FirstClick], leftDataForCalculations[ToeCamberRollPage_ViewModel.MessageOrder.SecondClick], leftDataForCalculations[ToeCamberRollPage_ViewModel.MessageOrder.AfterRoll], this._inclinometerDataMessage, 0.0);
+            this._rightRollCalculation = ToeCamberCalculator.CalculateToeCamberRoll(rightDataForCalculations[ToeCamberRollPage_ViewModel.MessageOrder.FirstClick], rightDataForCalculations[ToeCamberRollPage_ViewModel.MessageOrder.SecondClick], rightDataForCalculations[ToeCamberRollPage_ViewModel.MessageOrder.AfterRoll], this._inclinometerDataMessage, 0.0);
             // The left side's values are negated and the right side's are not, so both sides end
             // up with the same sign convention. The same mirroring is used in ValidateSkewness.
             this._leftToeRunout = -this._leftRollCalculation.Details.YawCompensation.ToMmmFromRad();
@@ -785,19 +785,19 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             Console.WriteLine(string.Format("before compensation LeftToe:{0} LeftCamber:{1}", beforeRollValues[Side.Left].Toe, beforeRollValues[Side.Left].Camber));
             Console.WriteLine(string.Format("before compensation RightToe:{0} RightCamber:{1}", beforeRollValues[Side.Right].Toe, beforeRollValues[Side.Right].Camber));
             // The last argument is 0.0 for both sides.
-            ToeCamberModel toeCamberModel1 = new ToeCamberModel(-this._leftRollCalculation.Yaw.ToMmmFromRad(), -this._leftRollCalculation.Roll.ToMmmFromRad(), beforeRollValues[Side.Left].Position, 0.0);
-            ToeCamberModel toeCamberModel2 = new ToeCamberModel(this._rightRollCalculation.Yaw.ToMmmFromRad(), this._rightRollCalculation.Roll.ToMmmFromRad(), beforeRollValues[Side.Right].Position, 0.0);
-            Console.WriteLine(string.Format("after compensation LeftToe:{0} LeftCamber:{1}", toeCamberModel1.Toe, toeCamberModel1.Camber));
-            Console.WriteLine(string.Format("after compensation RightToe:{0} RightCamber:{1}", toeCamberModel2.Toe, toeCamberModel2.Camber));
+            ToeCamberModel leftToeCamberModel = new ToeCamberModel(-this._leftRollCalculation.Yaw.ToMmmFromRad(), -this._leftRollCalculation.Roll.ToMmmFromRad(), beforeRollValues[Side.Left].Position, 0.0);
+            ToeCamberModel rightToeCamberModel = new ToeCamberModel(this._rightRollCalculation.Yaw.ToMmmFromRad(), this._rightRollCalculation.Roll.ToMmmFromRad(), beforeRollValues[Side.Right].Position, 0.0);
+            Console.WriteLine(string.Format("after compensation LeftToe:{0} LeftCamber:{1}", leftToeCamberModel.Toe, leftToeCamberModel.Camber));
+            Console.WriteLine(string.Format("after compensation RightToe:{0} RightCamber:{1}", rightToeCamberModel.Toe, rightToeCamberModel.Camber));
             return new Dictionary<Side, ToeCamberModel>()
             {
                 {
                     Side.Left,
-                    toeCamberModel1
+                    leftToeCamberModel
                 },
                 {
                     Side.Right,
-                    toeCamberModel2
+                    rightToeCamberModel
                 }
             };
         }
@@ -815,11 +815,11 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             // is used if After's is NaN. Example: ref 2, left 1, right 3 gives left 3, right 1.
             if (!this.Before.CurrentAxle.ReferenceAxle && this.Order.ReferenceType == ReferenceType.Stub)
             {
-                double num = double.IsNaN(this.After.RefOutOfSquare) ? this.Before.RefOutOfSquare : this.After.RefOutOfSquare;
-                if (!double.IsNaN(num))
+                double referenceOutOfSquare = double.IsNaN(this.After.RefOutOfSquare) ? this.Before.RefOutOfSquare : this.After.RefOutOfSquare;
+                if (!double.IsNaN(referenceOutOfSquare))
                 {
-                    this._LeftToe += num;
-                    this._RightToe -= num;
+                    this._LeftToe += referenceOutOfSquare;
+                    this._RightToe -= referenceOutOfSquare;
                 }
             }
             // Out-of-square is half the toe difference, only for unsteered axles or TruckSteerBox
@@ -1016,8 +1016,8 @@ namespace CALVENIA.CamAligner.Pages.ToeCamberRoll
             double refOutOfSquare = this.After.RefOutOfSquare;
             if (this.After.CurrentAxle.ReferenceAxle && this.Order.ReferenceType == ReferenceType.Stub)
             {
-                double dDiff = refOutOfSquare - oldRefOutOfSquare;
-                FrameCalculator.RecalculateWithNewAxleRef(this.Vehicle, this.Before, this.After, dDiff);
+                double refOutOfSquareDiff = refOutOfSquare - oldRefOutOfSquare;
+                FrameCalculator.RecalculateWithNewAxleRef(this.Vehicle, this.Before, this.After, refOutOfSquareDiff);
             }
             FrameCalculator.CalculateParallelism(this.Before, this.After);
             FrameCalculator.CalculateTwinSteer(this.Before, this.After, this.Vehicle.RightHandDrive);
