@@ -35,21 +35,21 @@ namespace CALVENIA.CamAligner.Controls
             // gives x = 55.
             double leftScaleCenterOffset = (double)this.ScalesControl.ScalesLeftCanvas.GetValue(Canvas.LeftProperty) + this.ScalesControl.ScalesLeftCanvas.Width + 5;
             double rightScaleCenterOffset = (double)this.ScalesControl.ScalesRightCanvas.GetValue(Canvas.LeftProperty) + 5;
-            var upper1 = new System.Windows.Point(leftScaleCenterOffset, 0);
-            var upper2 = new System.Windows.Point(rightScaleCenterOffset, 0);
+            var leftEnd = new System.Windows.Point(leftScaleCenterOffset, 0);
+            var rightEnd = new System.Windows.Point(rightScaleCenterOffset, 0);
 
-            var upper3 = CreateLine(upper1.X, upper1.Y, upper2.X, upper2.Y);
+            var shaft = CreateLine(leftEnd.X, leftEnd.Y, rightEnd.X, rightEnd.Y);
             // Heads reach y = -5, above the canvas top; its 5 top margin leaves room for them.
-            var upper4 = CreateLine(upper1.X, upper1.Y, upper1.X + 5, upper1.Y - 5);
-            var upper5 = CreateLine(upper1.X, upper1.Y, upper1.X + 5, upper1.Y + 5);
-            var upper6 = CreateLine(upper2.X, upper2.Y, upper2.X - 5, upper2.Y - 5);
-            var upper7 = CreateLine(upper2.X, upper2.Y, upper2.X - 5, upper2.Y + 5);
+            var leftHeadUpper = CreateLine(leftEnd.X, leftEnd.Y, leftEnd.X + 5, leftEnd.Y - 5);
+            var leftHeadLower = CreateLine(leftEnd.X, leftEnd.Y, leftEnd.X + 5, leftEnd.Y + 5);
+            var rightHeadUpper = CreateLine(rightEnd.X, rightEnd.Y, rightEnd.X - 5, rightEnd.Y - 5);
+            var rightHeadLower = CreateLine(rightEnd.X, rightEnd.Y, rightEnd.X - 5, rightEnd.Y + 5);
 
-            this.ArrowCanvas.Children.Add(upper3);
-            this.ArrowCanvas.Children.Add(upper4);
-            this.ArrowCanvas.Children.Add(upper5);
-            this.ArrowCanvas.Children.Add(upper6);
-            this.ArrowCanvas.Children.Add(upper7);
+            this.ArrowCanvas.Children.Add(shaft);
+            this.ArrowCanvas.Children.Add(leftHeadUpper);
+            this.ArrowCanvas.Children.Add(leftHeadLower);
+            this.ArrowCanvas.Children.Add(rightHeadUpper);
+            this.ArrowCanvas.Children.Add(rightHeadLower);
         }
     }
 }

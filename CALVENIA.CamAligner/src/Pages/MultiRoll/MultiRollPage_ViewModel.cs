@@ -2286,9 +2286,9 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
                     if (_isVan)
                     {
                         //If van, check for any readings on the aftermeasurements
-                        var f2 = Global.DbHandler.CurrentOrder.Vehicle.FramesAfter[c].Axles[i];
+                        var afterAxle = Global.DbHandler.CurrentOrder.Vehicle.FramesAfter[c].Axles[i];
                         _lastAxleHaveMeasurements = ( !double.IsNaN(a.LeftWheel.Toe) && !double.IsNaN(a.RightWheel.Toe) ) ||
-                                                    ( !double.IsNaN(f2.LeftWheel.Toe) && !double.IsNaN(f2.RightWheel.Toe) );
+                                                    ( !double.IsNaN(afterAxle.LeftWheel.Toe) && !double.IsNaN(afterAxle.RightWheel.Toe) );
                     }
                     
                     if (a.ReferenceAxle && Global.DbHandler.CurrentOrder.ReferenceType == ReferenceType.Axle && !_isVan)
