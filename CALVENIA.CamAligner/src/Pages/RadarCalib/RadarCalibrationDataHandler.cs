@@ -142,8 +142,7 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
             using (var streamReader = new StreamReader(fileName))
             {
                 var xmlSerializer = new XmlSerializer(typeof(RadarCalibrationData));
-                object calibrationsData = xmlSerializer.Deserialize(streamReader);
-                return (RadarCalibrationData)calibrationsData;
+                return (RadarCalibrationData)xmlSerializer.Deserialize(streamReader);
             }
         }
 

@@ -19,8 +19,7 @@ namespace CALVENIA.CamAligner.Pages.FramePages.AlignOffset
             // name is missing.
             if (value is string stepName && AlignOffsetPage_ViewModel.ConversionValues != null && AlignOffsetPage_ViewModel.ConversionValues.ContainsKey(stepName))
             {
-                var retval = AlignOffsetPage_ViewModel.ConversionValues[stepName];
-                return retval;
+                return AlignOffsetPage_ViewModel.ConversionValues[stepName];
             }
             return 0;
         }
