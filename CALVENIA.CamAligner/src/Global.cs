@@ -64,10 +64,10 @@ namespace CALVENIA.CamAligner
         public static void Init()
         {
             LanguageService = PluginHost.ServiceManager.Service<ILanguageService>();
-            ((IService)LanguageService).InitializeService();
+            LanguageService.InitializeService();
             HelpSystemService = PluginHost.ServiceManager.Service<IHelpSystem>();
             CommandService = PluginHost.ServiceManager.Service<CALVENIA.HomeBase.Interfaces.ICommandService>();
-            ((IService)CommandService).InitializeService();
+            CommandService.InitializeService();
             TCDeviceService = PluginHost.ServiceManager.Service<ITCDeviceService>();
             HomeBaseConfiguration = PluginHost.ServiceManager.Service<IConfigurationService>().HomeBaseConfiguration;
             PluginService = PluginHost.ServiceManager.Service<IPluginService>();

@@ -88,7 +88,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.ToeCamberRoll
 
             // The whole action runs synchronously on the UI thread, so the page load finishes
             // before the script call.
-            control.Dispatcher.Invoke((Action)(() =>
+            control.Dispatcher.Invoke(() =>
             {
                 var url = newAction.UseFrontHtml ? control.FRONT_URL : control.REAR_URL;
 
@@ -120,12 +120,12 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.ToeCamberRoll
                         // exception back to the property setter.
                         throw new ArgumentOutOfRangeException();
                 }
-            }));
+            });
         }
 
         public void Activate()
         {
-            Dispatcher.Invoke((Action)(() => { HtmlContainer.LoadHtml(); }));
+            Dispatcher.Invoke(() => { HtmlContainer.LoadHtml(); });
         }
 
         protected void ExecuteAimCamera(IMeasureAxle axleType, Side measuringSide, CameraTarget cameraTarget)

@@ -229,20 +229,20 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
 			// The camera feed is live only outside Idle: entering Idle unsubscribes and leaving it
 			// subscribes, so no messages are handled before Init.
 			StateMachine.Configure(State.Idle).Permit(Trigger.Init, State.DistanceSetup).Permit(Trigger.PrerequisitesNotMet, State.Exit)
-				.OnEntry((Action)UnsubscribeToCameraFeed)
-				.OnExit((Action)SubscribeToCameraFeed);
+				.OnEntry(UnsubscribeToCameraFeed)
+				.OnExit(SubscribeToCameraFeed);
 			StateMachine.Configure(State.DistanceSetup).Permit(Trigger.ButtonPressed, State.AfterDistanceSetup)
 				.Permit(Trigger.Previous, State.Exit)
 				.Permit(Trigger.Idle, State.Idle)
-				.OnEntry((Action)EnterDistanceSetup);
+				.OnEntry(EnterDistanceSetup);
 			StateMachine.Configure(State.AfterDistanceSetup).Permit(Trigger.ButtonPressed, State.TurnUpsideDown)
 				.Permit(Trigger.Previous, State.Exit)
 				.Permit(Trigger.Idle, State.Idle)
-				.OnEntry((Action)EnterAfterDistanceSetup);
+				.OnEntry(EnterAfterDistanceSetup);
 			StateMachine.Configure(State.TurnUpsideDown).Permit(Trigger.ButtonPressed, State.ViewResult)
 				.Permit(Trigger.Previous, State.Exit)
 				.Permit(Trigger.Idle, State.Idle)
-				.OnEntry((Action)EnterTurnUpsideDown);
+				.OnEntry(EnterTurnUpsideDown);
 			// ButtonPressed is ignored while calibOk so a stray camera click on the result page
 			// cannot restart the measurement; it only leads back to DistanceSetup after a failed
 			// run.
@@ -251,8 +251,8 @@ namespace CALVENIA.CamAligner.Pages.RadarCalib
 				.IgnoreIf(Trigger.ButtonPressed, () => calibOk)
 				.Permit(Trigger.Previous, State.Exit)
 				.Permit(Trigger.Idle, State.Idle)
-				.OnEntry((Action)OnEnterViewResult);
-			StateMachine.Configure(State.Exit).Permit(Trigger.Idle, State.Idle).OnEntry((Action)OnExit);
+				.OnEntry(OnEnterViewResult);
+			StateMachine.Configure(State.Exit).Permit(Trigger.Idle, State.Idle).OnEntry(OnExit);
 			// Any real transition ends a preview started by SetHtmlPreview.
 			StateMachine.OnTransitioned(delegate
 			{
