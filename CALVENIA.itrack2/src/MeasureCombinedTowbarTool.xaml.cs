@@ -63,7 +63,7 @@ namespace CALVENIA.itrack2
     public void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = "")
     {
       if (!string.IsNullOrWhiteSpace(propertyName))
-        this.PropertyChanged?.Invoke((object)this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
     }
     #endregion
     #region -- StateMachine ------------

@@ -933,7 +933,7 @@ namespace CALVENIA.itrack2
             {
                 status = false;
                 // WEIRD LOOKING CODE THAT IS THIS WAY BECAUSE OF WPF PROBLEMS WITH DISPATCHER AND THE DIALOGS
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     dialogs.HeadsNotAligned _dlg = new dialogs.HeadsNotAligned();
                     if (!_dlg.IsActive)
@@ -947,7 +947,7 @@ namespace CALVENIA.itrack2
                         }
                         _dlg.Close();
                     }
-                }));
+                });
             }
 
 
@@ -957,7 +957,7 @@ namespace CALVENIA.itrack2
             if (status && System.Math.Abs(_rightFrontDistance - _rightWheel.FrontDistance) > _distanceTolerance && System.Math.Abs(_leftFrontDistance - _leftWheel.FrontDistance) > _distanceTolerance)
             {
                 // WEIRD LOOKING CODE THAT IS THIS WAY BECAUSE OF WPF PROBLEMS WITH DISPATCHER AND THE DIALOGS
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     dialogs.HeadsNotSelectedAxle _dlg = new dialogs.HeadsNotSelectedAxle(dialogs.HeadsNotSelectedAxle.Buttons.Both);
                     if (!_dlg.IsActive)
@@ -977,7 +977,7 @@ namespace CALVENIA.itrack2
                             status = true;
                         }
                     }
-                }));
+                });
             }
             return status && !_leavingMenu;
         }
