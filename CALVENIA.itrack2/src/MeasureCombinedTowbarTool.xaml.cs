@@ -799,7 +799,7 @@ namespace CALVENIA.itrack2
         {
           // Target roll is half the wheel circumference, with the diameter divided by 1000. For a
           // diameter of 1000 this gives 1000 * pi / 2000, about 1.571.
-          double rollLength = (double)_wheelDiameter * 3.141592653589793 / 2000.0;
+          double rollLength = (double)_wheelDiameter * System.Math.PI / 2000.0;
           // A forward roll makes the measured distance fall, so the target lies below the start
           // value; a backward roll puts it above.
           double targetDistance = _startDistance + ((!_forward) ? rollLength : (-rollLength));
