@@ -803,15 +803,15 @@ namespace CALVENIA.itrack2
           // A forward roll makes the measured distance fall, so the target lies below the start
           // value; a backward roll puts it above.
           double targetDistance = _startDistance + ((!_forward) ? rollLength : (-rollLength));
-          double dTmpDiff = distance - targetDistance;
+          double remaining = distance - targetDistance;
           // The sign is flipped for a backward roll so that the remaining distance shows as
           // positive in both directions until the target is passed.
-          Distance = Lenght.Format(_forward ? dTmpDiff : (-dTmpDiff), Global.HomeBaseConfiguration.UnitLenght, 2);
+          Distance = Lenght.Format(_forward ? remaining : (-remaining), Global.HomeBaseConfiguration.UnitLenght, 2);
           double threshold = 0.1;
           // Stop is shown within 0.1 of the target, but Forward or Backward only return beyond
           // 0.11. This keeps the scene from flickering near the edge. The press buttons are shown
           // again only on the first entry into the stop band.
-          if (System.Math.Abs(dTmpDiff) < threshold)
+          if (System.Math.Abs(remaining) < threshold)
           {
             if (!this._stop)
             {
@@ -824,12 +824,12 @@ namespace CALVENIA.itrack2
           // A negative difference means the distance is below the target: an overshoot when
           // rolling forward, or still short when rolling backward. Either way the vehicle must
           // move backward.
-          if (dTmpDiff < -(threshold + 0.01))
+          if (remaining < -(threshold + 0.01))
           {
             this._stop = false;
             this.RollScene = ResourcePlayers.RollHtmlContainer.SceneEnum.Backward;
           }
-          if (dTmpDiff > (threshold + 0.01))
+          if (remaining > (threshold + 0.01))
           {
             this._stop = false;
             this.RollScene = ResourcePlayers.RollHtmlContainer.SceneEnum.Forward;

@@ -146,11 +146,11 @@ namespace CALVENIA.itrack2
                 // because the loop iterates it directly.
                 bool driveSide = DbHandler.Instance.IsRightHandDrive();
 
-                var a = new List<VectorAxleList.AxleItem>();
+                var axleItems = new List<VectorAxleList.AxleItem>();
 
                 foreach (var ac in _axles)
                 {
-                    a.Add(new VectorAxleList.AxleItem()
+                    axleItems.Add(new VectorAxleList.AxleItem()
                     {
                         type = ac.AxleType,
                         driven = ac.Driven,
@@ -158,7 +158,7 @@ namespace CALVENIA.itrack2
                     });
                 }
 
-                AxleList = a;
+                AxleList = axleItems;
             }
         }
 
