@@ -281,8 +281,7 @@ namespace CALVENIA.itrack2
             double mainElementWidth = (double)value;
             if (mainElementWidth !=0)
             {
-                var somePercentage = .75;
-                return (somePercentage * mainElementWidth);
+                return (.75 * mainElementWidth);
             }
             else
             {

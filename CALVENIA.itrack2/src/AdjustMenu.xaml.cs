@@ -709,8 +709,7 @@ namespace CALVENIA.itrack2
 				adjustText.LeftCamber = _LeftCamber;
 				adjustText.RightCamber = _RightCamber;
 
-				var ttoe = _LeftToe + _RightToe;
-				adjustText.TotalToe = ttoe;
+				adjustText.TotalToe = _LeftToe + _RightToe;
 				adjustText.UpdateValues();
 			}
 			else if (_CurrentView == Viewtype.ParallelismView)
@@ -721,8 +720,7 @@ namespace CALVENIA.itrack2
 				adjustParallelismText.LeftCamber = _LeftCamber;
 				adjustParallelismText.RightCamber = _RightCamber;
 
-				var ttoe = _LeftToe + _RightToe;
-				adjustParallelismText.TotalToe = ttoe;
+				adjustParallelismText.TotalToe = _LeftToe + _RightToe;
 				adjustParallelismText.UpdateValues();
 			}
 			else if (_CurrentView == Viewtype.View3d)
@@ -730,8 +728,7 @@ namespace CALVENIA.itrack2
 				adjust3d.LeftToe = _LeftToe;
 				adjust3d.RightToe = _RightToe;
 
-				var ttoe = _LeftToe + _RightToe;
-				adjust3d.TotalToe = ttoe;
+				adjust3d.TotalToe = _LeftToe + _RightToe;
 
 				adjust3d.LeftCamber = _LeftCamber;
 				adjust3d.RightCamber = _RightCamber;

@@ -349,10 +349,7 @@ namespace CALVENIA.itrack2
 		{
 			if (message is RequestModelDistanceBoth msg)
 			{
-				var f1 = msg.LeftFrontDistance;
-				var f2 = msg.RightFrontDistance;
-
-				if (CheckDistanceIfBothMeasHeadsAreAligned(f1, f2))
+				if (CheckDistanceIfBothMeasHeadsAreAligned(msg.LeftFrontDistance, msg.RightFrontDistance))
 				{
 					_stateMachine.Fire(Trigger.NextState);
 				}

@@ -259,8 +259,7 @@ namespace CALVENIA.itrack2
 
         private void PrintUnhandledTrigger(States state, Trigger trigger)
         {
-            string str = "Unhandled trigger in MeasureCombinedMenu, state = " + state + ", trigger = " + trigger;
-            Global.Logger.Debug(str ?? "");
+            Global.Logger.Debug("Unhandled trigger in MeasureCombinedMenu, state = " + state + ", trigger = " + trigger);
         }
         #endregion
 

@@ -120,8 +120,7 @@ namespace CALVENIA.itrack2
 
         private void PrintUnhandledTrigger(States state, Trigger trigger)
         {
-            string tmp = "Unhandled trigger in TwinSteerMenuNoPlay, state = " + state + ", trigger = " + trigger;
-            Global.Logger.Debug(tmp ?? "");
+            Global.Logger.Debug("Unhandled trigger in TwinSteerMenuNoPlay, state = " + state + ", trigger = " + trigger);
         }
 
         private void SetupStateMachine()
