@@ -5,8 +5,8 @@ using System.Reflection;
 namespace CALVENIA.Plugins
 {
 	/// <summary>
-	/// The class is serializable so it can also be created inside a separate domain by
-	/// PluginDomain.
+	/// PluginDomain creates one and hands it a separate domain through Domain, so the plugins
+	/// are created in that domain.
 	/// </summary>
 	[Serializable]
 	internal class PluginAssembly : IPluginAssembly

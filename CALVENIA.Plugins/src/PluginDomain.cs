@@ -47,13 +47,11 @@ namespace CALVENIA.Plugins
 				ApplicationName = "CALVENIA.Plugins",
 				ApplicationBase = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetCallingAssembly().Location)
 			};
-            // Private probing points at the folder of the calling assembly, so that folder must
-            // hold this library for the domain to build a PluginAssembly.
+            // Private probing points at the folder of the calling assembly.
             setup.PrivateBinPath	= setup.ApplicationBase;
 			setup.PrivateBinPathProbe = setup.ApplicationBase;
 
-			// grab the actual assembly path and create a new unique domain to be loaded into			
-			string domainAssemblyPath = this.GetType().Assembly.Location;
+			// create a new unique domain to be loaded into			
 			Guid uniqueIdentifier = Guid.NewGuid();
 			// The dashes are removed from a fresh GUID to give each domain a name that never
 			// clashes, for example "PluginManager.3f2a...".
@@ -64,10 +62,9 @@ namespace CALVENIA.Plugins
 
 			// create the domain
 			_domain = System.AppDomain.CreateDomain(uniqueName, evidence, setup);
-			string assemblyToLoad = typeof(PluginAssembly).ToString();
-			// The PluginAssembly is built inside the new domain and used here through a proxy, so
-			// plugin loading happens in that domain.
-			_assembly = (PluginAssembly)_domain.CreateInstanceFromAndUnwrap(domainAssemblyPath, assemblyToLoad);
+			// The PluginAssembly stays here and is given the new domain below, so the plugin
+			// assembly is loaded and its plugins are created in that domain.
+			_assembly = new PluginAssembly(_pluginManager);
 			
 			// set the domain and shadow copy values
 			_assembly.Domain = this._domain;

@@ -12,6 +12,13 @@ namespace CALVENIA.Tests.Plugins
 
     public class DerivedTestPlugin : TestPlugin { }
 
+    public interface IDomainTestPlugin { string DomainName { get; } }
+
+    public class DomainTestPlugin : MarshalByRefObject, IDomainTestPlugin
+    {
+        public string DomainName => AppDomain.CurrentDomain.FriendlyName;
+    }
+
     public class PluginManagerTests
     {
         private static readonly string Folder = Path.GetDirectoryName(typeof(PluginManagerTests).Assembly.Location);
@@ -41,6 +48,20 @@ namespace CALVENIA.Tests.Plugins
             manager.LoadFromFile(typeof(TestPlugin).Assembly.Location, typeof(ITestPlugin));
             manager.LoadFromFile(typeof(TestPlugin).Assembly.Location, "Again", typeof(ITestPlugin), false, false);
             Assert.Equal(2, manager.LoadedAssemblies.Count);
+
+            manager.UnloadAll();
+            Assert.Empty(manager.LoadedAssemblies);
+        }
+
+        [Fact]
+        public void LoadInNewAppDomain_CreatesThePluginsInTheirOwnDomain()
+        {
+            var manager = new PluginManager();
+            var asm = manager.LoadFromFile(typeof(DomainTestPlugin).Assembly.Location, typeof(IDomainTestPlugin), false, true);
+
+            var plugin = (IDomainTestPlugin)Assert.Single(asm.Plugins.Cast<object>());
+            Assert.StartsWith("PluginManager.", plugin.DomainName);
+            Assert.Same(asm, manager.FindAssembly("CALVENIA.Tests"));
 
             manager.UnloadAll();
             Assert.Empty(manager.LoadedAssemblies);
