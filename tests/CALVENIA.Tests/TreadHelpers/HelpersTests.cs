@@ -134,6 +134,15 @@ namespace CALVENIA.Tests.TreadHelpers
             Assert.Equal(16 + 16 + 16, Convert.FromBase64String(a).Length);
         }
 
+        [Fact]
+        public void Position_FlagsCombineWithoutOverlap()
+        {
+            var sides = TreadReader.Helpers.Enums.Position.Left | TreadReader.Helpers.Enums.Position.Right;
+            Assert.False(sides.HasFlag(TreadReader.Helpers.Enums.Position.Top));
+            Assert.True(sides.HasFlag(TreadReader.Helpers.Enums.Position.Right));
+            Assert.Equal("Left, Right", sides.ToString());
+        }
+
         public class Unit
         {
             public string Name;
