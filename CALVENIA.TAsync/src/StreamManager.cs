@@ -114,8 +114,8 @@ namespace CALVENIA.TAsync
           string s = TruckAlignerMessageHelper.Serialize(msg);
           Serialport.Write(s);
           if (msg.ResponseMessageType!=TruckAlignerMessageType.tamUnknown) _watchDogManager.Add(msg);
-          // Discarding the out buffer after Write drops any bytes not yet transmitted.
-          Serialport.DiscardOutBuffer();
+          // Flushing after Write waits until the bytes have left the driver's out buffer.
+          Serialport.BaseStream.Flush();
         }
         else
         {

@@ -1,4 +1,6 @@
 using System;
+using System.Text;
+using System.Threading;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.TAsync;
 using Xunit;
@@ -141,6 +143,27 @@ namespace CALVENIA.Tests.TaSync
             watchDogs.Add(count);
             for (int i = 0; i < 100 && errors.Count < 2; i++) System.Threading.Thread.Sleep(20);
             lock (errors) Assert.Equal(new TruckAlignerMessage[] { info, count }, errors);
+        }
+
+        [Fact]
+        public void Stop_AfterAnOrderTheDeviceHasNotReadYet_LeavesOrderAndDisconnectOnTheLine()
+        {
+            using (var pty = new Pty())
+            {
+                var stream = new StreamManager();
+                stream.Serialport.PortName = pty.PortName;
+                stream.Serialport.Open();
+                stream.Start();
+                var put = new TruckAlignerMessagePutOrder(Order(5, 77));
+                stream.SendMessage(put);
+                stream.Stop(); // the device reads only after this
+                string sent = TruckAlignerMessageHelper.Serialize(new TruckAlignerMessageConnect()) + TruckAlignerMessageHelper.Serialize(put) + TruckAlignerMessageHelper.Serialize(new TruckAlignerMessageDisconnect());
+                var heard = new StringBuilder();
+                new Thread(() => { try { int b; while ((b = pty.Device.ReadByte()) >= 0) lock (heard) heard.Append((char)b); } catch (Exception) { } }) { IsBackground = true }.Start();
+                for (int i = 0; i < 100 && heard.Length < sent.Length; i++) Thread.Sleep(20);
+                lock (heard) Assert.Equal(sent, heard.ToString());
+                stream.Serialport.Close();
+            }
         }
 
         [Fact]
