@@ -197,9 +197,9 @@ namespace CALVENIA.TAsync
         throw new ArgumentNullException("sourceString");
       }
 
-      // Only the first occurrence is removed. When removeString is absent the result is an empty
-      // string, not the source.
-      string output = string.Empty;
+      // Only the first occurrence is removed. When removeString is absent the source is returned
+      // unchanged.
+      string output = sourceString;
       int indexRemove = sourceString.IndexOf(removeString);
 
       if (indexRemove >= 0)

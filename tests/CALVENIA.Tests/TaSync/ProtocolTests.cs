@@ -167,6 +167,14 @@ namespace CALVENIA.Tests.TaSync
         }
 
         [Fact]
+        public void RemoveFromString_TakesOutTheFirstOccurrence_AndLeavesATextWithoutItAsItIs()
+        {
+            var remove = typeof(StreamManager).Assembly.GetType("CALVENIA.TAsync.StringParser").GetMethod("RemoveFromString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Assert.Equal("CONN,OK,1\rEXIT\r", remove.Invoke(null, new object[] { "CONN,OK,1\rGDID\rEXIT\r", "GDID\r" }));
+            Assert.Equal("CONN,OK,1\r", remove.Invoke(null, new object[] { "CONN,OK,1\r", "GDID\r" }));
+        }
+
+        [Fact]
         public void PartlyReceivedAnswers_WaitForTheirCarriageReturn()
         {
             foreach (string part in new[] { "GDID,OK,1000", "PORD,OK,1000", "GORD,ERROR,10001,1", "ORDI,ERROR,10001,1" })
