@@ -94,7 +94,7 @@ namespace TaMixedModePlugin
 		public void Disconnect()
 		{
 			// Runs whether or not Connect succeeded.
-			NativeMethods.TaWin32_Destroy();
+			NativeMethods.itrackWin32_Destroy();
 		}
 		
 		public unsafe void Activate()

@@ -48,6 +48,7 @@ namespace TaMixedModePlugin
         public static int itrackWin32_SetLanguage(int languageId) => NotAvailable($"itrackWin32_SetLanguage({languageId})");
         public static void itrackWin32_Activate() => NotAvailable("itrackWin32_Activate()");
         public static void itrackWin32_Deactivate() => NotAvailable("itrackWin32_Deactivate()");
+        public static void itrackWin32_Destroy() => NotAvailable("itrackWin32_Destroy()");
 
         public static int GarrorexWin32_Create(int hParentWnd, CHomeBaseWin32I* host) => NotAvailable($"GarrorexWin32_Create({hParentWnd})");
         public static int GarrorexWin32_ShowAxle(int frame, int axle) => NotAvailable($"GarrorexWin32_ShowAxle({frame}, {axle})");

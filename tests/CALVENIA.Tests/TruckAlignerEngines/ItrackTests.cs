@@ -13,13 +13,16 @@ namespace CALVENIA.Tests.TruckAlignerEngines
         }
 
         [Fact]
-        public void DisconnectBluetooth_ReachesTheEngine()
+        public void DisconnectBluetoothAndDisconnect_ReachTheEngine()
         {
             using (var shell = new EngineShell("CALVENIA.itrack.dll", "itrack"))
             {
                 shell.Take();
                 ((CALVENIA.TruckAligner.itrack)shell.Plugin).DisconnectBluetooth();
                 Assert.Equal(new[] { "Deactivate()" }, shell.Take());
+                var engine = (TaMixedModePlugin.CitrackI)typeof(CALVENIA.TruckAligner.itrack).GetField("_truckAligner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(shell.Plugin);
+                engine.Disconnect();
+                Assert.Equal(new[] { "Destroy()" }, shell.Take());
             }
         }
     }
