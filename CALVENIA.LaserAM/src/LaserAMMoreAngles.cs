@@ -340,7 +340,7 @@ namespace CALVENIA.LaserAM
             angleBoxTOOT20Right.textChanged += new EventHandler(calculateRightTootResult);
         }
         /// <summary>
-        /// Calculates the left TOOT result as 20 degrees minus the entered value.
+        /// Calculates the left TOOT result as 20 degrees minus the entered value. An empty entry gives no value.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -353,7 +353,8 @@ namespace CALVENIA.LaserAM
                 // The result is recomputed on every keystroke. If the box holds text that
                 // AngleValue cannot parse, the exception is swallowed and leftResult keeps its
                 // last good value. changed is already true by then.
-                leftResult = Angle.FromMillimetersPerMeter(leftDisabled.MillimetersPerMeter - angleboxTOOT20Left.AngleValue.MillimetersPerMeter);
+                leftResult = angleboxTOOT20Left.AngleValue.MillimetersPerMeter == controller.NoValue ? angleboxTOOT20Left.AngleValue
+                    : Angle.FromMillimetersPerMeter(leftDisabled.MillimetersPerMeter - angleboxTOOT20Left.AngleValue.MillimetersPerMeter);
                 angleBoxLeftResult.AngleValue = leftResult;
             }
             catch
@@ -361,7 +362,7 @@ namespace CALVENIA.LaserAM
             }
         }
         /// <summary>
-        /// Calculates the right TOOT result as 20 degrees minus the entered value.
+        /// Calculates the right TOOT result as 20 degrees minus the entered value. An empty entry gives no value.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -373,7 +374,8 @@ namespace CALVENIA.LaserAM
                 controller.MeasuringInProgress = changed;
                 // This mirrors the left side: rightResult = 20 degrees minus the entry. Example:
                 // an entry of 49.07 gives 349.07 - 49.07 = 300 mm/m.
-                rightResult = Angle.FromMillimetersPerMeter(rightDisabled.MillimetersPerMeter - angleBoxTOOT20Right.AngleValue.MillimetersPerMeter);
+                rightResult = angleBoxTOOT20Right.AngleValue.MillimetersPerMeter == controller.NoValue ? angleBoxTOOT20Right.AngleValue
+                    : Angle.FromMillimetersPerMeter(rightDisabled.MillimetersPerMeter - angleBoxTOOT20Right.AngleValue.MillimetersPerMeter);
                 angleBoxRightResult.AngleValue = rightResult;
             }
             catch

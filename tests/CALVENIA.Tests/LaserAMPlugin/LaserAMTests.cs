@@ -548,6 +548,26 @@ namespace CALVENIA.Tests.LaserAMPlugin
 
             Assert.Equal(0.5, new Wheels().FindWheelByAxleAndSide(MeasuredAxle.AxleId, false).ToeCentrePoint);
         }
+
+        [Fact]
+        public void MoreAngles_AdjustedWithoutToeOutOnTurn_SavesNoToeOutOnTurnWhenAnotherAngleIsEdited()
+        {
+            Configuration["UnitTOEOutOnTurn"] = CALVENIA.Math.AngleUnit.MillimeterMeter;
+            Click("btnMoreAngles");
+            Step.Controls.Find("angleboxTOOT20Left", true)[0].Controls[0].Text = "49.1";
+            Click("btnViewData");
+            Assert.Equal(299.97, MeasuredAxle.Toot20Left, 2);
+
+            // Reopened on the adjusted record; looking at the measured one and back empties the entry.
+            Click("btnMoreAngles");
+            Find<RadioButton>("radioButtonMeasure").PerformClick();
+            Find<RadioButton>("radioButtonAfterAdjustment").PerformClick();
+            Assert.Equal("", Step.Controls.Find("angleboxTOOT20Left", true)[0].Controls[0].Text);
+            Step.Controls.Find("abCamberLeft", true)[0].Controls[0].Text = "1.0";
+            Click("btnViewData");
+
+            Assert.Equal(new[] { -100000.0, -100000 }, new[] { AdjustedAxle.Toot20Left, AdjustedAxle.Toot20Right });
+        }
     }
 
     public class LaserAMScaleDistanceTests : LaserAMOrder
