@@ -253,7 +253,7 @@ namespace CALVENIA.LaserAM
 				this.twinsteer = this.controller.MeasuredAxle.TwinSteer;
 				this.twinsteerPlay = this.controller.MeasuredAxle.TwinsteerPlay;
 				this.leftToZero = this.controller.MeasuredLeftWheel.Toe_LTZ;
-				this.rightToZero = this.controller.MeasuredLeftWheel.Toe_RTZ;
+				this.rightToZero = this.controller.MeasuredRightWheel.Toe_RTZ;
 				if (this.controller.VehicleCriteria.RightHandDrive)
 					{
 					this.measuredToe = this.controller.MeasuredRightWheel.Toe;

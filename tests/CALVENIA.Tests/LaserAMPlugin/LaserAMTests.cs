@@ -446,6 +446,38 @@ namespace CALVENIA.Tests.LaserAMPlugin
         }
 
         [Fact]
+        public void TwinsteerAdjustWithPlay_RightHandDriveReadAgainWithoutPlay_StartsFromTheRightWheelsLastReading()
+        {
+            // Right-hand drive: measured with play (both wheels store to-left-zero 225 and to-right-zero 195),
+            // then read again without play (210) on the measured record.
+            var criteria = new VehiclesCriteria().Find(1);
+            criteria.RightHandDrive = true;
+            new VehiclesCriteria().Update(criteria);
+            Plugin.State = PluginState.Paused;
+            Plugin.State = PluginState.Running;
+            StartTwinsteer(true);
+            Click("buttonNext");
+            Read(195);
+            Click("buttonNext");
+            Click("buttonNext");
+            Read(225);
+            Click("buttonNext");
+            Click("btnViewData");
+            StartTwinsteer(false);
+            Click("buttonNext");
+            Read(210);
+            Click("buttonNext");
+            Find<RadioButton>("radioButtonMeasure").PerformClick();
+            Click("btnViewData");
+
+            // The reading without play is stored on the right wheel only; the left one keeps 195.
+            Configuration["MeasureTwinsteerPlay"] = true;
+            Click("buttonAdjustTwinsteer");
+            var adjust = Assert.IsType<CALVENIA.LaserAM.LaserAMTwinsteerAdjust>(Step);
+            Assert.Equal(new[] { "210", "188" }, new[] { adjust.Controls.Find("numericUpDownCurrentValue", true)[0].Text, adjust.Controls.Find("labelTargetValue", true)[0].Text });
+        }
+
+        [Fact]
         public void TwinsteerAdjust_WithNoMeasurement_RaisesItsErrorAndGoesBackToMeasuring()
         {
             StartTwinsteer(true);
