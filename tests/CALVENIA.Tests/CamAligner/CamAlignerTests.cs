@@ -184,6 +184,10 @@ namespace CALVENIA.Tests.CamAligner
                 Assert.Equal(1, Assert.Single((IEnumerable<Calibration>)Call(typeof(CalibrationDataHandler), "GetCalibrations", DeviceType.Inclinometer)).UnitSerialNumber);
                 Assert.True(fired >= 2);
 
+                // A calibration as read back from the file is removed by its values.
+                Assert.True((bool)Call(typeof(CalibrationDataHandler), "RemoveCalibration", read, DeviceType.Camera));
+                Assert.Empty((IEnumerable<Calibration>)Call(typeof(CalibrationDataHandler), "GetCalibrations", DeviceType.Camera));
+
                 Assert.True((bool)Call(typeof(RadarCalibrationDataHandler), "AddCalibration", new RadarCalibration { UnitSerialNumber = 7, vertError = 0.1 }, DeviceType.Camera));
                 Assert.Equal(0.1, Assert.Single((IEnumerable<RadarCalibration>)Call(typeof(RadarCalibrationDataHandler), "GetCalibrations", DeviceType.Camera)).vertError);
 

@@ -106,9 +106,10 @@ namespace CALVENIA.HomeBase.Controls.Settings.TireManager.Calibration
             try
             {
                 var calibrationData = Load();
+                // The loaded items are new objects, so the calibration is matched by its values.
                 // Save runs only if an item was removed, so a missing item leaves the file
                 // untouched and returns false.
-                return calibrationData.Items.Remove(calibration) && Save(calibrationData);
+                return calibrationData.Items.Remove(calibrationData.Items.Find(x => x.DateTime == calibration.DateTime && x.UnitSerialNumber == calibration.UnitSerialNumber && x.Success == calibration.Success)) && Save(calibrationData);
             }
             catch
             {
