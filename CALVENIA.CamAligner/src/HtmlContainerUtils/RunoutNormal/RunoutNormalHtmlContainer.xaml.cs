@@ -221,14 +221,16 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.RunoutNormal
         /// </summary>
         public static void ShouldShowBargraphValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // Only the step 3 bargraph is redrawn on this change; the step 5 bargraph is not
-            // refreshed.
+            // The bargraph step shown, 3 or 5, is redrawn so the page gets the new flag.
             if (d is RunoutNormalHtmlContainer thisObject)
             {
                 switch (e.NewValue)
                 {
                     case bool newValueCast when thisObject.HtmlSequence == RunoutNormalViewMode.showBargraph:
                         thisObject.ShowBargraph();
+                        break;
+                    case bool newValueCast when thisObject.HtmlSequence == RunoutNormalViewMode.showBargraph5:
+                        thisObject.ShowBargraph5();
                         break;
                 }
             }
@@ -268,7 +270,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.RunoutNormal
             // Step 3 is selected before its value is set; both run on every adjust value change.
             ShowRunout("3");
 
-            HtmlContainer.ExecuteJavaScriptFunction("setAdjustValue", AdjustValue);
+            HtmlContainer.ExecuteJavaScriptFunction("setAdjustValue", AdjustValue, ShouldShowBargraphValue);
         }
 
         protected void ShowBargraph5()
@@ -276,7 +278,7 @@ namespace CALVENIA.CamAligner.HtmlContainerUtils.RunoutNormal
             // Step 5 uses the same page function as step 3 for its value.
             ShowRunout("5");
 
-            HtmlContainer.ExecuteJavaScriptFunction("setAdjustValue", AdjustValue);
+            HtmlContainer.ExecuteJavaScriptFunction("setAdjustValue", AdjustValue, ShouldShowBargraphValue);
         }
 
         protected void ShowRunoutResult()
