@@ -41,9 +41,27 @@ namespace CALVENIA.CamAligner.Pages.SideRadar
         {
             if (value is string sval)
             {
-                // Parsing uses the invariant culture, so text must use '.' as the decimal
-                // separator. Text that is not a number throws a FormatException.
-                return System.Convert.ToDouble(sval, CultureInfo.InvariantCulture);
+                // The text is read in the unit Convert shows it in, chosen by the same parameter, and
+                // returned in mm/m; any other parameter reads it as mm/m. Parsing uses the invariant
+                // culture, so text must use '.' as the decimal separator. Text that is not an angle
+                // in that unit throws a FormatException.
+                AngleUnit unit = (parameter as string) switch { "Toe" => Global.HomeBaseConfiguration.UnitTOE, "Camber" => Global.HomeBaseConfiguration.UnitCamber, _ => AngleUnit.MillimeterMeter };
+                switch (unit)
+                {
+                    case AngleUnit.DecimalDegrees:
+                    case AngleUnit.TwoDecimalDegrees:
+                        return Angle.FromDegrees(System.Convert.ToDouble(sval.TrimEnd('°'), CultureInfo.InvariantCulture)).MillimetersPerMeter;
+                    case AngleUnit.MillimeterMeter:
+                    case AngleUnit.Milliradians:
+                        return System.Convert.ToDouble(sval, CultureInfo.InvariantCulture);
+                    case AngleUnit.DegreesFraction:
+                        return Angle.ParseDecimalFraction(sval).MillimetersPerMeter;
+                    case AngleUnit.InchFraction:
+                        // The inverse of the inch fraction over the 1.016 m wheel that Angle.Format uses.
+                        return Angle.FromRadians(Angle.ParseDecimalFraction(sval.TrimEnd('"')).Degrees * 0.0254 / 1.016).MillimetersPerMeter;
+                    default:
+                        return Angle.ParseDms(sval).MillimetersPerMeter;
+                }
             }
             else
             {
