@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
+using CALVENIA.Communication.BluetoothCommunication;
+using CALVENIA.Communication.WpfUtility;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
+using CALVENIA.HomeBase.Services.Bluetooth;
 using CALVENIA.HomeBase.Services.TCDevice;
 using CALVENIA.Tests.CameraController;
+using CALVENIA.Tests.Communication;
 using CallaRio.CameraController.Adapter.Enums;
 using CallaRio.CameraController.Adapter.Simulator.Models;
 using Xunit;
@@ -78,6 +84,26 @@ namespace CALVENIA.Tests.HomeBaseProgram
             }
             service.UnloadService();
             Assert.NotEqual(0, passed);
+        }
+    }
+
+    /// <summary>
+    /// BluetoothService's constructor calls WPF's BindingOperations (see ServiceTests), so the service is made
+    /// without running it; its first JBC slot holds a unit linked to the head simulator.
+    /// </summary>
+    [Collection("Head simulator")]
+    public class BluetoothServiceTests
+    {
+        [Fact]
+        public void IsConnected_AsksAConnectedJbcUnitWithoutPoweringItOff()
+        {
+            var service = (BluetoothService)FormatterServices.GetUninitializedObject(typeof(BluetoothService));
+            var jbc = new JBC();
+            var sim = MeasuringDeviceTests.Simulator(() => jbc.Open("sim0"));
+            typeof(BluetoothService).GetField("jbcUnits", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, new[] { jbc, null });
+            Assert.True(service.IsConnected(new BluetoothDevice { Address = "sim0" }));
+            Assert.Equal(JBC_Command.NO_OP, (JBC_Command)MeasuringDeviceTests.Receive(sim, 9)[5]);
+            jbc.Close();
         }
     }
 }

@@ -108,7 +108,7 @@ namespace CALVENIA.HomeBase.Services.Bluetooth
 		        var jbc = FindAddressInJbcUnits(device.Address);
 		        if (jbc != null)
 		        {
-			        jbc.PowerOff(); // Required to make communications to the unit reliable.
+			        jbc.SendMessage(JBC_Command.NO_OP); // Required to make communications to the unit reliable.
 			        return jbc.IsOpen;
 		        }
 	        }
