@@ -1479,20 +1479,24 @@ namespace CALVENIA.HomeBase {
 				}
 			}
 
-			((CALVENIA.HomeBase.cs.IVehicles)_orderSubject).Update(
-				Convert.ToInt32(_orderSubject.CurrentVehicleItem["VehicleId"]),
-				vehicleType,
-				regNumber,
-				ownerId,
-				_chassiNumber,
-				radioButtonRight.Checked,
-				manufacturer,
-				model,
-				modelYear,
-				vehicleCriteriaId,
-				_VINcode);
+			// A new vehicle (no current vehicle item) is added; Add makes it the current item.
+			if(_orderSubject.CurrentVehicleItem == null)
+				((CALVENIA.HomeBase.cs.IVehicles)_orderSubject).Add(vehicleType, regNumber, ownerId, _chassiNumber, radioButtonRight.Checked, manufacturer, model, modelYear, vehicleCriteriaId, _VINcode);
+			else
+				((CALVENIA.HomeBase.cs.IVehicles)_orderSubject).Update(
+					Convert.ToInt32(_orderSubject.CurrentVehicleItem["VehicleId"]),
+					vehicleType,
+					regNumber,
+					ownerId,
+					_chassiNumber,
+					radioButtonRight.Checked,
+					manufacturer,
+					model,
+					modelYear,
+					vehicleCriteriaId,
+					_VINcode);
 
-			// Selecting the vehicle in the order comes after the update, so listeners see the
+			// Selecting the vehicle in the order comes after the add or update, so listeners see the
 			// saved values.
 			if(_orderSubject.CurrentVehicleItem != null)
 			{
