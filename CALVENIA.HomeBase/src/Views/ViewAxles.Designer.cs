@@ -699,6 +699,7 @@ namespace CALVENIA.HomeBase.Views {
 
 		private void rbIndependentSteering_CheckedChanged(object sender, EventArgs e) {
 			if (rbIndependentPrimarySteering.Checked) {
+				axleType.Type = 4;
 				axleType.RightSteered = rbRightSteering.Checked;
 				inputLimitsItem1.ChangeAxleType((AxleTypes)axleType.Type, axleType.Driven, axleType.RightSteered);
 				FormChanged();
@@ -707,6 +708,7 @@ namespace CALVENIA.HomeBase.Views {
 
 		private void rbIndependentNonSteering_CheckedChanged(object sender, EventArgs e) {
 			if (rbIndependentNonSteering.Checked) {
+				axleType.Type = 6;
 				axleType.RightSteered = rbRightSteering.Checked;
 				inputLimitsItem1.ChangeAxleType((AxleTypes)axleType.Type, axleType.Driven, axleType.RightSteered);
 				FormChanged();
@@ -715,6 +717,7 @@ namespace CALVENIA.HomeBase.Views {
 
 		private void rbIndependentSecondarySteering_CheckedChanged(object sender, EventArgs e) {
 			if (rbIndependentSecondarySteering.Checked) {
+				axleType.Type = 5;
 				axleType.RightSteered = rbRightSteering.Checked;
 				inputLimitsItem1.ChangeAxleType((AxleTypes)axleType.Type, axleType.Driven, axleType.RightSteered);
 				FormChanged();
@@ -723,6 +726,7 @@ namespace CALVENIA.HomeBase.Views {
 
 		private void rbIndependentTag_CheckedChanged(object sender, EventArgs e) {
 			if (rbIndependentTag.Checked) {
+				axleType.Type = 7;
 				axleType.RightSteered = rbRightSteering.Checked;
 				inputLimitsItem1.ChangeAxleType((AxleTypes)axleType.Type, axleType.Driven, axleType.RightSteered);
 				FormChanged();
@@ -738,6 +742,16 @@ namespace CALVENIA.HomeBase.Views {
 					choosenAxle = AxleTypes.SecondarySteeringAxle;
 				if (rbNonSteering.Checked)
 					choosenAxle = AxleTypes.NonSteeringAxle;
+				if (rbTag.Checked)
+					choosenAxle = AxleTypes.TagAxle;
+				if (rbIndependentPrimarySteering.Checked)
+					choosenAxle = AxleTypes.IndependentPrimarySteering;
+				if (rbIndependentSecondarySteering.Checked)
+					choosenAxle = AxleTypes.IndependentSecondarySteering;
+				if (rbIndependentNonSteering.Checked)
+					choosenAxle = AxleTypes.IndependentNonSteering;
+				if (rbIndependentTag.Checked)
+					choosenAxle = AxleTypes.IndependentTagAxle;
 				return choosenAxle;
 			}
 			set {
@@ -747,6 +761,16 @@ namespace CALVENIA.HomeBase.Views {
 					rbSecondarySteering.Checked = true;
 				if (value == AxleTypes.NonSteeringAxle)
 					rbNonSteering.Checked = true;
+				if (value == AxleTypes.TagAxle)
+					rbTag.Checked = true;
+				if (value == AxleTypes.IndependentPrimarySteering)
+					rbIndependentPrimarySteering.Checked = true;
+				if (value == AxleTypes.IndependentSecondarySteering)
+					rbIndependentSecondarySteering.Checked = true;
+				if (value == AxleTypes.IndependentNonSteering)
+					rbIndependentNonSteering.Checked = true;
+				if (value == AxleTypes.IndependentTagAxle)
+					rbIndependentTag.Checked = true;
 			}
 		}
 
