@@ -181,8 +181,7 @@ namespace CALVENIA.HomeBase.ds
 		/// <seealso cref="Find(int)"/>
 		public int Add(int manufacturerId, string modelsName)
         {
-            // The value stays -1 for both back ends, because neither Insert result is assigned to
-            // it.
+            // The value stays -1 when the insert raises a database error.
             int BackValue = -1;
             try
             {
@@ -193,12 +192,12 @@ namespace CALVENIA.HomeBase.ds
                         connection.Open();
                         // A new connection is opened per call and closed by the using block. No
                         // transaction is passed.
-                        ModelsSql.Insert(manufacturerId, modelsName, connection, null);
+                        BackValue = ModelsSql.Insert(manufacturerId, modelsName, connection, null);
                     }
                 }
                 else
                 {
-                    ModelsSQLite.Insert(manufacturerId, modelsName, ConnectionManager.GetSqLiteConnection(), null);
+                    BackValue = ModelsSQLite.Insert(manufacturerId, modelsName, ConnectionManager.GetSqLiteConnection(), null);
                     
                 }
             }
