@@ -132,6 +132,7 @@ public class AdasMeasurementValues : Component, cs.IAdasMeasurementValues {
         return results;
     }
     public int Update(System.Data.DataTable dataTable) {
+        if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
         int results = 0;
         try {
             this.sqlConnection1.Open();

@@ -177,6 +177,7 @@ public class AdasMeasurements : Component, IAdasMeasurements
 
     public int Update(System.Data.DataTable dataTable)
     {
+        if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
         var results = 0;
         try
         {

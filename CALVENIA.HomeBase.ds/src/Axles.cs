@@ -814,6 +814,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Update(System.Data.DataTable dataTable)
 		{
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
 			int retVal = 0;
 
 			try

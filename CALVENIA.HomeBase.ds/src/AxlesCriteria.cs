@@ -1167,6 +1167,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>The number of records updated.</returns>
         public int Update(DataTable dataTable)
         {
+            if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
             int returnValue = 0;
 
             try

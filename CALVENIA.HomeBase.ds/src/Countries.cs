@@ -470,7 +470,7 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    toReturn = this.sqLiteDataAdapter1.Update(dataTable);
+                    toReturn = Update(TableAccess.Changes(dataTable));
                 }
             }
             catch (System.Data.Common.DbException sqlException)

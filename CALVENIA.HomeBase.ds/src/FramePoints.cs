@@ -872,7 +872,7 @@ namespace CALVENIA.HomeBase.ds
         }
         else
         {
-          returnValue = this.sqLiteDataAdapter1.Update(dataTable);
+          returnValue = Update(TableAccess.Changes(dataTable));
         }
       }
       catch (System.Data.Common.DbException sqlexc)

@@ -603,7 +603,7 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    retval = this.sqLiteDataAdapter1.Update(dataTable);
+                    retval = Update(TableAccess.Changes(dataTable));
                 }
             }
             catch (System.Data.Common.DbException err)

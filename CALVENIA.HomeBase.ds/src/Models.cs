@@ -60,8 +60,8 @@ namespace CALVENIA.HomeBase.ds
 				this.sqLiteDataAdapter1.DeleteCommand = this.sqLiteDeleteCommand1;
 				this.sqLiteDataAdapter1.InsertCommand = this.sqLiteInsertCommand1;
 				this.sqLiteDataAdapter1.SelectCommand = this.sqLiteSelectCommand1;
-				// Source table "Table" is mapped to "Models", so Update(DataTable) and Fill write
-				// to the table of that name.
+				// Source table "Table" is mapped to "Models", so Fill writes to the table of that
+				// name.
 				this.sqLiteDataAdapter1.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
             new System.Data.Common.DataTableMapping("Table", "Models", new System.Data.Common.DataColumnMapping[] {
                         new System.Data.Common.DataColumnMapping("ModelsId", "ModelsId"),
@@ -538,7 +538,7 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    BackValue = this.sqLiteDataAdapter1.Update(dataTable);
+                    BackValue = Update(TableAccess.Changes(dataTable));
                 }
             }
             catch (System.Data.Common.DbException eSql)

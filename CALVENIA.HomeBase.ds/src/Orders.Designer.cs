@@ -576,6 +576,7 @@ namespace CALVENIA.HomeBase.ds {
 		/// <param name="dataTable"></param>
 		/// <returns></returns>
 		public int Update(DataTable dataTable) {
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
             int result = 0;
             try {
                 sqlConnection1.Open();

@@ -659,6 +659,7 @@ namespace CALVENIA.HomeBase.ds
 
 		public int Update(DataTable dataTable)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataTable), "Synchronizations");
 			int ret = 0;
 
 			try

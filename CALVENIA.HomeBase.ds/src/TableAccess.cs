@@ -159,6 +159,12 @@ namespace CALVENIA.HomeBase.ds
             return dataSet.Tables[table].Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted);
         }
 
+        /// <summary>The added, modified and deleted rows of the given table.</summary>
+        internal static DataRow[] Changes(DataTable table)
+        {
+            return table.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted);
+        }
+
         internal static IEnumerable<DataRow> Rows(DataSet dataSet, string table)
         {
             return dataSet.Tables[table].Rows.Cast<DataRow>();

@@ -744,6 +744,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>returns number of records affected if successful and 0 if no records inserted/modified or error</returns>
         public int Update(System.Data.DataTable dataTable)
         {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataTable), "Vehicles");
             // No null check is made here. A null table goes to the adapter.
             int val = 0;
             try

@@ -814,10 +814,10 @@ namespace CALVENIA.HomeBase.ds
 		/// <returns></returns>
 		public int Update(System.Data.DataTable dataTable)
 		{
+			if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
 			int returnValue = 0;
 			try
 			{
-				// This path always uses the SQL Server adapter, whatever the MSSQL setting says.
 				sqlConnection1.Open();
 				returnValue = sqlDataAdapter1.Update(dataTable);
 			}

@@ -1446,6 +1446,7 @@ namespace CALVENIA.HomeBase.ds
 		///</summary>
 		public int Update(DataTable dataTable)
 		{
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
 			int affectedRows = 0;
 			try
 			{

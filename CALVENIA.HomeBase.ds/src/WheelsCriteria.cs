@@ -798,6 +798,7 @@ namespace CALVENIA.HomeBase.ds
         /// <returns>The number of rows affected when the data is synced with the database</returns>
 		public int Update(DataTable dataTable)
 		{
+		    if (!DatabaseSettings.MSSQL) return Update(TableAccess.Changes(dataTable));
 			int rowsAffected = 0;
 
 			try
