@@ -315,10 +315,10 @@ namespace CALVENIA.HomeBase.ds
 			, double maxCamber, double minCamber, double maxKPI, double minKPI, double maxCaster, double minCaster
 			, double maxTOOTLeft, double maxTOOTRight, double minTOOTLeft, double minTOOTRight)
 		{
+		    if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WheelsCriteriaSQLite.Update(wheelCriteriaId, name, comment, axleCriteriaId, rightWheel, maxToe, minToe, maxMaxTurnRight, maxMaxTurnLeft, minMaxTurnRight, minMaxTurnLeft, maxCamber, minCamber, maxKPI, minKPI, maxCaster, minCaster, maxTOOTLeft, maxTOOTRight, minTOOTLeft, minTOOTRight, c, null)); return; }
 			try
 			{
-                // This overload always uses the server connection string, whatever the database
-                // setting is.
+                // The server database gets a connection of its own for this call.
                 using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
 				{
 					connection.Open();
@@ -711,8 +711,7 @@ namespace CALVENIA.HomeBase.ds
             if (!DatabaseSettings.MSSQL) { TableAccess.Lite(c => WheelsCriteriaSQLite.Delete(wheelCriteriaId, c, null)); return; }
 			try
 			{
-                // A delete by id always goes to the server connection, whatever the database
-                // setting is.
+                // The server database gets a connection of its own for this call.
                 using (SqlConnection connection = new SqlConnection(ConnectionManager.ConnectionString))
 				{
 					connection.Open();
