@@ -275,6 +275,7 @@ namespace CALVENIA.HomeBase.ds {
         ///<param name="dataTable">DataTable object</param>
         ///<returns>Number of rows updated in the Updates table</returns>
         public int Update(global::System.Data.DataTable dataTable) {
+            if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataTable), "Updates");
             int _result = 0;
             try {
                 //Wrap in a try/finally block to make sure that the connection is closed

@@ -339,6 +339,7 @@ namespace CALVENIA.HomeBase.ds
 		/// </summary>
 		public int Update (DataTable dataTable)
 		{
+		    if (!DatabaseSettings.MSSQL) return TableAccess.Write(TableAccess.Changes(dataTable), "WorkTypes");
 			int recsEffected = 0;
 			try
 			{
