@@ -502,9 +502,8 @@ namespace CALVENIA.HomeBase.ds
                 }
                 else
                 {
-                    // The SQLite adapter has no command text for insert, update or delete. Only
-                    // its select is configured, so this call depends on those commands as they
-                    // stand.
+                    // The SQLite adapter has no command text for insert, update or delete, so the
+                    // changed rows go through the row overload below.
                     BackValue = Update(TableAccess.Changes(dataSet, "Models"));
                 }
             }
