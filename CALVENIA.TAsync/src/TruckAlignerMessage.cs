@@ -523,7 +523,7 @@ namespace CALVENIA.TAsync
 				sb.AppendFormat("OK,");
 
 				// Send DeviceId
-				sb.AppendFormat("{0},{1}",DeviceId.ToString(), SoftwareVersion);
+				sb.AppendFormat("{0},{1}.{2}.{3}",DeviceId.ToString(), SoftwareVersion.Major, SoftwareVersion.Minor, System.Math.Max(SoftwareVersion.Build, 0));
 			}
 			else
 			{

@@ -69,6 +69,11 @@ namespace CALVENIA.Tests.TaSync
             Assert.Equal(new[] { 10001, 0 }, new[] { connect.DeviceId, connect.Status });
             Assert.IsType<TruckAlignerMessageDisconnectResponse>(Reply(new TruckAlignerMessageDisconnectResponse { DeviceId = 1 }));
             Assert.Equal(new Version(2, 1, 6, 0), Assert.IsType<TruckAlignerMessageSoftwareVersionResponse>(Reply(new TruckAlignerMessageSoftwareVersionResponse { DeviceId = 1, SoftwareVersion = new Version(2, 1, 6) })).SoftwareVersion);
+            // a parsed or default version is written in the device's three parts and read back
+            var version = Assert.IsType<TruckAlignerMessageSoftwareVersionResponse>(Reply(new TruckAlignerMessageSoftwareVersionResponse { DeviceId = 1, SoftwareVersion = new Version(2, 1, 6) }));
+            Assert.Equal("SVER,OK,1,2.1.6\r", version.ToString());
+            Assert.Equal(new Version(2, 1, 6, 0), Assert.IsType<TruckAlignerMessageSoftwareVersionResponse>(Reply(version)).SoftwareVersion);
+            Assert.Equal(new Version(0, 0, 0, 0), Assert.IsType<TruckAlignerMessageSoftwareVersionResponse>(Reply(new TruckAlignerMessageSoftwareVersionResponse { DeviceId = 1 })).SoftwareVersion);
             Assert.IsType<TruckAlignerMessageResetOrderResponse>(Reply(new TruckAlignerMessageResetOrderResponse { DeviceId = 1 }));
             Assert.IsType<TruckAlignerMessageDeviceIDResponse>(Reply(new TruckAlignerMessageDeviceIDResponse { DeviceId = 1 }));
             Assert.IsType<TruckAlignerMessagePutOrderResponse>(Reply(new TruckAlignerMessagePutOrderResponse { DeviceId = 1 }));
