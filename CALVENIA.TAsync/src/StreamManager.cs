@@ -266,7 +266,7 @@ namespace CALVENIA.TAsync
           SendMessage(new TruckAlignerMessageDisconnect(), true);
         }
       }
-      catch
+      finally
       {
         _isStarted = false;
         _isConnected = false;

@@ -151,6 +151,19 @@ namespace CALVENIA.Tests.TaSync
         }
 
         [Fact]
+        public void Stop_EndsTheSession_SoATimedOutConnectIsNotSentAgain()
+        {
+            var stream = new StreamManager();
+            stream.Start();
+            stream.Stop();
+            Assert.False(stream.IsStarted);
+            var connect = new TruckAlignerMessageConnect { ResponseTimeOutTime = 50 };
+            new WatchDogManager(stream).Add(connect);
+            Thread.Sleep(300);
+            Assert.Equal(1000u, connect.Repeat);
+        }
+
+        [Fact]
         public void Stop_AfterAnOrderTheDeviceHasNotReadYet_LeavesOrderAndDisconnectOnTheLine()
         {
             using (var pty = new Pty())
