@@ -527,6 +527,7 @@ namespace CALVENIA.TreadReaderController
                 {
                     if (stopWatch.ElapsedMilliseconds > writeTimeout)
                     {
+                        busy = false;
                         return;
                     }
                     Thread.Sleep(25);

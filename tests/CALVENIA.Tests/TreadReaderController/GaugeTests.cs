@@ -121,6 +121,22 @@ namespace CALVENIA.Tests.TreadReaderController
         }
 
         [Fact]
+        public void XPressWrite_TimedOutWaitingForCredit_LeavesTheNextWriteFree()
+        {
+            var gauge = new Gauge("TR000002");
+            var xpress = new XPressServices(gauge.Device);
+            Gauge.Take(gauge.RxWrites);
+            gauge.Tx.Notify(new byte[] { 0, 0, 0 });
+            xpress.WriteTimeout(200);
+            xpress.Write(new byte[] { 1, 2, 3 }, 0, 3);
+            Assert.False(gauge.FromHost.TryTake(out _, 100));
+
+            gauge.Tx.Notify(new byte[] { 1, 10, 0 });
+            xpress.Write(new byte[] { 4, 5 }, 0, 2);
+            Assert.Equal(new byte[] { 4, 5 }, Gauge.Take(gauge.FromHost));
+        }
+
+        [Fact]
         public void Gauge_IsWatchedForConnectedScansAndReportsBatteryAndVersion()
         {
             var gauge = new Gauge("TR123456");
