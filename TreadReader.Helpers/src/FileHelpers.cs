@@ -9,7 +9,7 @@ namespace TreadReader.Helpers
         /// <summary>
         /// Saves string to file as UTF-8, acquires a write lock (readers allowed).
         /// </summary>
-        public static void SaveToFile(this string text, string path, FileMode mode = FileMode.OpenOrCreate)
+        public static void SaveToFile(this string text, string path, FileMode mode = FileMode.Create)
         {
             // The string is encoded in one piece, then written through the byte[] overload, so the
             // same mode and share rules apply.
@@ -19,10 +19,10 @@ namespace TreadReader.Helpers
         /// <summary>
         /// Saves string[] to file as UTF-8, acquires a write lock (readers allowed).
         /// </summary>
-        public static void SaveToFile(this string[] texts, string path, FileMode mode = FileMode.OpenOrCreate)
+        public static void SaveToFile(this string[] texts, string path, FileMode mode = FileMode.Create)
         {
-            // FileMode.OpenOrCreate does not truncate: writing a shorter text over an existing
-            // file leaves the old tail in place. Pass FileMode.Create to replace the whole file.
+            // The default FileMode.Create replaces the whole file. FileMode.OpenOrCreate does not
+            // truncate: writing a shorter text over an existing file leaves the old tail in place.
             using (FileStream fs = new FileStream(path, mode, FileAccess.Write, FileShare.Read))
             {
                 // Items are written back to back with no separator, so ["a","b"] ends up as "ab".
@@ -40,7 +40,7 @@ namespace TreadReader.Helpers
         /// <summary>
         /// Saves byte[] to file, acquires a write lock (readers allowed).
         /// </summary>
-        public static void SaveToFile(this byte[] text, string path, FileMode mode = FileMode.OpenOrCreate)
+        public static void SaveToFile(this byte[] text, string path, FileMode mode = FileMode.Create)
         {
             using (FileStream fs = new FileStream(path, mode, FileAccess.Write, FileShare.Read))
             {

@@ -160,6 +160,23 @@ namespace CALVENIA.Tests.TreadHelpers
         }
 
         [Fact]
+        public void SaveToFile_ShorterContentReplacesTheWholeFile()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            try
+            {
+                "a longer first text".SaveToFile(path);
+                "short".SaveToFile(path);
+                Assert.Equal("short", path.ReadFileToString());
+                new[] { "x", "y" }.SaveToFile(path);
+                Assert.Equal("xy", path.ReadFileToString());
+                new byte[] { 0x7a }.SaveToFile(path);
+                Assert.Equal("z", path.ReadFileToString());
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
         public void JsonAndXml_RoundTripAndSynonyms()
         {
             var unit = JSON.FromJson<Unit>(new Unit { Name = "TR-1", PortNumber = 7 }.ToJsonString());
