@@ -29,8 +29,8 @@ namespace CallaRio.CameraController.Math.Extensions {
         }
 
         public static double ToMinuteFromDegree(this double d) {
-            // Divides by 3600; 7200 gives 2.0.
-            return d / 3600.0;
+            // Multiplies by 60; 2.0 gives 120.
+            return d * 60.0;
         }
 
         public static double ToMmmFromDegrees(this double d) {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CallaRio.CameraController.Math.Analysis;
 using CallaRio.CameraController.Math.Core.Structs;
+using CallaRio.CameraController.Math.Extensions;
 using CallaRio.CameraController.Math.Geometry._3D;
 using CallaRio.CameraController.Math.Geometry._3D.Enums;
 using Xunit;
@@ -62,6 +63,12 @@ namespace CALVENIA.Tests.CameraMath
             Assert.Equal(0.6, v.X, 9);
             var z = Vector3D.CrossProduct(new Vector3D(1, 0, 0), new Vector3D(0, 1, 0));
             Assert.Equal(1, Vector3D.DotProduct(z, Vector3D.ZAxis), 9);
+        }
+
+        [Fact]
+        public void DegreesToArcMinutes()
+        {
+            Assert.Equal(90, 1.5.ToMinuteFromDegree(), 9);
         }
     }
 }
