@@ -591,9 +591,10 @@ public class AlignTwinSteerPage_ViewModel : MeasurementFlowViewModelBase<AlignTw
 		_frontCameraId = message.Id;
 		if (_rearCameraId == message.Id) _rearCameraId = -1;
 
-		// While no mode is chosen, the first front message fixes the reference model once. Every
-		// later message updates the live target data.
-		if (_currentAlignState == AlignState.None && _frontAxleReferenceModel == null)
+		// In relative mode, which clears the reference models, the first front message of the
+		// adjust step fixes the reference model once. Every later message updates the live target
+		// data.
+		if (_currentAlignState == AlignState.Relative && _frontAxleReferenceModel == null)
 		{
 			HandleCameraMessage(message, () => _frontAxleReferenceModel = ToeCamberCalculator.ToToeCamberCalculationModel(message.ParsedData));
 		}
@@ -607,11 +608,11 @@ public class AlignTwinSteerPage_ViewModel : MeasurementFlowViewModelBase<AlignTw
 	private void OnRearCameraMessage(object sender, CameraMessage message)
 	{
 		// Mirrors the front handler. The id moves to the rear role and the reference model is
-		// captured once before a mode is chosen.
+		// captured once in relative mode.
 		_rearCameraId = message.Id;
 		if (_frontCameraId == message.Id) _frontCameraId = -1;
 
-		if (_currentAlignState == AlignState.None && _rearAxleReferenceModel == null)
+		if (_currentAlignState == AlignState.Relative && _rearAxleReferenceModel == null)
 		{
 			HandleCameraMessage(message, () => _rearAxleReferenceModel = ToeCamberCalculator.ToToeCamberCalculationModel(message.ParsedData));
 		}
