@@ -270,13 +270,18 @@ namespace CALVENIA.CamAligner.Pages.MultiRoll
             if (d is ScalesAxleList scalesAxleList
                && e.NewValue is int newValue)
             {
-                // Moves only happen between real axles: a change from or to 0 (the default) just
-                // updates the value, and the camera is positioned by ShowTheCamera instead.
+                // Moves only happen between real axles. A change from 0 (the default) to a real
+                // axle shows the camera there when ShowCamera is already set, since ShowTheCamera
+                // skipped it while there was no axle; a change to 0 just updates the value.
                 int oldValue = (int)e.OldValue;
                 if (scalesAxleList.CurrentAxle != oldValue
                     && oldValue > 0 && newValue > 0)
                 {
                     scalesAxleList.MoveCamera(oldValue, newValue);
+                }
+                else if (newValue > 0 && scalesAxleList.ShowCamera)
+                {
+                    scalesAxleList.ShowTheCamera(true);
                 }
             }
         }
