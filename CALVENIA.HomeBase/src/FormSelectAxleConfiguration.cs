@@ -360,12 +360,11 @@ namespace CALVENIA.HomeBase
                     // Lägg till second vehicle i first vehicle listan.
                     if ((UserDefinedConfiguration1 != null) && (UserDefinedConfiguration2 != null))
                     {
-                        // The second vehicle's frames are written into the first configuration
-                        // starting at index 1. With a one-frame first layout, which the built-in
-                        // truck layouts are, this appends them after the truck frame, and
-                        // SaveFrame then stores them as frames 2, 3 and so on under the one
-                        // vehicle criteria.
-                        int counter = 1;
+                        // The second vehicle's frames are appended after the first
+                        // configuration's last frame, and SaveFrame then stores them as the next
+                        // frame numbers (2, 3 and so on after a one-frame truck layout) under the
+                        // one vehicle criteria.
+                        int counter = UserDefinedConfiguration1.Frames.Count;
                         int counter2 = 0;
                         foreach (FrameType s in UserDefinedConfiguration2.Frames)
                         {

@@ -591,7 +591,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                 if (this.SelectedTab is TabCombinedVehicleViewModel VM)
                 {
                     this.SaveFrame(framesCriteria, axlesCriteria, wheelsCriteria, vehicleCriteriaId, 1, VM.SelectedAxleConfiguration);
-                    this.SaveFrame(framesCriteria, axlesCriteria, wheelsCriteria, vehicleCriteriaId, 2, VM.SelectedAttachedAxleConfiguration);
+                    this.SaveFrame(framesCriteria, axlesCriteria, wheelsCriteria, vehicleCriteriaId, 1 + VM.SelectedAxleConfiguration.Frames.Count, VM.SelectedAttachedAxleConfiguration);
                 }
             }
             else if (this.SelectedTab.VehicleType != VehicleTypes.CombinedVehicle)
@@ -665,7 +665,7 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         {
             // Frames are numbered from frameNumber upward, so the frames of one configuration get
             // consecutive numbers. Example: a combined tow with two frames saved at 1 gets frames
-            // 1 and 2. The attached configuration is also saved starting at 2.
+            // 1 and 2. The attached configuration is saved starting after the tow's last frame.
             for (int j = 0; j < configuration.Frames.Count; j++)
             {
                 FrameType frameType = configuration.Frames[j];
