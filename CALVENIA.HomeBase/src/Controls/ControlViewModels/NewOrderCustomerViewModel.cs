@@ -89,11 +89,10 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
         public void Save()
         {
             var orderSubjectLocal = orderSubject as ICustomers;
-            // hasDataChanged is cleared before the store call, so a throwing Add or Update still leaves
-            // the form looking unedited.
+            // hasDataChanged is cleared only after the store call returns, so a throwing Add or Update
+            // leaves the form marked as edited.
             if (CustomerId == 1)
             {
-                hasDataChanged = false;
                 // The returned id replaces 1, so a second Save on the same form updates this
                 // customer instead of adding it again. Text fields must be non-null here because
                 // each one is trimmed.
@@ -101,15 +100,16 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
                     StreetAdress.Trim(), City.Trim(), string.Empty, ZipCode.Trim(), string.Empty, PhoneNumber.Trim(),
                     string.Empty,
                     Email.Trim(), string.Empty, string.Empty);
+                hasDataChanged = false;
 
             }
             else
             {
 
-                hasDataChanged = false;
                 orderSubjectLocal.Update(CustomerId, CompanyName.Trim(), FirstName.Trim(), LastName.Trim(), string.Empty,
                     StreetAdress.Trim(), City.Trim(), string.Empty,
                     ZipCode.Trim(), string.Empty, PhoneNumber.Trim(), string.Empty, Email.Trim(), string.Empty, string.Empty);
+                hasDataChanged = false;
             }
         }
 

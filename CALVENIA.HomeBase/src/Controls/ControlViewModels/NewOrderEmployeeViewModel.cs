@@ -123,8 +123,8 @@ namespace CALVENIA.HomeBase.Controls.ControlViewModels
             // stored.
             if (_backupEmployee != null && _backupEmployee.EmployeeId == 1)
             {
-                hasDataChanged = false;
                 var id = orderSubjectLocal.Add(UserName.Trim(), DisplayName.Trim(), Convert.ToInt32(EmployeeNumber.Trim()), hash, salt, IsAdministrator);
+                hasDataChanged = false;
                 if (id > 0)
                     HasPasswordChanged = false;
                 // After the first Add the snapshot id becomes -1, so later Save calls neither add
