@@ -1550,10 +1550,9 @@ namespace CALVENIA.HomeBase {
 		{
 			if(!_locked)
 			{
-				// The record is looked up by currentVehicleCriteriaId, the configuration loaded
-				// with the vehicle, not by the item just chosen in the combo box.
-				CALVENIA.HomeBase.cs.VehicleCriteria vehicleCriteria = ((CALVENIA.HomeBase.cs.IVehiclesCriteria)_orderSubject).Find(currentVehicleCriteriaId);
-				if (vehicleCriteria.RightHandDrive)
+				// The values come from the configuration just chosen in the combo box.
+				AxleConfiguration vehicleCriteria = (AxleConfiguration)comboBoxVehicleCriteria.SelectedItem;
+				if (vehicleCriteria.RightSteered)
 				{
 					radioButtonRight.Checked = true;
 					radioButtonLeft.Checked = false;
