@@ -462,8 +462,9 @@ namespace CALVENIA.HomeBase.Data
                         AdasMeasurementsAdapter.Update(_dsOrders);
                         AdasMeasurementValuesAdapter.Update(_dsOrders);
                     }
-                    catch (ConstraintException)
+                    catch (ConstraintException ex)
                     {
+                        ErrorLog.ShowErrors(ex, _dsOrders);
                     }
                     catch (DBConcurrencyException dbcEx)
                     {
