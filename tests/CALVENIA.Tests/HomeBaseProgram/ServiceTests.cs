@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -9,6 +11,7 @@ using CALVENIA.Communication.WpfUtility;
 using CALVENIA.HomeBase.Interfaces;
 using CALVENIA.HomeBase.Services;
 using CALVENIA.HomeBase.Services.Bluetooth;
+using CALVENIA.HomeBase.Services.Resources;
 using CALVENIA.HomeBase.Services.TCDevice;
 using CALVENIA.Tests.CameraController;
 using CALVENIA.Tests.Communication;
@@ -41,6 +44,23 @@ namespace CALVENIA.Tests.HomeBaseProgram
             Assert.Equal(new[] { "EnabledLogin", "ADAS", "EnabledLogin" }, changes);
             Assert.Equal("CALVENIA", service.HomeBaseConfiguration.Brand);
             service.UnloadService();
+        }
+
+        // A text string table (Strings.<language>.txt): a key with '=' and no value is refused, as the reader's own check
+        // says, instead of taking the line break (or, after a bare LF, the whole next line) as its value.
+        [Theory]
+        [InlineData("Ok = Yes\r\nTitle=\r\nNext=1\r\n")]
+        [InlineData("Ok = Yes\nTitle=\nNext=1\n")]
+        public void ResourceService_TextTableKeyWithoutValue_IsRefused(string text)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "hb-strings-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, text);
+            var table = new Hashtable();
+            MethodInfo read = typeof(ResourceService).GetMethod("ReadTextResources", BindingFlags.NonPublic | BindingFlags.Instance);
+            var error = Assert.Throws<TargetInvocationException>(() => read.Invoke(new ResourceService(), new object[] { table, file }));
+            File.Delete(file);
+            Assert.Equal("NoName", error.InnerException.Message);
+            Assert.Equal("Yes", table["Ok"]);
         }
 
         // The service class is internal to the program; the plug-ins reach it through ITreadReaderService.

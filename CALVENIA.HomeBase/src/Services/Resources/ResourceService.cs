@@ -275,7 +275,7 @@ namespace CALVENIA.HomeBase.Services.Resources {
 				valueBuf.Length = 0;
 				// Supported escapes are \n, \r, \t, \" and \\. Any other backslash sequence
 				// throws.
-				do {
+				while (data != -1 && data != '\r' && data != '\n') {
 					if (data == '\\') {
 						data = reader.Read();
 						switch (data) {
@@ -317,7 +317,7 @@ namespace CALVENIA.HomeBase.Services.Resources {
 							break;
 						}
 					}
-				} while (data != -1);
+				}
 
 				// Every key needs a non-empty value; "Key =" on its own throws.
 				if (valueBuf.Length == 0) {
