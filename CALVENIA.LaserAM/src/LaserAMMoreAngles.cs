@@ -274,15 +274,23 @@ namespace CALVENIA.LaserAM
                 // shows 349.07 - 300 = 49.07 mm/m in the entry box.
                 leftResult = Angle.FromMillimetersPerMeter(controller.MeasuredAxle.Toot20Left);
                 rightResult = Angle.FromMillimetersPerMeter(controller.MeasuredAxle.Toot20Right);
-                // In this branch a NoValue result leaves the TOOT boxes holding whatever they
-                // showed before, because there is no else branch as in the adjusted branch.
+                // As in the adjusted branch, a NoValue result is passed through so that the box
+                // shows an empty value.
                 if (leftResult.MillimetersPerMeter != this.controller.NoValue)
                 {
                     angleboxTOOT20Left.AngleValue = leftDisabled - leftResult;
                 }
+                else
+                {
+                    angleboxTOOT20Left.AngleValue = leftResult;
+                }
                 if (rightResult.MillimetersPerMeter != this.controller.NoValue)
                 {
                     angleBoxTOOT20Right.AngleValue = rightDisabled - rightResult;
+                }
+                else
+                {
+                    angleBoxTOOT20Right.AngleValue = rightResult;
                 }
             }
             else

@@ -600,6 +600,24 @@ namespace CALVENIA.Tests.LaserAMPlugin
 
             Assert.Equal(new[] { -100000.0, -100000 }, new[] { AdjustedAxle.Toot20Left, AdjustedAxle.Toot20Right });
         }
+
+        [Fact]
+        public void MoreAngles_MeasuredWithoutToeOutOnTurn_ShowsNoEntryAfterTheAdjustedOne()
+        {
+            Configuration["UnitTOEOutOnTurn"] = CALVENIA.Math.AngleUnit.MillimeterMeter;
+            Click("btnMoreAngles");
+            Step.Controls.Find("abCamberLeft", true)[0].Controls[0].Text = "1.0";
+            Click("btnViewData");
+
+            // Reopened on the adjusted record, which gets an entry; then the measured record, which has none.
+            Click("btnMoreAngles");
+            Step.Controls.Find("angleboxTOOT20Left", true)[0].Controls[0].Text = "49.1";
+            Click("btnViewData");
+            Click("btnMoreAngles");
+            Find<RadioButton>("radioButtonMeasure").PerformClick();
+
+            Assert.Equal("", Step.Controls.Find("angleboxTOOT20Left", true)[0].Controls[0].Text);
+        }
     }
 
     public class LaserAMScaleDistanceTests : LaserAMOrder
