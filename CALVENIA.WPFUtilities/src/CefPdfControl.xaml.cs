@@ -57,10 +57,13 @@ namespace CALVENIA.WPFUtilities
 			this.Browser.Dispatcher.Invoke(delegate
 			{
 				// The stored URL is cleared before use, so the next FrameLoadEnd, caused by
-				// loading it, sets an empty address instead of reloading the PDF.
+				// loading it, finds it empty and leaves the PDF shown instead of reloading it.
 				var url = this._urlToLoad;
 				this._urlToLoad = "";
-				this.Browser.Address = url;
+				if ( url != "" )
+				{
+					this.Browser.Address = url;
+				}
 			});
 		}
 
