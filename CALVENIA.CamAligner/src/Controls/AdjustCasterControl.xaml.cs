@@ -37,7 +37,7 @@ namespace CALVENIA.CamAligner.Controls {
     /// Applied to the whole centre column, so collapsing it hides both the cross caster label and
     /// its value.
     /// </summary>
-    public readonly static DependencyProperty CrossCasterVisibilityProperty = DependencyProperty.Register("CrossCasterVisibility", typeof(Visibility), typeof(AdjustCasterControl), new PropertyMetadata(null));
+    public readonly static DependencyProperty CrossCasterVisibilityProperty = DependencyProperty.Register("CrossCasterVisibility", typeof(Visibility), typeof(AdjustCasterControl), new PropertyMetadata(Visibility.Visible));
 
     public AdjustCasterControl() {
       InitializeComponent();
