@@ -292,6 +292,7 @@ public class AlignTwinSteerPage_ViewModel : MeasurementFlowViewModelBase<AlignTw
 		{
 			_frontAxleFrontTargetData = null;
 			_rearAxleRearTargetData = null;
+			NotifyPropertyChanged(nameof(IsSaveEnabled));
 
 			if (e.IsRear())
 			{
