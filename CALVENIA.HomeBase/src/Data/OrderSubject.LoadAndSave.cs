@@ -427,7 +427,7 @@ namespace CALVENIA.HomeBase.Data
                         WorkTypesAdapter = new WorkTypes();
 
                         // Tables are saved parents first: employees, customers and vehicles, then
-                        // orders, details, frames, axles, wheels and tires, so an inserted child
+                        // orders, details and their images, frames, axles, wheels and tires, so an inserted child
                         // finds its parent key already in the database. Keep this order when
                         // adding a table.
                         EmployeesAdapter.Update(_dsOrders);
@@ -435,6 +435,7 @@ namespace CALVENIA.HomeBase.Data
                         VehiclesAdapter.Update(_dsOrders);
                         OrdersAdapter.Update(_dsOrders);
                         OrderDetailsAdapter.Update(_dsOrders);
+                        OrderDetailImagesAdapter.Update(_dsOrders);
                         FramesAdapter.Update(_dsOrders);
                         AxlesAdapter.Update(_dsOrders);
                         WheelsAdapter.Update(_dsOrders);

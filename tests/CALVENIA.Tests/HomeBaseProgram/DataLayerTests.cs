@@ -115,5 +115,16 @@ namespace CALVENIA.Tests.HomeBaseProgram
             var row = _orderSubject.dsOrders.VehiclesCriteria.FindByVehicleCriteriaId(id);
             Assert.Equal(new object[] { "6x4", 2, 1.2, 0.8 }, new object[] { row.Name, row.FrameType, row.CabTowerLength, row.ThroatLength });
         }
+
+        [Fact]
+        public void SaveChanges_WritesAnOrderDetailImageAddedToTheDataSet()
+        {
+            SQLiteDB.Create();
+            Fill();
+            _orderSubject.dsOrders.OrderDetailImages.AddOrderDetailImagesRow(1, "Front", "", new byte[] { 1, 2 }, 3, 4);
+            _orderSubject.SaveChanges();
+
+            Assert.Equal("Front", Assert.Single(new OrderDetailImages().FindByOrderDetail(1)).Name);
+        }
     }
 }
