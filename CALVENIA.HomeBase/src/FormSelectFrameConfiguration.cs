@@ -614,6 +614,10 @@ namespace CALVENIA.HomeBase
             currentVehicleCriteria.CabTowerLength = this.frameConfigurations.ElementAt(selectedIndex).CabTowerLength;
             currentVehicleCriteria.ThroatLength = this.frameConfigurations.ElementAt(selectedIndex).ThroatLength;
             currentVehicleCriteria.FrameType = this.frameConfigurations.ElementAt(selectedIndex).FrameType;
+            // The frame members saved before for this vehicle are removed, and the update below
+            // writes their removal, so the members added next replace them.
+            foreach (DataRow oldFrameMember in _orderSubject.dsOrders.FrameMembers.Select("VehicleCriteriaId = " + currentVehicleCriteria.VehicleCriteriaId))
+                oldFrameMember.Delete();
             _orderSubject.VehiclesCriteria.Update(currentVehicleCriteria);
 
             frameCriterias = _orderSubject.FramesCriteria.FindByVehicle(currentVehicleCriteria.VehicleCriteriaId);
@@ -623,9 +627,7 @@ namespace CALVENIA.HomeBase
             {
                 if (!vehicleFrameComponentHelper.IsAxle)
                 {
-                    // Every non-axle component of the chosen layout is added as a frame member;
-                    // nothing is removed first, so saving twice for the same vehicle adds the
-                    // members twice.
+                    // Every non-axle component of the chosen layout is added as a frame member.
                     _orderSubject.FrameMembers.Add(currentVehicleCriteria.VehicleCriteriaId, vehicleFrameComponentHelper.Distance);
                 }
             }

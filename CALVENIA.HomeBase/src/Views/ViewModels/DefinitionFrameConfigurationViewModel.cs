@@ -315,6 +315,10 @@ namespace CALVENIA.HomeBase.Views.ViewModels
                 vehicleCriteria.CabTowerLength = SelectedFrameConfiguration.CabTowerLength;
                 vehicleCriteria.FrameType = (int)SelectedFrameConfiguration.FrameType;
                 vehicleCriteria.Length = SelectedFrameConfiguration.FrameLength;
+                // The frame members saved before for this vehicle are removed, and the update below
+                // writes their removal, so the members added next replace them.
+                foreach (System.Data.DataRow oldFrameMember in subject.dsOrders.FrameMembers.Select("VehicleCriteriaId = " + vehicleCriteria.VehicleCriteriaId))
+                    oldFrameMember.Delete();
                 subject.VehiclesCriteria.Update(vehicleCriteria);
 
             }
