@@ -858,8 +858,10 @@ namespace CALVENIA.HomeBase.ds
 							// array order. A failure partway through leaves the earlier rows
 							// written.
 							case System.Data.DataRowState.Added:
-								// The new key returned by Add is not copied back into the row.
-								this.Add(orow.FrameId, orow.AxleNumber, orow.AxleType, orow.TotalToe, orow.Toot20Left, orow.Toot20Right, orow.TootMaxLeft, orow.TootMaxRight, orow.OutOfSquare, orow.ParallelGroup, orow.Ratio, orow.TwinSteer, orow.TwinsteerPlay, orow.AxlePlay, orow.Driven, orow.SteeringWheel, orow.Parallelism);
+								// The new key returned by Add is copied back into the row, whose
+								// changes are then accepted; a failed insert (-1) leaves the row Added.
+								int newAxleId = this.Add(orow.FrameId, orow.AxleNumber, orow.AxleType, orow.TotalToe, orow.Toot20Left, orow.Toot20Right, orow.TootMaxLeft, orow.TootMaxRight, orow.OutOfSquare, orow.ParallelGroup, orow.Ratio, orow.TwinSteer, orow.TwinsteerPlay, orow.AxlePlay, orow.Driven, orow.SteeringWheel, orow.Parallelism);
+								if (newAxleId != -1) { orow.AxleId = newAxleId; orow.AcceptChanges(); }
 								break;
 							case System.Data.DataRowState.Modified:
 								this.Update(orow.AxleId, orow.FrameId, orow.AxleNumber, orow.AxleType, orow.TotalToe, orow.Toot20Left, orow.Toot20Right, orow.TootMaxLeft, orow.TootMaxRight, orow.OutOfSquare, orow.ParallelGroup, orow.Ratio, orow.TwinSteer, orow.TwinsteerPlay, orow.AxlePlay, orow.Driven, orow.SteeringWheel, orow.Parallelism);
