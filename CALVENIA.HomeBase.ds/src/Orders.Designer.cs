@@ -608,7 +608,12 @@ namespace CALVENIA.HomeBase.ds {
                     foreach (DatasetOrderSubject.OrdersRow dr in dataRows) {
                         switch (dr.RowState) {
                             case DataRowState.Added:
-                                Add(dr.CustomerId, dr.OrderStr, dr.OrderDate, dr.ChangeDate, dr.OrderState, dr.VehicleId, dr.Comments, dr.EmployeeId, dr.Milage, dr.Milage2, dr.VehicleId2);
+                                // The new key is written back and the row accepted, unless the insert failed (-1).
+                                int newOrderId = Add(dr.CustomerId, dr.OrderStr, dr.OrderDate, dr.ChangeDate, dr.OrderState, dr.VehicleId, dr.Comments, dr.EmployeeId, dr.Milage, dr.Milage2, dr.VehicleId2);
+                                if (newOrderId != -1) {
+                                    dr.OrderId = newOrderId;
+                                    dr.AcceptChanges();
+                                }
                                 break;
                             case DataRowState.Modified:
                                 Update(dr.OrderId, dr.CustomerId, dr.OrderStr, dr.OrderDate, dr.ChangeDate, dr.OrderState, dr.VehicleId, dr.Comments, dr.EmployeeId, dr.Milage);

@@ -865,9 +865,16 @@ namespace CALVENIA.HomeBase.ds
 						switch (row.RowState)
 						{
 							case DataRowState.Added:
-								Add(row.Status, row.VehicleType, row.RightHandDrive,
+								// The new key is written back and the row accepted, unless the
+								// insert failed (-1).
+								int newVehicleCriteriaId = Add(row.Status, row.VehicleType, row.RightHandDrive,
 									row.Manufacturer, row.Model, row.Name, row.Comment, row.Length,
 									row.UseCriteria, row.LoadType, row.RoadType, row.CountriesIsoCode3, row.FrameType, row.CabTowerLength, row.ThroatLength);
+								if (newVehicleCriteriaId != -1)
+								{
+									row.VehicleCriteriaId = newVehicleCriteriaId;
+									row.AcceptChanges();
+								}
 								break;
 							// A deleted row no longer exposes its current values, so the id must
 							// be read from the Original version.
