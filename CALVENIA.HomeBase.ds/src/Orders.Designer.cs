@@ -457,7 +457,7 @@ namespace CALVENIA.HomeBase.ds {
 				throw new ArgumentNullException("order");
 			}
 
-            order.OrderId = Add(order.CustomerId, order.OrderStr, order.OrderDate, order.ChangeDate, order.OrderState, order.VehicleId, order.Comments, order.EmployeeId, order.Milage);
+            order.OrderId = Add(order.CustomerId, order.OrderStr, order.OrderDate, order.ChangeDate, order.OrderState, order.VehicleId, order.Comments, order.EmployeeId, order.Milage, order.Milage2, order.VehicleId2);
 			return order.OrderId;
 
 		}
