@@ -1575,13 +1575,12 @@ namespace CALVENIA.LaserAM
 		/// <param name="e"></param>
 		private void btnAdjust_Click(object sender, System.EventArgs e)
 		{
-			// The mode changes to Adjust even when the user declines to abort. The step panels are
-			// loaded only on Yes or None.
+			// The mode changes to Adjust and the step panels are loaded only on Yes or None.
 			DialogResult result = AbortMeasurement();
-			Mode = LaserAMMode.Adjust;
 
 			if (result == DialogResult.Yes || result == DialogResult.None)
 			{
+				Mode = LaserAMMode.Adjust;
 				// This lists the Next and Previous order for the adjust sequence. The entries are
 				// whatever the fields hold at this moment and may be null.
 				navigationModuleList = new List<INavigation> { laserAMTotalToeForm, laserAMToeZero, laserAMAdjust };

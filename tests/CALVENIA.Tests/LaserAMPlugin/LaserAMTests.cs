@@ -218,6 +218,21 @@ namespace CALVENIA.Tests.LaserAMPlugin
             Assert.IsType<CALVENIA.LaserAM.LaserAMViewData>(Step);
         }
 
+        [Fact]
+        public void AdjustRefusedDuringAnUnfinishedMeasure_StaysOnTheMeasureAndAsksAgainOnLeaving()
+        {
+            Measure(210, 200, 190, 200);
+            Click("btnViewData");
+            Click("btnMeasure");
+            ((NumericUpDown)Step.Controls.Find("numericUpDownFrontLeft", true)[0]).Value = 205;
+
+            Answer("FormCancel", f => f.DialogResult = DialogResult.No);
+            Click("btnAdjust");
+            Answer("FormCancel", f => f.DialogResult = DialogResult.No);
+            Click("btnViewData");
+            Assert.IsType<CALVENIA.LaserAM.LaserAMMeasure>(Step);
+        }
+
         void ClickBluetooth() => typeof(CALVENIA.LaserAM.LaserAM).GetMethod("buttonBluetooth_Click", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(Plugin, new object[] { null, EventArgs.Empty });
 
