@@ -369,12 +369,9 @@ namespace CALVENIA.Math
                 case PressureUnit.KiloNewtonsPerSquareMeter: value = string.Format("{0} kN/m2", this.KiloNewtonsPerSquareMeter.ToString(formatProvider)); break;
                 case PressureUnit.Torr: value = string.Format("{0} torr", this.Torr.ToString(formatProvider)); break;
                 case PressureUnit.MilliTorr: value = string.Format("{0} mtorr", this.MilliTorr.ToString(formatProvider)); break;
-                // The three ton-based units have getters, but they get no label here. They leave
-                // value null and fall through to the unlabelled bar number below.
-                case PressureUnit.TonsUKPerSquareFoot:
-                case PressureUnit.TonsUSPerSquareFoot:
-                case PressureUnit.TonnesPerSquareCentimeter:
-                    break;
+                case PressureUnit.TonsUKPerSquareFoot: value = string.Format("{0} UK tonf/ft²", this.TonsUKPerSquareFoot.ToString(formatProvider)); break;
+                case PressureUnit.TonsUSPerSquareFoot: value = string.Format("{0} US tonf/ft²", this.TonsUSPerSquareFoot.ToString(formatProvider)); break;
+                case PressureUnit.TonnesPerSquareCentimeter: value = string.Format("{0} tf/cm²", this.TonnesPerSquareCentimeter.ToString(formatProvider)); break;
                 // An enum value outside the listed members throws instead of falling back to bar.
                 default:
                     throw new ArgumentException("Unknow pressure type", "pressureUnit");
@@ -417,11 +414,9 @@ namespace CALVENIA.Math
                 case PressureUnit.KiloNewtonsPerSquareMeter: value = this.KiloNewtonsPerSquareMeter.ToString(format, CultureInfo.InvariantCulture); break;
                 case PressureUnit.Torr: value = this.Torr.ToString(format, CultureInfo.InvariantCulture); break;
                 case PressureUnit.MilliTorr: value = this.MilliTorr.ToString(format, CultureInfo.InvariantCulture); break;
-                // As in the labelled overload, these units print the bare bar value instead.
-                case PressureUnit.TonsUKPerSquareFoot:
-                case PressureUnit.TonsUSPerSquareFoot:
-                case PressureUnit.TonnesPerSquareCentimeter:
-                    break;
+                case PressureUnit.TonsUKPerSquareFoot: value = this.TonsUKPerSquareFoot.ToString(format, CultureInfo.InvariantCulture); break;
+                case PressureUnit.TonsUSPerSquareFoot: value = this.TonsUSPerSquareFoot.ToString(format, CultureInfo.InvariantCulture); break;
+                case PressureUnit.TonnesPerSquareCentimeter: value = this.TonnesPerSquareCentimeter.ToString(format, CultureInfo.InvariantCulture); break;
                 default:
                     throw new ArgumentException("Unknow pressure type", "pressureUnit");
             }
@@ -836,7 +831,8 @@ namespace CALVENIA.Math
         }
 
         /// <summary>
-        /// Unlike ToString by unit, this covers every enum member, including the ton-based units.
+        /// Unlike ToString by unit, this covers every enum member, including the foot of mercury and
+        /// the centimetre and metre of water.
         /// Unknown values throw.
         /// </summary>
         public double ToDouble(PressureUnit pressureUnit)

@@ -88,5 +88,15 @@ namespace CALVENIA.Tests.Units
             var p = new Pressure { Bar = 2.5 };
             Assert.Equal(0.0025493, p.TonnesPerSquareCentimeter, 7);
         }
+
+        [Fact]
+        public void Pressure_ToStringByUnit_GivesTheValueInThatUnit()
+        {
+            // 2.5 bar is 2.33 UK tonf/ft², 2.61 US tonf/ft² and 0.0025 tf/cm², not the bar number.
+            var p = new Pressure { Bar = 2.5 };
+            Assert.Equal("2.33 UK tonf/ft²", p.ToString(PressureUnit.TonsUKPerSquareFoot, CultureInfo.InvariantCulture));
+            Assert.Equal("2.61", p.ToString(PressureUnit.TonsUSPerSquareFoot, "F2"));
+            Assert.Equal("0.0025", p.ToString(PressureUnit.TonnesPerSquareCentimeter, "F4"));
+        }
     }
 }
