@@ -372,6 +372,9 @@ namespace CALVENIA.Math
                 case PressureUnit.TonsUKPerSquareFoot: value = string.Format("{0} UK tonf/ft²", this.TonsUKPerSquareFoot.ToString(formatProvider)); break;
                 case PressureUnit.TonsUSPerSquareFoot: value = string.Format("{0} US tonf/ft²", this.TonsUSPerSquareFoot.ToString(formatProvider)); break;
                 case PressureUnit.TonnesPerSquareCentimeter: value = string.Format("{0} tf/cm²", this.TonnesPerSquareCentimeter.ToString(formatProvider)); break;
+                case PressureUnit.FootOfMercury: value = string.Format("{0} ftHg", this.FootOfMercury.ToString(formatProvider)); break;
+                case PressureUnit.CentimetersOfWater: value = string.Format("{0} cmH2O", this.CentimetersOfWater.ToString(formatProvider)); break;
+                case PressureUnit.MetersOfWater: value = string.Format("{0} mH2O", this.MetersOfWater.ToString(formatProvider)); break;
                 // An enum value outside the listed members throws instead of falling back to bar.
                 default:
                     throw new ArgumentException("Unknow pressure type", "pressureUnit");
@@ -417,6 +420,9 @@ namespace CALVENIA.Math
                 case PressureUnit.TonsUKPerSquareFoot: value = this.TonsUKPerSquareFoot.ToString(format, CultureInfo.InvariantCulture); break;
                 case PressureUnit.TonsUSPerSquareFoot: value = this.TonsUSPerSquareFoot.ToString(format, CultureInfo.InvariantCulture); break;
                 case PressureUnit.TonnesPerSquareCentimeter: value = this.TonnesPerSquareCentimeter.ToString(format, CultureInfo.InvariantCulture); break;
+                case PressureUnit.FootOfMercury: value = this.FootOfMercury.ToString(format, CultureInfo.InvariantCulture); break;
+                case PressureUnit.CentimetersOfWater: value = this.CentimetersOfWater.ToString(format, CultureInfo.InvariantCulture); break;
+                case PressureUnit.MetersOfWater: value = this.MetersOfWater.ToString(format, CultureInfo.InvariantCulture); break;
                 default:
                     throw new ArgumentException("Unknow pressure type", "pressureUnit");
             }
@@ -831,9 +837,7 @@ namespace CALVENIA.Math
         }
 
         /// <summary>
-        /// Unlike ToString by unit, this covers every enum member, including the foot of mercury and
-        /// the centimetre and metre of water.
-        /// Unknown values throw.
+        /// Covers every enum member, as ToString by unit does. Unknown values throw.
         /// </summary>
         public double ToDouble(PressureUnit pressureUnit)
         {

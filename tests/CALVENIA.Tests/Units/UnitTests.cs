@@ -92,11 +92,13 @@ namespace CALVENIA.Tests.Units
         [Fact]
         public void Pressure_ToStringByUnit_GivesTheValueInThatUnit()
         {
-            // 2.5 bar is 2.33 UK tonf/ft², 2.61 US tonf/ft² and 0.0025 tf/cm², not the bar number.
+            // 2.5 bar is 2.33 UK tonf/ft², 2.61 US tonf/ft², 0.0025 tf/cm², 6.15 ftHg: not the bar number nor a throw.
             var p = new Pressure { Bar = 2.5 };
             Assert.Equal("2.33 UK tonf/ft²", p.ToString(PressureUnit.TonsUKPerSquareFoot, CultureInfo.InvariantCulture));
             Assert.Equal("2.61", p.ToString(PressureUnit.TonsUSPerSquareFoot, "F2"));
             Assert.Equal("0.0025", p.ToString(PressureUnit.TonnesPerSquareCentimeter, "F4"));
+            Assert.Equal("6.15", p.ToString(PressureUnit.FootOfMercury, "F2"));
+            Assert.Equal("25.4936072225 mH2O", p.ToString(PressureUnit.MetersOfWater, CultureInfo.InvariantCulture));
         }
     }
 }
