@@ -114,15 +114,16 @@ namespace CALVENIA.HomeBase.ds
         }
 
         /// <summary>
-        /// Writes each added, modified or deleted row; the key of a deleted row is read from its
-        /// original version. Returns the number of rows written.
+        /// Writes each added, modified or deleted row; an added row takes the key its add returns
+        /// (its first column) and is accepted, unless the add failed (-1); the key of a deleted row
+        /// is read from its original version. Returns the number of rows written.
         /// </summary>
-        internal static int Save(IEnumerable<DataRow> rows, Action<Func<string, object>> add, Action<Func<string, object>> update, Action<int> delete)
+        internal static int Save(IEnumerable<DataRow> rows, Func<Func<string, object>, int> add, Action<Func<string, object>> update, Action<int> delete)
         {
             int count = 0;
             foreach (DataRow row in rows.ToArray())
             {
-                if (row.RowState == DataRowState.Added) add(name => row[name]);
+                if (row.RowState == DataRowState.Added) { int newId = add(name => row[name]); if (newId != -1) { row[0] = newId; row.AcceptChanges(); } }
                 else if (row.RowState == DataRowState.Modified) update(name => row[name]);
                 else if (row.RowState == DataRowState.Deleted) delete(Convert.ToInt32(row[0, DataRowVersion.Original]));
                 else continue;
@@ -134,7 +135,7 @@ namespace CALVENIA.HomeBase.ds
         /// <summary>
         /// Writes the rows to the SQLite table: updates and deletes with the statements a command
         /// builder makes, finding each row by its key; inserts leave the key (the first column) to
-        /// the database.
+        /// the database and write the key it gives back into the row.
         /// </summary>
         internal static int Write(DataRow[] rows, string table)
         {
@@ -146,7 +147,8 @@ namespace CALVENIA.HomeBase.ds
             using (new SQLiteCommandBuilder(adapter) { ConflictOption = ConflictOption.OverwriteChanges })
             {
                 adapter.InsertCommand = new SQLiteCommand("INSERT INTO [" + table + "] (" + string.Join(", ", columns.Select(c => "[" + c.ColumnName + "]"))
-                    + ") VALUES (" + string.Join(", ", columns.Select(c => "@" + c.ColumnName)) + ")", connection);
+                    + ") VALUES (" + string.Join(", ", columns.Select(c => "@" + c.ColumnName)) + ") RETURNING [" + rows[0].Table.Columns[0].ColumnName + "]", connection)
+                    { UpdatedRowSource = UpdateRowSource.FirstReturnedRecord };
                 foreach (DataColumn column in columns)
                     adapter.InsertCommand.Parameters.Add(new SQLiteParameter("@" + column.ColumnName) { SourceColumn = column.ColumnName });
                 return adapter.Update(rows);
