@@ -216,7 +216,10 @@ public class AdasMeasurements : Component, IAdasMeasurements
                     switch (row.RowState)
                     {
                         case System.Data.DataRowState.Added:
-                            Add(row.OrderId);
+                            // The new key is written back and the row accepted, unless the insert
+                            // failed (-1).
+                            int newAdasMeasurementId = Add(row.OrderId);
+                            if (newAdasMeasurementId != -1) { row.AdasMeasurementId = newAdasMeasurementId; row.AcceptChanges(); }
                             break;
                         case System.Data.DataRowState.Deleted:
                             Delete(Convert.ToInt32(row["AdasMeasurementId", System.Data.DataRowVersion.Original]));
