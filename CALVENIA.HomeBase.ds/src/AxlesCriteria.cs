@@ -1232,7 +1232,10 @@ namespace CALVENIA.HomeBase.ds
                         switch (row.RowState)
                         {
                             case DataRowState.Added:
-                                this.Add(row.FrameCriteriaId, row.MaxTwinsteerPlay, row.MinTwinsteerPlay, row.MaxAxlePlay, row.MinAxlePlay, row.Driven, row.MaxToeCentrePoint, row.MinToeCentrePoint, row.Name, row.Manufacturer, row.Model, row.Comment, row.AxleType, row.AxleNumber, row.DoMeasure, row.FrontDistance, row.MaxTotalToe, row.MinTotalToe, row.MaxToot20Left, row.MinToot20Left, row.MaxToot20Right, row.MinToot20Right, row.MaxTootMaxLeft, row.MinTootMaxLeft, row.MaxTootMaxRight, row.MinTootMaxRight, row.MaxOutOfSquare, row.MinOutOfSquare, row.MaxRatio, row.MinRatio, row.MaxTwinSteerParallelism, row.MinTwinSteerParallelism);
+                                // The new key is written back and the row accepted, unless the
+                                // insert failed (-1).
+                                int newAxleCriteriaId = this.Add(row.FrameCriteriaId, row.MaxTwinsteerPlay, row.MinTwinsteerPlay, row.MaxAxlePlay, row.MinAxlePlay, row.Driven, row.MaxToeCentrePoint, row.MinToeCentrePoint, row.Name, row.Manufacturer, row.Model, row.Comment, row.AxleType, row.AxleNumber, row.DoMeasure, row.FrontDistance, row.MaxTotalToe, row.MinTotalToe, row.MaxToot20Left, row.MinToot20Left, row.MaxToot20Right, row.MinToot20Right, row.MaxTootMaxLeft, row.MinTootMaxLeft, row.MaxTootMaxRight, row.MinTootMaxRight, row.MaxOutOfSquare, row.MinOutOfSquare, row.MaxRatio, row.MinRatio, row.MaxTwinSteerParallelism, row.MinTwinSteerParallelism);
+                                if (newAxleCriteriaId != -1) { row.AxleCriteriaId = newAxleCriteriaId; row.AcceptChanges(); }
                                 break;
                             case DataRowState.Modified:
                                 this.Update(row.AxleCriteriaId, row.FrameCriteriaId, row.MaxTwinsteerPlay, row.MinTwinsteerPlay, row.MaxAxlePlay, row.MinAxlePlay, row.Driven, row.MaxToeCentrePoint, row.MinToeCentrePoint, row.Name, row.Manufacturer, row.Model, row.Comment, row.AxleType, row.AxleNumber, row.DoMeasure, row.FrontDistance, row.MaxTotalToe, row.MinTotalToe, row.MaxToot20Left, row.MinToot20Left, row.MaxToot20Right, row.MinToot20Right, row.MaxTootMaxLeft, row.MinTootMaxLeft, row.MaxTootMaxRight, row.MinTootMaxRight, row.MaxOutOfSquare, row.MinOutOfSquare, row.MaxRatio, row.MinRatio, row.MaxTwinSteerParallelism, row.MinTwinSteerParallelism);
@@ -1251,8 +1254,8 @@ namespace CALVENIA.HomeBase.ds
                         }
                     }
                     // This is the number of rows passed in, not the number of records the database
-                    // reported as changed. The rows' states are not accepted here, so the caller
-                    // still sees them as Added, Modified or Deleted.
+                    // reported as changed. Only added rows are accepted here, so the caller still
+                    // sees the other rows as Modified or Deleted.
                     returnValue = dataRows.Length;
                 }
             }
