@@ -551,8 +551,10 @@ namespace CALVENIA.HomeBase.ds
                         switch (row.RowState)
                         {
                             case DataRowState.Added:
-                                // The new key that Add returns is not stored back into the row.
-                                this.Add(row.CountriesName, row.CountriesIsoCode2, row.CountriesIsoCode3, row.AddressFormatId);
+                                // The new key that Add returns is stored back into the row, which is
+                                // then accepted, unless the insert failed (-1).
+                                int newCountriesId = this.Add(row.CountriesName, row.CountriesIsoCode2, row.CountriesIsoCode3, row.AddressFormatId);
+                                if (newCountriesId != -1) { row.CountriesId = newCountriesId; row.AcceptChanges(); }
                                 break;
                             case DataRowState.Modified:
                                 this.Update(row.CountriesId, row.CountriesName, row.CountriesIsoCode2, row.CountriesIsoCode3, row.AddressFormatId);
@@ -570,7 +572,7 @@ namespace CALVENIA.HomeBase.ds
                         }
                     }
                     // This counts every row passed in, not the rows the database reports as
-                    // affected. Rows are not accepted here, so they keep their row state.
+                    // affected. Only added rows are accepted here; the others keep their row state.
                     toReturn += dataRows.Length;
                 }
             }
