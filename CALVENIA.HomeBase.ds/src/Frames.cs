@@ -1068,10 +1068,13 @@ namespace CALVENIA.HomeBase.ds
                         switch (row.RowState)
                         {
                             case DataRowState.Added:
-                                this.Add(row.OrderDetailId, row.Adjustment, row.FrameNumber, row.FrameType, 
+                                // The new key is written back and the row accepted, unless the
+                                // insert failed (-1).
+                                int newFrameId = this.Add(row.OrderDetailId, row.Adjustment, row.FrameNumber, row.FrameType, 
                                     row.ScaleDist, row.HorsiontalRef, row.VerticalRef, row.Parallelism, 
                                     row.TwistLeft, row.TwistRight, row.DrvPosFrLeft, row.DrvPosFrRight,
                                     row.DrvPosBkLeft, row.DrvPosBkRight, row.Calibrated, row.HightCheck);
+                                if (newFrameId != -1) { row.FrameId = newFrameId; row.AcceptChanges(); }
                                 break;
                             case DataRowState.Modified:
                                 this.Update(row.FrameId, row.OrderDetailId, row.Adjustment, row.FrameNumber, row.FrameType,
@@ -1089,7 +1092,7 @@ namespace CALVENIA.HomeBase.ds
                         }
                     }
                     // Returns the number of rows handed in, not a count reported by the database.
-                    // Rows are not accepted afterwards, so their RowState stays as it was.
+                    // Only added rows are accepted; the others keep their RowState.
                     rval = dataRows.Length;
                 }
             }
