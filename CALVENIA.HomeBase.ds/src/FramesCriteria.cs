@@ -590,12 +590,15 @@ namespace CALVENIA.HomeBase.ds {
                     if( dataRows == null ) throw new ArgumentNullException( "frameCriteria" );
 
                     // The cast is made per row, so any row that is not a FramesCriteriaRow throws
-                    // InvalidCastException. This path never changes RowState, so the rows keep
-                    // their states after the loop.
+                    // InvalidCastException. Only added rows are accepted here, so the other rows
+                    // keep their states after the loop.
                     foreach( CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject.FramesCriteriaRow row in dataRows ) {
                         switch( row.RowState ) {
                             case DataRowState.Added:
-                                Add( row.VehicleCriteriaId, row.FrameNumber, row.MaxParallelism, row.MinParallelism, row.Name, row.Comment );
+                                // The new key is written back and the row accepted, unless the
+                                // insert failed (-1).
+                                int newFrameCriteriaId = Add( row.VehicleCriteriaId, row.FrameNumber, row.MaxParallelism, row.MinParallelism, row.Name, row.Comment );
+                                if( newFrameCriteriaId != -1 ) { row.FrameCriteriaId = newFrameCriteriaId; row.AcceptChanges(); }
                                 break;
                             case DataRowState.Modified:
                                 Update( row.FrameCriteriaId, row.VehicleCriteriaId, row.FrameNumber, row.MaxParallelism, row.MinParallelism, row.Name, row.Comment );
