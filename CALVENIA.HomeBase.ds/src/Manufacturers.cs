@@ -639,15 +639,16 @@ namespace CALVENIA.HomeBase.ds
                 {
                     // The embedded database applies rows one at a time through Add, Delete and
                     // Update instead of the adapter. Each item must be a ManufacturersRow or the
-                    // cast throws. RowState is not accepted afterwards, so passing the same rows
-                    // again repeats the writes. The return value is dataRows.Length, not a count
-                    // the database reports.
+                    // cast throws. An added row gets the new key and is accepted (unless the insert
+                    // failed); the other rows are not, so passing them again repeats those writes.
+                    // The return value is dataRows.Length, not a count the database reports.
                     foreach (CALVENIA.HomeBase.cs.DataSets.DatasetOrderSubject.ManufacturersRow row in dataRows)
                     {
                         switch (row.RowState)
                         {
                             case System.Data.DataRowState.Added:
-                                this.Add(row.ManufacturerName);
+                                int newManufacturerId = this.Add(row.ManufacturerName);
+                                if (newManufacturerId != -1) { row.ManufacturerId = newManufacturerId; row.AcceptChanges(); }
                                 break;
                             case System.Data.DataRowState.Deleted:
                                 // A Deleted row has no Current version, so the id must be read
