@@ -1491,8 +1491,9 @@ namespace CALVENIA.HomeBase.ds
 						switch (item.RowState)
 						{
 							case System.Data.DataRowState.Added:
-								this.Add(
+								int newWheelId = this.Add(
 									item.AxleId, item.TOOTRight, item.MaxTurnRight, item.MaxTurnLeft, item.RimDiameter, item.RightWheel, item.Toe, item.Toe0Turn, item.Toe20LeftTurn, item.Toe20RightTurn, item.ToeCentrePoint, item.ToeMaxTurn, item.Camber, item.Camber0Turn, item.Camber20LeftTurn, item.Camber20RightTurn, item.CamberMaxTurn, item.KPI, item.Caster, item.FrontDistance, item.BackDistance, item.Toe_RTZ, item.Toe_LTZ, item.Weight, item.LinkDistance, item.LinkType, item.FrontScale, item.RearScale, item.TOOTLeft, item.ToeRunout, item.CamberRunout);
+								if (newWheelId != -1) { item.WheelId = newWheelId; item.AcceptChanges(); }
 								break;
 							case System.Data.DataRowState.Modified:
 								this.Update(
